@@ -1,0 +1,13 @@
+using ZenteTo.Common;
+using Newtonsoft.Json.Linq;
+
+namespace ZenteTo.Model
+{
+    class SynchronizeDataModel
+    {
+        public DataAccessSqlite DASqlite { get; set; }
+        public string TbName { get; set; }
+        public JObject ConfigInfo { get; set; }
+        public bool ExecuteState { get; set; }
+    }
+}

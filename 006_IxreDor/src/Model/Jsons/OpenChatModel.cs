@@ -1,0 +1,47 @@
+namespace IxreDor.Model.Jsons
+{
+    /// <summary>
+    /// 打开聊天信息请求模式
+    /// </summary>
+    public class OpenChatModel
+    {
+        /// <summary>
+        /// 标题
+        /// </summary>
+        public string title { get; set; }
+
+        /// <summary>
+        /// 机构Id
+        /// </summary>
+        public string siteid { get; set; }
+
+        /// <summary>
+        /// 问答Id 可空
+        /// </summary>
+        public string qaid { get; set; }
+
+        /// <summary>
+        /// 未读消息 医生id 可空
+        /// </summary>
+        public string pushid { get; set; }
+
+        /// <summary>
+        /// 品牌
+        /// </summary>
+        public string brand { get; set; }
+
+        /// <summary>
+        /// 立即支付html代码
+        /// </summary>
+        public string content { get; set; }
+        /// <summary>
+        /// 测温患者id
+        /// </summary>
+        public string cid { get; set; }
+        /// <summary>
+        /// Names stay lowercase because a serializer that maps by property name uses them as the
+        /// JSON keys; sourcepageid, like every string here, stays null when unset.
+        /// </summary>
+        public string sourcepageid { get; set; }
+    }
+}

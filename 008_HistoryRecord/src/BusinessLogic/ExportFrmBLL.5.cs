@@ -1,0 +1,8 @@
+using Net.HtmlUI.ChromiumCore;
+
+namespace HistoryRecord.BusinessLogic
+{
+    public partial class ExportFrmBLL : JSObject
+    {
+    }
+}

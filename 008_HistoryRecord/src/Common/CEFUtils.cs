@@ -1,0 +1,6 @@
+namespace HistoryRecord.Common
+{
+    public class CEFUtils
+    {
+    }
+}

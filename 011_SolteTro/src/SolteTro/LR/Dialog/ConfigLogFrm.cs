@@ -1,0 +1,7 @@
+using System.Windows.Forms;
+
+namespace SolteTro.LR.Dialog {
+    public partial class ConfigLogFrm : Form
+    {
+    }
+}

@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+
+namespace SolteTro.LR.Dialog {
+  public partial class MakeCode : Form {
+  }
+}

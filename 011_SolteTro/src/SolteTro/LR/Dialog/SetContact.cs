@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace SolteTro.LR.Dialog
+{
+    public partial class SetContact : Form
+    {
+    }
+}

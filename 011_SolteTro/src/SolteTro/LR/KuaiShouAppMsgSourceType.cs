@@ -1,0 +1,23 @@
+namespace SolteTro.LR
+{
+    /// <summary>
+    /// 快手：消息来源
+    /// </summary>
+    public enum KuaiShouAppMsgSourceType
+    {
+        /// <summary>
+        /// 客户
+        /// </summary>
+        Customer = 0x01,
+
+        /// <summary>
+        /// 访问者
+        /// </summary>
+        Visiter = 0x00,
+
+        /// <summary>
+        /// 系统
+        /// </summary>
+        System = 0x02
+    }
+}

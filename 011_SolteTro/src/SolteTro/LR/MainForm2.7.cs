@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace SolteTro.LR
+{
+    public partial class MainForm2 : Form
+    {
+    }
+}

@@ -1,0 +1,315 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+
+using SolteTro.LR.Dialog;
+
+namespace SolteTro.LR
+{
+    /// <summary>
+    /// 主窗口
+    /// </summary>
+    public partial class MainFrm : Form
+    {
+        #region 页面载入相关
+        /// <summary>
+        /// 浏览器中超链接的点击事件
+        /// </summary>
+        /// <param name="a"></param>
+        /// <param name="b"></param>
+        void HandleHtmlElementClick(object a, HtmlElementEventArgs b)
+        {
+            try
+            {
+                //获取当前浏览器
+                MyWebBrowser htmlBox = (MyWebBrowser)this.GetControlAt(this.GetChildControls(this.GetSelectedTabPage(MainTabs)), 0);
+
+                //文档未载入时不处理
+                if (this.AreSameHtmlElement(this.GetDocumentBody(this.GetBrowserDocument(htmlBox)), null))
+                {
+                    return;
+                }
+
+                //获取当前html文档
+                mshtml.IHTMLDocument2 ihtmlDocument = this.GetDomDocument(this.GetBrowserDocument(htmlBox)) as mshtml.IHTMLDocument2;
+
+                //获取当前点击的超链接
+                mshtml.IHTMLAnchorElement hrefElement = this.GetActiveElement(ihtmlDocument) as mshtml.IHTMLAnchorElement;
+
+                if (hrefElement == null || this.IsNullOrEmptyString(this.GetAnchorHref(hrefElement)))
+                {
+                    // An anchor with no href keeps the browser's default handling (return value
+                    // true).
+                    this.SetEventReturnValue(b, true);
+                    return;
+                }
+
+                // Links starting with this prefix are also left to the browser.
+                if (this.StartsWithText(this.GetAnchorHref(hrefElement), this.LookupById(575372)))
+                {
+                    this.SetEventReturnValue(b, true);
+                    return;
+                }
+
+                // A href equal to this value is cancelled with no further handling.
+                if (!this.StringNotEquals(this.GetAnchorHref(hrefElement), this.LookupById(105030)))
+                {
+                    this.SetEventReturnValue(b, false);
+                    return;
+                }
+
+                string href = (string)this.GetAnchorHref(hrefElement); //当前href的属性值
+                string sr = string.Empty;
+
+                // The two branches build the same inner string. The prefix depends on whether the
+                // selected tab's text contains the given text, or on whether there is no selected
+                // tab. Only the outer prefix differs between the branches. The inner string is
+                // URL-encoded before it is appended, so it survives as a single parameter.
+                if (this.StringEquals(this.GetLanguage(this.GetSettingsDefault()), this.LookupById(0))
+                    && this.FindTextIndex(href, this.LookupById(1014798)) > -1)
+                {
+                    if (this.GetSelectedTabPage(MainTabs) == null
+                        || this.FindTextIndex(this.GetControlText(this.GetSelectedTabPage(MainTabs)), this.LookupById(1014908)) <= -1)
+                    {
+                        sr = (string)this.ConcatFourStrings(this.LookupById(1014982), this.GetWebsiteId(this.GetSettingsDefault()),
+                                                            this.LookupById(1014960), this.GetLoginName(this.GetSettingsDefault()));
+                    }
+                    else
+                    {
+                        sr = (string)this.ConcatFourStrings(this.LookupById(1014920), this.GetWebsiteId(this.GetSettingsDefault()),
+                                                            this.LookupById(1014960), this.GetLoginName(this.GetSettingsDefault()));
+                    }
+                    //将链接编码并放入参数中
+                    href = (string)this.ConcatStrings(this.LookupById(1015022), this.UrlEncodeText(sr));
+                }
+                else if (this.StringEquals(this.GetLanguage(this.GetSettingsDefault()), this.LookupById(0))
+                    && this.FindTextIndex(href, this.LookupById(1015152)) > -1)
+                {
+                    if (this.GetSelectedTabPage(MainTabs) == null
+                        || this.FindTextIndex(this.GetControlText(this.GetSelectedTabPage(MainTabs)), this.LookupById(1014908)) <= -1)
+                    {
+                        sr = (string)this.ConcatFourStrings(this.LookupById(1014982), this.GetWebsiteId(this.GetSettingsDefault()),
+                                                            this.LookupById(1014960), this.GetLoginName(this.GetSettingsDefault()));
+                    }
+                    else
+                    {
+                        sr = (string)this.ConcatFourStrings(this.LookupById(1014920), this.GetWebsiteId(this.GetSettingsDefault()),
+                                                            this.LookupById(1014960), this.GetLoginName(this.GetSettingsDefault()));
+                    }
+                    //将链接编码并放入参数中
+                    href = (string)this.ConcatStrings(this.LookupById(1015248), this.UrlEncodeText(sr));
+                }
+
+                // This check comes after the href is rewritten. A link with this target goes to
+                // the browser unchanged, and the rewritten href is discarded.
+                if (this.StringEquals(this.GetAnchorTarget(hrefElement), this.LookupById(575398)))
+                {
+                    this.SetEventReturnValue(b, true);
+                    return;
+                }
+
+                // Every other link is handled inside the client from the possibly rewritten href.
+                // The browser's own navigation is then cancelled.
+                this.IsHelperFlagSet(href);
+                this.SetEventReturnValue(b, false); //禁用返回值
+            }
+            catch (Exception excepetion)
+            {
+                // Errors here are logged and also shown to the user.
+                this.LogDebug(this.ConcatStrings(this.LookupById(1015364), excepetion.ToString()));
+                this.ShowSimpleMessage(this.GetExceptionMessage(excepetion));
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// 打开电话提示窗口
+        /// </summary>
+        /// <param name="phone">客户电话</param>
+        /// <param name="sessionId">会话编号</param>
+        void ShowTelephoneDialog(string phone, string sessionId)
+        {
+            try
+            {
+                DataRow dataRow = (DataRow)this.FindChattbBySessionId(this.GetChattbTable(((PublicData)this.GetPublicData()).ods), sessionId);
+                // A session with no chat row opens no window.
+                if (dataRow == null)
+                    return;
+
+                // Without a token, a check is started and a balloon is shown instead of the
+                // window. The timeout is the setting times 2000, so a setting of 5 gives 10000 ms.
+                if (this.IsNullOrEmptyString(this.GetYdlToken(this.GetPublicData())))
+                {
+                    this.StartYdlCheck(this.GetPublicData());
+                    this.ShowBalloon(notifyIcon1, this.GetShowBalloonTimeout(this.GetSettingsDefault()) * 2000, this.GetBalloonTitle(), this.GetSecondaryDataValue(), System.Windows.Forms.ToolTipIcon.Info);
+                    return;
+                }
+
+                #region 电话接听框
+                SolteTro.LR.Dialog.TelphoneFrm outPhoneShowFrm = new SolteTro.LR.Dialog.TelphoneFrm();
+                // If this returns true, the new window is not filled or shown.
+                if (this.IsHelperReady(outPhoneShowFrm))
+                    return;
+
+                this.SetCurrentTelPhone(outPhoneShowFrm, phone);
+                this.SetTelSid(outPhoneShowFrm, sessionId);
+                this.SetTelCid(outPhoneShowFrm, this.CheckStringValue(this.GetRowValue(dataRow, this.LookupById(16372))));
+                this.SetTelChatHtml(outPhoneShowFrm, this.CheckStringValue(this.GetRowValue(dataRow, this.LookupById(16260))));
+                // The window is shown before the page URL and referrer are set. Those values and
+                // the detail are applied to a window that is already visible.
+                this.ShowWithOwner(outPhoneShowFrm, this);
+
+                string address = (string)this.CheckStringValue(this.GetRowValue(dataRow, this.LookupById(16282)));
+                // Referrer and URL are reset before parsing, so the window shows empty values when
+                // the address is empty, has no parts, or does not match.
+                this.SetTelPageReferrer(outPhoneShowFrm, string.Empty);
+                this.SetTelPageUrl(outPhoneShowFrm, string.Empty);
+
+                if (!this.IsNullOrEmptyString(address))
+                {
+                    // Empty entries are dropped by the split, and only the first remaining part is
+                    // searched with the regex.
+                    string[] strTmp = (string[])this.SplitStringByOptions(address, new string[] { (string)this.LookupById(44948) }, StringSplitOptions.RemoveEmptyEntries);
+
+                    if (strTmp.Length > 0)
+                    {
+                        System.Text.RegularExpressions.Match m = (System.Text.RegularExpressions.Match)this.MatchRegexWithOptions(strTmp[0], this.LookupById(1013128), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+
+                        string dizhi = string.Empty;
+                        string xingming = string.Empty;
+                        // The first regex match fills dizhi, and every later match overwrites
+                        // xingming. With three or more matches, only the last one is kept in
+                        // xingming.
+                        while (this.IsGroupSuccess(m))
+                        {
+                            if (this.IsNullOrEmptyString(dizhi))
+                            {
+                                dizhi = (string)this.GetCaptureValue(this.GetGroupAt(this.GetMatchGroups(m), 1));
+                            }
+                            else
+                            {
+                                xingming = (string)this.GetCaptureValue(this.GetGroupAt(this.GetMatchGroups(m), 1));
+                            }
+                            m = (System.Text.RegularExpressions.Match)this.GetNextMatch(m);
+                        }
+
+                        if (!(this.IsNullOrEmptyString(dizhi) && this.IsNullOrEmptyString(xingming)))
+                        {
+                            // If only one value was captured, it is always dizhi, and it becomes
+                            // the page URL. If both were captured, the second match is the URL and
+                            // the first is the referrer.
+                            if (this.IsNullOrEmptyString(dizhi) || this.IsNullOrEmptyString(xingming))
+                            {
+                                this.SetTelPageUrl(outPhoneShowFrm, dizhi);
+                            }
+                            else
+                            {
+                                this.SetTelPageUrl(outPhoneShowFrm, xingming);
+                                this.SetTelPageReferrer(outPhoneShowFrm, dizhi);
+                            }
+                        }
+                    }
+                }
+
+                this.ShowTelDetail(outPhoneShowFrm, phone);
+                #endregion
+            }
+            catch (Exception excepetion)
+            {
+                // Failures here are only logged, and the user sees no message.
+                this.LogDebug(this.ConcatStrings(this.LookupById(1015390), excepetion.ToString()));
+            }
+        }
+
+        #region MainFrm 关闭事件
+        /// <summary>
+        /// MainFrm 关闭事件
+        /// </summary>
+        /// <param name="a"></param>
+        /// <param name="b"></param>
+        void HandleFormClosing(object a, FormClosingEventArgs b)
+        {
+            try
+            {
+                // If the system is not shutting down, a close request only hides the window to the
+                // tray. It is minimized first, then hidden, and the close is cancelled. A window
+                // that is already hidden is let through.
+                if (!this.systemShutdown)
+                {
+                    if (this.IsControlVisible(this))
+                    {
+                        this.SetFormWindowState(this, FormWindowState.Minimized); //设置程序最小化
+                        this.SetControlVisible2(this, false);
+                        this.SetCancelFlag(b, true); //取消窗口关闭
+                    }
+                }
+                else
+                {
+                    //退出客户端
+                    this.SendCopyData();
+                    this.CloseModule();
+                }
+            }
+            catch (Exception excepetion)
+            {
+                this.LogDebug(this.ConcatStrings(this.LookupById(1015446), excepetion.ToString()));
+            }
+        }
+        #endregion
+
+        #region win+D快捷键绑定事件
+        /// <summary>
+        /// win+D键绑定事件
+        /// </summary>
+        void MinimizeChildForms(object a, EventArgs b)
+        {
+            try
+            {
+                // The editor command and IME change run before the focus check, so they happen
+                // even when the method returns early.
+                this.ProcessEditorCommand(comboBox1);
+                this.ChangeHtmlEditIme(htmlEditor);
+
+                // Do nothing when the main window cannot take focus.
+                bool showone = this.CanControlFocus(this);
+                if (!showone)
+                {
+                    return;
+                }
+
+                // No owned forms means nothing to minimize or close.
+                if (this.GetOwnedForms2(this) == null || ((System.Array)this.GetOwnedForms2(this)).Length <= 0)
+                {
+                    return;
+                }
+
+                // Walk the owned forms from last to first, and fetch the list again on each
+                // access. If closing a form removes it from the list, the indexes not yet visited
+                // still point at the same forms.
+                int c = ((System.Array)this.GetOwnedForms2(this)).Length - 1;
+                while (c >= 0)
+                {
+                    // Forms with these three names are closed. A form with the name checked next
+                    // is left as it is, and every other owned form is minimized.
+                    if (this.StringEquals(this.GetControlName(((object[])this.GetOwnedForms2(this))[c]), this.LookupById(802486))
+                        || this.StringEquals(this.GetControlName(((object[])this.GetOwnedForms2(this))[c]), this.LookupById(235968))
+                        || this.StringEquals(this.GetControlName(((object[])this.GetOwnedForms2(this))[c]), this.LookupById(1015494)))
+                    {
+                        this.CloseFormWindow(((object[])this.GetOwnedForms2(this))[c]);
+                    }
+                    else if (!this.StringEquals(this.GetControlName(((object[])this.GetOwnedForms2(this))[c]), this.LookupById(1008124)))
+                    {
+                        this.SetWindowState(((object[])this.GetOwnedForms2(this))[c], FormWindowState.Minimized);
+                    }
+                    c--;
+                }
+            }
+            catch (Exception excepetion)
+            {
+                this.LogDebug(this.ConcatStrings(this.LookupById(1015522), excepetion.ToString()));
+            }
+        }
+        #endregion
+    }
+
+}

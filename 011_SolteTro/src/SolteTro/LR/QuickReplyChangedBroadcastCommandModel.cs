@@ -1,0 +1,25 @@
+namespace SolteTro.LR
+{
+    public class QuickReplyChangedBroadcastCommandModel
+    {
+        /// <summary>
+        /// Text fields start as empty strings so readers need no null check unless a setter assigns
+        /// null.
+        /// </summary>
+        public QuickReplyChangedBroadcastCommandModel()
+        {
+            Lng = string.Empty;
+            QuickReplyDataType = string.Empty;
+            DataOperatorName = string.Empty;
+            OperatorName = string.Empty;
+        }
+
+        public string Lng { get; set; }
+
+        public string QuickReplyDataType { get; set; }
+
+        public string DataOperatorName { get; set; }
+
+        public string OperatorName { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace SolteTro.LR.Reserve
+{
+   
+    public partial class ReserveFrm : System.Windows.Forms.Form
+    {
+    }
+}

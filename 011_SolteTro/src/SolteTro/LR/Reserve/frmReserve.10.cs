@@ -1,0 +1,25 @@
+using System.Windows.Forms;
+using SolteTro.LR.Reserve.DAO;
+using SolteTro.LR.Reserve.Json;
+using Microsoft.Reporting.WinForms;
+using Microsoft.VisualBasic.CompilerServices;
+
+namespace SolteTro.LR.Reserve
+{
+	public partial class frmReserve : Form
+	{
+		/// <summary>
+		/// Copied by value; a default instance leaves all four fields null.
+		/// </summary>
+		public struct HtmlInfo
+		{
+			public string statistics;
+
+			public string chat;
+
+			public string info;
+
+			public string track;
+		}
+	}
+}

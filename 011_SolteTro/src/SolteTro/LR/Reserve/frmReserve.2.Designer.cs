@@ -1,0 +1,6 @@
+namespace SolteTro.LR.Reserve
+{
+    public partial class frmReserve : System.Windows.Forms.Form
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace WeiXin.Config
+{
+	public partial class UCNewsManager : UCWeiXinConfigBase
+	{
+	}
+}

@@ -1,0 +1,11 @@
+using Net.HtmlUI;
+
+namespace EllaTec
+{
+    /// <summary>
+    /// Main window; declares no members, so all behaviour comes from HtmlUIForm.
+    /// </summary>
+    public class frmMain : HtmlUIForm
+    {
+    }
+}

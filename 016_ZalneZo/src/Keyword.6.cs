@@ -1,0 +1,18 @@
+using System.Windows.Forms;
+
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using System.Data.SqlClient;
+using NPOI.XSSF.UserModel;
+
+using C1.C1Zip;
+
+namespace ZalneZo
+{
+    partial class Keyword : Net.HtmlUI.ChromiumCore.JSObject
+    {
+    }
+}
