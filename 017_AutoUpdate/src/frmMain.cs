@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.IO;
 using System.Xml;
-using AutoUpdate.Code;
 
 namespace AutoUpdate
 {
