@@ -8,6 +8,7 @@ using System.Net;
 using System.Threading;
 using System.Windows.Forms;
 using IxmeRix.Utilitys;
+using MD5Encode = AutoUpdate.MD5Encode;
 
 namespace IxmeRix
 {

@@ -2,7 +2,6 @@ using Chromium;
 using Chromium.Event;
 using Chromium.Remote;
 using Chromium.Remote.Event;
-using Chromium.WebBrowser;
 using LRServiceCenterClient.Code;
 using Net.HtmlUI;
 using Net.HtmlUI.ChromiumCore.Event;
@@ -24,6 +23,16 @@ namespace LRServiceCenterClient
     public class frmMain : HtmlUIForm
     {
         private IContainer components = null;
+
+        public frmMain() : base("http://res/index.html")
+        {
+            this.InitializeComponent();
+            base.ContextMenuHandler.OnBeforeContextMenu += new CfxOnBeforeContextMenuEventHandler(this.Chromium_OnBeforeContextMenu);
+            base.ContextMenuHandler.OnContextMenuCommand += new CfxOnContextMenuCommandEventHandler(this.Chromium_OnContextMenuCommand);
+            base.GlobalObject.AddFunction("Minimize").Execute += new CfrV8HandlerExecuteEventHandler(this.Minimize);
+            base.GlobalObject.AddFunction("ToggleMaximize").Execute += new CfrV8HandlerExecuteEventHandler(this.ToggleMaximize);
+            base.GlobalObject.Add("CefAsyncHome", new CefAsyncHome(this));
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Chromium_OnBeforeContextMenu(object sender, CfxOnBeforeContextMenuEventArgs e)

@@ -1,7 +1,4 @@
-using BaseCSharp.Helper;
 using BaseCSharp.LocalCache;
-using LRSingleClient.Helper;
-using LRSingleClient.Model;
 using System;
 using System.Threading;
 
