@@ -67,6 +67,7 @@ namespace Chromium.Remote
             foreach (var a in args) parts.Add(Newtonsoft.Json.JsonConvert.SerializeObject(a));
             ExecuteJavaScript(function + "(" + string.Join(",", parts) + ")");
         }
+        public void CallFunction(string function, params object[] args) => ExecuteFunction(function, args);
         public object GetProperty(string name) => null;
     }
 }

@@ -73,6 +73,7 @@ namespace Net.HtmlUI
 
         public ChromiumBrowser Chromium { get; }
         public bool CaptionBar { get; set; }
+        public bool Resizable { get => FormBorderStyle == FormBorderStyle.Sizable; set => FormBorderStyle = value ? FormBorderStyle.Sizable : FormBorderStyle.FixedSingle; }
         public JSObject GlobalObject => Chromium.GlobalObject;
         public ContextMenuHandler ContextMenuHandler => Chromium.ContextMenuHandler;
         public RequestHandler RequestHandler => Chromium.RequestHandler;
@@ -268,5 +269,21 @@ namespace Net.HtmlUI.ChromiumCore
             timer.Tick += (s, e) => { timer.Stop(); Console.Out.Flush(); form.Close(); };
             timer.Start();
         }
+    }
+}
+
+namespace Chromium.WebBrowser
+{
+    public interface IWebBrowser
+    {
+        JSObject GlobalObject { get; }
+    }
+
+    /// <summary>The browser control under its other name: the same log and page calls as ChromiumBrowser.</summary>
+    public class ChromiumWebBrowser : ChromiumBrowser, IWebBrowser
+    {
+        public ChromiumWebBrowser() : base(null) { }
+        public ChromiumWebBrowser(string url) : base(url) { }
+        public CfxFrame GetMainFrame() => Browser.MainFrame;
     }
 }
