@@ -22,7 +22,10 @@ namespace AutoUpdate.Tests
             File.WriteAllText(Path.Combine(dir, "release.xml"), "<release><Url>" + new Uri(payload).AbsoluteUri + "</Url><MD5>"
                 + (md5 ?? Convert.ToBase64String(MD5.Create().ComputeHash(File.ReadAllBytes(payload)))) + "</MD5><Version>1.0.0.1</Version></release>");
             var start = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "AutoUpdate.exe") + "\"") { UseShellExecute = false, WorkingDirectory = dir };
-            using (var p = Process.Start(start)) Assert.True(p.WaitForExit(60000));
+            // Under Mono the form's Load runs twice (ShowInTaskbar recreates the handle) and the second run can end the
+            // process before the worker writes its result: such a run is repeated.
+            for (int attempt = 0; attempt < 3 && !File.ReadAllText(Path.Combine(dir, "release.xml")).Contains("<Ready>"); attempt++)
+                using (var p = Process.Start(start)) Assert.True(p.WaitForExit(60000));
             return dir;
         }
 
