@@ -14,82 +14,82 @@ using System.Linq.Expressions;
 
 namespace ZenteTo
 {
-    class PublicData
+    partial class PublicData
     {
         /// <summary>
         /// Null until a push account is chosen.
         /// </summary>
         public static string SendAppid { get; set; }//当前活跃推送账号appid
 
-        public static object LrID = "";//栏目id
+        public static string LrID = "";//栏目id
         public static bool IsDebugType = false;//IsDebugType成功
         public static object WeiboDB;//db api
-        public static object LoginName = "";//登录名 api
-        public static object LrDataPath = "";//sqlite文件路径 
+        public static string LoginName = "";//登录名 api
+        public static string LrDataPath = "";//sqlite文件路径 
         public static bool Permission = false;//权限开关 api
-        public static object IsAdminPermission;//管理员开关 api
+        public static string IsAdminPermission;//管理员开关 api
         public static bool IsOpenStopWatch = true;// false或者释放资源就停止timer1秒表服务
         public static bool IsOpenEveryUpdateSqlAndWatch = false;//控制关闭操作SqliteDB文件的同时关闭秒表
-        public static object SN = "";//API数据中我们服务器的相关信息
-        public static object Serverurl = "";//url
-        public static object Lng = "";//语言类型 api
+        public static string SN = "";//API数据中我们服务器的相关信息
+        public static string Serverurl = "";//url
+        public static string Lng = "";//语言类型 api
 
-        public static object Userpower = "";//用户权限 api
-        public static object Sitepower = "";//站点权限 api
+        public static string Userpower = "";//用户权限 api
+        public static string Sitepower = "";//站点权限 api
 
         public static bool Cdnhttp = false;//是否把http地址转成cdn地址
 
-        public static object Friends = "";//账户
-        public static object Operators = "";//操作者
-        public static object Chatkind = "";//  公众号聊一聊类型
+        public static string Friends = "";//账户
+        public static string Operators = "";//操作者
+        public static string Chatkind = "";//  公众号聊一聊类型
 
-        public static object DBPwd;//DBpwd文件
+        public static string DBPwd;//DBpwd文件
 
         public static bool Initcomplete = false;//初始化是否加载完
 
         public static bool IsFirstUseSqliteDBFile = true;//是否第一次打开文件
 
-        public static object MainServiceDomin;//域名 action
+        public static string MainServiceDomin;//域名 action
 
 
         //测试
-        public static object TestServiceURL;//测试域名ip的url
+        public static string TestServiceURL;//测试域名ip的url
         //pro
-        public static object WeiboAutoMsgFlagConfig;//自动回复开关标记api
-        public static object AutoMsgRuleAPI;//RUL API
-        public static object GetAutoMsgArticlesAndImagesAPI;//多图文
-        public static object ArticlesManageAPI;//CMS微博
-        public static object SetCustomerInfoAPI; 	//粉丝标签资料列表同步API
-        public static object MenuConfigAPI; //菜单操作
-        public static object MainServiceURL;   //主API
-        public static object SendMessageURL;   //发送消息URL
-        public static object WeiboBindInfoURL;    //绑定用户信息URL
-        public static object WeiboConfigURL;    //推送账号详细信息URL
-        public static object WeiboRecvMsgTypeURL;    //推送消息独立api
-        public static object WeiboDetailInfoConfigURL;    //推送账号详细信息独立api
+        public static string WeiboAutoMsgFlagConfig;//自动回复开关标记api
+        public static string AutoMsgRuleAPI;//RUL API
+        public static string GetAutoMsgArticlesAndImagesAPI;//多图文
+        public static string ArticlesManageAPI;//CMS微博
+        public static string SetCustomerInfoAPI; 	//粉丝标签资料列表同步API
+        public static string MenuConfigAPI; //菜单操作
+        public static string MainServiceURL;   //主API
+        public static string SendMessageURL;   //发送消息URL
+        public static string WeiboBindInfoURL;    //绑定用户信息URL
+        public static string WeiboConfigURL;    //推送账号详细信息URL
+        public static string WeiboRecvMsgTypeURL;    //推送消息独立api
+        public static string WeiboDetailInfoConfigURL;    //推送账号详细信息独立api
 
-        public static object SetReceiveKFAPI;    //设置接待人员接口api
+        public static string SetReceiveKFAPI;    //设置接待人员接口api
 
-        public static object SynchronizeSqliteDBData;    //SqliteDb同步数据api
-        public static object CheckIsNeedSynchronizeSqliteDBData;    //检测是否需要同步数据api
-        public static object SetStatusStatisticsData;    //初始化新朋友api
-        public static object MainPageURL;
+        public static string SynchronizeSqliteDBData;    //SqliteDb同步数据api
+        public static string CheckIsNeedSynchronizeSqliteDBData;    //检测是否需要同步数据api
+        public static string SetStatusStatisticsData;    //初始化新朋友api
+        public static string MainPageURL;
 
         /// <summary>
         /// One JObject per push account; starts empty, never null.
         /// </summary>
         public static List<JObject> ConfigWeibo = new List<JObject>();//推送账号信息集合
 
-        public static object DBName;    //db名
+        public static string DBName;    //db名
 
-        public static object DBTemplatePath;    //DB模板路径
+        public static string DBTemplatePath;    //DB模板路径
 
         /// <summary>
         /// Starts null; code that reads it must first check that a list has been assigned.
         /// </summary>
         public static List<string> DBTableNames;    //表名
 
-        public static object WeiboHeadImageURL;    //微博头像url
+        public static string WeiboHeadImageURL;    //微博头像url
 
 
 
@@ -127,11 +127,11 @@ namespace ZenteTo
         /// </summary>
         public static int SynchronizeCount = 5000;// 同次同步操作
 
-        public static bool IsNewClient;//10-14号前老客户端（此表示没有使用该客户端更新过数据）打开sqlite文件时，第一次打开不处理，等客户端重启后再操作db
+        public static bool IsNewClient = Array.IndexOf(Environment.GetCommandLineArgs(), "setjsondata") == 1;//10-14号前老客户端（此表示没有使用该客户端更新过数据）打开sqlite文件时，第一次打开不处理，等客户端重启后再操作db
 
 
 
-        public static object SwtArchivesHost;
+        public static string SwtArchivesHost;
 
         public static JObject LastHistoryArgs { get; set; }//最近浏览历史
         public static bool NoPerviewViewHistory { get; set; }//是否不显示最近浏览窗口

@@ -106,13 +106,6 @@ namespace ZenteTo
             return sqlInsert;
         }
 
-        private static string QuoteIdentifier(string name)
-        {
-            // Doubling an embedded double quote keeps the name a single identifier; for example
-            // a"b becomes "a""b".
-            return "\"" + name.Replace("\"", "\"\"") + "\"";
-        }
-
         private string GetDateTimeFormatString(JProperty jp)
         {
             string Str = string.Empty;

@@ -31,8 +31,8 @@ namespace ZenteTo
         bool isWaitingSyncData = false;//当先前一次同步未结束时，是否有等待的标识
 
         Dictionary<string, JObject> DicSyncTicks;
-        object _watch;
-        object _watchForEveryUpdate;
+        Stopwatch _watch;
+        Stopwatch _watchForEveryUpdate;
         private List<string> lstDateTimeField = null;//所有日期字段
 
         /// <summary>

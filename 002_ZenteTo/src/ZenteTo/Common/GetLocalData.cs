@@ -14,7 +14,7 @@ namespace ZenteTo.Common
         /// <summary>
         /// Not read by any method here.
         /// </summary>
-        private static object _watchForEveryUpdate;
+        private static System.Diagnostics.Stopwatch _watchForEveryUpdate;
         #region 获取客户信息
 
         /// <summary>

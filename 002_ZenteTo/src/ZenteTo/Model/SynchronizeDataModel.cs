@@ -3,7 +3,7 @@ using Newtonsoft.Json.Linq;
 
 namespace ZenteTo.Model
 {
-    class SynchronizeDataModel
+    partial class SynchronizeDataModel
     {
         public DataAccessSqlite DASqlite { get; set; }
         public string TbName { get; set; }
