@@ -1,0 +1,34 @@
+// Core of PublicData that the first commit calls but does not hold: loading the per-site user settings saved in the
+// site folder under My Documents. The file's name is a hidden string in the code, so it is named here.
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Xml.Linq;
+using SolteTro.LR.Properties;
+
+namespace SolteTro.LR
+{
+    public partial class PublicData
+    {
+        internal const string UserSetsFileName = "usersets.xml";
+
+        /// <summary>Settings folder of a site: My Documents\&lt;program&gt;\&lt;server prefix + site id&gt;.</summary>
+        internal static string SiteFolder(string siteid) => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), System.Windows.Forms.Application.ProductName, siteid);
+
+        public static void LoadSiteidUserSets(string siteid) => LoadUserSets(SiteFolder(siteid));
+
+        /// <summary>Applies the settings saved in the folder's user-sets file; a setting that is missing or unreadable keeps its value.</summary>
+        public static void LoadUserSets(string folder)
+        {
+            string file = Path.Combine(folder, UserSetsFileName);
+            if (!File.Exists(file)) return;
+            foreach (XElement e in XDocument.Load(file).Root.Elements())
+            {
+                var p = Settings.Default.Properties[e.Name.LocalName];
+                if (p == null) continue;
+                try { Settings.Default[p.Name] = TypeDescriptor.GetConverter(p.PropertyType).ConvertFromInvariantString(e.Value); }
+                catch (Exception ex) { DebugLogger.debug(ex.ToString()); }
+            }
+        }
+    }
+}
