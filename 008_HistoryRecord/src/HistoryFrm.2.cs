@@ -1,17 +1,8 @@
 using HistoryRecord.BLL;
-using HistoryRecord.BLL.Sync;
 using HistoryRecord.Common;
-using HistoryRecord.Common.Config;
 using HistoryRecord.Common.Enums;
-using HistoryRecord.Common.HttpUtils;
-using HistoryRecord.Common.UI;
-using HistoryRecord.Handler;
-using HistoryRecord.Model.Config;
 using HistoryRecord.Model.Enum;
 using HistoryRecord.Model.Jsons;
-using HistoryRecord.Model.Responses;
-using HistoryRecord.Update;
-using HistoryRecord.Utils;
 using Net.HtmlUI;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -21,8 +12,6 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using static HistoryRecord.Common.CommonEnum;
-using static HistoryRecord.Common.Enums.EnumUI;
-using static HistoryRecord.StaticMsg.CommonStaticMsg;
 
 namespace HistoryRecord
 {
@@ -59,7 +48,7 @@ namespace HistoryRecord
                             ShowLoadingDialog(InitData(), false);
                             break;
                         case nameof(clsConstant.SYNC_TYPE_ERROR):
-                            ExecuteJs("ReloadCurModuleData", this);
+                            PublicClass.ExecuteJS("ReloadCurModuleData", this);
                             ShowLoadingDialog(InitData(), false);
                             break;
                         case nameof(clsConstant.SYNC_TYPE_RECEIVE_ERROR):
@@ -67,8 +56,8 @@ namespace HistoryRecord
                             {
                                 ShowLoadingDialog(InitData(), false);
                                 _receiveError = true;
-                                ExecuteJs("StopSyncLRData", this);
-                                ExecuteJs("ResetSyncLRButton", this);
+                                PublicClass.ExecuteJS("StopSyncLRData", this);
+                                PublicClass.ExecuteJS("ResetSyncLRButton", this);
                                 ShowMsgBox(responeJson[nameof(CommonConstant.RECEIVE_JSON_RESPONSE_MSG)].ToString(), MessageBoxIcons.Error);
                             }
                             break;
@@ -125,7 +114,7 @@ namespace HistoryRecord
                 if (taskCount == 0)
                 {
                     FinishSyncLRData();
-                    ExecuteJs("ShowAlertTips(" + JsonConvert.SerializeObject("手机端未响应！") + ")", this);
+                    PublicClass.ExecuteJS("ShowAlertTips(" + JsonConvert.SerializeObject("手机端未响应！") + ")", this);
                     return;
                 }
 
@@ -170,7 +159,7 @@ namespace HistoryRecord
                 SocketHelper.SendDataToServer(taskCount.ToString(), dataType, JsonConvert.SerializeObject(ojParam), string.Empty);
                 ErrorLog(string.Format("同步数据，类型：{0}，开始时间：{1}，结束时间：{2}", dataType, dtStart, dtEnd));
                 ShowLoadingDialog(InitData(), true);
-                ExecuteJs("StartSyncLRData", this);
+                PublicClass.ExecuteJS("StartSyncLRData", this);
             }
             catch (Exception ex)
             {
@@ -184,7 +173,7 @@ namespace HistoryRecord
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void FinishSyncLRData()
         {
-            ExecuteJs("FinishSyncLRData", this);
+            PublicClass.ExecuteJS("FinishSyncLRData", this);
         }
 
         /// <summary>
@@ -196,7 +185,7 @@ namespace HistoryRecord
         public void RefreshProgressBar(int nValue, string strMsg)
         {
             nValue = nValue >= 0 ? (nValue <= 100 ? nValue : 100) : 0;
-            ExecuteJs("RefreshProgressBar(" + nValue.ToString() + "," + JsonConvert.SerializeObject(strMsg) + ")", this);
+            PublicClass.ExecuteJS("RefreshProgressBar(" + nValue.ToString() + "," + JsonConvert.SerializeObject(strMsg) + ")", this);
         }
 
         /// <summary>
@@ -243,7 +232,7 @@ namespace HistoryRecord
             }
 
             resultJson.Add(clsConstant.IS_SHOW_SETTOP, bl);
-            ExecuteJs("StoreDataTemp(" + JsonConvert.SerializeObject(resultJson) + ")", this);
+            PublicClass.ExecuteJS("StoreDataTemp(" + JsonConvert.SerializeObject(resultJson) + ")", this);
         }
 
         /// <summary>
@@ -257,7 +246,7 @@ namespace HistoryRecord
         {
             if (Client.IsValid)
                 Client.Dispose();
-            await TaskEx.Run(async () =>
+            await Task.Run(async () =>
             {
                 ReInitLoadingInstance();
                 int nLogId = InitData().nLogId;

@@ -1,11 +1,9 @@
 namespace HistoryRecord
 {
     using Chromium.Remote.Event;
-    using ExcelHandle;
     using HistoryRecord.Common;
     using HistoryRecord.Model.Jsons;
     using Microsoft;
-    using Microsoft.Runtime.CompilerServices;
     using Net.HtmlUI;
     using Newtonsoft.Json.Linq;
     using System;

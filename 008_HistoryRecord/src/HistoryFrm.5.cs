@@ -5,17 +5,14 @@ using Net.HtmlUI;
 using HistoryRecord.BLL;
 using AutoMapper;
 using HistoryRecord.Model;
-using Journalyzer;
 using HistoryRecord.Common;
 using Chromium.Remote.Event;
 using System.Threading.Tasks;
-using Microsoft.Threading.Tasks;
-using Chromium.WebBrowser;
 using Dapper;
 
 namespace HistoryRecord
 {
-    public class HistoryFrm : HtmlUIForm
+    public partial class HistoryFrm : HtmlUIForm
     {
         private async void AppBindingHost_AppFuncInvoked(object sender,CfrV8HandlerExecuteEventArgs e)
         {

@@ -5,17 +5,11 @@ using Chromium.Event;
 using Chromium.Remote;
 using Chromium.Remote.Event;
 using Dapper;
-using HistoryRecord.Communicate;
 using HistoryRecord.Common;
 using HistoryRecord.Common.Enums;
-using HistoryRecord.Controller;
-using HistoryRecord.DAL;
-using HistoryRecord.DAL.Mssql;
 using HistoryRecord.Model.Dtos;
 using HistoryRecord.Model.SqliteModel;
 using HistoryRecord.Model.SqliteModel.Chart;
-using HistoryRecord.Model.SqliteModel.TableModel;
-using HistoryRecord.UI;
 using Net.HtmlUI;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -33,7 +27,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Web;
 using System.Windows.Forms;
-using norveno.framework.BasicLibrary;
 
 namespace HistoryRecord
 {
@@ -47,6 +40,7 @@ namespace HistoryRecord
 
 
         #region --Load 事件
+#if REVISIT_OTHER_VERSION // revisit and sync of another version: reads UIGlobal, SWTGlobal, Global, NetTool, ClientRevisit, tb_revisit_recordBLL and HistoryFrm.2 SyncLRData, which do not compile here
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void HistoryFrm_Load(object sender, EventArgs e)
@@ -91,6 +85,7 @@ namespace HistoryRecord
             // it.
             ShowMsgBoxAndClose(UIGlobal.userInfo.PipeName, "HistoryRecord", jObject.ToString(Formatting.None), "HistoryRecordFrm");
         }
+#endif
         #endregion
 
         #region --方法
@@ -105,7 +100,7 @@ namespace HistoryRecord
         {
             // msg is placed inside a single-quoted script literal, so a quote in the text changes
             // the script.
-            ExecuteScript(string.Format("ShowResultMsgBox('{0}',{1},this)", msg, type), this);
+            PublicClass.ExecuteJS(string.Format("ShowResultMsgBox('{0}',{1},this)", msg, type), this);
         }
 
         #endregion
@@ -121,13 +116,13 @@ namespace HistoryRecord
             if (WindowState == FormWindowState.Maximized)
             {
                 //调整屏幕大小后。重新调整图表的宽度
-                ExecuteScript("AutoResizePanelView()", this);
+                PublicClass.ExecuteJS("AutoResizePanelView()", this);
                 return;
             }
             bool isNormal = WindowState == FormWindowState.Normal;
             if (!isNormal) return;
             //最大化-->还原
-            ExecuteScript("AutoResizePanelView()", this);
+            PublicClass.ExecuteJS("AutoResizePanelView()", this);
         }
         #endregion
 
@@ -152,6 +147,7 @@ namespace HistoryRecord
         }
         #endregion
         #region --导出客户提示
+#if REVISIT_OTHER_VERSION // revisit and sync of another version: reads UIGlobal, SWTGlobal, Global, NetTool, ClientRevisit, tb_revisit_recordBLL and HistoryFrm.2 SyncLRData, which do not compile here
         /// <summary>
         ///  导出客户提示
         /// </summary>
@@ -198,8 +194,10 @@ namespace HistoryRecord
                 return new Tuple<string, string>(HistoryRecord.Common.Global.ResultMsgDefault, ex.Message);
             }
         }
+#endif
         #endregion
         #region --批量导出
+#if REVISIT_OTHER_VERSION // revisit and sync of another version: reads UIGlobal, SWTGlobal, Global, NetTool, ClientRevisit, tb_revisit_recordBLL and HistoryFrm.2 SyncLRData, which do not compile here
         /// <summary>
         ///批量导出
         /// </summary>
@@ -337,9 +335,11 @@ namespace HistoryRecord
             }
 
         }
+#endif
         #endregion
 
         #region --LoadData-历史记录
+#if REVISIT_OTHER_VERSION // revisit and sync of another version: reads UIGlobal, SWTGlobal, Global, NetTool, ClientRevisit, tb_revisit_recordBLL and HistoryFrm.2 SyncLRData, which do not compile here
         /// <summary>
         /// 获取历史记录中的访客数据
         /// </summary>
@@ -395,9 +395,9 @@ namespace HistoryRecord
                 // run.
                 if (_revisitTask != null && !_revisitTask.IsCompleted)
                 {
-                    ExecuteScript("HideLoading()", this);
-                    ExecuteScript("ResetQueryButton()", this);
-                    ExecuteScript("ShowResultMsgBox('批量回访进行中。',2,this)", this);
+                    PublicClass.ExecuteJS("HideLoading()", this);
+                    PublicClass.ExecuteJS("ResetQueryButton()", this);
+                    PublicClass.ExecuteJS("ShowResultMsgBox('批量回访进行中。',2,this)", this);
                     return;
                 }
                 if (e.Arguments != null)
@@ -410,7 +410,7 @@ namespace HistoryRecord
 
                         DateTime sDate = Convert.ToDateTime(arrDates[0]);
                         DateTime eDate = Convert.ToDateTime(arrDates[1]);
-                        ExecuteScript("ShowLoading()", this);
+                        PublicClass.ExecuteJS("ShowLoading()", this);
                         SyncLRData(sDate, eDate);
                     }
                 }
@@ -420,6 +420,7 @@ namespace HistoryRecord
                 ShowErrorMsg("HistoryFrmLoadData", ex);
             }
         }
+#endif
         #endregion
     }
 }

@@ -12,7 +12,6 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using static HistoryRecord.Common.Config.TypeEnum;
 
 namespace HistoryRecord
 {

@@ -6,6 +6,8 @@ using System.Collections.Generic;
 using System.Web;
 using Chromium.Event;
 using Newtonsoft.Json.Linq;
+using BrariRel.Codes.Common;
+using COPYDATASTRUCT = BrariRel.Codes.Common.ImportFromDLL.COPYDATASTRUCT;
 
 namespace BrariRel
 {

@@ -1,9 +1,8 @@
 using AutoMapper;
 using C1.C1Zip;
 using HistoryRecord.Common;
-using HistoryRecord.Common.OnLineOptLog;
+using static HistoryRecord.Common.OnLineOptLog;
 using HistoryRecord.Common.WechatMP;
-using HistoryRecord.Interface;
 using HistoryRecord.Model;
 using HistoryRecord.Model.Dtos;
 using HistoryRecord.Model.Enum;

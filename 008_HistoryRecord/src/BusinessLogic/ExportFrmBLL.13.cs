@@ -6,7 +6,6 @@ using System.Text;
 using System.Threading.Tasks;
 using HistoryRecord.Model;
 using HistoryRecord.Model.Dtos;
-using Microsoft.Threading.Tasks;
 using Net.HtmlUI;
 using Net.HtmlUI.ChromiumCore;
 using Newtonsoft.Json;

@@ -20,13 +20,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Windows.Forms;
 using static HistoryRecord.Common.CommonEnum;
-using static HistoryRecord.Common.HttpRequestHelper;
-using static HistoryRecord.Common.JsonUtils;
 using static HistoryRecord.Common.PublicClass;
 using static HistoryRecord.Common.PublicData;
-using static HistoryRecord.Common.SQLHelper;
-using static HistoryRecord.HistoryStrHelper;
-using static HistoryRecord.Services.VisitorsService;
 
 namespace HistoryRecord.BusinessLogic {
     public partial class ExportFrmBLL : JSObject {

@@ -31,35 +31,28 @@ namespace HistoryRecord.BusinessLogic
 
     using global::HistoryRecord.Model.Jsons.ExportHtmlOrExcel;
 
-    using global::HistoryRecord.Common.MyExcel;
 
-    using global::HistoryRecord.Model.Jsons.Replied;
 
     using NPOI.HSSF.UserModel;
 
-    using global::HistoryRecord.UI.SearchStyleFrame;
 
-    using global::HistoryRecord.UI.Spider_Es;
 
     using global::HistoryRecord.Model.Dtos;
 
-    using global::HistoryRecord.UI.Spider;
 
     using System.Globalization;
 
-    using global::HistoryRecord.Dal;
 
     using global::HistoryRecord.Model.SqliteModel.Chart;
 
 
 
-    using HistoryRecord.Model.Jsons;
+    using global::HistoryRecord.Model.Jsons;
 
     using NPOI.SS.UserModel;
 
     using System.Net.Http;
 
-    using global::HistoryRecord.Common.Replied;
 
     public partial class ExportFrmBLL : JSObject
     {

@@ -1,15 +1,6 @@
 using Dapper;
-using HistoryRecord.BusinessLogic.Helpers;
 using HistoryRecord.Common;
 using HistoryRecord.Common.Enums;
-using HistoryRecord.Common.extends;
-using HistoryRecord.Common.StaticModels;
-using HistoryRecord.Core.AppSupports;
-using HistoryRecord.Entity;
-using HistoryRecord.Entity.CommonModel;
-using HistoryRecord.Sqlite.Helpers;
-using HistoryRecord.UI.Forms.FatorySource;
-using HistoryRecord.UI.Helpers;
 using Net.HtmlUI.ChromiumCore;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;

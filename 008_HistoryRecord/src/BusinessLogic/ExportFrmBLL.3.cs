@@ -1,11 +1,5 @@
 namespace HistoryRecord.BusinessLogic
 {
-    using Talnetia.Util;
-    using dyExportHtmlHelperSpace;
-    using HistoryRecord.Common;
-    using HistoryRecord.Model;
-    using HistoryRecord.Model.Dtos;
-    using ImageAdaptManageHelper;
     using Net.HtmlUI.ChromiumCore;
     using NPOI.HSSF.UserModel;
     using NPOI.SS.UserModel;
@@ -15,6 +9,8 @@ namespace HistoryRecord.BusinessLogic
     using System.Data;
     using System.Linq;
     using System.Media;
+    using global::HistoryRecord.Model;
+    using global::HistoryRecord.Model.Dtos;
     using System.Runtime.CompilerServices;
     using System.Security.Cryptography;
     using System.Text;

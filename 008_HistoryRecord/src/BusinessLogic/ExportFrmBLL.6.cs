@@ -1,7 +1,5 @@
 namespace HistoryRecord.BusinessLogic
 {
-    using HistoryRecord.Common;
-    using HistoryRecord.Common.Enums;
     using System;
     using System.Runtime.CompilerServices;
     using System.Text;

@@ -2,13 +2,10 @@ using Chromium;
 using Chromium.Event;
 using HistoryRecord.Common;
 using HistoryRecord.Common.CustomAttributes;
-using HistoryRecord.Cultures;
-using HistoryRecord.Cultures.ResourcesKeys;
 using HistoryRecord.Model;
 using HistoryRecord.Model.Jsons;
 using HistoryRecord.Model.Jsons.ExportHtmlOrExcel;
 using HistoryRecord.Model.SqliteModel.Chart;
-using HistoryRecord.SqliteBase;
 using NPOI.XSSF.UserModel;
 using Newtonsoft.Json;
 using System;
@@ -17,10 +14,8 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using HistoryRecord.Model.Dtos;
-using static HistoryRecord.Common.CommonEnums;
 using Color = System.Drawing.Color;
 using Font = System.Drawing.Font;
-using HistoryRecord.Model.Config;
 using Net.HtmlUI.ChromiumCore;
 
 namespace HistoryRecord.BusinessLogic

@@ -9,7 +9,6 @@ using Chromium;
 using Chromium.Remote;
 using Chromium.Remote.Event;
 using Net.HtmlUI.ChromiumCore;
-using HistoryRecord.Properties;
 using Dapper;
 using NPOI.HSSF.UserModel;
 using HistoryRecord.Common;

@@ -12,14 +12,9 @@ using Dapper;
 using HistoryRecord.Model.SqliteModel.Chart;
 using System.IO;
 using HistoryRecord.Model.Jsons.ExportHtmlOrExcel;
-using HistoryRecord.DAL.FactorySqlite;
-using HistoryRecord.Common.SQLite_New;
 using System.Data;
 using AutoMapper;
-using HistoryRecord.Common.CommonEnum;
-using Microsoft.Threading.Tasks;
-using HistoryRecord.Control;
-using HistoryRecord.Helpers;
+using static HistoryRecord.Common.CommonEnum;
 
 namespace HistoryRecord.BusinessLogic
 {

@@ -6,12 +6,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Chromium;
 using Chromium.Remote.Event;
-using HistoryRecord.HelpService;
-using HistoryRecord.Services.DALHistory;
-using HistoryRecord.Services.DtoHistory;
-using HistoryRecord.HelpService.StaticValue;
 using Net.HtmlUI.ChromiumCore;
-using Net.HtmlUI.HelperClass;
 using NPOI.SS.Formula.Functions;
 using NPOI.SS.UserModel;
 
@@ -24,6 +19,7 @@ namespace HistoryRecord.BusinessLogic
     /// </summary>
     public partial class ExportFrmBLL:JSObject
     {
+        private HistoryFrm pForm;
         #region 私有变量与构造函数
         private readonly IDal _iDal;
 

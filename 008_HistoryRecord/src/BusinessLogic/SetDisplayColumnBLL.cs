@@ -13,7 +13,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Reflection;
-using HistoryRecord.Common.CommonEnum;
+using static HistoryRecord.Common.CommonEnum;
 
 namespace HistoryRecord.BusinessLogic
 {
@@ -142,7 +142,7 @@ namespace HistoryRecord.BusinessLogic
                 string inputString = e.Arguments[0].ToString();
                 SetDisplayColumn_json_input thisInputModel = JsonConvert.DeserializeObject<SetDisplayColumn_json_input>(inputString);
                 //获取当前最大序列号
-                List<ReportXMLModel> reportInfoList = PublicClass.GetAllReport();
+                List<ReportXMLModel> reportInfoList = ComReportConfig.GetAllReport();
                 // Max throws on an empty list, so adding needs at least one saved report. With ids
                 // 1, 2 and 5 the new report gets id 6.
                 int max = reportInfoList.Select(l => l.id).Max();
@@ -224,7 +224,7 @@ namespace HistoryRecord.BusinessLogic
                 string inputString = e.Arguments[0].ToString();
                 SetDisplayColumn_json_input thisInputModel = JsonConvert.DeserializeObject<SetDisplayColumn_json_input>(inputString);
                 thisInputModel.ColumnList = UpdateReportOrder(thisInputModel.ColumnList);
-                List<ReportXMLModel> reportInfoList = PublicClass.GetAllReport();
+                List<ReportXMLModel> reportInfoList = ComReportConfig.GetAllReport();
                 // Assumes exactly one default exists and that ReportId matches a report; otherwise
                 // a null reference is thrown and result 0 is returned.
                 ReportXMLModel defaultReportOld = reportInfoList.Where(l => l.isDefault).FirstOrDefault();
@@ -279,7 +279,7 @@ namespace HistoryRecord.BusinessLogic
             try
             {
 
-                List<ReportXMLModel> reportInfoList = PublicClass.GetAllReport();
+                List<ReportXMLModel> reportInfoList = ComReportConfig.GetAllReport();
 
                 ReportXMLModel defaultReport = reportInfoList.Where(l => l.isDefault).FirstOrDefault();
                 List<SelectOptionModel> firstSubReportCategory = new List<SelectOptionModel>();
@@ -352,7 +352,7 @@ namespace HistoryRecord.BusinessLogic
                     inputString = e.Arguments[0].ToString();
                 }
 
-                List<ReportXMLModel> reportInfoList = PublicClass.GetAllReport();
+                List<ReportXMLModel> reportInfoList = ComReportConfig.GetAllReport();
                 SetDisplayColumn_json_output thisOutputModel = new SetDisplayColumn_json_output();
                 // A name not found, including an empty argument, gets every DTO column, all
                 // hidden, in property order starting at 0.

@@ -5,7 +5,8 @@ using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Web;
 using System.Windows.Forms;
-using CommonEnum;
+using MivoLia.Codes.Common;
+using static HistoryRecord.Common.CommonEnum;
 
 namespace HistoryRecord.Common
 {

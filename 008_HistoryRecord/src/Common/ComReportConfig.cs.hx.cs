@@ -28,7 +28,7 @@ namespace HistoryRecord.Common
             try
             {
                 var xmldoc = new XmlDocument();
-                xmldoc.Load(Application.StartupPath + "//config// tabely_default_report.xml");
+                xmldoc.Load(Application.StartupPath + "//config//tabely_default_report.xml");
                 var nodelists = xmldoc.SelectNodes("//Report");
 
                 // GetAllReport creates the user file from the XML when it is absent. On a first
@@ -182,7 +182,7 @@ namespace HistoryRecord.Common
                 var list = new List<ReportXMLModel>();
 
                 var xmldoc = new XmlDocument();
-                xmldoc.Load(Application.StartupPath + "//config// tabely_default_report.xml");
+                xmldoc.Load(Application.StartupPath + "//config//tabely_default_report.xml");
                 var nodelists = xmldoc.SelectNodes("//Report");
                 foreach (XmlElement node in nodelists)
                     list.Add(XmlSerializeHelper.DESerializer<ReportXMLModel>(node.OuterXml));
@@ -215,7 +215,7 @@ namespace HistoryRecord.Common
                     using (var fs = File.CreateText(PublicData.Instance.SelfReportPath))
                     {
                         var xmldoc = new XmlDocument();
-                        xmldoc.Load(Application.StartupPath + @"//config// tabely_default_report.xml");
+                        xmldoc.Load(Application.StartupPath + @"//config//tabely_default_report.xml");
                         var nodelists = xmldoc.SelectNodes("//Report");
                         foreach (XmlElement node in nodelists)
                             list.Add(XmlSerializeHelper.DESerializer<ReportXMLModel>(node.OuterXml));
@@ -344,7 +344,7 @@ namespace HistoryRecord.Common
                 {
                     using (StreamWriter sw = File.CreateText(PublicData.Instance.ColWidthConfigPath))
                     {
-                        var properties = typeof(DynamicModel).GetProperties();
+                        var properties = typeof(HistoryRecord.Model.Dtos.V_visitorsOutputDto_default).GetProperties();
                         int i;
                         for (i = 0; i < properties.Length; i++)
                         {
@@ -399,7 +399,7 @@ namespace HistoryRecord.Common
                     var list = new List<ColWidth>();
                     using (StreamWriter sw = File.CreateText(colWidthConfigPath))
                     {
-                        var properties = typeof(DynamicModel).GetProperties();
+                        var properties = typeof(HistoryRecord.Model.Dtos.V_visitorsOutputDto_default).GetProperties();
                         int i;
                         for (i = 0; i < properties.Length; i++)
                         {

@@ -113,7 +113,10 @@ namespace HistoryRecord.Common
             只显示与机器人有过对话的客人,
             只显示已备注对话,
             只显示手机访客对话,
-            只显示访客发送过信息的对话
+            只显示访客发送过信息的对话,
+            历史记录,
+            离开记录,
+            自定义
         }
 
         public enum SWTDBType : int

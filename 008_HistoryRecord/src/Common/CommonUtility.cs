@@ -9,7 +9,6 @@ using HistoryRecord.Common.CustomAttributes;
 using HistoryRecord.Model;
 using HistoryRecord.Model.Dtos;
 using HistoryRecord.Model.Jsons.HistoryFrm;
-using HistoryRecord.Properties;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -1,5 +1,4 @@
 using HistoryRecord.Model.Jsons;
-using Model.Work.Interface;
 using System;
 using System.Windows.Forms;
 
@@ -43,6 +42,9 @@ namespace HistoryRecord.Common
             // The path is concatenated rather than formatted, so braces in it cannot break
             // string.Format; a semicolon in the path or password would split the connection
             // string.
+            // An empty password opens the file unencrypted; the Password key is left out then,
+            // since SQLite builds without encryption (Mono/Linux) fail on any key.
+            if (string.IsNullOrEmpty(pwd)) return "data source=" + sqlitePath;
             string conn = "data source=" + sqlitePath + ";Password={0}";
             return string.Format(conn, pwd);
         }

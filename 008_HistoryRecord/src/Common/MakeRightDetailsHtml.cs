@@ -8,11 +8,8 @@ using HistoryRecord.Common.Enums;
 using HistoryRecord.Model.Jsons.HistoryDetailSystemsAnalysis;
 using HistoryRecord.Model.Jsons;
 using Newtonsoft.Json;
-using HistoryRecord.Model.OperatorForm;
 using HistoryRecord.Model.BaiduNM;
 using System.Text.RegularExpressions;
-using HistoryRecord.Common.External.Mapbar;
-using BaiDuManage;
 
 namespace HistoryRecord.Common
 {

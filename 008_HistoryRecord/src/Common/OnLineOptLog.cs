@@ -1,5 +1,4 @@
 using HistoryRecord.Common.Http;
-using HistoryRecord.Qlog;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -1,16 +1,10 @@
 using System.Linq;
 using System.Web;
 using HistoryRecord.Common.Enums;
-using HistoryRecord.Common.Extentions;
-using HistoryRecord.Common.TXT;
-using HistoryRecord.Common.Utilities;
-using HistoryRecord.DAO;
 using HistoryRecord.Model.SqliteModel.Chart;
-using HistoryRecord.Surval.Form.DataHistory;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Windows.Forms;
-using HistoryRecord.Common.Win32;
 using HistoryRecord.Model.Jsons;
 using HistoryRecord.Model.SqliteModel;
 

@@ -4,13 +4,11 @@ using System.Linq;
 using System.Text;
 using System.Web;
 using HistoryRecord.Common.Enums;
-using HistoryRecord.Dao.DataBase.SQLite;
 using HistoryRecord.Model;
 using HistoryRecord.Model.Jsons;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Text.RegularExpressions;
-using HistoryRecord.Common.Helper;
 using NPOI.SS.Formula.Functions;
 
 namespace HistoryRecord.Common
@@ -24,7 +22,7 @@ namespace HistoryRecord.Common
     public static string GetExeTitle()
     {
       string title;
-      var appType = PublicData.Instance.OtherAppType;
+      var appType = PublicData.Instance.AppType;
       switch (appType)
       {
         case OtherAppType.HistoryRecord:

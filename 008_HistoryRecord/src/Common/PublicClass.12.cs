@@ -9,15 +9,13 @@ using System.Web;
 using System.Net.NetworkInformation;
 using DALDELIO.Model;
 using DALDELIO.Model.Chart;
-using LR.Services;
 using AutoMapper;
 using Dapper;
-using Lib.Extension;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using C1.C1Zip;
 using HistoryRecord.Common;
-using HistoryRecord.BusinessLogic.HistoryRecord.Condition;
+using static HistoryRecord.BusinessLogic.HistoryRecord.Condition;
 using HistoryRecord.Model;
 using HistoryRecord.Model.Jsons;
 using HistoryRecord.Model.Jsons.SaveSearch;
@@ -29,16 +27,9 @@ using Microsoft.Win32;
 using System.Diagnostics;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using CommonEnum = HistoryRecord.Model.CommonEnum;
-using static HistoryRecord.Model.CommonEnum;
 using static System.Windows.Forms.SystemInformation;
-using static LR.Dal.Factory;
-using static HistoryRecord.Common.Extend;
 using Net.HtmlUI;
 using Chromium;
-using StaticHtmlUIFunction;
-using static StaticHtmlUIFunction.JSClass;
-using Microsoft.Runtime.CompilerServices;
 namespace HistoryRecord.Common
 {
 	public static partial class PublicClass

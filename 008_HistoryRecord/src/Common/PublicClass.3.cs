@@ -10,10 +10,6 @@ using System.Runtime.CompilerServices;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Web;
-using Net.Helpers;
-using static 阿里相关.ClassDingTalk;
-using static Net.Helpers.ClassIni;
-using static Net.Helpers.ClassSystemHelper;
 
 namespace HistoryRecord.Common
 {

@@ -4,9 +4,7 @@ using System.Collections.Specialized;
 using Newtonsoft.Json;
 using System.Runtime.CompilerServices;
 using Newtonsoft.Json.Linq;
-using HistoryRecord.Entity;
 using HistoryRecord.Common;
-using HistoryRecord.Db;
 
 namespace HistoryRecord.Common
 {
@@ -77,6 +75,7 @@ namespace HistoryRecord.Common
 
         #region 构造SQL语句
 
+#if REPORT_OTHER_VERSION // other version: reads HisReportParams (a call-center report schema) or ChatKind.无效对话, which no piece holds
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string InitHisWhereSql(DateTime startTime, DateTime endTime, int defaultReportType, int subReportType) {
             string sql = "";
@@ -98,6 +97,7 @@ namespace HistoryRecord.Common
             }
             return sql;
         }
+#endif
 
         #endregion
 
@@ -118,6 +118,7 @@ namespace HistoryRecord.Common
 
         #region 规则
 
+#if REPORT_OTHER_VERSION // other version: reads HisReportParams (a call-center report schema) or ChatKind.无效对话, which no piece holds
         /// <summary>
         /// 规则
         /// </summary>
@@ -148,6 +149,7 @@ namespace HistoryRecord.Common
                 HisReportParams.hisParamsInstance.MaliceVisitkeys.Add("");
             }
         }
+#endif
 
         #endregion
 
@@ -201,6 +203,7 @@ namespace HistoryRecord.Common
             return result;
         }
 
+#if REPORT_OTHER_VERSION // other version: reads HisReportParams (a call-center report schema) or ChatKind.无效对话, which no piece holds
         /// <summary>
         /// 获取参数重新计算的分类类型
         /// </summary>
@@ -229,6 +232,7 @@ namespace HistoryRecord.Common
                 return kind;
             }
         }
+#endif
 
         #endregion
     }

@@ -7,7 +7,7 @@ namespace HistoryRecord.Common
     /// <summary>
     /// 公共类
     /// </summary>
-    public static class PublicClass
+    public static partial class PublicClass
     {
         /// <summary>
         /// 获取搜索日期类型的条件

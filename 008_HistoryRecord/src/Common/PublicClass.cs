@@ -6,17 +6,13 @@ using System.Linq.Expressions;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
 using Dapper;
-using HistoryRecord.BusinessLogic.HistoryRecord.Condition;
+using static HistoryRecord.BusinessLogic.HistoryRecord.Condition;
 using HistoryRecord.Model;
-using HistoryRecord.Model.Entities;
-using HistoryRecord.Model.HistoryRecord;
 using HistoryRecord.Model.Jsons;
 using HistoryRecord.Model.Jsons.PLocation;
 using HistoryRecord.Services.ServicesInterfaces;
-using Microsoft.Threading.Tasks;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using top.ralbeza.history.Properties;
 
 namespace HistoryRecord.Common
 {
@@ -42,7 +38,7 @@ namespace HistoryRecord.Common
             {
                 // Assumes siteid has at least 11 characters; a shorter one throws
                 // ArgumentOutOfRangeException. Example: "abc12345678xyz" gives "12345678".
-                return ((HistoryRecordInitData)PublicVariable.HistoryRecordInitData).siteid.Substring(3, 8);
+                return ((HistoryRecordInitData)PublicVariable.HistoryRecordInitData).websiteid.Substring(3, 8);
             }
         }
 
@@ -83,6 +79,7 @@ namespace HistoryRecord.Common
             return jsonresult ?? null;
         }
 
+#if SEARCH_OTHER_VERSION // other version: reads IDal.PageGetHistoryByAccountSsGuidid and ResultOuts, which no piece holds
         /// <summary>
         ///     @parm 分页数据 list类型的localid
         ///     @id   用户管理信息id
@@ -95,6 +92,7 @@ namespace HistoryRecord.Common
 	        // query.
 	        return ResultOuts(await _iHistoryRecordService.PageGetHistoryByAccountSsGuidid(id,startTime,endTime));
         }
+#endif
 
 		/// <summary>
         /// 处理索引数据 返回展现的主体数据项

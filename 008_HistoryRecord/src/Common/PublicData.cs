@@ -3,16 +3,15 @@ using HistoryRecord.Model.SqliteModel.LeaveMsg;
 using HistoryRecord.Model.Jsons;
 using HistoryRecord.Model;
 using HistoryRecord.Model.SqliteModel;
-using HistoryRecord.BusinessLogic.HistoryRecord.Condition;
+using static HistoryRecord.BusinessLogic.HistoryRecord.Condition;
 using HistoryRecord.Model.Jsons.SaveSearch;
 using System.Media;
 using Newtonsoft.Json;
 using HistoryRecord.Common.Enums;
-using HistoryRecord.Component;
 
 namespace HistoryRecord.Common
 {
-    public class PublicData
+    public partial class PublicData
     {
 
         private string _defaultReportName;

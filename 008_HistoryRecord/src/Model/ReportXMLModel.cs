@@ -7,6 +7,7 @@ namespace HistoryRecord.Model
     /// changes the element name, so saved layout files would no longer map.
     /// </summary>
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType = true)]
+    [System.Xml.Serialization.XmlRoot("Report")]
     public class ReportXMLModel
     {
         public int id { get; set; }

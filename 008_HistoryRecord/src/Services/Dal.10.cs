@@ -1,9 +1,7 @@
 using HistoryRecord.Common;
 using Dapper;
 using HistoryRecord.Model.Jsons;
-using HistoryRecord.Model.Jsons.ArgsAndMessage;
 using HistoryRecord.Model.Jsons.VisitorArchives;
-using HistoryRecord.Model.SqliteModel.Visitor;
 using HistoryRecord.Services.ServicesInterfaces;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -12,17 +12,10 @@ using System.Data.SQLite;
 using System.IO;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
-using Element = HistoryRecord.Model.Element;
-using KnowledgeTreeModel = HistoryRecord.Model.Jsons.KnowledgeTreeModel;
-using KnowledgeTreeModels = HistoryRecord.Model.Jsons.KnowledgeTreeModels;
-using HistoryRecord.Model.Jsons.Download;
-using HistoryRecord.Model.Jsons.Http;
-using HistoryRecord.Model.Jsons.Http.Error;
 using HistoryRecord.Common.Http;
 using Microsoft.Win32;
 using static HistoryRecord.Common.PublicClass;
 using HistoryRecord.Model.Jsons.LeaveMsg;
-using HistoryRecord.Model.Jsons.LeavingMessages;
 using FileInfo = System.IO.FileInfo;
 
 namespace HistoryRecord.Services

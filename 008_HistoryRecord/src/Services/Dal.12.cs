@@ -6,13 +6,10 @@ using HistoryRecord.Model.Jsons;
 using HistoryRecord.Common.Http;
 using System.IO;
 using C1.C1Zip;
-using system.Common;
 using System.Threading.Tasks;
 using HistoryRecord.Model.Jsons.HistoryFrm;
 using NPOI.HSSF.UserModel;
 using NPOI.XSSF.UserModel;
-using Model.Enums;
-using Model.Entities;
 using AutoMapper;
 using System.Data.SqlClient;
 using System.Data.SQLite;
@@ -24,6 +21,7 @@ namespace HistoryRecord.Services
 {
     public partial class Dal : IDal
     {
+#if LEAVEMSG_OTHER_VERSION // repeat of Dal.11 HttpChangeLeaveMsgKind
         /// <summary>
         /// Posts the status change on a pool thread and yields true only when the server reports
         /// status 200. Any exception yields false.
@@ -67,6 +65,7 @@ namespace HistoryRecord.Services
                 return result;
             });
         }
+#endif
 
         /// <summary>
         /// Yields the server's response body, or an empty string when the body is empty or any step

@@ -6,9 +6,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using HistoryRecord.Common;
 using HistoryRecord.Model.BaiduNM;
-using HistoryRecord.NetTaskService.Base;
-using HistoryRecord.Common.Service.HistoryService;
-using HistoryRecord.Model.WebData;
 
 namespace HistoryRecord.Services
 {

@@ -1,5 +1,4 @@
 using HistoryRecord.Common;
-using HistoryRecord.Model.Jsons.ArgsAndMessage;
 using HistoryRecord.Model.Jsons.LeaveMsg;
 using HistoryRecord.Model.SqliteModel.LeaveMsg;
 using HistoryRecord.Services.ServicesInterfaces;
@@ -18,7 +17,7 @@ namespace HistoryRecord.Services {
         /// </summary>
         /// <param name="getModel"></param>
         /// <returns></returns>
-        public async Task<List<LeaveMsgs>> HttpGetLeaveMsgAsync(HttpGetLeaveMsg_json_input getModel) {
+        public async Task<List<LeaveMsgs>> HttpGetLeaveMsg(HttpGetLeaveMsg_json_input getModel) {
             // Runs on a pool thread. Every failure is logged and yields the messages parsed so
             // far, or an empty list.
             return await Task<List<LeaveMsgs>>.Factory.StartNew(() => {

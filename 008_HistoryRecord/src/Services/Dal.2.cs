@@ -1,10 +1,5 @@
 using Dapper;
 using HistoryRecord.Common;
-using HistoryRecord.Entity.CommonEntity;
-using HistoryRecord.Entity.Database.MssqlStudy.Structure;
-using HistoryRecord.Entity.Database.SQLite.Structure;
-using HistoryRecord.Entity.Database.SQLtxd.Structure;
-using HistoryRecord.Entity.Database.SystemIO;
 using HistoryRecord.Services.ServicesInterfaces;
 using System;
 using System.Collections.Generic;

@@ -1,13 +1,8 @@
 using Dapper;
 using HistoryRecord.Common;
-using HistoryRecord.Common.CommonEnum;
+using static HistoryRecord.Common.CommonEnum;
 using HistoryRecord.Common.Data;
-using HistoryRecord.Common.IO;
-using HistoryRecord.Common.ZENVALORUtils;
-using HistoryRecord.Common.ZENVALORWeb;
-using HistoryRecord.Model.Table;
 using HistoryRecord.Services.ServicesInterfaces;
-using HistoryRecord.ViewModels.TabHistoryPF;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

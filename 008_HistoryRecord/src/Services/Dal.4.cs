@@ -1,8 +1,6 @@
 using Dapper;
 using HistoryRecord.Common;
 using HistoryRecord.Common.Data;
-using HistoryRecord.Entity;
-using HistoryRecord.Entity.Common;
 using System;
 using System.Data.SQLite;
 using System.Threading.Tasks;

@@ -1,23 +1,7 @@
 using Dapper;
-using HistoryRecord.CefSharp;
 using HistoryRecord.Common;
-using HistoryRecord.Common.Const;
-using HistoryRecord.Common.Controls;
 using HistoryRecord.Common.Data;
-using HistoryRecord.Common.Model;
-using HistoryRecord.Entity.History;
-using HistoryRecord.Forms;
-using HistoryRecord.Forms.Component.JsonEditor;
-using HistoryRecord.Models;
-using HistoryRecord.Models.Component;
-using HistoryRecord.Models.Component.ComboBox;
-using HistoryRecord.Models.Component.Filter;
-using HistoryRecord.Models.Config;
-using HistoryRecord.Models.CreateDoc;
-using HistoryRecord.Models.WebData.URLDirectoryDownload;
 using HistoryRecord.Services.ServicesInterfaces;
-using HistoryRecord.UserController;
-using Microsoft.Threading.Tasks;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -26,10 +10,6 @@ using System.Data.SQLite;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using HistoryRecord.ConfigData;
-using HistoryRecord.Common.Utils;
-using HistoryRecord.Common.Service;
-using HistoryRecord.MondifyCefSharp;
 
 namespace HistoryRecord.Services
 {

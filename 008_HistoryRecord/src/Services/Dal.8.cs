@@ -1,11 +1,7 @@
 using AutoMapper;
 using HistoryRecord.Common;
-using HistoryRecord.Model.DbModels;
 using HistoryRecord.Model.Jsons;
 using HistoryRecord.Model.Jsons.VisitorArchives;
-using HistoryRecord.Model.Network;
-using HistoryRecord.Model.Vos;
-using HistoryRecord.Net;
 using HistoryRecord.Services.ServicesInterfaces;
 using System;
 using System.Data.OleDb;
@@ -19,10 +15,8 @@ using System.Linq;
 using System.Xml;
 using HistoryRecord.Common.Http;
 using System.Security.Cryptography;
-using HistoryRecord.Common.JsonConverters;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
-using HistoryRecord.Db;
 
 namespace HistoryRecord.Services
 {

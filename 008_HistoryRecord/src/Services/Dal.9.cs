@@ -7,8 +7,7 @@ using HistoryRecord.Common;
 using Newtonsoft.Json.Linq;
 using HistoryRecord.Model.Jsons.VisitorArchives;
 using HistoryRecord.Common.Http;
-using Microsoft.Threading.Tasks;
-using HistoryRecord.Common.CommonEnum;
+using static HistoryRecord.Common.CommonEnum;
 using LREncrypt = HistoryRecord.Common.LREncrypt;
 
 namespace HistoryRecord.Services

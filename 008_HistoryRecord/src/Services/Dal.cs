@@ -1,7 +1,6 @@
 using Dapper;
 using HistoryRecord.Common;
 using HistoryRecord.Common.Data;
-using HistoryRecord.Interface;
 using HistoryRecord.Model.Jsons.VisitorArchives;
 using HistoryRecord.Services.ServicesInterfaces;
 using Newtonsoft.Json;
@@ -14,7 +13,7 @@ using System.Threading.Tasks;
 
 namespace HistoryRecord.Services
 {
-    public class Dal : IDal
+    public partial class Dal : IDal
     {
         #region 变量
 
@@ -82,7 +81,7 @@ namespace HistoryRecord.Services
         /// <returns></returns>
         public async Task<int> ExecuteUpdateSql(CommonEnum.SWTDBType dbType, string sqlText, DynamicParameters param)
         {
-            return await TaskEx.Run(() =>
+            return await Task.Run(() =>
             {
                 LockHistoryClass.LockFlagEnter();
                 try
@@ -460,6 +459,7 @@ namespace HistoryRecord.Services
             return true;
         }
 
+#if LEAVEMSG_OTHER_VERSION // other version; Dal.2.2 holds the built HttpGetLeaveMsg
         /// <summary>
         /// 获取留言数据
         /// </summary>
@@ -470,8 +470,10 @@ namespace HistoryRecord.Services
 
             return resultList;
         }
+#endif
 
 
+#if LEAVEMSG_OTHER_VERSION // other version of these members; Dal.11 and Dal.12 hold the built ones
         /// <summary>
         /// 删除留言
         /// </summary>
@@ -557,10 +559,12 @@ namespace HistoryRecord.Services
 
             return true;
         }
+#endif
 
         #endregion
 
         #region 获取提示联系方式
+#if LEAVEMSG_OTHER_VERSION // other version of these members; Dal.11 and Dal.12 hold the built ones
 
         /// <summary>
         /// 获取提示联系方式
@@ -598,6 +602,7 @@ namespace HistoryRecord.Services
             }
         }
 
+#endif
         #endregion
 
         #region 网盟特色宝贝数据

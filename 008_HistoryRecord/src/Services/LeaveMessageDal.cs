@@ -6,7 +6,6 @@ using HistoryRecord.Model;
 using HistoryRecord.Model.Jsons.LeaveMsg;
 using HistoryRecord.Model.SqliteModel.LeaveMsg;
 using Newtonsoft.Json;
-using Microsoft.Runtime.CompilerServices;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -162,7 +162,7 @@ namespace MivoLia
             {
                 var isMSAppPath = MivoLia.Common.PublicClass.GetTordeLioDataPath(AsApplication.Siteid, MivoLia.Common.PublicClass.DouYinDBname);
 
-                if (string.IsNullOrEmpty(isMSAppPath))
+                if (!string.IsNullOrEmpty(isMSAppPath))
                 {
                     //加载Lr_FastApp.db3数据库表结构    调用即自动更新数据库表结构未创建的表和字段
                     MivoLia.Common.UpdateLocalTempDBStructure.UpdateFastAppDB(isMSAppPath);

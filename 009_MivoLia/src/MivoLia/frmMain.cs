@@ -285,14 +285,14 @@ namespace MivoLia
         #region 接收主系统发来的消息
         protected override void WndProc(ref Message m)
         {
-            COPYDATASTRUCT cds;
+            ImportFromDLL.COPYDATASTRUCT cds;
 
             switch (m.Msg)
             {
                 case 0x004A: //WM_COPYDATA
-                    cds = new COPYDATASTRUCT();
+                    cds = new ImportFromDLL.COPYDATASTRUCT();
 
-                    cds = (COPYDATASTRUCT)m.GetLParam(cds.GetType());
+                    cds = (ImportFromDLL.COPYDATASTRUCT)m.GetLParam(cds.GetType());
 
                     try
                     {

@@ -22,6 +22,7 @@ namespace HistoryRecord.BLL.BaiduNM
     /// </summary>
     public class BaiduNMBLL : JSObject
     {
+        private HistoryFrm pForm;
 
         private readonly IDal _iDal;
 

@@ -1,5 +1,3 @@
-using HistoryRecord.Enums;
-using HistoryRecord.Extensions;
 using HistoryRecord.Model;
 using HistoryRecord.Services.ServicesInterfaces;
 using Net.HtmlUI.ChromiumCore;

@@ -1,14 +1,11 @@
 using Dapper;
-using HistoryRecord.Common.CommonEnum;
-using HistoryRecord.Common.Global;
-using HistoryRecord.Helpers;
+using static HistoryRecord.Common.CommonEnum;
 using HistoryRecord.Model;
 using HistoryRecord.Model.Jsons;
 using HistoryRecord.Model.Jsons.HistoryDetailSystemsAnalysis;
 using HistoryRecord.Model.Jsons.PLocation;
 using HistoryRecord.Model.SqliteModel.Chart;
 using HistoryRecord.Services.ServicesInterfaces;
-using Microsoft.Threading.Tasks;
 using Net.HtmlUI.ChromiumCore;
 using System;
 using System.Collections.Generic;

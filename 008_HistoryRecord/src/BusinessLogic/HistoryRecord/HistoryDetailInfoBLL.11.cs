@@ -8,16 +8,13 @@ using System.IO;
 using System.Globalization;
 using System.Web;
 using Dapper;
-using SWT.Common;
-using SWT.Model;
-using HistoryRecord.Common.CommonEnum;
+using static HistoryRecord.Common.CommonEnum;
 using HistoryRecord.Common;
 using System.Threading.Tasks;
 using HistoryRecord.Services.ServicesInterfaces;
 using HistoryRecord.Model.Jsons.HistoryDetailSystemsAnalysis;
 using HistoryRecord.Model;
 using HistoryRecord.Model.Jsons.PLocation;
-using HistoryRecord.Common.Appsettings;
 using Net.HtmlUI.ChromiumCore;
 using HistoryRecord.Model.SqliteModel.Chart;
 

@@ -6,12 +6,10 @@ using HistoryRecord.Model.SqliteModel.Chart;
 using Dapper;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
-using HistoryRecord.Common.CommonEnum;
+using static HistoryRecord.Common.CommonEnum;
 using Newtonsoft.Json.Converters;
 using System.Web;
 using HistoryRecord.Services.ServicesInterfaces;
-using HistoryRecord.Common.Linq;
-using CalsaNex.CommonClass;
 using Net.HtmlUI.ChromiumCore;
 
 namespace HistoryRecord.BusinessLogic.HistoryRecord

@@ -1,5 +1,3 @@
-using HistoryRecord.Infrastructure.Model.Sqlite;
-using HistoryRecord.Model.Application.HistoryRecord.Query;
 using HistoryRecord.Model.Jsons.HistoryDetailSystemsAnalysis;
 using HistoryRecord.Model.SqliteModel.Chart;
 using Net.HtmlUI.ChromiumCore;

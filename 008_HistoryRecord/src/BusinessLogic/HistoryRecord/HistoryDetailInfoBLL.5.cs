@@ -3,11 +3,9 @@ using System.Threading.Tasks;
 using HistoryRecord.Model;
 using Net.HtmlUI.ChromiumCore;
 using Chromium.Remote.Event;
-using HistoryRecord.UI.Models;
 using Newtonsoft.Json;
 using HistoryRecord.Common;
 using HistoryRecord.Common.Http;
-using HistoryRecord.Common.Enum;
 using Newtonsoft.Json.Linq;
 
 namespace HistoryRecord.BusinessLogic.HistoryRecord

@@ -1,14 +1,12 @@
 using Chromium;
 using Chromium.Event;
 using Chromium.Remote.Event;
-using comapi;
 using Dapper;
 using HistoryRecord.BusinessLogic;
 using HistoryRecord.Common;
 using HistoryRecord.Model;
 using HistoryRecord.Model.SqliteModel.Chart;
 using HistoryRecord.Services.ServicesInterfaces;
-using HistoryRecord.UI.HistoryRecord;
 using Net.HtmlUI.ChromiumCore;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -8,33 +8,21 @@ using AutoMapper;
 using C1.C1Zip;
 using Chromium.Remote.Event;
 using Dapper;
-using HistoryRecord.BusinessLogic.Entity.Sqlite;
-using HistoryRecord.Common.Exceptions;
 using HistoryRecord.Common.Http;
-using HistoryRecord.Model.Hv.Log;
 using HistoryRecord.Model.SqliteModel.Chart;
 using HistoryRecord.Model.SqliteModel.FEYDJ;
-using HistoryRecord.Model.SWT;
-using HistoryRecord.Services.ServicesInterfaces.HistoryRecord;
-using HistoryRecord.UI.HistoryRecord.Chart;
-using HistoryRecord.UI.Opinion.Report;
 using Net.HtmlUI.ChromiumCore;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
 using NPOI;
-using HistoryRecord.BusinessLogic.Entity.Hv;
 using HistoryRecord.Common;
-using HistoryRecord.Logic;
-using HistoryRecord.Model.History;
 using HistoryRecord.Model.Jsons.HistoryDetailSystemsAnalysis;
 using HistoryRecord.Model.Jsons.SerachMaliceVisitor;
-using HistoryRecord.Model.SqliteModel.WD;
 using HistoryRecord.Services.ServicesInterfaces;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
-using HistoryRecord.UI.Wind;
 
 
 namespace HistoryRecord.BusinessLogic.HistoryRecord

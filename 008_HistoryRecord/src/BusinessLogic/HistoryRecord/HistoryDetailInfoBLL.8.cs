@@ -12,13 +12,6 @@ using HistoryRecord.Common;
 using HistoryRecord.Model.Jsons.SerachMaliceVisitor;
 using HistoryRecord.Model.SqliteModel.Chart;
 using HistoryRecord.Model.Jsons.HistoryDetailSystemsAnalysis;
-using HistoryRecord.Model.Sys;
-using HistoryRecord.Common.Enum;
-using HistoryRecord.Model.Sys.JalriVia;
-using HistoryRecord.Model.Sys.Wechat.Reqeust;
-using HistoryRecord.Model.Sys.Wechat.Response;
-using HistoryRecord.Model.SqliteModel.Analysis;
-using HistoryRecord.Common.EnumClass;
 
 namespace HistoryRecord.BusinessLogic.HistoryRecord
 {
@@ -98,7 +91,7 @@ namespace HistoryRecord.BusinessLogic.HistoryRecord
         /// 获取详细信息
         /// </summary>
         /// <returns></returns>
-        private async Task<HistoryFromInfo_json_output> GetHtmlForInformationDetails(bool queryType, List<int> idList, bool cannview, string queryCidOrIp, string ip, string cid)
+        internal async Task<HistoryFromInfo_json_output> GetHtmlForInformationDetails(bool queryType, List<int> idList, bool cannview, string queryCidOrIp, string ip, string cid)
         {
             HistoryFromInfo_json_output output = new HistoryFromInfo_json_output(true);
             DetailedInformationDataListForHtml dataForHtml = await Task.Run(() =>

@@ -1,12 +1,8 @@
 using Dapper;
 using HistoryRecord.Common;
 using HistoryRecord.Model;
-using HistoryRecord.Model.Const;
-using HistoryRecord.Model.EncodeModel;
-using HistoryRecord.Model.Jsons.Djin;
 using HistoryRecord.Model.Jsons.HistoryDetailSystemsAnalysis;
 using HistoryRecord.Model.Jsons.PLocation;
-using HistoryRecord.Model.Jsons.RefererParse;
 using HistoryRecord.Model.SqliteModel.Chart;
 using HistoryRecord.Model.SqliteModel.FEYDJ;
 using Net.HtmlUI.ChromiumCore;

@@ -7,40 +7,11 @@ using System.Windows.Forms;
 using Chromium.Remote;
 using Chromium.Remote.Event;
 using Net.HtmlUI.ChromiumCore;
-using HistoryRecord.BusinessLogic.Businesses.BusinessInterfaces;
-using HistoryRecord.BusinessLogic.Businesses.BusinessesSqlite;
-using HistoryRecord.BusinessLogic.Chromium;
-using HistoryRecord.GlobalResources.Common;
-using HistoryRecord.GlobalResources.Common.ApiConsts;
-using HistoryRecord.GlobalResources.Utility;
-using HistoryRecord.IO.IOManagement.IOForImpAndExpInterface;
-using HistoryRecord.IO.IOManagement.IOForQuerySetBySqlite;
-using HistoryRecord.Model.BrowsingHistory.Results;
-using HistoryRecord.Model.Chromium.Results;
-using HistoryRecord.Model.Commands;
-using HistoryRecord.Model.Common.Params.ParamsBySqliteR;
-using HistoryRecord.Model.Jsons.ApiAddress.ZZBYDAPP;
-using HistoryRecord.Model.Jsons.ApiRemote.SysOperations;
-using HistoryRecord.Model.Jsons.ApiRemote.UserOperations;
-using HistoryRecord.Model.Jsons.BrowserPluginConfig.History;
-using HistoryRecord.Model.Jsons.HistoryAnalysis;
 using HistoryRecord.Model.Jsons.HistoryDetailSystemsAnalysis;
-using HistoryRecord.Model.Jsons.HistoryExcelsModel;
-using HistoryRecord.Model.Jsons.Queries;
-using HistoryRecord.Model.Jsons.Queries.Input;
-using HistoryRecord.Model.Jsons.Queries.Output;
-using HistoryRecord.Model.Jsons.GALTAVELFilePathConfig.BrowserPluginConfig.History;
-using HistoryRecord.Model.Jsons.GALTAVELFilePathConfig.HistoryAnalysis;
 using HistoryRecord.Model.SqliteModel.Chart;
-using HistoryRecord.Model.SqliteModel.History;
-using HistoryRecord.Model.SqliteModel.HistoryForPageWordView;
-using HistoryRecord.Model.SqliteModel.HistoryRecord;
-using HistoryRecord.Model.SqliteModel.HistoryRecord.RemarkNames;
-using HistoryRecord.Model.SqliteModel.HistoryRecord.UserDefineTagDetails;
 using HistoryRecord.Services;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using HistoryRecord.Model.SqliteModel.CreateDataBase;
 using HistoryRecord.Services.ServicesInterfaces;
 
 namespace HistoryRecord.BusinessLogic.HistoryRecord
@@ -83,6 +54,7 @@ namespace HistoryRecord.BusinessLogic.HistoryRecord
             AddFunction("input").Execute += GetSegmentWord;
         }
 
+#if DETAIL_OTHER_VERSION // other version of GetSegmentWord/SegmentWord/GetHtmlForInformationDetails; HistoryDetailInfoBLL.5 and .8 hold the built ones
         /// <summary>
         /// 调用接口dll分词
         /// </summary>
@@ -110,6 +82,7 @@ namespace HistoryRecord.BusinessLogic.HistoryRecord
             JObject jsonResult = (JObject)JsonConvert.DeserializeObject(jsonStr);
             return jsonResult;
         }
+#endif
         /// <summary>
         /// 获取替换自定义搜索数据
         /// </summary>
@@ -207,6 +180,7 @@ namespace HistoryRecord.BusinessLogic.HistoryRecord
             e.Arguments[e.Arguments.Length - 1].ExecuteFunction(null, new[] { CfrV8Value.CreateString(listGetSearchHistory.ToJsonWithCamelCase(true)) });
         });
 
+#if DETAIL_OTHER_VERSION // other version of GetSegmentWord/SegmentWord/GetHtmlForInformationDetails; HistoryDetailInfoBLL.5 and .8 hold the built ones
         /// <summary>
         /// 获得描述信息
         /// </summary>
@@ -227,6 +201,7 @@ namespace HistoryRecord.BusinessLogic.HistoryRecord
             var queryDataModelList = new[] { new { ipAndCid = Fn.GenerateFuncName(ip, cid), byip = queryType?(int)EnumsData.Bool.假:(int)EnumsData.Bool.真 } }.ToList();
             return Cheat.ServerApiRequest(ApiAddress.GALTAVEL_apiPractice_GetMaliceClickInformation, queryDataModelList);
         }
+#endif
 
     }
 }

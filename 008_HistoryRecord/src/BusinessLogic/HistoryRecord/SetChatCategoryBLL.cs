@@ -18,7 +18,6 @@ namespace HistoryRecord.BusinessLogic.HistoryRecord
     using global::HistoryRecord.Services.ServicesInterfaces;
     using Dapper;
     using global::HistoryRecord.Model.SqliteModel.Chart;
-    using Microsoft.Threading.Tasks;
     using System.Linq;
 
     /// <summary>
@@ -26,6 +25,7 @@ namespace HistoryRecord.BusinessLogic.HistoryRecord
     /// </summary>
     public class SetChatCategoryBLL : JSObject
     {
+        private HistoryFrm pForm;
         #region 服务变量声明
 
         /// <summary>

@@ -10,7 +10,6 @@ namespace HistoryRecord.BusinessLogic.HistoryRecord
     using Chromium.Remote.Event;
 
     using global::HistoryRecord.Common;
-    using global::HistoryRecord.Factory.DataAccessFactory;
     using global::HistoryRecord.Model;
     using global::HistoryRecord.Model.Jsons.SetCommonReport;
     using global::HistoryRecord.Services.ServicesInterfaces;
@@ -27,6 +26,7 @@ namespace HistoryRecord.BusinessLogic.HistoryRecord
     /// </summary>
     public partial class SetCommonReportBLL : JSObject
     {
+        private HistoryFrm pForm;
         /// <summary>
         /// 数据访问接口
         /// </summary>

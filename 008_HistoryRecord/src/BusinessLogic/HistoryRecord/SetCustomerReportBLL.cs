@@ -8,11 +8,9 @@ using HistoryRecord.Model.Jsons.SaveSearch;
 using Newtonsoft.Json;
 using HistoryRecord.Model;
 using HistoryRecord.Services.ServicesInterfaces;
-using HistoryRecord.Services.ServicesImpl;
 using System.IO;
 using HistoryRecord.Model.Jsons;
 using Net.HtmlUI.ChromiumCore;
-using HistoryRecord.Model.Filters;
 using HistoryRecord.Common;
 using HistoryRecord.Common.CustomAttributes;
 
@@ -20,6 +18,7 @@ namespace HistoryRecord.BusinessLogic.HistoryRecord
 {
     public class SetCustomerReportBLL : JSObject
     {
+        private HistoryFrm pForm;
         Condition.RecordsFilters filters;
         private readonly IDal _iDal;
         internal SetCustomerReportBLL(HistoryFrm parentForm,IDal iDal)

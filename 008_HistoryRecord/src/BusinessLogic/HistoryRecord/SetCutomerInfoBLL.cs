@@ -9,7 +9,7 @@ using System.IO;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using HistoryRecord.Services.ServicesInterfaces;
-using HistoryRecord.Common.CommonEnum;
+using static HistoryRecord.Common.CommonEnum;
 using HistoryRecord.Common.Http;
 using HistoryRecord.Model.SqliteModel.Chart;
 using HistoryRecord.Model.Jsons.SetCustomerInfo;
@@ -20,6 +20,7 @@ namespace HistoryRecord.BusinessLogic.HistoryRecord
 {
     public class SetCutomerInfoBLL : JSObject
     {
+        private HistoryFrm pForm;
         private readonly IDal _iDal;
         internal SetCutomerInfoBLL(HistoryFrm parentForm, IDal iDal)
         {

@@ -23,5 +23,22 @@ namespace HistoryRecord.Common.Data
             return connection;
         }
 
+        /// <summary>
+        /// First column of the first row as an int; defaultVal when there is no row or the value is null or empty.
+        /// </summary>
+        public async System.Threading.Tasks.Task<int> GetFirstRowNullStrZeroVal(string connStr, string sqlText, int defaultVal)
+        {
+            return await System.Threading.Tasks.Task.Run(() =>
+            {
+                using (IDbConnection conn = GetConn(connStr))
+                using (IDbCommand cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = sqlText;
+                    object val = cmd.ExecuteScalar();
+                    return val == null || val is System.DBNull || val.ToString() == string.Empty ? defaultVal : System.Convert.ToInt32(val);
+                }
+            });
+        }
+
     }
 }

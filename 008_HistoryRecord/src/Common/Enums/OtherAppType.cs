@@ -8,6 +8,7 @@ namespace HistoryRecord.Common.Enums
         /// </summary>
         HistoryRecord, LeaveMsg, XstRevisit,
         BaiDuNMAM, TouTiaoTT, SouGouTT,
-        ALiOcpcTT, TencentTT, OcpcTG360
+        ALiOcpcTT, TencentTT, OcpcTG360,
+        YiXinTianNa, UgneMycOA, WangQiaoOnline
     }
 }

@@ -135,6 +135,25 @@ namespace HistoryRecord.Model.Jsons
         /// as do all the other string, JObject and BaiDuAppKey members.
         /// </summary>
         public string sn{ get; set; }
+        public string un { get; set; }
+        public string api_url { get; set; }
+        public string dbKnowledgePWD { get; set; }
+        public string cname { get; set; }
+        public bool useCname { get; set; }
+        public List<string> xstList { get; set; }
+        public List<string> zdList { get; set; }
+        public ChatMsgCount chatmsgCountList { get; set; }
+
+        /// <summary>Visitor and operator message counts that class a chat as kind 5, 6 or 7.</summary>
+        public class ChatMsgCount
+        {
+            public int vwords5 { get; set; }
+            public int owords5 { get; set; }
+            public int vwords6 { get; set; }
+            public int owords6 { get; set; }
+            public int vwords7 { get; set; }
+            public int owords7 { get; set; }
+        }
         /// <summary>
         /// 语言类型
         /// </summary>

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using DALDELIO.Model.Chart;
 using HistoryRecord.Model.Jsons.SaveSearch;
-using HistoryRecord.BusinessLogic.HistoryRecord.Condition;
+using static HistoryRecord.BusinessLogic.HistoryRecord.Condition;
 using System.Collections;
 
 namespace HistoryRecord.Model.Jsons

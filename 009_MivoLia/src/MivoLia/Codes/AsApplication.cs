@@ -44,26 +44,22 @@ namespace MivoLia.Codes
         /// </summary>
         public static string CompanyMsxTime { get; set; }
 
-        /// <summary>
-        /// These flags are held as boxed strings in object fields, so callers compare or cast them
-        /// rather than using typed values.
-        /// </summary>
-        public static object state = "0";
-        public static object IsSuccessOpenFunction = "";
+        public static string state = "0";
+        public static string IsSuccessOpenFunction = "";
         /// <summary>
         /// 抖音账户信息
         /// </summary>
-        public static object DouYinAccountList = null;
+        public static PoolDouYinAccountList DouYinAccountList = null;
         /// <summary>
         /// 会话列表
         /// </summary>
-        public static object TalkList = null;
+        public static PoolTalkList TalkList = null;
         /// <summary>
         /// 素材列表
         /// </summary>
-        public static object SucaiList = null;
+        public static PoolSucaiList SucaiList = null;
         public static int ShowCopyVisitorID { get; set; }
-        public static object onceagain = "0";
+        public static string onceagain = "0";
         /// <summary>
         /// 获取程序返回本地数据目录
         /// 如果目录不存在会自动创建

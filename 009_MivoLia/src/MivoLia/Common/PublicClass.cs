@@ -38,6 +38,12 @@ namespace MivoLia.Common
                 // site database is never overwritten by the template.
                 if (!File.Exists(source))
                 {
+                    if (!File.Exists(target) && File.Exists(Path.ChangeExtension(target, ".sql")))
+                    {
+                        //由表结构脚本生成模板数据库
+                        CreateDbFile(target);
+                        NewTable(target, File.ReadAllText(Path.ChangeExtension(target, ".sql")));
+                    }
                     if (!File.Exists(target))
                     {
                         MessageBox.Show("未找到模板数据库文件：请联系客服！");

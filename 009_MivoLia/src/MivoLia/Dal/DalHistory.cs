@@ -3,11 +3,8 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Data.SQLite;
 using System.Text;
-using MivoLia.Codes.Open;
 using MivoLia.Codes.Common;
 using MivoLia.Common;
-using MivoLia.Model;
-using MivoLia.Codes.Model;
 
 namespace MivoLia.Dal
 {
@@ -558,7 +555,7 @@ namespace MivoLia.Dal
                         // Values are positional and must follow the tb_chat column order, from sid
                         // to the last mark column. Each value is quoted text, and single quotes
                         // are doubled by SqlText.
-                        strSQLValue += "('" + SqlText(fjo["sid"]) + "','" + SqlText(fjo["bisid"]) + "','" + SqlText(fjo["cid"]) + "','" + SqlText(fjo["dyid"]) + "','" + SqlText(fjo["ots"]) + "','" + SqlText(fjo["starttime"]) + "','" + SqlText(fjo["endtime"]) + "','" + SqlText(fjo["tick"]) + "','" + SqlText(fjo["customername"]) + "','" + SqlText(fjo["trails"]) + "','" + SqlText(fjo["cmsgcount"]) + "','" + SqlText(fjo["vmsgcount"]) + "','" + SqlText(fjo["rmsgcount"]) + "','" + SqlText(fjo["smsgcount"]) + "','" + SqlText(fjo["ismobile"]) + "','" + SqlText(fjo["mark1"]) + "','" + SqlText(fjo["mark2"]) + "','" + SqlText(fjo["mark3"]) + "','" + SqlText(fjo["mark4"]) + "','" + SqlText(fjo["mark5"]) + "','" + SqlText(fjo["mark6"]) + "','" + SqlText(fjo["mark7"]) + "','" + SqlText(fjo["mark8"]) + "','" + SqlText(fjo["mark9"]) + "','" + SqlText(fjo["mrk10"]) + "'),";
+                        strSQLValue += "('" + SqlText(fjo["sid"]) + "','" + SqlText(fjo["bisid"]) + "','" + SqlText(fjo["cid"]) + "','" + SqlText(fjo["dyid"]) + "','" + SqlText(fjo["ots"]) + "','" + SqlText(fjo["starttime"]) + "','" + SqlText(fjo["endtime"]) + "','" + SqlText(fjo["tick"]) + "','" + SqlText(fjo["customername"]) + "','" + SqlText(fjo["trails"]) + "','" + SqlText(fjo["cmsgcount"]) + "','" + SqlText(fjo["vmsgcount"]) + "','" + SqlText(fjo["rmsgcount"]) + "','" + SqlText(fjo["smsgcount"]) + "','" + SqlText(fjo["ismobile"]) + "','" + SqlText(fjo["mark1"]) + "','" + SqlText(fjo["mark2"]) + "','" + SqlText(fjo["mark3"]) + "','" + SqlText(fjo["mark4"]) + "','" + SqlText(fjo["mark5"]) + "','" + SqlText(fjo["mark6"]) + "','" + SqlText(fjo["mark7"]) + "','" + SqlText(fjo["mark8"]) + "','" + SqlText(fjo["mark9"]) + "','" + SqlText(fjo["mark10"]) + "'),";
                         strSQLKey += "'" + SqlText(fjo["sid"]) + "',";
                     }
                     // The sids of the page form a list like ('s1','s2'), passed to Insert together

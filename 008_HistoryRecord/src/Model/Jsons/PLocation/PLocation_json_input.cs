@@ -9,6 +9,11 @@ namespace HistoryRecord.Model.Jsons.PLocation
 	/// </summary>
 	public class PLocation_json_input
 	{
+		public string cl { get; set; }
+		public string city { get; set; }
+		public string pro { get; set; }
+		public string dir { get; set; }
+		public string cover { get; set; }
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		private string _ipFrom1;
 

@@ -29,5 +29,8 @@ namespace HistoryRecord.Model.Jsons.VisitorArchives
         public string address { get; set; }
         public string sex { get; set; }
         public string tag { get; set; }
+        public string visitor_id { get; set; }
+        public string xst_host { get; set; }
+        public string websiteid { get; set; }
     }
 }

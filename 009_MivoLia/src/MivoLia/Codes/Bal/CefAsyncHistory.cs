@@ -10,6 +10,7 @@ using Newtonsoft.Json.Linq;
 
 namespace MivoLia.Codes.Bal
 {
+    using Dal = MivoLia.Dal;
     /// <summary>
     /// 历史记录相关
     /// </summary>

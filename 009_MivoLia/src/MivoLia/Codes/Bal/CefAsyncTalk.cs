@@ -1,7 +1,6 @@
 using Chromium.Remote.Event;
 using MivoLia.Codes.Common;
 using MivoLia.Codes.Dal;
-using MivoLia.Codes.Model;
 using MivoLia.Codes.Pool;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

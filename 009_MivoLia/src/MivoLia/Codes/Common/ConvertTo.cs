@@ -1,4 +1,4 @@
-using MivoLia.Codes.Entity;
+using System.Runtime.Serialization.Formatters;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data.SQLite;
-using MivoLia.Codes.Models;
 using MivoLia.Codes.Common;
 using System.Data.SqlClient;
 using Newtonsoft.Json;

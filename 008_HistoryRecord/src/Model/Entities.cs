@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+
+namespace HistoryRecord
+{
+    // Data models the code uses and no file holds; members are the ones the callers read and write.
+    public class ChatWords
+    {
+        public string name { get; set; }
+    }
+    public class VisitorInfo { }
+    public class BaiDuAppKey { }
+    public class IPItem
+    {
+        public string ip_min { get; set; }
+        public string ip_max { get; set; }
+        public string cl { get; set; }
+        public string city { get; set; }
+        public string pro { get; set; }
+        public string dir { get; set; }
+        public string coverage { get; set; }
+    }
+    public class CustomerColorType
+    {
+        public string name { get; set; }
+        public string colorName { get; set; }
+        public string typeName { get; set; }
+    }
+    public class ModSwtChatKindItem
+    {
+        public string number { get; set; }
+        public string name { get; set; }
+        public int chatKindKid { get; set; }
+        public int index { get; set; }
+        public int ID { get; set; }
+        public int IconIndex { get; set; }
+        public string Name { get; set; }
+        public string chatKindName { get; set; }
+    }
+    public class LngCategory { }
+    public class HistoryChatType { }
+    public class HistoryFromInfo_json_output { }
+    public class MaliceVisitorAnalysis { }
+    public class DetailedInformationDataListForHtml { }
+    public class ChatRecordForHtml { }
+    public class RightClickAnalysisMaliceVisitorModel { }
+    public class ColWidth
+    {
+        public string name { get; set; }
+        public int width { get; set; }
+    }
+    public class Visitor { }
+}

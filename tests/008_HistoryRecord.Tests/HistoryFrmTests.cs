@@ -1,0 +1,131 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using HistoryRecord;
+using HistoryRecord.Common;
+using HistoryRecord.Model.Jsons;
+using HistoryRecord.Services;
+using Newtonsoft.Json;
+using Xunit;
+
+public class HistoryFrmTests
+{
+    // Dal reads the database paths once per process, so every test shares one data folder.
+    static readonly string Dir = Path.Combine(Path.GetTempPath(), "008_HistoryRecord.Tests") + "/";
+
+    static HistoryFrm NewForm()
+    {
+        Directory.CreateDirectory(Dir + "LRW10000001/Data/Report");
+        PublicData.Instance.HistoryInitData = JsonConvert.DeserializeObject<HistoryRecordInitData>(
+            "{\"websiteid\":\"LRW10000001\",\"loginname\":\"admin\",\"dbHistoryFileName\":\"history.db\",\"dbHistoryPWD\":\"\",\"isAdmin\":true,\"dataPath\":\"" + Dir + "\"," +
+            "\"chatCategoryList\":[{\"IconIndex\":3,\"Name\":\"A\"},{\"IconIndex\":30,\"Name\":\"B\"}]}");
+        PublicData.Instance.HtmlPage = "HistoryRecord/History.html";
+        var form = new HistoryFrm(new Dal());
+        form.Show();
+        return form;
+    }
+
+    static string WaitLog(HistoryFrm form, string start)
+    {
+        for (int i = 0; i < 100; i++)
+        {
+            string line;
+            lock (form.Chromium.ScriptLog) line = form.Chromium.ScriptLog.FirstOrDefault(l => l.StartsWith(start));
+            if (line != null) return line;
+            Thread.Sleep(50);
+        }
+        return null;
+    }
+
+    static void WriteReports(string json) =>
+        File.WriteAllText(PublicData.Instance.SelfReportPath, json);
+
+    [Fact]
+    public void InitCommonReportList_SendsReportsToFrame()
+    {
+        using (var form = NewForm())
+        {
+            WriteReports("[{\"id\":0,\"name\":\"R0\",\"isDefault\":true,\"ColumnList\":[]},{\"id\":2,\"name\":\"R2\",\"ColumnList\":[]}]");
+            form.PageCall("SetCommonReportBLL.initCommonReportList()");
+            Assert.Equal("frame> recoverCommonReportSetting([{\"reportName\":\"R0\",\"id\":0},{\"reportName\":\"R2\",\"id\":2}])", WaitLog(form, "frame> recover"));
+        }
+    }
+
+    [Fact]
+    public void UpdateReport_DeletingTheDefault_MakesReportZeroDefault()
+    {
+        using (var form = NewForm())
+        {
+            WriteReports("[{\"id\":0,\"name\":\"R0\",\"ColumnList\":[]},{\"id\":2,\"name\":\"R2\",\"isDefault\":true,\"ColumnList\":[]}]");
+            form.PageCall("SetCommonReportBLL.updateReport(\"2\")");
+            var left = ComReportConfig.GetAllReport();
+            Assert.Single(left);
+            Assert.True(left[0].isDefault);
+            Assert.Equal("默认报表", PublicData.Instance.DefaultReportName);
+            Assert.NotNull(WaitLog(form, "frame> queryHistoryList()"));
+        }
+    }
+
+    [Fact]
+    public void SetChatCategoryLoadData_MarksTheVisitorsCategories()
+    {
+        using (var form = NewForm())
+        {
+            string db = DBConn.GetLRDataPath("LRW10000001", "history.db");
+            using (var conn = new SQLiteConnection("data source=" + db))
+            {
+                conn.Open();
+                using (var cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = "drop table if exists Visitors; create table Visitors(id integer, sn text, vtime datetime, sidkind text, my integer);" +
+                                      "insert into Visitors(id, sidkind) values (1, '30|');";
+                    cmd.ExecuteNonQuery();
+                }
+            }
+            form.PageCall("SetChatCategoryBLL.LoadData(\"{\\\"Id\\\":1}\")");
+            string line = WaitLog(form, "mbox> chatkind_list(");
+            var items = Newtonsoft.Json.Linq.JArray.Parse(line.Substring(20, line.Length - 21));
+            Assert.Equal(new object[] { false, "./Images/Txsz/Icon/3.gif" }, new object[] { (bool)items[0]["IsChecked"], (string)items[0]["IconImg"] });
+            Assert.Equal(new object[] { true, "./Images/Txsz/Icon/default.gif" }, new object[] { (bool)items[1]["IsChecked"], (string)items[1]["IconImg"] });
+        }
+    }
+
+    [Fact]
+    public void GetIsAdmin_ReportsTheInitDataFlag()
+    {
+        using (var form = NewForm())
+        {
+            form.PageCall("BaiduNMBLL.getIsAdmin()");
+            Assert.Equal("newsContentDeal> getIsAdmin(true)", WaitLog(form, "newsContentDeal> "));
+        }
+    }
+
+    [Fact]
+    public void ExecuteGetCSharpTime_ReturnsTheCurrentMinute()
+    {
+        using (var form = NewForm())
+        {
+            var time = DateTime.ParseExact((string)form.PageCall("UtilityBLL.JsFrmMainObject_ExecuteGetCSharpTime()"), "yyyy-MM-dd HH:mm", null);
+            Assert.True(Math.Abs((DateTime.Now - time).TotalMinutes) < 2);
+        }
+    }
+
+    [Fact]
+    public void GetCurrentReportCategories_SendsDefaultReportColumnsInOrder()
+    {
+        using (var form = NewForm())
+        {
+            WriteReports("[{\"id\":5,\"name\":\"R5\",\"isDefault\":true,\"subCategory\":1,\"ColumnList\":[" +
+                "{\"name\":\"cname\",\"order\":2,\"visible\":false},{\"name\":\"adminnote\",\"order\":1,\"visible\":true}]}]");
+            form.PageCall("SetDisplayColumnBLL.GetCurrentReportCategories_ForSetDisplayColumn()");
+            string line = WaitLog(form, "SetDisplayColumn-iframe> Initialize(");
+            var output = Newtonsoft.Json.Linq.JObject.Parse(line.Substring(36, line.Length - 37));
+            Assert.Equal("R5", (string)output["ReportName"]);
+            Assert.Equal(new[] { "adminnote", "cname" }, output["ColumnList"].Select(c => (string)c["name"]).ToArray());
+            Assert.Equal(new[] { "备注", "checked", "" }, new[] { (string)output["ColumnList"][0]["text"], (string)output["ColumnList"][0]["visible"], (string)output["ColumnList"][1]["visible"] });
+            Assert.True((bool)output["SelectOptionModelList"][1]["selected"]);
+        }
+    }
+}
