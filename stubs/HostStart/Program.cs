@@ -1,5 +1,5 @@
 // STAND-IN for the host client's part in starting a child program, and no more: it reads a launch JSON file,
-// encrypts it with the child part's own EnString (found in the part's exe, not copied) and its key, and starts
+// encrypts it with the child part's own EnString (found in the part's exe or a part it references, not copied) and its key, and starts
 // the exe as `<marker> <encrypted> [extra args]`. The host client itself is in no part of this suite.
 //   mono HostStart.exe <part exe> <marker> <launch json file> <key> [--urlencode] [--class Name] [extra args...]
 using System;
@@ -44,7 +44,8 @@ namespace HostStart
         private static string Encrypt(string exe, string className, string text, string key)
         {
             var assembly = Assembly.LoadFrom(exe);
-            var method = assembly.GetTypes().Where(t => t.Name == className)
+            var assemblies = new[] { assembly }.Concat(assembly.GetReferencedAssemblies().Select(LoadBeside(exe)).Where(a => a != null));
+            var method = assemblies.SelectMany(a => a.GetTypes()).Where(t => t.Name == className)
                 .SelectMany(t => t.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
                 .First(m => m.Name == "EnString" && m.GetParameters().Length >= 2
                     && m.GetParameters().Skip(2).All(p => p.HasDefaultValue));
@@ -53,6 +54,14 @@ namespace HostStart
             values[1] = key;
             return (string)method.Invoke(null, values);
         }
+
+        /// <summary>Loads a referenced assembly that stands beside the exe (another part the child uses by reference).</summary>
+        private static Func<AssemblyName, Assembly> LoadBeside(string exe) => name =>
+        {
+            string dir = Path.GetDirectoryName(exe);
+            string path = new[] { ".dll", ".exe" }.Select(x => Path.Combine(dir, name.Name + x)).FirstOrDefault(File.Exists);
+            return path == null ? null : Assembly.LoadFrom(path);
+        };
 
         private static string Quote(string arg) => "\"" + arg.Replace("\"", "\\\"") + "\"";
     }

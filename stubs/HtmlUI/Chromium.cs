@@ -43,6 +43,9 @@ namespace Chromium.Remote
         public CfrV8Value ExecuteFunction(params object[] arguments) =>
             ExecuteFunction(null, Array.ConvertAll(arguments ?? new object[0], a => a as CfrV8Value ?? new CfrV8Value(a)));
 
+        public static implicit operator CfrV8Value(string value) => new CfrV8Value(value);
+        public static explicit operator string(CfrV8Value value) => value?.StringValue;
+
         public override string ToString() => StringValue ?? "";
     }
 
@@ -55,6 +58,7 @@ namespace Chromium.Remote
     {
         internal ChromiumBrowser Owner;
         public string Name { get; internal set; }
+        public string Url { get; set; } = "";
         public bool IsMain => string.IsNullOrEmpty(Name);
         public void ExecuteJavaScript(string code) => Owner?.Log(Name, code);
         public void ExecuteJavaScript(string code, string scriptUrl, int startLine) => ExecuteJavaScript(code);
@@ -106,6 +110,7 @@ namespace Chromium
         internal ChromiumBrowser Owner;
         readonly Dictionary<string, CfxFrame> frames = new Dictionary<string, CfxFrame>();
         public CfxBrowserHost Host { get; } = new CfxBrowserHost();
+        public bool IsLoaded => true;
         public CfxFrame MainFrame => GetFrame("");
         public CfxFrame GetMainFrame() => MainFrame;
         public CfxFrame GetFrame(string name)

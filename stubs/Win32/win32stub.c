@@ -1,4 +1,4 @@
-/* STAND-IN for the Windows-only calls (user32, winmm) that the parts make to reach the host client's window or a
+/* STAND-IN for the Windows-only calls (user32, winmm, and two kernel32 calls) that the parts make to reach the host client's window or a
  * sound device. Under Mono each exe's config maps user32.dll and winmm.dll here (see Directory.Build.targets).
  * It answers as a machine with no host client window and no sound device: no window is found, no message is
  * delivered, and MCI commands fail. */
@@ -26,6 +26,11 @@ int MoveWindow(HWND hwnd, int x, int y, int w, int h, int repaint) { return 0; }
 HWND GetActiveWindow(void) { return NULL; }
 HWND SetActiveWindow(HWND hwnd) { return NULL; }
 int ReleaseCapture(void) { return 0; }
+/* kernel32: no console window; no short path names. */
+HWND GetConsoleWindow(void) { return NULL; }
+int GetShortPathName(const void *path, void *shortPath, int length) { return 0; }
+int GetShortPathNameA(const void *path, void *shortPath, int length) { return 0; }
+int GetShortPathNameW(const void *path, void *shortPath, int length) { return 0; }
 /* MCIERR_DEVICE_NOT_INSTALLED: there is no sound device. */
 int mciSendString(const void *command, void *ret, int retLength, void *callback) { return 306; }
 int mciSendStringA(const void *command, void *ret, int retLength, void *callback) { return 306; }

@@ -259,6 +259,7 @@ namespace LRAnalysis
                 }
             }).BeginInvoke(null, null);
         }
+#if LRA_REPEAT // Dispose stands in frmPriteTra.Designer.cs
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -267,5 +268,6 @@ namespace LRAnalysis
             }
             base.Dispose(disposing);
         }
+#endif
     }
 }

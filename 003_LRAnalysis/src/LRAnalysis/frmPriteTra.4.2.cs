@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LRAnalysis.Code;
-using LRAnalysis.Code.ReportData;
 using System.Text;
-using Chromium.WebBrowser;
 using Chromium;
 using Chromium.Remote;
 using System.Web;
@@ -163,7 +161,7 @@ namespace LRAnalysis
             }
             catch (Exception exp)
             {
-                LogUtil.WriteLog("WEB_ForPriteTra.SidkindFormat" + exp.Message);
+                MyDeBug.debug("WEB_ForPriteTra.SidkindFormat" + exp.Message);
             }
             finally
             {
@@ -221,6 +219,7 @@ namespace LRAnalysis
             }
             dialog.Dispose();
         }
+#if LRA_PENDING // SeniorKeywordData and the parameter store (Free/OpenMySql/GetReportTable...) are not built yet
         /// <summary>
         /// 初始化高级搜索关键词类型
         /// </summary>
@@ -395,6 +394,7 @@ namespace LRAnalysis
                 }
             }).BeginInvoke(null, null);
         }
+#endif
         #endregion
     }
 }

@@ -2,6 +2,7 @@ using Net.HtmlUI;
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using COPYDATASTRUCT = LRAnalysis.ImportFromDLL.COPYDATASTRUCT;
 
 namespace LRAnalysis
 {
@@ -59,7 +60,7 @@ namespace LRAnalysis
                             int Total = 0;
                             int.TryParse(lcData[2], out Total);
 
-                            RefreshProgressBar(Count, Total, lcData[3]);
+                            RefreshProgressBar(Total, Count, lcData[3]);
                         }
                     }
                     else if (totalsync)

@@ -14,7 +14,7 @@ namespace LRAnalysis
     /// <summary>
     /// 客服系统分析
     /// </summary>
-    public class frmPriteTra : HtmlUIForm
+    public partial class frmPriteTra : HtmlUIForm
     {
         #region 导出Excel 通用方法
         /// <param name="type">报表类型</param>

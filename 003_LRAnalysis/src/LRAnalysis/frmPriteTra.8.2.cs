@@ -2,7 +2,6 @@ using Chromium.Event;
 using Chromium.Remote.Event;
 using Chromium;
 using LRAnalysis.Code;
-using LRAnalysis.Code.Persistent;
 using LRAnalysis.Code.ReportModel;
 using Net.HtmlUI;
 using System;

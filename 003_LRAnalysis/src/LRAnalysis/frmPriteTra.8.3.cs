@@ -13,10 +13,8 @@ using NPOI.SS.UserModel;
 using Chromium;
 using System.Text;
 using NPOI.SS.Util;
-using Chromium.WebBrowser;
 using Chromium.Remote;
 using Net.HtmlUI;
-using C1.C1Zip;
 using System.Web;
 using Newtonsoft.Json.Linq;
 
@@ -24,6 +22,7 @@ namespace LRAnalysis
 {
     public partial class frmPriteTra : HtmlUIForm
     {
+#if LRA_REPEAT // stands in frmPriteTra.10.2.cs
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void GetKeywordCustomerColumn(object sender, Chromium.Remote.Event.CfrV8HandlerExecuteEventArgs e)
         {
@@ -125,7 +124,9 @@ namespace LRAnalysis
             }
             Browser.Browser.GetFrame("main").ExecuteJavascript("initKeywordCustomerColumn(" + parameters + ");");
         }
+#endif
 
+#if LRA_REPEAT // stands in frmPriteTra.10.2.cs
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void EditKeywordCustomerColumn(object sender, Chromium.Remote.Event.CfrV8HandlerExecuteEventArgs e)
         {
@@ -142,8 +143,9 @@ namespace LRAnalysis
             Settings.Default.Save();
             // The site configuration is rewritten after every save so that it stays in step with
             // the user settings.
-            XML.Editxml(PublicClass.websiteid);
+            PublicClass.SaveUserConfig(PublicClass.websiteid);
         }
+#endif
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void GetBaiduQualityShowColumn(object sender, Chromium.Remote.Event.CfrV8HandlerExecuteEventArgs e)
@@ -209,9 +211,10 @@ namespace LRAnalysis
 
             Settings.Default.BaiduQualityShowColumn = text;
             Settings.Default.Save();
-            XML.Editxml(PublicClass.websiteid);
+            PublicClass.SaveUserConfig(PublicClass.websiteid);
         }
 
+#if LRA_REPEAT // stands in frmPriteTra.10.2.cs
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void FinishSyncLRData()
         {
@@ -220,7 +223,9 @@ namespace LRAnalysis
             m_bIsSyncLRData = false;
             ExecuteJavascript("finishSyncLRData();");
         }
+#endif
 
+#if LRA_REPEAT // stands in frmPriteTra.10.2.cs
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void RefreshProgressBar(int nFileCount, int nDownloadFileCount, string strDate)
         {
@@ -244,5 +249,6 @@ namespace LRAnalysis
 
             ExecuteJavascript("refreshProgressBar('" + strProgress + "','" + strMessage + "');");
         }
+#endif
     }
 }

@@ -103,7 +103,7 @@ namespace LRAnalysis
             Settings.Default.ChatTalkType = str;
             Settings.Default.Save();
             // The choice is saved locally first, then passed on for the site.
-            SaveUserSettings(PublicClass.websiteid);
+            PublicClass.SaveUserConfig(PublicClass.websiteid);
         }
         #endregion
 
@@ -219,7 +219,7 @@ namespace LRAnalysis
             // two-part layout to be read back.
             Settings.Default.IntegrateCustomerColumn = str;
             Settings.Default.Save();
-            SaveUserSettings(PublicClass.websiteid);
+            PublicClass.SaveUserConfig(PublicClass.websiteid);
         }
         #endregion
     }

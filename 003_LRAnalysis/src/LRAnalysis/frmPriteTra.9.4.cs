@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using LRAnalysis.Code;
+using COPYDATASTRUCT = LRAnalysis.ImportFromDLL.COPYDATASTRUCT;
 
 namespace LRAnalysis
 {

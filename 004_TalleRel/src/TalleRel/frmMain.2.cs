@@ -19,11 +19,114 @@ using Chromium;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using Chromium.Remote.Event;
+using static TalleRel.Common.ImportFromDLL;
 
 namespace TalleRel
 {
     public partial class frmMain : HtmlUIForm
     {
+        private const int WM_MOVE = 0x0003;
+        private delegate void DeleSelectDir();
+        private string m_SelectDirPath = "";
+        private System.ComponentModel.IContainer components = null;
+
+        /// <summary>
+        /// 展示开发者测试工具
+        /// </summary>
+        void mainForm_evGlobalObject_OnResourceRequested(object sender, Chromium.Remote.Event.CfrV8HandlerExecuteEventArgs e)
+        {
+            this.ShowDevTools();
+        }
+
+        /// <summary>
+        /// 保存文件，传入3个参数：1为base64数据，2为文件名，3为文件类型
+        /// </summary>
+        void setLoaclData_OnResourceRequested(object sender, Chromium.Remote.Event.CfrV8HandlerExecuteEventArgs e)
+        {
+            SaveFileDialog _SaveFileDialog = null;
+            bool tTF = false;
+            byte[] bytes = null;
+
+            string tDataStr = null, tExtension = null, tOldName = null, tType = null;
+
+            tTF = e.Arguments.Length == 3;
+            if (!tTF)
+            {
+                this.ExecuteJavascript("console.log('保存二维码图片BitMap为null');");
+                return;
+            }
+
+            tDataStr = e.Arguments[0].ToString();
+            tOldName = e.Arguments[1].ToString();
+            tType = e.Arguments[2].ToString();
+
+            tDataStr = tDataStr.Replace("data:image/png;base64,", "");
+            tDataStr = tDataStr.Replace(" ", "+");
+
+            try
+            {
+                bytes = Convert.FromBase64String(tDataStr);
+            }
+            catch (Exception)
+            {
+            }
+
+            tTF = (bytes != null);
+            if (!tTF)
+            {
+                this.ExecuteJavascript("console.log('保存二维码图片BitMap为null');");
+                return;
+            }
+
+            _SaveFileDialog = new SaveFileDialog();
+            _SaveFileDialog.Filter = "All files (*.*)|*.*";
+
+            tExtension = "";
+            switch (tType)
+            {
+                case "":
+                    tExtension = "";
+                    break;
+                case "1":
+                    tExtension = "1";
+                    break;
+                case "2":
+                    tExtension = "2";
+                    break;
+                case "3":
+                    tExtension = "3";
+                    break;
+            }
+
+            tTF = tExtension.Length != 0;
+            if (!tTF)
+            {
+                this.ExecuteJavascript("console.log('保存二维码图片BitMap为null');");
+                return;
+            }
+
+            _SaveFileDialog.FileName = tOldName + tExtension;
+
+            try
+            {
+                tTF = _SaveFileDialog.ShowDialog() == DialogResult.OK;
+                if (tTF)
+                {
+                    string fileName = _SaveFileDialog.FileName;
+                    using (FileStream fs = new FileStream(fileName, FileMode.Create))
+                    {
+                        fs.Write(bytes, 0, bytes.Length);
+                    }
+                    System.Diagnostics.Process.Start(fileName);
+                }
+            }
+            catch (Exception)
+            {
+                this.Chromium.Browser.GetFrame("frametop").ExecuteJavaScript(
+                    "openErrorWindow(" + JsonConvert.SerializeObject("保存文件出错！") + ");");
+            }
+        }
+
 
         private void ShowDevTools(object sender, Chromium.Remote.Event.CfrV8HandlerExecuteEventArgs e)
         {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Net.HtmlUI;
-using Net.HtmlUI.Extensions.FileResources;
 
 using Newtonsoft.Json;
 
@@ -26,6 +25,27 @@ namespace TalleRel
             this.GlobalObject.Add("isPublicData", PublicData.Instance);//全局访问类――小程序实际图片数据
 
             this.Chromium.GlobalObjectForFrame("frameleft").Add("isFastPublicData", PublicData.Instance.InitData); //全局访问类――缓存的小程序列表
+            this.GlobalObject.Add("HomeDataBLL", new TalleRel.BusinessLogic.HomeDataBLL(this));
+            this.GlobalObject.Add("MessageRecordDataBLL", new TalleRel.BusinessLogic.MessageRecordDataBLL(this));
+            this.GlobalObject.Add("HistoricalRecordBLL", new TalleRel.BusinessLogic.HistoricalRecordBLL(this));
+            this.GlobalObject.Add("SetCompanyInfo", new TalleRel.BusinessLogic.SetCompanyInfo(this));
+            this.GlobalObject.Add("OtherSettings", new TalleRel.BusinessLogic.OtherSettings(this));
+            this.GlobalObject.Add("SetBindInfoBLL", new TalleRel.BusinessLogic.SetBindInfoBLL(this));
+            this.GlobalObject.Add("RobotBLL", new TalleRel.BusinessLogic.RobotBLL(this));
+            this.GlobalObject.Add("ArchiveBLL", new TalleRel.BusinessLogic.ArchiveBLL(this));
+            this.GlobalObject.Add("ReturnVisitRecord", new TalleRel.BusinessLogic.ReturnVisitRecord(this));
+            this.GlobalObject.Add("AsycDataBLL", new TalleRel.BusinessLogic.AsycDataBLL(this));
+            this.GlobalObject.Add("JsBridge", new BrowserBridge.JsBridge(this));
+            this.GlobalObject.Add("JsTaskBridge", new BrowserBridge.JsTaskBridge(this));
+            this.GlobalObject.Add("PageScriptBridge", new ChromiumJsBridge.PageScriptBridge(this));
+            this.GlobalObject.Add("PageBridge", new TinyProgram.Browser.PageBridge(this));
+            this.GlobalObject.Add("MainJsBridge", new WebBridge.MainJsBridge(this));
+            this.GlobalObject.Add("TaskBridge", new HtmlBridge.TaskBridge(this));
+            this.GlobalObject.Add("FormScriptBridge", new TinyProgramBridge.FormScriptBridge(this));
+            this.GlobalObject.Add("JsBridgeObject", new FastAppBridge.JsBridgeObject(this));
+            this.GlobalObject.Add("AnalysisDataBLL", new TalleRel.BusinessLogic.AnalysisDataBLL(this));
+            this.GlobalObject.Add("JsFrmMainObject", new TalleRel.BusinessLogic.JsFrmMainObject(this));
+            this.GlobalObject.Add("TaskScheduleBridge", new WebBridge.TaskScheduleBridge(this));
             PublicData.Instance.InitData.ProcessingTasks = new TalleRel.BusinessLogic.ProcessingTasksThread(); //创建处理缓存小程序线程对象
             PublicData.Instance.InitData.ProcessingTasks.pForm = this;
 

@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Diagnostics;
 using Newtonsoft.Json.Linq;
-using IxreDor.Common;
+using TalleRel.Common;
 
 using System.Web;
 
@@ -43,7 +43,7 @@ namespace ProcessMessaging
 
                 message.sendid = Process.GetCurrentProcess().MainWindowHandle.ToString();
 
-                IxreDor.Common.SendProcessMessage.Send(message);
+                TalleRel.Common.SendProcessMessage.Send(message);
             }
 
             catch (Exception ex)

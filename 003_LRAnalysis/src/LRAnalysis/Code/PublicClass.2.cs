@@ -32,7 +32,7 @@ namespace LRAnalysis.Code
                 // The {0} placeholder is filled by string.Format below; the sn query parameter is
                 // added only when cdn is set, on top of the sn post field.
                 url += "/set.aspx?siteid={0}" + (cdn ? "&sn=" + sn : "");
-                wc.GetUrl(string.Format(url, siteid));
+                wc.GetUrl(string.Format(url, websiteid));
                 if (wc.Error)
                 { 
                     MyDeBug.debug("保存设置网络错误：" + wc.ErrorMsg);
@@ -80,7 +80,7 @@ namespace LRAnalysis.Code
 
                 string url = serverurl;
                 url += "/set.aspx?siteid={0}&cmdtype={1}" + (cdn ? "&sn=" + sn : "");
-                var stream = wc.GetUrlStream(string.Format(url, siteid, 1));
+                var stream = wc.GetUrlStream(string.Format(url, websiteid, 1));
                 if (wc.Error)
                 {
                     MyDeBug.debug("取设置网络错误：" + wc.ErrorMsg);
@@ -150,7 +150,7 @@ namespace LRAnalysis.Code
                 wc.AddPostKey("sidallo001", "");
                 string url = serverurl;
                 url += "/set.aspx?siteid={0}&cmdtype={1}" + (cdn ? "&sn=" + sn : "");
-                var stream = wc.GetUrlStream(string.Format(url, siteid, 1));
+                var stream = wc.GetUrlStream(string.Format(url, websiteid, 1));
                 if (wc.Error)
                 {
                     MyDeBug.debug("取设置网络错误：" + wc.ErrorMsg);
@@ -205,7 +205,7 @@ namespace LRAnalysis.Code
                 wc.AddPostKey("sn", sn);
                 string url = serverurl;
                 url += "/set.aspx?siteid={0}&cmdtype={1}" + (cdn ? "&sn=" + sn : "");
-                var stream = wc.GetUrlStream(string.Format(url, siteid, 8));
+                var stream = wc.GetUrlStream(string.Format(url, websiteid, 8));
                 if (wc.Error)
                 {
                     MyDeBug.debug("取操作员信息网络错误：" + wc.ErrorMsg);

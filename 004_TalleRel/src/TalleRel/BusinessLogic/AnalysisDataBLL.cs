@@ -5,11 +5,12 @@ using Newtonsoft.Json;
 using Chromium;
 using TalleRel.Common;
 using TalleRel.Model;
+using Chromium.Remote;
 using Chromium.Remote.Event;
 
 namespace TalleRel.BusinessLogic
 {
-    class AnalysisDataBLL : Net.HtmlUI.ChromiumCore.JSObject
+    partial class AnalysisDataBLL : Net.HtmlUI.ChromiumCore.JSObject
     {
         /// <summary>
         /// The form is held as object and cast back to frmMain on each use, so it must always be a

@@ -38,6 +38,7 @@ namespace TalleRel.BusinessLogic
             base.AddFunction("PlayMp3").Execute += new CfrV8HandlerExecuteEventHandler(PlayMp3); 
             base.AddFunction("RefreshRecords").Execute += new CfrV8HandlerExecuteEventHandler(RefreshRecords);
             base.AddFunction("SynchroData").Execute += new CfrV8HandlerExecuteEventHandler(SynchroData); 
+            AddVoiceAndSettingFunctions(parentForm);
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using TalleRel.BusinessLogic;
 using TalleRel.Common;
 using TalleRel.Model.Jsons.AsycArchiveData;
-using TalleRel.Model.Jsons.LoadChatMessageList;
 using TalleRel.Model.Jsons.MakeRightHtml;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -26,6 +26,7 @@ namespace TalleRel.BusinessLogic
             // the link.
             AddFunction("ShowView").Execute += new CfrV8HandlerExecuteEventHandler(ShowView);
             AddFunction("BisJoinPublicityPage").Execute += new CfrV8HandlerExecuteEventHandler(BisJoinPublicityPage);
+            AddFunction("GetCompanyAppid").Execute += new CfrV8HandlerExecuteEventHandler(GetCompanyAppid);
             AddFunction("GetPcpsPara").Execute += new CfrV8HandlerExecuteEventHandler(GetPcpsPara);
             AddFunction("Save").Execute += new CfrV8HandlerExecuteEventHandler(Save);
             AddFunction("SaveImg").Execute += new CfrV8HandlerExecuteEventHandler(SaveImg);
@@ -172,6 +173,24 @@ namespace TalleRel.BusinessLogic
                 MyDebug.debug("是否进入企业宣传页任务异常", ex);
 
                 this.pForm.Chromium.Browser.GetFrame("main-iframe").ExecuteJavaScript("showMessage(获取是否进入企业宣传页配置失败)");
+            }
+        }
+        /// <summary>
+        /// 获取企业APPID
+        /// </summary>
+        private void GetCompanyAppid(object sender, CfrV8HandlerExecuteEventArgs e)
+        {
+            try
+            {
+                ModThreadBack task = new ModThreadBack();
+                task.TaskName = "GetCompanyAppid";
+                task.RequestPara = "";
+                PublicData.Instance.InitData.ProcessingTasks.AddTask(task);
+            }
+            catch (Exception m)
+            {
+                MyDebug.debug("获取企业APPID", m);
+                this.pForm.Chromium.Browser.GetFrame("main-iframe").ExecuteJavaScript($"showMessage('获取是否进入企业宣传页配置失败')");
             }
         }
         #endregion

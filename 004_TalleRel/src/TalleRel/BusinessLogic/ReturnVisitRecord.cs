@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using TalleRel.Common;
 using Net.HtmlUI.ChromiumCore;
 using Chromium;
-using TalleRel.UI;
 using Chromium.Remote.Event;
 using Newtonsoft.Json;
 using TalleRel.Model;
@@ -14,7 +13,7 @@ namespace TalleRel.BusinessLogic
     /// <summary>
     /// 回访js交互控制器
     /// </summary>
-    public class ReturnVisitRecord : JSObject
+    public partial class ReturnVisitRecord : JSObject
     {
         private frmMain parentForm;
 
@@ -35,6 +34,7 @@ namespace TalleRel.BusinessLogic
             this.AddFunction("JsReturnListTask").Execute += new CfrV8HandlerExecuteEventHandler(JsReturnListTask);
             this.AddFunction("JsForward").Execute += new CfrV8HandlerExecuteEventHandler(JsForward);
             this.AddFunction("JsReturnReturnListTask").Execute += new CfrV8HandlerExecuteEventHandler(JsReturnReturnListTask);
+            AddLocalReturnVisitFunctions(parentForm);
         }
 
         /// <summary>

@@ -1,8 +1,6 @@
 using Net.HtmlUI.ChromiumCore;
 using TalleRel.Common;
-using TalleRel.DAO;
 using TalleRel.Model;
-using TalleRel.HTTP;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Web;

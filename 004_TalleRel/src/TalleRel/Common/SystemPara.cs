@@ -68,6 +68,12 @@ namespace TalleRel.Common
         /// </summary>
         public static string BisSuccessOpenFunction = "";
 
+        /// <summary>服务中心地址 (the bind-info and access-token calls are made under it)</summary>
+        public static string SercenterUrl = "";
+        public static string OPERATORS = "";
+        public static bool HasVerification;
+        public static string strLookHisAuth = "";
+
         /// <summary>
         /// 判断界面中是否有最大最小化按钮
         /// </summary>

@@ -1,7 +1,6 @@
 using TalleRel.Common;
 using TalleRel.Model.Jsons.SetCompanyInfo;
 using TalleRel.Model.Jsons.UploadImage;
-using TalleRel.Model.Jsons.user;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -1,5 +1,4 @@
 using TalleRel.Common;
-using TalleRel.Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -1,12 +1,10 @@
 using System.Collections.Generic;
-using TalleRel.INF;
 using TalleRel.Common;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using TalleRel.Model.Jsons;
 using System;
 using System.Windows.Forms;
-using TalleRel.Dal.DalConfig;
 using TalleRel.Model.Jsons.SetCompanyInfo;
 using TalleRel.Model.Jsons.SetParameter;
 

@@ -12,14 +12,14 @@ using System.Windows.Forms;
 
 namespace TalleRel.BusinessLogic
 {
-    public class HistoricalRecordBLL : JSObject
+    public partial class HistoricalRecordBLL : JSObject
     {
         private frmMain mainForm;
 
         /// <summary>
-        /// 构造函数中提供页面绑定js backbone接口
+        /// 提供页面绑定js backbone接口 (the functions of this version; called from the constructor)
         /// </summary>
-        public HistoricalRecordBLL(frmMain parentForm)
+        private void AddVoiceAndSettingFunctions(frmMain parentForm)
         {
             mainForm = parentForm;
             this.AddFunction("GetVoiceUrl").Execute += new CfrV8HandlerExecuteEventHandler(GetVoiceUrl);
@@ -30,7 +30,6 @@ namespace TalleRel.BusinessLogic
             this.AddFunction("GetHistoryMessageByUserNameAndSite").Execute += new CfrV8HandlerExecuteEventHandler(GetHistoryMessageByUserNameAndSite);
             this.AddFunction("GetHistoryMessageByUserName").Execute += new CfrV8HandlerExecuteEventHandler(PlayVoice);
             this.AddFunction("GetSetting").Execute += new CfrV8HandlerExecuteEventHandler(GetSetting);
-            this.AddFunction("SynchroData").Execute += new CfrV8HandlerExecuteEventHandler(SynchroData);
         }
 
         private void LoadExpression(object sender, CfrV8HandlerExecuteEventArgs e)
@@ -280,30 +279,6 @@ namespace TalleRel.BusinessLogic
             {
                 MyDebug.debug("播放语音时异常：", ex);
             }
-        }
-
-        public void SynchroData(object sender, CfrV8HandlerExecuteEventArgs e)
-        {
-            ModThreadBack modThreadBack = new ModThreadBack();
-            JObject o = new JObject();
-            try
-            {
-                string data = string.Empty;
-                string siteId = string.Empty;
-
-                data = ((object[])e.Arguments)[0].ToString();
-                siteId = ((object[])e.Arguments)[1].ToString();
-                o.Add("data", data);
-                o.Add("siteId", siteId);
-                modThreadBack.TaskName = "SynchroData";
-                modThreadBack.RequestPara = o.ToString();
-                PublicData.Instance.InitData.ProcessingTasks.AddTask(modThreadBack);
-            }catch (Exception ex)
-            {
-                MyDebug.debug("同步数据时异常：", ex);
-                mainForm.Chromium.Browser.GetFrame("MiddleFrame").ExecuteJavaScript("ServiceExceptionLogin()");
-            }
-
         }
         
     }

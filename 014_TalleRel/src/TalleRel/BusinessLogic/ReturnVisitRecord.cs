@@ -13,12 +13,11 @@ namespace TalleRel.BusinessLogic
     /// Exposes host functions to the ReturnVisitRecord page; each one only queues a job and
     /// returns, so the page receives results later, not from the call.
     /// </summary>
-    public class ReturnVisitRecord : JSObject
+    public partial class ReturnVisitRecord : JSObject
     {
-        private frmMain parentForm;
-
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal ReturnVisitRecord(frmMain parentForm)
+        /// <summary>The functions of this version; called from the constructor.</summary>
+        private void AddLocalReturnVisitFunctions(frmMain parentForm)
         {
             this.parentForm = parentForm;
 

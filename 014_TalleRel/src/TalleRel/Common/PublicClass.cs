@@ -304,7 +304,7 @@ namespace TalleRel.Common
             try
             {
                 var dir = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + string.Format(@"\{0}", SystemPara.Siteid);
-                sr = new StreamReader(dir, Encoding.UTF8);
+                sr = new StreamReader(dir + @"\" + filename, Encoding.UTF8);
                 string line;
                 while ((line = sr.ReadLine()) != null)
                 {

@@ -107,6 +107,7 @@ namespace TalleRel.Model.Jsons.AsycArchiveData
         /// Carries no description here; keep the name as is so the JSON key still maps.
         /// </summary>
         public string mark1 { get; set; }
+        public string mark2 { get; set; }
     }
     /// <summary>
     /// Reply listing archive records. When success is false, error holds the message and list may

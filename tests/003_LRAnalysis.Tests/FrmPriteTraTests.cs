@@ -1,0 +1,124 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using LRAnalysis;
+using LRAnalysis.Code;
+using Xunit;
+
+public class FrmPriteTraTests
+{
+    static frmPriteTra Open(string chatkinds = "")
+    {
+        PublicClass.websiteid = "77";
+        PublicClass.chatkinds = chatkinds;
+        var form = new frmPriteTra();
+        form.Show();
+        return form;
+    }
+
+    static bool Logged(frmPriteTra form, string text)
+    {
+        for (int i = 0; i < 100; i++)
+        {
+            Application.DoEvents();
+            lock (form.Chromium.ScriptLog) if (form.Chromium.ScriptLog.Any(l => l.Contains(text))) return true;
+            System.Threading.Thread.Sleep(20);
+        }
+        return false;
+    }
+
+    [Fact]
+    public void LoadEndStartsTheAnalysisPage()
+    {
+        using (var form = Open()) Assert.True(Logged(form, "main> StartSenior(\"bgw_analysis\");"));
+    }
+
+    [Fact]
+    public void KeywordCustomerColumnIsSavedAndReadBack()
+    {
+        using (var form = Open())
+        {
+            form.PageCall("EditKeywordCustomerColumn(\"2\\u00085\\u000817\\u001b3\")");
+            form.PageCall("GetKeywordCustomerColumn()");
+            // talk types outside 1..16 are dropped
+            Assert.True(Logged(form, "report> ClosePasswordWindow(\"[][2,5]\");"));
+        }
+    }
+
+    [Fact]
+    public void InitVersionShowsTheSite()
+    {
+        using (var form = Open())
+        {
+            form.PageCall("InitVersion()");
+            Assert.True(Logged(form, "main> InitVersion(\"77\""));
+        }
+    }
+
+    [Fact]
+    public void WriteJsErrorIgnoresAnEmptyMessage()
+    {
+        using (var form = Open()) Assert.Null(form.PageCall("WriteJsError(\"\")"));
+    }
+
+    [Fact]
+    public void CheckDownExcelPurviewTellsThePageTheFlag()
+    {
+        PublicClass.LRDownLoadExcelPurview = true;
+        using (var form = Open())
+        {
+            form.PageCall("CheckDownExcelPurview()");
+            Assert.True(Logged(form, "LRDownloadExcelFlag=1;"));
+        }
+    }
+
+    [Fact]
+    public void SyncProgressFromTheMainClientMovesTheProgressBar()
+    {
+        using (var form = Open())
+        {
+            var data = new ImportFromDLL.COPYDATASTRUCT { lpData = "$Sync|3|12|2024-01-05$" };
+            IntPtr p = Marshal.AllocHGlobal(Marshal.SizeOf(data));
+            Marshal.StructureToPtr(data, p, false);
+            var m = Message.Create(form.Handle, 0x4A, IntPtr.Zero, p);
+            typeof(Form).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { m });
+            Marshal.FreeHGlobal(p);
+            Assert.True(Logged(form, "LRData_BLHandle_Progress(25.00,\"共12个文件，已完成3个，2024-01-05$\")"));
+        }
+    }
+
+    [Fact]
+    public void BaiduQualityShowColumnsAreSavedAndMarked()
+    {
+        using (var form = Open())
+        {
+            form.PageCall("EditBaiduQualityShowColumn(\"satisfactionrate|nosuchcolumn\")");
+            form.PageCall("GetBaiduQualityShowColumn()");
+            Assert.True(Logged(form, "main> initBaiduQualityShowColumn('onlinetotalnumber,总接待量,0|effecttotalnumber,有效接待量,0|validtotalnumber,质检接待量,0|satisfactionrate,满意度,1|"));
+        }
+    }
+
+    [Fact]
+    public void ChatTalkTypeChoiceIsSavedAndChecked()
+    {
+        using (var form = Open("1,QQ|2,Web|2,Dup"))
+        {
+            form.PageCall("EditChatTalkType(\"2\")");
+            form.PageCall("GetChatTalkType()");
+            Assert.True(Logged(form, "contentFrame> setChatTalkType([{\"id\":1,\"name\":\"QQ\",\"checked\":false},{\"id\":2,\"name\":\"Web\",\"checked\":true}]);"));
+        }
+    }
+
+    [Fact]
+    public void IntegrateCustomerColumnKeepsOrderAndSelection()
+    {
+        using (var form = Open("1,QQ|2,Web"))
+        {
+            form.PageCall("EditIntegrateCustomerColumn(\"3\\u00081\\u000812\\u001b2\\u00081\")");
+            form.PageCall("GetIntegrateCustomerColumn()");
+            Assert.True(Logged(form, "contentFrame> setIntegrateCustomerColumn([{\"id\":1,\"name\":\"QQ\",\"index\":1},{\"id\":2,\"name\":\"Web\",\"index\":0}],[1,3]);"));
+        }
+    }
+}
