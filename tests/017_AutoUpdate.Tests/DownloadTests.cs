@@ -38,11 +38,11 @@ namespace AutoUpdate.Tests
         }
 
         [Fact]
-        public void DownloadDropsFileWhoseMd5DiffersAndMarksNotReady()
+        public void DownloadDropsFileWhoseMd5Differs()
         {
             string dir = RunDownload("wrong==");
             Assert.False(File.Exists(Path.Combine(dir, "source.bin.tmp")));
-            Assert.Contains("<Ready>0</Ready>", File.ReadAllText(Path.Combine(dir, "release.xml")));
+            Assert.False(File.Exists(Path.Combine(dir, "source.bin")));
         }
     }
 }

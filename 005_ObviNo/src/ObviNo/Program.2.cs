@@ -2,7 +2,6 @@ using ObviNo.Codes;
 using ObviNo.Codes.Common;
 using ObviNo.Codes.Dal;
 using ObviNo.Codes.Model;
-using ObviNo.Windows;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Data;

@@ -248,7 +248,7 @@ namespace WebBridge
                     // for anyone else.
                     obj.Add("isSitePastDue", ObviNo.Codes.Common.PublicData.IsAdmin ? 0 : 2);
                 }
-                obj.Add("isSuccessOpenFunction", ObviNo.Codes.Common.PublicData.IsSuccessOpenFunction ? 1 : 0);
+                obj.Add("isSuccessOpenFunction", ObviNo.Codes.Common.PublicData.IsSuccessOpenFunction);
             }
             catch
             {
@@ -276,7 +276,7 @@ namespace WebBridge
         {
 
             // The page receives whatever string the form returns from its image picker.
-            ex.SetReturnValue(CfrV8Value.CreateString(m_WeChatForm.SelectLocalImage()));
+            ex.SetReturnValue(CfrV8Value.CreateString(m_WeChatForm.SelectLocalImage().ToString()));
         }
 
         //最小化窗口

@@ -1,5 +1,4 @@
 using System;
-using NS_LRSearch;
 using System.Web;
 using Newtonsoft.Json;
 using System.Windows.Forms;

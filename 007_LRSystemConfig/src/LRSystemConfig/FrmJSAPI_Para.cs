@@ -1,6 +1,5 @@
 namespace LRSystemConfig
 {
-    using LRDAL.Common;
     using Net.HtmlUI;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;

@@ -7,7 +7,6 @@ using System.Data;
 using System.Web;
 using Net;
 using System.Windows.Forms;
-using Prj2010;
 using System.IO.Compression;
 using System.Diagnostics;
 using System.Xml;

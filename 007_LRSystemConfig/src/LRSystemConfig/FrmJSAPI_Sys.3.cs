@@ -8,8 +8,6 @@ using System.Runtime.CompilerServices;
 using System.Web;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using HtmlUI;
-using HtmlUI.Script;
 using NPOI.HSSF.UserModel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NPOI.HPSF;
+using Array = System.Array;
 using System.Diagnostics;
 using System.IO;
 using System.Windows.Forms;
-using HtmlUI;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Runtime;
@@ -133,7 +133,7 @@ namespace LRSystemConfig
                         MemoryStream msRet = new MemoryStream();
                         // The line is compressed and posted as the file field "ww" rather than as
                         // a plain key.
-                        CommonClass.CompressToStream(ms, msRet);
+                        ZipClass.CompressStream(ms, msRet);
                         AddPostZipFile2(myHttp, "ww", msRet);
                     }
                     else if (type == "edit")
@@ -155,7 +155,7 @@ namespace LRSystemConfig
                         inputstr.WriteLine(log);
                         inputstr.Flush();
                         MemoryStream msRet = new MemoryStream();
-                        CommonClass.CompressToStream(ms, msRet);
+                        ZipClass.CompressStream(ms, msRet);
                         AddPostZipFile2(myHttp, "ww", msRet);
                     }
                     else if (type == "del")
@@ -221,7 +221,7 @@ namespace LRSystemConfig
                         long l_ver_ip = Convert.ToInt64(ht["t"]);
                         // The local table is written only after the server has accepted the
                         // record, so the two stay in step.
-                        if (Address.DbSaveThreadLocal(irst, jn[0].ToString(), jn[1].ToString(), jn[2].ToString(), jn[3].ToString(), l_ver_ip, jn[4].ToString(), PeldaRio.USERID))
+                        if (Address.AddRecord(irst, jn[0].ToString(), jn[1].ToString(), jn[2].ToString(), jn[3].ToString(), l_ver_ip, jn[4].ToString(), PeldaRio.USERID))
                         {
                             jret.Add("success", true);
                         }
@@ -253,7 +253,7 @@ namespace LRSystemConfig
                             string log1 = jn[4].ToString();
                             int plog = Convert.ToInt32(jn[5]);
                             string plog1 = jn[6].ToString();
-                            if (Address.DbUpdateThreadLocal(irst, name, s4, log, log1, l_ver_ip, plog, plog1, PeldaRio.USERID))
+                            if (Address.EditRecord(irst, name, s4, log, log1, l_ver_ip, plog, plog1, PeldaRio.USERID))
                             {
                                 jret.Add("success", true);
                             }
@@ -283,7 +283,7 @@ namespace LRSystemConfig
                             long l_ver_ip = Convert.ToInt64(ht["t"]);
                             int visitorid = Convert.ToInt32(jn[0]);
                             int state = Convert.ToInt32(jn[1]);
-                            if (Address.DbDelThreadLocal(visitorid, state, l_ver_ip))
+                            if (Address.DelRecord(visitorid, state, l_ver_ip))
                             {
                                 jret.Add("success", true);
                             }

@@ -10,7 +10,6 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using LRSystemConfig_CsvHelp;
 
 namespace LRSystemConfig
 {

@@ -18,13 +18,13 @@ namespace LRSystemConfig
         private object parentForm;
         private object datavalue;
         private bool save_friend_toswt;
-        private object datalist;
+        private JArray datalist;
         private int pidnumber;
         private int idnumber;
         private object dataarry;
         private Dictionary<int, int> dictionary;
         private object scriptBridge;
-        private object jaflg;
+        private JArray jaflg;
         private int pendingCount;
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string SysGetOperstor(List<string> args)

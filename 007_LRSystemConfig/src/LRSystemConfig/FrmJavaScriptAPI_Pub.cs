@@ -5,7 +5,6 @@ using System.Threading;
 using System.Reflection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using LRTool;
 
 namespace LRSystemConfig
 {

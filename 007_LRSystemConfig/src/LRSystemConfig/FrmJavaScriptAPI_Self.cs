@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using LRWarePlugin;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Collections;
@@ -14,7 +13,7 @@ namespace LRSystemConfig
     /// the page. Void methods forward a request to the main client as a ProcessMessage and return
     /// nothing to the page.
     /// </summary>
-    class FrmJavaScriptAPI_Self
+    partial class FrmJSAPI_Self
     {
 
         #region 属性配置        

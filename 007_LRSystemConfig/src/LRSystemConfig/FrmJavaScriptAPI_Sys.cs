@@ -86,7 +86,7 @@ namespace LRSystemConfig
 
                                     }
                                     else
-                                        if ((string.Compare("51", fz2[0]) == 0) && ((PublicData.YiAiTaoUser == false) || (PublicData.Lng != "cn")))
+                                        if ((string.Compare("51", fz2[0]) == 0) && ((PublicData.BrilaDorUser == false) || (PublicData.Lng != "cn")))
                                         {
 
                                         }

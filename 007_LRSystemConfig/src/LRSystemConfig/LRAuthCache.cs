@@ -3,10 +3,8 @@ using System;
 
 using System.Text;
 
-using LRUtility;
 
 
-using LRSqlOpr;
 
 using System.IO;
 

@@ -15,7 +15,7 @@ namespace LRSystemConfig
     /// class-wide monitor while it works, so imports, searches and counter updates never run
     /// against the file at the same time within this process.
     /// </summary>
-    class Log
+    partial class Log
     {
         /// <summary>
         /// Monitor target for LockFlagEnter and LockFlagExit. The static constructor sets it before

@@ -3,37 +3,38 @@ using System.Runtime.CompilerServices;
 
 namespace LRSystemConfig
 {
-    class PeldaRio
+    public class PeldaRio
     {
         /// <summary>
         /// Most fields are object, so code that reads them has to convert them to string itself.
         /// </summary>
-        public static object SITEID;
-        public static object USERID;
-        public static object ISADMIN;
-        public static object LRDATAPATH;
-        public static object LRPATH;
-        public static object SN;
-        public static object SWT_SERVER_HOST;
-        public static object SWT_WEBSHOWHOST;
+        public static string SITEID;
+        public static string USERID;
+        public static string ISADMIN;
+        public static string LRDATAPATH;
+        public static string LRPATH;
+        public static string SN;
+        public static string SWT_SERVER_HOST;
+        public static string SWT_WEBSHOWHOST;
         public static bool CDNHTTP;
-        public static object LNG;
+        public static string LNG;
         public static long SITEPV;
         public static bool ISBRILADORUSER;
-        public static object OPERATORS;
+        public static bool ISYIAITAOUSER;
+        public static string OPERATORS;
         public static long OPERATOR_PURVIEW;
         public static int SWT_APPID;
-        public static object SWT_INTERNAL_SERVER;
-        public static object SWT_WXVERIFY_APPID;
-        public static object SWT_WXVERIFY_SERVER_HOST;
+        public static string SWT_INTERNAL_SERVER;
+        public static string SWT_WXVERIFY_APPID;
+        public static string SWT_WXVERIFY_SERVER_HOST;
         /// <summary>
         /// 绑定的客户账号id
         /// </summary>
-        public static object ACCOUNTUSERID;
+        public static string ACCOUNTUSERID;
         /// <summary>
         /// 绑定的客户账号sn
         /// </summary>
-        public static object ACCOUNTSN;
+        public static string ACCOUNTSN;
         /// <summary>
         /// 微信是否强制绑定
         /// </summary>
@@ -41,7 +42,7 @@ namespace LRSystemConfig
         /// <summary>
         /// 控件版本
         /// </summary>
-        public static object KFVERISON;
+        public static string KFVERISON;
         /// <summary>
         /// 是否连多个站点
         /// </summary>
@@ -49,9 +50,9 @@ namespace LRSystemConfig
         /// <summary>
         /// 当前客服打开哪个窗口（默认为：default，财务：finance）
         /// </summary>
-        public static object PAGETYPE;
+        public static string PAGETYPE;
         //远程访问文件的域名
-        public static object SWT_ARCHIVES_SERVER_HOST;
+        public static string SWT_ARCHIVES_SERVER_HOST;
         /// <summary>
         /// 请使用UserPurview_new，存储客服权限的格式有变化
         /// </summary>
@@ -59,14 +60,14 @@ namespace LRSystemConfig
         /// <summary>
         /// 当前客服权限（权限判断规则见公用类Purview_new,权限值为19为于原门店客服权限）
         /// </summary>
-        public static object UserPurview_new;
+        public static string UserPurview_new;
         /// <summary>
         /// 与原客服端权限相同的权限值
         /// </summary>
         public static int Purview_new19;
         //新老程序切换
-        public static object LogSystem_URL;
-        public static object Log_AllDataSystem_URL;
+        public static string LogSystem_URL;
+        public static string Log_AllDataSystem_URL;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         static PeldaRio()

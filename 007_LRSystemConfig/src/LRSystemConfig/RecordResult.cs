@@ -39,5 +39,8 @@ namespace LRSystemConfig
             // Stored as given, with no check; null or empty text is kept.
             set { data = value; }
 		}
+        /// <summary>Replies from the FrmJavaScriptAPI_* versions carry data as a JSON object, the others as its text: both end up as text.</summary>
+        [Newtonsoft.Json.JsonProperty("data")]
+        private object DataJson { set { data = value?.ToString(); } }
     }
 }

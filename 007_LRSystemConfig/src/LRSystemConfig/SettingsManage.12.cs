@@ -10,7 +10,6 @@ using System.Text;
 using System.Timers;
 using System.Threading;
 using System.Web;
-using C1.C1Zip;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 namespace LRSystemConfig

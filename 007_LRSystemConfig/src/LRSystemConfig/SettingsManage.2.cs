@@ -1,4 +1,3 @@
-using C1.C1Zip;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NPOI.SS.Formula.Functions;
@@ -45,7 +44,7 @@ namespace LRSystemConfig
                 //如果有错误直接返回错误内容
                 if (p.IsError())
                 {
-                    TorvoNo.R("SettingsManage-OAuthEditBind:ErrorMsg=" + p.ErrorMsg());
+                    TorvoNo.R("SettingsManage-OAuthEditBind:ErrorMsg=" + p.ErrorMsg);
                     r["code"] = EnumOresultCode.fail.ToString();
                 }
                 else
@@ -115,7 +114,7 @@ namespace LRSystemConfig
                 //如果有错误直接返回错误内容
                 if (p.IsError())
                 {
-                    TorvoNo.R("SettingsManage-OAuthDelBind:ErrorMsg=" + p.ErrorMsg());
+                    TorvoNo.R("SettingsManage-OAuthDelBind:ErrorMsg=" + p.ErrorMsg);
                     r["code"] = EnumOresultCode.fail.ToString();
                 }
                 else

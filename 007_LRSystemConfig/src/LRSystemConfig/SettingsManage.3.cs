@@ -177,7 +177,7 @@ namespace LRSystemConfig
                 StreamReader sr = http.Get(url);
                 if (http.IsError())
                 {
-                    ConfigLog.Log("SettingsManage-GetOperators:ErrorMsg=" + http.ErrorMsg());
+                    ConfigLog.Log("SettingsManage-GetOperators:ErrorMsg=" + http.ErrorMsg);
                     return result;
                 }
 

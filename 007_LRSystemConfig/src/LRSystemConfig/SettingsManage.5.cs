@@ -1,10 +1,7 @@
 using System;
 using System.Xml;
-using LRAccessAPI;
-using LRDBObject;
-using LRGprsMessageParse;
-using NetLib;
 using Newtonsoft.Json;
+using Formatting = Newtonsoft.Json.Formatting;
 using Newtonsoft.Json.Linq;
 
 namespace LRSystemConfig

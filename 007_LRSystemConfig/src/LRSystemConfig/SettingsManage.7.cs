@@ -5,7 +5,7 @@ using Newtonsoft.Json.Linq;
 
 namespace LRSystemConfig
 {
-    public class SettingsManage
+    public partial class SettingsManage
     {
 
         /// <summary>

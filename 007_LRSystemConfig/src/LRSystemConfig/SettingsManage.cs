@@ -37,7 +37,7 @@ namespace LRSystemConfig
                 // Handler failures are reported through IsError rather than thrown, so both must
                 // be checked.
                 string json = handler.GetContent(url);
-                bool isError = handler.IsError;
+                bool isError = handler.IsError();
                 if (!isError)
                 {
                     // A reply that is valid JSON but not an object (an array, or a bare value)
@@ -115,7 +115,7 @@ namespace LRSystemConfig
                 handler.AddPara("sn", PeldaRio.SN);
 
                 string json = handler.GetContent(url);
-                bool isError = handler.IsError;
+                bool isError = handler.IsError();
                 if (!isError)
                 {
                     JObject data = JsonConvert.DeserializeObject(json) as JObject;

@@ -128,10 +128,10 @@ namespace LRSystemConfig
                             e.Result = _Self.SelfEditPass(args);
                             break;
                         case "Self_GetSendFileList":
-                            e.Result = _Self.SelfGetSendFileList(args);
+                            _Self.SelfGetSendFileList(args);
                             break;
                         case "Self_DelSendFileList":
-                            e.Result = _Self.SelfDelSendFileList(args);
+                            _Self.SelfDelSendFileList(args);
                             break;
                         case "Self_SaveSoundrecording":
                             e.Result = _Self.SaveSoundrecording(args);
@@ -158,10 +158,10 @@ namespace LRSystemConfig
                             e.Result = _Self.GetDialogueTtpe(args);
                             break;
                         case "Self_GetBackups":
-                            e.Result = _Self.GetBackups(args);
+                            _Self.GetBackups(args);
                             break;
                         case "Self_GetInviMsgList":
-                            e.Result = _Self.SelfGetInviMsgList(args);
+                            _Self.SelfGetInviMsgList(args);
                             break;
                         case "Self_SetInviMsgList":
                             _Self.SelfSetInviMsgList(args);
@@ -170,7 +170,7 @@ namespace LRSystemConfig
                             _Self.SelfResetAppConfigFile(args);
                             break;
                         case "Self_GetSoundType":
-                            e.Result = _Self.GetSoundType(args);
+                            _Self.GetSoundType(args);
                             break;
                         case "Self_SetSoundType":
                             _Self.SetSoundType(args);
@@ -197,7 +197,7 @@ namespace LRSystemConfig
                             _Self.BeginSoundrecording(args);
                             break;
                         case "Self_GetSendUrlList":
-                            e.Result = _Self.SelfGetSendUrlList(args);
+                            _Self.SelfGetSendUrlList(args);
                             break;
                         case "Self_SetSendUrlList":
                             _Self.SelfSetSendUrlList(args);

@@ -17,9 +17,13 @@ namespace LRSystemConfig
     {
         #region 设置界面自适应屏幕尺寸
 
+        private System.ComponentModel.IContainer components = null;
+
         public frmMain()
+            : base("embedded://view/index.html", false)
         {
             InitializeComponent();
+            GlobalObject.Add("FrmJavaScriptFun", new FrmJavaScriptFun(this));
             var r = Screen.PrimaryScreen.WorkingArea;
             // Sizes are taken from the designer size, not the working area: 1038 x 594 client
             // becomes about 830 x 552, but MinimumSize 1060 x 650 keeps the window from shrinking

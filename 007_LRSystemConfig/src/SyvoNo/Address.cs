@@ -7,7 +7,7 @@ using System.Text;
 using System.Data;
 using System.Data.SQLite;
 
-namespace SyvoNo
+namespace LRSystemConfig
 {
     class Address
     {

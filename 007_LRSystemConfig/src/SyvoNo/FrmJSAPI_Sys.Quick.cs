@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using System.Windows.Forms;
-namespace SyvoNo
+namespace LRSystemConfig
 {
     using System;
     using System.IO;
@@ -500,7 +500,7 @@ namespace SyvoNo
                 JArray tmpQuickLists = JArray.Parse(args[1]);
                 fm.Invoke(new Action(delegate()
                 {
-                    foldPath = NPOIHelper.SaveFile("常用语数据.xls");
+                    foldPath = NPOIHelper.SaveAs("常用语数据.xls");
                     isCancel = NPOIHelper.isCancel;
                 }));
                 if (!string.IsNullOrEmpty(foldPath))

@@ -7,14 +7,13 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Data;
 using System.Data.SQLite;
-using C1.C1Zip;
 using System.Web;
 using System.Net.Sockets;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
 
-namespace SyvoNo
+namespace LRSystemConfig
 {
     partial class FrmJSAPI_Sys
     {

@@ -3,7 +3,7 @@ using System.IO;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 
-namespace SyvoNo
+namespace LRSystemConfig
 {
     public class MyDeBug
     {

@@ -1,4 +1,4 @@
-namespace SyvoNo {
+namespace LRSystemConfig {
     using Microsoft.Win32;
     using System;
     using System.Diagnostics;

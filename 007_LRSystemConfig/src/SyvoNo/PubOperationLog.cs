@@ -1,4 +1,4 @@
-namespace SyvoNo {
+namespace LRSystemConfig {
     using System;
     using Newtonsoft.Json.Linq;
     using Newtonsoft.Json;

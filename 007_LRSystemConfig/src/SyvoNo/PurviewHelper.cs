@@ -1,7 +1,7 @@
 using System;
 using Newtonsoft.Json.Linq;
 
-namespace SyvoNo
+namespace LRSystemConfig
 {
     /// <summary>
     /// 权限解析助手类

@@ -7,7 +7,7 @@ using System.IO;
 using System.Runtime.CompilerServices;
 using System.Threading;
 
-namespace SyvoNo
+namespace LRSystemConfig
 {
     /// <summary>
     /// 配置管理相关
@@ -63,7 +63,7 @@ namespace SyvoNo
                 if (PeldaRio.SITEID != "")
                     siteid = PeldaRio.SITEID.Remove(0, 3);
                 // An empty act falls back to "load".
-                Stream stream = myHttp.GetUrlStream(string.Format(strUrl, siteid, string.IsNullOrEmpty(act) ? "load" : act));
+                StreamReader stream = myHttp.GetUrlStream(string.Format(strUrl, siteid, string.IsNullOrEmpty(act) ? "load" : act));
 
                 if (myHttp.Error)
                 {
@@ -198,7 +198,7 @@ namespace SyvoNo
                     string strUrl = PeldaRio.SWT_SERVER_HOST + "oc/SiteSetting1.aspx?siteid={0}&act={1}" + CommonClass.CdnQuery2();
                     string siteid = string.Empty;
                     if (PeldaRio.SITEID != "") siteid = PeldaRio.SITEID.Remove(0, 3);
-                    Stream stream = myHttp.GetUrlStream(string.Format(strUrl, siteid, string.IsNullOrEmpty(act) ? "load" : act));
+                    StreamReader stream = myHttp.GetUrlStream(string.Format(strUrl, siteid, string.IsNullOrEmpty(act) ? "load" : act));
 
                     if (myHttp.Error)
                     {
@@ -300,7 +300,7 @@ namespace SyvoNo
                 string siteid = string.Empty;
                 if (PeldaRio.SITEID != "")
                     siteid = PeldaRio.SITEID.Remove(0, 3);
-                Stream stream = myHttp.GetUrlStream(string.Format(strUrl, siteid, string.IsNullOrEmpty(act) ? "load" : act));
+                StreamReader stream = myHttp.GetUrlStream(string.Format(strUrl, siteid, string.IsNullOrEmpty(act) ? "load" : act));
 
                 if (myHttp.Error)
                 {

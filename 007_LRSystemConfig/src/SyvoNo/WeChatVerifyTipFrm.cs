@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-namespace SyvoNo
+namespace LRSystemConfig
 {
     public class WeChatVerifyTipFrm : Form
     {

@@ -3,10 +3,6 @@ using System.Management;
 using System.Threading;
 using System.Windows.Forms;
 using ObdaRa.Code.Common;
-using ObdaRa.Code.Database;
-using ObdaRa.Code.DB.SqlLite;
-using ObdaRa.Code.PMS.ADSLs;
-using Net.HtmlUI.Core;
 
 namespace ObdaRa.Code;
 

@@ -254,7 +254,7 @@ namespace ObdaRa.Code
 
                 // Newest chats come first; nTotal is the match count across all pages, not the
                 // rows in this page.
-                DataTable dtCh = (DataTable)DP_tbcustomer.GetDBInstance().GetDBPageList(nJOPage, nJORows, strWhereDicStr, "LastChatTime DESC", out nTotal);
+                DataTable dtCh = (DataTable)DP_tbcustomer.Instance().GetDBPageList(nJOPage, nJORows, strWhereDicStr, "LastChatTime DESC", out nTotal);
 
                 if (dtCh == null)
                 {

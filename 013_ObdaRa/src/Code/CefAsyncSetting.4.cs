@@ -1,4 +1,3 @@
-using MyLibrary.Codes;
 using Net.HtmlUI.ChromiumCore;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -54,7 +53,7 @@ namespace ObdaRa.Code
                 // The page gets this fixed text, and the exception details go only to the error
                 // log.
                 resultdata = "数据处理时遇到错误";
-                MyLibrary.Codes.ErrorLog.AddErrorLog(ex, "【错误】CefAsyncSetting-UpdateKaiChangBai");
+                ErrorLog.AddErrorLog(ex, "【错误】CefAsyncSetting-UpdateKaiChangBai");
             }
             item.Add("result", result);
             item.Add("info", resultdata);
@@ -87,7 +86,7 @@ namespace ObdaRa.Code
             catch (Exception ex)
             {
                 resultdata = "数据处理时遇到错误";
-                MyLibrary.Codes.ErrorLog.AddErrorLog(ex, "【错误】CefAsyncSetting-HuiFang");
+                ErrorLog.AddErrorLog(ex, "【错误】CefAsyncSetting-HuiFang");
             }
             item.Add("result", result);
             item.Add("info", resultdata);
@@ -158,7 +157,7 @@ namespace ObdaRa.Code
             catch (Exception ex)
             {
                 resultdata = "数据处理时遇到错误";
-                MyLibrary.Codes.ErrorLog.AddErrorLog(ex, "【错误】CefAsyncSetting-HuiFangRecord");
+                ErrorLog.AddErrorLog(ex, "【错误】CefAsyncSetting-HuiFangRecord");
             }
             // All four keys are always present, so the page can read them whatever the outcome.
             adata.Add("result", result);
@@ -199,7 +198,7 @@ namespace ObdaRa.Code
             catch (Exception ex)
             {
                 resultdata = "数据处理时遇到错误";
-                MyLibrary.Codes.ErrorLog.AddErrorLog(ex, "【错误】CefAsyncSetting-HuiFangRecordSub");
+                ErrorLog.AddErrorLog(ex, "【错误】CefAsyncSetting-HuiFangRecordSub");
             }
             adata.Add("result", result);
             adata.Add("data", da);
@@ -234,7 +233,7 @@ namespace ObdaRa.Code
             catch (Exception ex)
             {
                 resultdata = "数据处理时遇到错误";
-                MyLibrary.Codes.ErrorLog.AddErrorLog(ex, "【错误】CefAsyncSetting-HuiFangTerm");
+                ErrorLog.AddErrorLog(ex, "【错误】CefAsyncSetting-HuiFangTerm");
             }
 
             adata.Add("result", result);
@@ -268,7 +267,7 @@ namespace ObdaRa.Code
             catch (Exception ex)
             {
                 resultdata = "数据处理时遇到错误";
-                MyLibrary.Codes.ErrorLog.AddErrorLog(ex, "【错误】CefAsyncSetting-HuiFangBatch");
+                ErrorLog.AddErrorLog(ex, "【错误】CefAsyncSetting-HuiFangBatch");
             }
             item.Add("result", result);
             item.Add("info", resultdata);

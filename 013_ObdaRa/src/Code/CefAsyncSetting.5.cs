@@ -16,7 +16,6 @@ namespace ObdaRa.Code
     using Chromium.Remote.Event;
     using ObdaRa;
     using ObdaRa.Code.Common;
-    using BelteNor.JsonObject;
     using Net.HtmlUI.ChromiumCore;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
@@ -116,7 +115,7 @@ namespace ObdaRa.Code
                 int num4 = 0;
                 // The resume point comes from the newest LastTime already stored locally. If the
                 // lookup fails, a time one year ahead is sent instead of zero.
-                bool getMaxLastServiceMsgTimeFlag = SyncDataTask.GetCurrentSyncCustomerDBMaxTicks_CustomerTB(out maxTicks);
+                bool getMaxLastServiceMsgTimeFlag = SyncDataTask.GetCurrentSyncCustomerDBMaxTicks_CustomerTB(ref maxTicks);
                 if (!getMaxLastServiceMsgTimeFlag)
                 {
                     maxTicks = DateTime.Now.AddYears(1).Ticks;
@@ -245,7 +244,7 @@ namespace ObdaRa.Code
                 // When local chats exist, the month they came from replaces the start month if it
                 // is later, so a resumed sync does not re-walk earlier months. The message cursor
                 // is resumed independently of the month.
-                bool getCurrentSyncChatDBMaxTicksFlag = SyncDataTask.GetCurrentSyncChatDBMaxTicks(out yearMonth_KFFaceImg, out maxTicks_Chat, out maxTicks_ChatMessage);
+                bool getCurrentSyncChatDBMaxTicksFlag = SyncDataTask.GetCurrentSyncChatDBMaxTicks(ref yearMonth_KFFaceImg, ref maxTicks_Chat, ref maxTicks_ChatMessage);
                 if (!getCurrentSyncChatDBMaxTicksFlag)
                 {
                     if (Config.IsOpenSyncDataLog)

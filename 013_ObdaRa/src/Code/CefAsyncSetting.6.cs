@@ -1,13 +1,7 @@
 using System.Data.SQLite;
 
-using LRWarnig;
-using LRWarnig.Extend;
-using Converter;
-using Config;
-using CModule;
 using Chromium.Remote.Event;
 using Net.HtmlUI.ChromiumCore;
-using ChromiumUtil;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Security.Cryptography;

@@ -1,7 +1,5 @@
 using Chromium;
 using Chromium.Remote.Event;
-using Chromium.WebBrowser;
-using Chromium.WebBrowser.Event;
 using System;
 using System.Data.SQLite;
 using System.Security.Cryptography;
@@ -10,9 +8,7 @@ using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using Net.HtmlUI.ChromiumCore;
 using System.Management;
-using AlnoZa;
 using System.Net.Sockets;
-using Iface;
 
 namespace ObdaRa.Code
 {

@@ -2,9 +2,7 @@ namespace ObdaRa.Code
 {
     using global::System;
     using global::System.IO;
-    using Net.HtmlUI.Core;
     using Net.HtmlUI.ChromiumCore;
-    using Net.HtmlUI.WinApi;
     using ObdaRa;
     using Newtonsoft.Json.Linq;
     using Newtonsoft.Json;

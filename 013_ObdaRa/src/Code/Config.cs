@@ -3,7 +3,6 @@ using System.IO;
 using System.IO.Compression;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using VelteVo.Code;
 using System.Runtime.Remoting;
 using System.Web.Security;
 using System.Management;
@@ -13,7 +12,7 @@ namespace ObdaRa.Code
     /// <summary>
     /// 配置信息实体
     /// </summary>
-    public class Config
+    public partial class Config
     {
         /// <summary>
         /// 是否开启控制台日志

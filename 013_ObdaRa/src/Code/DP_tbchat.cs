@@ -46,6 +46,8 @@ namespace ObdaRa.Code
         /// 0:当数据库文件不存在时，是否处理数据库文件
         /// 1:当数据库表不存在时，是否处理数据表
         /// </summary>
+        public DP_tbchat() : this(true, true) { }
+
         public DP_tbchat(bool isDealDbFileWhenFileNotExist, bool isDealTableWhenTableNotExist)
         {
             String connectionStr = null;

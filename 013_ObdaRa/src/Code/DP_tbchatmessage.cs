@@ -49,6 +49,8 @@ namespace ObdaRa.Code
         /// </summary>
         /// <param name="isDealDbFileWhenFileNotExist">数据库文件不存在时是否创建</param>
         /// <param name="isDealTableWhenTableNotExist">数据表不存在时是否创建</param>
+        public DP_tbchatmessage() : this(true, true) { }
+
         public DP_tbchatmessage(bool isDealDbFileWhenFileNotExist, bool isDealTableWhenTableNotExist)
         {
             try

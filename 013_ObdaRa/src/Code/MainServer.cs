@@ -1,4 +1,3 @@
-using ObdaRa.Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -40,6 +40,19 @@ public class ModVisitorsItem
 
 	public string Remark { get; set; }
 
+	public string VisitorId => ID;
+	public string VisitorName => Name;
+	public string VisitorMobile => Mobile;
+	public string VisitorWeChat => WxCode;
+	public string VisitorRemark => Remark;
+	public string Prefecture => Adress;
+	public int VisitorMessageCount { get; set; }
+	public string FromExchannelKey { get; set; }
+	public string SignatureTime { get; set; }
+	public string NameEntryTime { get; set; }
+	public string LastTalkTime { get; set; }
+	public string OpenId { get; set; }
+
 	/// <summary>
 	/// Every string property starts empty rather than null, so a freshly built record can be read
 	/// or concatenated without null checks; later setters may still assign null.

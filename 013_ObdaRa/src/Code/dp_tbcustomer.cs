@@ -36,6 +36,8 @@ public class DP_tbcustomer
     /// <summary>
     /// 模型类实例化，初始化数据引擎
     /// </summary>
+    public DP_tbcustomer() : this(true, true) { }
+
     public DP_tbcustomer(bool isDealDbFileWhenFileNotExist, bool isDealTableWhenTableNotExist)
     {
         try
@@ -624,6 +626,9 @@ new SQLiteParameter("@param15",item.param15),
     /// </summary>
     /// <param name="where">查询的条件，可以为空默认全部</param>
     /// <returns>DataTable: 代表查询出来的数据结果集或者null</returns>
+    /// <summary>Rows matching the conditions " and …".</summary>
+    public DataTable GetDBList(string andWhere) => GetDBByWhere("1=1" + andWhere);
+
     public DataTable GetDBByWhere(string where)
     {
         DataTable ret = null;

@@ -171,6 +171,10 @@ namespace ObdaRa.Code
 			}
 		}
 
+		public long LastTime { get => ticks; set => ticks = value; }
+
+		public DateTime YearMonth { get => datamonth; set => datamonth = value; }
+
 		public long ticks
 		{
 			get

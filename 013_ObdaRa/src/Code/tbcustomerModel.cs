@@ -86,6 +86,8 @@ namespace ObdaRa.Code
 
         public long ticks { get; set; }
 
+        public long LastTime { get => ticks; set => ticks = value; }
+
         public DateTime crtime { get; set; }
 
         /// <summary>

@@ -10,8 +10,8 @@ namespace ObviNo.Codes
     {
         public static bool IsDebug = false;
         public static PoolWeChatList WeChatList;
-        public static string WechatServerUrl = "http://203.0.113.11:9000/WeChatApi";
-        public static string WechatServerUrlMoni = "http://203.0.113.11:9000/WeChatMoni";
+        public static string WechatServerUrl = System.Configuration.ConfigurationManager.AppSettings["WechatServerUrl"] ?? "http://203.0.113.11:9000/WeChatApi";
+        public static string WechatServerUrlMoni = System.Configuration.ConfigurationManager.AppSettings["WechatServerUrlMoni"] ?? "http://203.0.113.11:9000/WeChatMoni";
         public static string CustomExpressionImagePath
         {
             // Every read recreates the folder if it was deleted, so callers can write into it

@@ -7,7 +7,6 @@ using System.Security.AccessControl;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using PribeNex.Code.DataBase;
 using ObdaRa.Code.Common;
 
 namespace ObdaRa.Code.Common

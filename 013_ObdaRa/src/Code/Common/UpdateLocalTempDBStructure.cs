@@ -1,4 +1,3 @@
-using ObdaRa.Code.SQLite;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -4,7 +4,6 @@ using Chromium.Remote;
 using Chromium.Remote.Event;
 using Net.HtmlUI;
 using Net.HtmlUI.ChromiumCore;
-using Net.HtmlUI.Extensions;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Threading;

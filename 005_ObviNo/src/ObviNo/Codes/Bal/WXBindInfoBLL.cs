@@ -22,7 +22,6 @@ namespace ObviNo.Codes.Bal
 
         internal WXBindInfoBLL(frmMain parentForm)
         {
-            Init();
             pForm = parentForm;
             AddFunction("GetCanBindCount").Execute += GetCanBindCount;
             AddFunction("getbindwxlist").Execute += GetBindWXList;

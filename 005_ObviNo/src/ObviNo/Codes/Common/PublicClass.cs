@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SQLite;
 using System.IO;
 using System.Reflection;
-using ObviNo.Codes.PublicInternalExternalNetwork;
 
 namespace ObviNo.Codes.Common
 {

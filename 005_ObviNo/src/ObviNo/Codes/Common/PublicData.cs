@@ -2,8 +2,6 @@ using Newtonsoft.Json;
 using System;
 using ObviNo.Codes.Common;
 using Newtonsoft.Json.Linq;
-using ObviNo.Codes.PublicInternalExternalNetwork;
-using ObviNo.Codes.DataAccess;
 
 namespace ObviNo.Codes.Common
 {

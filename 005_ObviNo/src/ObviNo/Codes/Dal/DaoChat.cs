@@ -26,12 +26,12 @@ namespace ObviNo.Codes.Dal
                 // order. Messages are sorted by copy_msg_id descending, so the newest 100 are
                 // returned.
                 string sqlcmd = "SELECT t.* from ChatMessage t where t.SessionId = " + ToSqlNumber(sessionid) + " order by copy_msg_id desc limit 0,100;SELECT visitidentity_head,visitidentity_followstage from ChatSession where sessionid = " + ToSqlNumber(sessionid);
-                DataSet ds = ObviNo.Codes.Common.SQLiteDataHelper.Query("Data Source=" + ObviNo.Codes.Common.PublicClass.GetDravaZoPath(Common.PublicData.SiteID + "/DataBase", ObviNo.Codes.Common.PublicClass.ChatAndMsgDbFileName), sqlcmd);
+                DataSet ds = ObviNo.Codes.Common.SQLiteDataHelper.Query("Data Source=" + ObviNo.Codes.Common.PublicClass.GetTordeLioDataPath(Common.PublicData.SiteID + "/DataBase", ObviNo.Codes.Common.PublicClass.ChatAndMsgDbFileName), sqlcmd);
                 if (ds != null && ds.Tables.Count >= 1)
                 {
                     dt = ds.Tables[0];
-                    head = ObviNo.Codes.Common.BelnoRix.ToObjectString(ds.Tables[1].Rows[0]["visitidentity_followstage"]);
-                    followstage = ObviNo.Codes.Common.BelnoRix.ToObjectString(ds.Tables[1].Rows[0]["visitidentity_head"]);
+                    head = ObviNo.Codes.Common.LrExtend.ToObjectString(ds.Tables[1].Rows[0]["visitidentity_followstage"]);
+                    followstage = ObviNo.Codes.Common.LrExtend.ToObjectString(ds.Tables[1].Rows[0]["visitidentity_head"]);
                 }
             }
             catch (Exception ex)
@@ -56,7 +56,7 @@ namespace ObviNo.Codes.Dal
                 // than one row. If the openid has no sessions, max() is NULL, nothing matches, and
                 // the table is empty.
                 string sqlcmd = "select * from ChatSession where openid='" + ToSqlText(openid) + "' and replyMsgId in (select max(replyMsgId) from ChatSession where openid='" + ToSqlText(openid) + "')";
-                DataSet ds = ObviNo.Codes.Common.SQLiteDataHelper.Query("Data Source=" + ObviNo.Codes.Common.PublicClass.GetDravaZoPath(Common.PublicData.SiteID + "/DataBase", ObviNo.Codes.Common.PublicClass.ChatAndMsgDbFileName), sqlcmd);
+                DataSet ds = ObviNo.Codes.Common.SQLiteDataHelper.Query("Data Source=" + ObviNo.Codes.Common.PublicClass.GetTordeLioDataPath(Common.PublicData.SiteID + "/DataBase", ObviNo.Codes.Common.PublicClass.ChatAndMsgDbFileName), sqlcmd);
                 if (ds != null && ds.Tables.Count >= 1)
                 {
                     dt = ds.Tables[0];
@@ -81,7 +81,7 @@ namespace ObviNo.Codes.Dal
                 // Returns at most 100 messages, newest copy_msg_id first. A non-numeric sessionid
                 // throws in ToSqlNumber, which is logged here, and the method returns null.
                 string sqlcmd = "select * from ChatMessage where SessionId=" + ToSqlNumber(sessionid) + " order by copy_msg_id desc limit 0,100";
-                DataSet ds = ObviNo.Codes.Common.SQLiteDataHelper.Query("Data Source=" + ObviNo.Codes.Common.PublicClass.GetDravaZoPath(Common.PublicData.SiteID + "/DataBase", ObviNo.Codes.Common.PublicClass.ChatAndMsgDbFileName), sqlcmd);
+                DataSet ds = ObviNo.Codes.Common.SQLiteDataHelper.Query("Data Source=" + ObviNo.Codes.Common.PublicClass.GetTordeLioDataPath(Common.PublicData.SiteID + "/DataBase", ObviNo.Codes.Common.PublicClass.ChatAndMsgDbFileName), sqlcmd);
                 if (ds != null && ds.Tables.Count >= 1)
                 {
                     dt = ds.Tables[0];
@@ -106,8 +106,8 @@ namespace ObviNo.Codes.Dal
                 // The subquery picks one copy_msg_id: the one with the latest CreateTime, read as
                 // local time, across all of the given sessions. So the outer query returns one
                 // message for the whole set, not one per session.
-                string sqlcmd = "SELECT copy_msg_id,send_status,service_type,service_status,CreateTime,Message,SourceFlag from ChatMessage where copy_msg_id in( SELECT copy_msg_id FROM ChatMessage where SessionId in (" + ObviNo.Codes.Common.BelnoRix.ToListString(sessionids) + ") order by datetime(CreateTime,'localtime') desc limit 0,1)";
-                DataSet ds = ObviNo.Codes.Common.SQLiteDataHelper.Query("Data Source=" + ObviNo.Codes.Common.PublicClass.GetDravaZoPath(Common.PublicData.SiteID + "/DataBase", ObviNo.Codes.Common.PublicClass.ChatAndMsgDbFileName), sqlcmd);
+                string sqlcmd = "SELECT copy_msg_id,send_status,service_type,service_status,CreateTime,Message,SourceFlag from ChatMessage where copy_msg_id in( SELECT copy_msg_id FROM ChatMessage where SessionId in (" + ObviNo.Codes.Common.LrExtend.ToListString(sessionids) + ") order by datetime(CreateTime,'localtime') desc limit 0,1)";
+                DataSet ds = ObviNo.Codes.Common.SQLiteDataHelper.Query("Data Source=" + ObviNo.Codes.Common.PublicClass.GetTordeLioDataPath(Common.PublicData.SiteID + "/DataBase", ObviNo.Codes.Common.PublicClass.ChatAndMsgDbFileName), sqlcmd);
                 if (ds != null && ds.Tables.Count >= 1)
                 {
                     dt = ds.Tables[0];
@@ -132,7 +132,7 @@ namespace ObviNo.Codes.Dal
                 // Because of the equality filter and the limit, the result has at most one row,
                 // and it is empty when the session is absent.
                 string sqlcmd = "select sessionid from ChatSession where sessionid= " + ToSqlNumber(sessionid) + " order by sessionid desc limit 0,1";
-                DataSet ds = ObviNo.Codes.Common.SQLiteDataHelper.Query("Data Source=" + ObviNo.Codes.Common.PublicClass.GetDravaZoPath(Common.PublicData.SiteID + "/DataBase", ObviNo.Codes.Common.PublicClass.ChatAndMsgDbFileName), sqlcmd);
+                DataSet ds = ObviNo.Codes.Common.SQLiteDataHelper.Query("Data Source=" + ObviNo.Codes.Common.PublicClass.GetTordeLioDataPath(Common.PublicData.SiteID + "/DataBase", ObviNo.Codes.Common.PublicClass.ChatAndMsgDbFileName), sqlcmd);
                 if (ds != null && ds.Tables.Count >= 1)
                 {
                     dt = ds.Tables[0];
@@ -155,7 +155,7 @@ namespace ObviNo.Codes.Dal
             {
                 // The statement runs exactly as passed. Any failure is logged rather than thrown,
                 // so callers cannot tell whether it succeeded.
-                ObviNo.Codes.Common.SQLiteDataHelper.ExecuteSql("Data Source=" + ObviNo.Codes.Common.PublicClass.GetDravaZoPath(Common.PublicData.SiteID + "/DataBase", ObviNo.Codes.Common.PublicClass.ChatAndMsgDbFileName), sql, null);
+                ObviNo.Codes.Common.SQLiteDataHelper.ExecuteSql("Data Source=" + ObviNo.Codes.Common.PublicClass.GetTordeLioDataPath(Common.PublicData.SiteID + "/DataBase", ObviNo.Codes.Common.PublicClass.ChatAndMsgDbFileName), sql, null);
             }
             catch (Exception ex)
             {

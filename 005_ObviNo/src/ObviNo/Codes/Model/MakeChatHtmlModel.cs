@@ -1,5 +1,4 @@
 using ObviNo.Codes.Enum;
-using ObviNo.Codes.JsonData;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Web;

@@ -40,11 +40,11 @@ namespace ObviNo.Codes.Pool
                 {
                     var item = new PoolWeChatItem()
                     {
-                        Id = ObviNo.Codes.Common.BelnoRix.ToInt(jadata[r][RequestParam.Id]),
-                        NickName = ObviNo.Codes.Common.BelnoRix.ToObjectString(jadata[r][RequestParam.NickName]),
-                        HeadImg = ObviNo.Codes.Common.BelnoRix.ToObjectString(jadata[r][RequestParam.HeadImgPath]),
-                        AppId = ObviNo.Codes.Common.BelnoRix.ToObjectString(jadata[r][RequestParam.AppId]),
-                        Service_Type_Info = ObviNo.Codes.Common.BelnoRix.ToObjectString(jadata[r][RequestParam.ServiceType_Info])
+                        Id = ObviNo.Codes.Common.LrExtend.ToInt(jadata[r][RequestParam.Id]),
+                        NickName = ObviNo.Codes.Common.LrExtend.ToObjectString(jadata[r][RequestParam.NickName]),
+                        HeadImg = ObviNo.Codes.Common.LrExtend.ToObjectString(jadata[r][RequestParam.HeadImgPath]),
+                        AppId = ObviNo.Codes.Common.LrExtend.ToObjectString(jadata[r][RequestParam.AppId]),
+                        Service_Type_Info = ObviNo.Codes.Common.LrExtend.ToObjectString(jadata[r][RequestParam.ServiceType_Info])
                     };
 
                     // If a row throws, the exception is swallowed: rows added before it stay and
