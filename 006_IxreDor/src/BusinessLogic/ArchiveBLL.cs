@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using Net.HtmlUI.ChromiumCore;
 using IxreDor.Common;
-using IxreDor.Model.Jsons.AsycArchiveData;
+using TalleRel.Model.Jsons.AsycArchiveData;
 using Newtonsoft.Json;
 
 namespace IxreDor.BusinessLogic

@@ -1,7 +1,4 @@
-using IxreDor.AsycData;
 using IxreDor.Common;
-using IxreDor.Common.Controls;
-using IxreDor.Common.Json;
 using IxreDor.Model;
 using IxreDor.Model.Jsons;
 using Net.HtmlUI.ChromiumCore;

@@ -1,6 +1,4 @@
-using IxreDor.BLL;
 using IxreDor.Common;
-using Model;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

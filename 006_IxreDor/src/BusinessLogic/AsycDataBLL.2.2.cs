@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Net.HtmlUI.ChromiumCore;
-using IxreDor.Model.Jsons.AsycArchiveData;
+using TalleRel.Model.Jsons.AsycArchiveData;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

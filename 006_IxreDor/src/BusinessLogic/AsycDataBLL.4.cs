@@ -1,5 +1,5 @@
 using IxreDor.Common;
-using IxreDor.Model.Jsons.AsycArchiveData;
+using TalleRel.Model.Jsons.AsycArchiveData;
 using Newtonsoft.Json;
 using Net.HtmlUI.ChromiumCore;
 using System;
@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
 using NPOI.XSSF.UserModel;
 using IxreDor.Model.Jsons;
-using TordeLioServerAPI.ClassUITest;
 using System.Drawing.Imaging;
 
 namespace IxreDor.BusinessLogic

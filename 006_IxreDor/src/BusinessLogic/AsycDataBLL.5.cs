@@ -1,6 +1,6 @@
 using IxreDor.Common;
 using IxreDor.Model;
-using IxreDor.Model.Jsons.AsycArchiveData;
+using TalleRel.Model.Jsons.AsycArchiveData;
 using Net.HtmlUI.ChromiumCore;
 using System;
 using System.Linq;

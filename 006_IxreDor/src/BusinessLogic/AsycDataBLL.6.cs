@@ -3,15 +3,12 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using IxreDor.Model;
-using IxreDor.Model.Jsons.AsycArchiveData;
+using TalleRel.Model.Jsons.AsycArchiveData;
 using IxreDor.Model.Jsons;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using IxreDor.Http;
 using IxreDor.Common;
-using IxreDor.Entity;
 using System.Runtime.CompilerServices;
-using Microsoft.Runtime.CompilerServices;
 using Net.HtmlUI.ChromiumCore;
 
 namespace IxreDor.BusinessLogic

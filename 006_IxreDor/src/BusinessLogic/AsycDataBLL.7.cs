@@ -4,14 +4,12 @@ using System.Threading.Tasks;
 using System.Data.SQLite;
 using IxreDor.Model;
 using IxreDor.Common;
-using IxreDor.Model.Jsons.AsycArchiveData;
+using TalleRel.Model.Jsons.AsycArchiveData;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 using Net.HtmlUI;
 using Net.HtmlUI.ChromiumCore;
 using System.Threading;
-using Microsoft.Runtime.CompilerServices;
-using Microsoft.Threading.Tasks;
 namespace IxreDor.BusinessLogic
 {
     internal partial class AsycDataBLL : JSObject

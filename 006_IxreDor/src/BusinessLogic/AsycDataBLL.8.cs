@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using Net.HtmlUI.ChromiumCore;
-using IxreDor.DBUtility;
 using System.Threading.Tasks;
 using IxreDor.Common;
 using Newtonsoft.Json;

@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Threading;
 using IxreDor.Common;
-using IxreDor.ViewModel;
 using Net.HtmlUI.ChromiumCore;
 using System.Threading.Tasks;
 using IxreDor.Model;

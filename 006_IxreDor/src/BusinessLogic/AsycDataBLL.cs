@@ -3,11 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Chromium.Remote.Event;
-using IxreDor.BLL;
 using IxreDor.Common;
 using IxreDor.Model;
 using IxreDor.Model.Jsons;
-using IxreDor.Model.Jsons.AsycArchiveData;
+using TalleRel.Model.Jsons.AsycArchiveData;
 using Net.HtmlUI.ChromiumCore;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq; // 导入

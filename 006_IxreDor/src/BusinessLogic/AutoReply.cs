@@ -5,7 +5,6 @@ using IxreDor.Model;
 using Net.HtmlUI.ChromiumCore;
 using Chromium.Remote.Event;
 using IxreDor.Common;
-using IxreDor.Model.Jsons.KeFu;
 using Newtonsoft.Json;
 using NPOI.SS.Formula.Functions;
 using NPOI.SS.UserModel;
@@ -15,8 +14,8 @@ using Newtonsoft.Json.Linq;
 using System.Runtime.CompilerServices;
 using NPOI.SS.Util;
 using IxreDor.Model.Jsons;
-using IxreDor.Model.Jsons.GetParameter;
-using IxreDor.Model.Jsons.SetParameter;
+using TalleRel.Model.Jsons.GetParameter;
+using TalleRel.Model.Jsons.SetParameter;
 
 namespace IxreDor.BusinessLogic
 {

@@ -10,18 +10,12 @@ namespace IxreDor.BusinessLogic
     using IxreDor.Model.Jsons;
     using System.Text;
     using System.Linq;
-    using Cydebex.Utils;
     using System.Windows.Forms;
-    using Model.DBModels.MailClient;
     using Newtonsoft.Json;
     using IxreDor.Model.Jsons.CustomsMass;
     using Newtonsoft.Json.Linq;
     using Net.HtmlUI.ChromiumCore;
     using System.Runtime.CompilerServices;
-    using TcpServer.util;
-    using TcpServer.serveranalyzer;
-    using Common.DBModels.MailClient;
-    using IxreDor.MailClient.DBHelper;
 
     public partial class ClientVisitBLL : JSObject
     {

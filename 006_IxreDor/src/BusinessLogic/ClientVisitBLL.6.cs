@@ -2,16 +2,12 @@ using System;
 using IxreDor.Common;
 using IxreDor.Model;
 using System.Data.SQLite;
-using IxreDor.Model.Jsons.AutoSendVisit;
 using IxreDor.Model.Jsons;
 using System.Runtime.CompilerServices;
-using IxreDor.Model.Jsons.Search;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using IxreDor.Model.Jsons.SetParameter;
-using IxreDor.Model.Jsons.IBlackInfo;
+using TalleRel.Model.Jsons.SetParameter;
 using Net.HtmlUI.ChromiumCore;
-using IxreDor.Model.Jsons.Search.H5Image;
 
 namespace IxreDor.BusinessLogic
 {

@@ -1,11 +1,6 @@
 using Chromium;
-using HtmlUI;
 using IxreDor.Common;
-using IxreDor.Controls;
-using IxreDor.ControlsHelper;
-using IxreDor.CoreHelper;
 using IxreDor.Model;
-using IxreDor.UC;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;

@@ -1,18 +1,7 @@
-using IxreDor.BusinessLogic.FormClickEvent;
 using IxreDor.Common;
-using IxreDor.Common.Methods;
-using IxreDor.DataAccess;
-using IxreDor.DataEntity.DataModel.FastPortal;
-using IxreDor.DataEntity.DataModel.SitesEntity;
-using IxreDor.DataEntity.DataModel.VisitClientEntity;
-using IxreDor.Exceptions;
-using IxreDor.Extensions.Chromium;
 using IxreDor.Model.Jsons;
-using IxreDor.Model.Jsons.BlackMenu;
 using IxreDor.Model.Jsons.CustomsMass;
-using IxreDor.Model.Jsons.SetParameter;
-using IxreDor.Model.Jsons.VisitClient;
-using IxreDor.UIForms;
+using TalleRel.Model.Jsons.SetParameter;
 using Net.HtmlUI.ChromiumCore;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -22,7 +11,6 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using static IxreDor.Common.Methods.CommonMethod;
 
 namespace IxreDor.BusinessLogic
 {

@@ -4,7 +4,6 @@ using NPOI.SS.UserModel;
 using Net.HtmlUI.ChromiumCore;
 using System.Data.SQLite;
 using Newtonsoft.Json.Linq;
-using IxreDor.DAL;
 using Newtonsoft.Json;
 using System.Text;
 

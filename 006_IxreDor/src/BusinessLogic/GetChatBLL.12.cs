@@ -6,8 +6,6 @@ using Chromium;
 using Newtonsoft.Json;
 using IxreDor.Model.Jsons;
 using System.Web;
-using IxreDor.EasyUIJSONHelper;
-using IxreDor.EasyUIModel;
 using IxreDor.Common;
 using NPOI.HSSF.UserModel;
 using NPOI.XSSF.UserModel;

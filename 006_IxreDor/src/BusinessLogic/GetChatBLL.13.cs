@@ -1,8 +1,6 @@
 using Chromium.Remote.Event;
 using Net.HtmlUI.ChromiumCore;
-using Microsoft.Runtime.CompilerServices;
 using IxreDor.BusinessLogic;
-using IxreDor.BLL;
 using IxreDor.Model;
 using System;
 using System.Collections.Generic;
@@ -10,11 +8,11 @@ using System.Linq;
 using System.Data;
 using System.Threading.Tasks;
 using IxreDor.Model.Jsons;
-using IxreDor.Model.Jsons.MakeRightHtml;
+using TalleRel.Model.Jsons.MakeRightHtml;
 using IxreDor.Common;
 using Newtonsoft.Json.Linq;
 using System.IO;
-using IxreDor.Model.Jsons.AsycArchiveData;
+using TalleRel.Model.Jsons.AsycArchiveData;
 using System.Data.SQLite;
 
 namespace IxreDor.BusinessLogic

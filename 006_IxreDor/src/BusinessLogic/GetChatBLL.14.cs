@@ -7,15 +7,12 @@ using Chromium.Remote.Event;
 using IxreDor.Model.Jsons;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using IxreDor.Model.Jsons.GetChat;
 using IxreDor.Model;
-using IxreDor.Model.Jsons.SetParameter;
+using TalleRel.Model.Jsons.SetParameter;
 using Net.HtmlUI;
 using Net.HtmlUI.ChromiumCore;
-using IxreDor.Model.Jsons.UpdateCustomerArchive;
+using TalleRel.Model.Jsons.UpdateCustomerArchive;
 using System.Web;
-using Microsoft.Threading.Tasks;
-using IxreDor.Model.Jsons.AsycArchiveResultData;
 using Chromium;
 
 namespace IxreDor.BusinessLogic
@@ -86,6 +83,7 @@ namespace IxreDor.BusinessLogic
                 this.pForm.Chromium.Browser.GetFrame("AsycSvr").ExecuteJavaScript("asycSaveJsChatData(" + JsonConvert.SerializeObject(returnJson) + ")");
             }               
         }
+#if IXR_REPEAT // stands in GetChatBLL.5.cs (UpdateArchiveDb) and GetChatBLL.cs (EscapeSql)
         /// <summary>
         /// 更新本地客户档案信息
         /// </summary>
@@ -132,6 +130,7 @@ namespace IxreDor.BusinessLogic
             // quoted value when concatenated.
             return value == null ? value : value.Replace("'", "''");
         }
+#endif
        
     }
 }

@@ -2,18 +2,12 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using IxreDor.Common;
 using IxreDor.Model;
-using IxreDor.Model.RedisData;
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
-using IxreDor.Model.Jsons.GetAutoMessage;
-using IxreDor.Model.Jsons.GetAutoMessageDefaultHtmlData;
-using IxreDor.Model.Jsons.GetAutoMessageLocalHtml;
 using System.Threading.Tasks;
-using IxreDor.Model.chat;
-using IxreDor.Model.Jsons.UpdateCustomerArchive;
+using TalleRel.Model.Jsons.UpdateCustomerArchive;
 using Chromium;
-using IxreDor.Old;
 
 namespace IxreDor.BusinessLogic
 {

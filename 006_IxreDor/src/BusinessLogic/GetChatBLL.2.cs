@@ -3,7 +3,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using Net.HtmlUI.ChromiumCore;
-using IxreDor.DAO;
 using IxreDor.Common;
 using System.Data;
 using System.Data.SQLite;

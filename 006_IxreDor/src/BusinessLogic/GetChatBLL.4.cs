@@ -3,7 +3,6 @@ using IxreDor.Common;
 using IxreDor.Dal;
 using IxreDor.Model;
 using Net.HtmlUI.ChromiumCore;
-using Net.HtmlUI.HostCore;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using IxreDor.Repository;
 using Net.HtmlUI.ChromiumCore;
 using Net.HtmlUI;
 using System.Data.SQLite;

@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using System.Data.SqlClient;
 using System.Data.SQLite;
 using Newtonsoft.Json;
-using IxreDor.Helper;
 using IxreDor.Model;
 using C1.C1Zip;
 namespace IxreDor.BusinessLogic

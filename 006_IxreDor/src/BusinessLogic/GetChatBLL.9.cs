@@ -1,5 +1,3 @@
-using IxreDor.util;
-using IxreDor.util.Data;
 using Net.HtmlUI.ChromiumCore;
 using System;
 using System.Runtime.CompilerServices;

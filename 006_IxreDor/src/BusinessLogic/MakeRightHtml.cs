@@ -1,6 +1,6 @@
 using IxreDor.Common;
 using IxreDor.Model.Jsons;
-using IxreDor.Model.Jsons.MakeRightHtml;
+using TalleRel.Model.Jsons.MakeRightHtml;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
@@ -296,7 +296,7 @@ namespace IxreDor.BusinessLogic
             return sb.ToString();
         }
 
-        public string MakeArchiveHtml(List<AsycArchiveData.ArchiveModel> archiveList)
+        public string MakeArchiveHtml(List<ArchiveModel> archiveList)
         {
             return "";
         }

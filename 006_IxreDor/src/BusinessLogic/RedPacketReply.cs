@@ -37,7 +37,7 @@ namespace IxreDor.BusinessLogic
 
         }
 
-        public static IxreDor.Model.Jsons.SetParameter.SetParaResultModel SetSetRedMessageServer(object param, out bool setHeaderImgResult)
+        public static TalleRel.Model.Jsons.SetParameter.SetParaResultModel SetSetRedMessageServer(object param, out bool setHeaderImgResult)
         {
             Newtonsoft.Json.Linq.JArray arry;
 
@@ -84,7 +84,7 @@ namespace IxreDor.BusinessLogic
             PublicData.Instance._SystemBackgroundThread.AddTask(bg);
         }
 
-        public static IxreDor.Model.Jsons.SetParameter.SetParaResultModel SetDeleteRedInfoServer(object param, out bool setHeaderImgResult)
+        public static TalleRel.Model.Jsons.SetParameter.SetParaResultModel SetDeleteRedInfoServer(object param, out bool setHeaderImgResult)
         {
             setHeaderImgResult = true;
             try

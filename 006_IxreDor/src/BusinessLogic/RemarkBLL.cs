@@ -1,6 +1,6 @@
 using Chromium.Remote.Event;
 using IxreDor.Common;
-using IxreDor.Model.Jsons.SetBindInfo;
+using TalleRel.Model.Jsons.SetBindInfo;
 using Net.HtmlUI.ChromiumCore;
 using Newtonsoft.Json;
 using System;

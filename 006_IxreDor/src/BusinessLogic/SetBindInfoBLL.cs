@@ -1,5 +1,5 @@
 using IxreDor.Common;
-using IxreDor.Model.Jsons.SetBindInfo;
+using TalleRel.Model.Jsons.SetBindInfo;
 using Net.HtmlUI;
 using Net.HtmlUI.ChromiumCore;
 using Newtonsoft.Json;

@@ -17,7 +17,7 @@ namespace IxreDor.BusinessLogic
         /// image upload was tried and failed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static IxreDor.Model.Jsons.SetParameter.SetParaResultModel SetCompanyDetailInfoServer(string param, out bool setHeaderImgResult)
+        public static TalleRel.Model.Jsons.SetParameter.SetParaResultModel SetCompanyDetailInfoServer(string param, out bool setHeaderImgResult)
 		{
 			IxreDor.Model.Jsons.SetCompanyInfo_json_input jsoninput = new IxreDor.Model.Jsons.SetCompanyInfo_json_input();
 			// Null or empty input keeps a default-constructed model, so every optional field below

@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using IxreDor.Common;
 using IxreDor.Model.Jsons;
-using IxreDor.Model.Jsons.DownLoad;
 
 namespace IxreDor.BusinessLogic
 {

@@ -8,10 +8,8 @@ using Newtonsoft.Json.Linq;
 using Net.HtmlUI.ChromiumCore;
 using Net.HtmlUI;
 using IxreDor;
-using IxreDor.Utilitys;
 using IxreDor.Model.Jsons;
-using IxreDor.Model.Jsons.Notice;
-using IxreDor.Model.Jsons.SetParameter;
+using TalleRel.Model.Jsons.SetParameter;
 using IxreDor.Model;
 using System.Runtime.CompilerServices;
 

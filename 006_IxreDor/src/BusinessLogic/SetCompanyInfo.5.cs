@@ -4,17 +4,13 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using IxreDor.Common;
-using IxreDor.Common.Log;
-using Model.Model;
 using IxreDor.BusinessLogic;
-using Model.Model.Enum;
 using Newtonsoft.Json;
 using Net.HtmlUI.ChromiumCore;
 using IxreDor.Model.Jsons;
 using System.Runtime.CompilerServices;
-using IxreDor.Main;
-using IxreDor.Model.Jsons.SetCompanyInfo;
-using IxreDor.Model.Jsons.SetParameter;
+using TalleRel.Model.Jsons.SetCompanyInfo;
+using TalleRel.Model.Jsons.SetParameter;
 
 #endregion
 

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Chromium.Remote.Event;
-using IxreDor.DataAccess;
 using Newtonsoft.Json.Linq;
 
 namespace IxreDor.BusinessLogic

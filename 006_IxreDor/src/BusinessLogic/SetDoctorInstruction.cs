@@ -4,8 +4,8 @@ namespace IxreDor.BusinessLogic
     using Chromium.Remote.Event;
     using IxreDor.Common;
     using IxreDor.Model.Jsons;
-    using IxreDor.Model.Jsons.SetCompanyInfo;
-    using IxreDor.Model.Jsons.SetParameter;
+    using TalleRel.Model.Jsons.SetCompanyInfo;
+    using TalleRel.Model.Jsons.SetParameter;
     using IxreDor.Model.Jsons.UploadImage;
     using Net.HtmlUI;
     using Net.HtmlUI.ChromiumCore;

@@ -1,11 +1,10 @@
 using System;
 using IxreDor.Common;
 using IxreDor.Model;
-using IxreDor.Model.Jsons.SetBindInfo;
+using TalleRel.Model.Jsons.SetBindInfo;
 using Newtonsoft.Json.Linq;
 using System.Runtime.CompilerServices;
 using Chromium.Remote.Event;
-using Net.HtmlUI.Data;
 using Net.HtmlUI.ChromiumCore;
 
 namespace IxreDor.BusinessLogic

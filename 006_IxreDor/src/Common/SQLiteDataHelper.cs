@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Linq;
 using System.Threading;
-using IxreDor.ConfigSet;
 using System.Data;
 using System.Data.SqlClient;
 

@@ -2,10 +2,10 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using IxreDor.Model;
 using IxreDor.Model.Jsons;
-using IxreDor.Model.Jsons.GetParameter;
-using IxreDor.Model.Jsons.SetCompanyInfo;
-using IxreDor.Model.Jsons.SetParameter;
-using IxreDor.Model.Jsons.UpdateCustomerArchive;
+using TalleRel.Model.Jsons.GetParameter;
+using TalleRel.Model.Jsons.SetCompanyInfo;
+using TalleRel.Model.Jsons.SetParameter;
+using TalleRel.Model.Jsons.UpdateCustomerArchive;
 using IxreDor.Model.Jsons.UploadImage;
 using System;
 

@@ -1,0 +1,9 @@
+// Classes this part shares with 004/014 TalleRel (built there into TalleRel.exe), used by reference.
+global using MsgModel = TalleRel.Model.MsgModel;
+global using ArchiveModel = TalleRel.Model.Jsons.AsycArchiveData.ArchiveModel;
+global using COPYDATASTRUCT = TalleRel.Common.ImportFromDLL.COPYDATASTRUCT;
+global using HttpUtil = TalleRel.Common.HttpUtil;
+global using ProcessMessage = TalleRel.Common.ProcessMessage;
+global using SendProcessMessage = TalleRel.Common.SendProcessMessage;
+global using ImportFromDLL = TalleRel.Common.ImportFromDLL;
+global using LockHistoryClass = TalleRel.Common.LockHistoryClass;
