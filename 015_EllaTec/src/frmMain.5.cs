@@ -1,4 +1,3 @@
-using C1.C1Zip;
 using Dapper;
 using Net.HtmlUI;
 using Newtonsoft.Json;

@@ -5,7 +5,7 @@ namespace EllaTec
     /// <summary>
     /// Main window; declares no members, so all behaviour comes from HtmlUIForm.
     /// </summary>
-    public class frmMain : HtmlUIForm
+    public partial class frmMain : HtmlUIForm
     {
     }
 }

@@ -44,6 +44,7 @@ namespace Chromium.Remote
             ExecuteFunction(null, Array.ConvertAll(arguments ?? new object[0], a => a as CfrV8Value ?? new CfrV8Value(a)));
 
         public static implicit operator CfrV8Value(string value) => new CfrV8Value(value);
+        public static implicit operator CfrV8Value(bool value) => CreateBool(value);
         public static explicit operator string(CfrV8Value value) => value?.StringValue;
 
         public override string ToString() => StringValue ?? "";

@@ -26,6 +26,9 @@ int MoveWindow(HWND hwnd, int x, int y, int w, int h, int repaint) { return 0; }
 HWND GetActiveWindow(void) { return NULL; }
 HWND SetActiveWindow(HWND hwnd) { return NULL; }
 int ReleaseCapture(void) { return 0; }
+/* Hotkeys: registered, but no key press ever arrives. */
+int RegisterHotKey(HWND hwnd, int id, unsigned modifiers, unsigned key) { return 1; }
+int UnregisterHotKey(HWND hwnd, int id) { return 1; }
 /* kernel32: no console window; no short path names. */
 HWND GetConsoleWindow(void) { return NULL; }
 int GetShortPathName(const void *path, void *shortPath, int length) { return 0; }

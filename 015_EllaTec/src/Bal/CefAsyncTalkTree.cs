@@ -10,22 +10,14 @@ using System.Threading;
 using Net.HtmlUI.ChromiumCore;
 using Chromium.Remote;
 using Chromium.Remote.Event;
-using EllaTec.Bal.Event;
-using EllaTec.Bal.Handler;
-using EllaTec.Bal.Code;
-using EllaTec.Dal.BLL;
-using EllaTec.Dal.DAL;
 using EllaTec.Codes;
 using EllaTec.Codes.Pool;
-using EllaTec.Codes.LrHttpServer;
-using EllaTec.Codes.LrHttpService;
 using EllaTec.Codes.Common;
 using System.Linq;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using EllaTec.Codes.Model.Mod;
-using EllaTec.Bal.Cmn;
 using EllaTec.Codes.Model.Enum;
 namespace EllaTec.Bal
 {

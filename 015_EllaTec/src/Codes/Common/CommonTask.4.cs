@@ -1,5 +1,3 @@
-using CustomLog;
-using HttpHelpers;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Diagnostics;
@@ -12,13 +10,9 @@ using System.Security.Principal;
 using System.Text.RegularExpressions;
 using System.Threading;
 using EllaTec.Codes.Dal;
-using EllaTec.Codes.JsonEntity.ByteDanceTG;
-using EllaTec.Codes.JsonEntity.Server;
-using EllaTec.Codes.JsonEntity.ShenMaTG;
 using EllaTec.Codes.Model;
 using EllaTec.Codes.Model.Enum;
 using EllaTec.Codes.Model.Mod;
-using EllaTec.Core.App;
 
 namespace EllaTec.Codes.Common
 {

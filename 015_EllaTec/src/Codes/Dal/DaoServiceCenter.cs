@@ -1,4 +1,3 @@
-using Macc;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -9,7 +8,6 @@ using System.Threading.Tasks;
 using EllaTec.Codes.Common;
 using EllaTec.Codes.Http;
 using EllaTec.Codes.Model.Mod;
-using XtLrContent;
 
 namespace EllaTec.Codes.Dal
 {

@@ -6,7 +6,6 @@ using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using EllaTec.Codes.Common;
-using EllaTec.Codes.DingZhi;
 using EllaTec.Codes.Model.Enum;
 using EllaTec.Codes.Pool;
 
