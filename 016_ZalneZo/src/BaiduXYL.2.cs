@@ -1,21 +1,13 @@
 using Chromium;
+using Chromium.WebBrowser;
 using System;
 using System.Linq;
 using Net.HtmlUI.ChromiumCore;
 using Newtonsoft.Json.Linq;
 using System.Windows.Forms;
-using DALDELIO.Framework.Util;
-using LRTaoBao;
 using System.Data;
-using DALDELIO.Framework.DataAccess;
-using DALDELIO.Framework.Component.HTTP;
-using DALDELIO.Framework.Component.Mshtml;
-using DALDELIO.Framework.Component.Helper;
 using Chromium.Remote.Event;
-using LRDAL;
-using LRModel;
 using System.Web;
-using BusinessCommon;
 
 namespace ZalneZo
 {

@@ -1,11 +1,8 @@
 using Chromium.Remote.Event;
 using Net.HtmlUI.ChromiumCore;
-using Net.HtmlUI.CustomPad;
-using NPOI.OpenXmlFormats.Dml.ThreeD;
 using System;
 using System.Windows.Forms;
 using NPOI.HSSF.UserModel;
-using static ZalneZo.Win32API;
 using System.Reflection;
 using Chromium;
 using Chromium.WebBrowser;
@@ -15,21 +12,14 @@ using NPOI.SS.UserModel;
 using System.Security.Cryptography;
 using System.Threading;
 using System.Web;
-using Microsoft.Threading.Tasks;
 using Net.HtmlUI;
 using System.Runtime.CompilerServices;
-using C1.C1Zip;
 using NPOI.SS.Formula.Functions;
 
 namespace ZalneZo
 {
     internal partial class BaiduXYL : JSObject
     {
-        /// <summary>
-        /// This holds the browser that hosts the page. Every worker casts it to ChromiumWebBrowser
-        /// to call back into the main frame, so it must be set to one before any handler runs.
-        /// </summary>
-        private Object pForm;
 
         #region 360
 

@@ -15,7 +15,6 @@ namespace ZalneZo
 {
     partial class BaiduXYL : JSObject
     {
-        private object pForm;
         #region 360关键词管理华数
         /// <summary>
         /// Posts the default zone configuration request; param must be non-null because

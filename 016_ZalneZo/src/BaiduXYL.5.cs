@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using Chromium.Remote.Event;
 using System.Windows.Forms;
 using System.Security.Cryptography;
-using HttpHelper;
 using Newtonsoft.Json;
 using System.Data.SQLite;
 using Net.HtmlUI;
@@ -16,12 +15,6 @@ namespace ZalneZo
     partial class BaiduXYL : Net.HtmlUI.ChromiumCore.JSObject
     {
 
-        /// <summary>
-        /// Must hold a Formium before any request can fail, because every catch block casts it to
-        /// show an alert. If that cast throws on a thread-pool thread, nothing catches it and the
-        /// process ends.
-        /// </summary>
-        private object pForm = null;
 
         #region 腾讯 花数 关键词
         /// <summary>

@@ -15,7 +15,6 @@ namespace ZalneZo
     // 2. 本地异步方法无法书写代码，因为JSB挂载原因，它只允许绑定同步方法。
     partial class BaiduXYL
     {
-        private object pForm;
 
         /// <summary>
         /// The parameter is the key string queued by the script handler, and may be empty.

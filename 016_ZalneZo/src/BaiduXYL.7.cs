@@ -2,7 +2,6 @@ using System;
 using Net.HtmlUI.ChromiumCore;
 using Chromium.Remote;
 using Chromium.Remote.Event;
-using Chromium.WebBrowser.Event;
 using Chromium;
 using Net.HtmlUI;
 using System.Web;
@@ -10,17 +9,11 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using Newtonsoft.Json.Linq;
-using Net.HtmlUI.UIUtils;
 using Chromium.WebBrowser;
 namespace ZalneZo
 {
     partial class BaiduXYL : JSObject
     {
-        /// <summary>
-        /// This holds the host form and is cast to Form1 when an error has to be shown in its
-        /// embedded browser.
-        /// </summary>
-        object pForm;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AsyncSetShenMaHuaShuSwitch(object param)

@@ -5,11 +5,6 @@ using System.Threading;
 using Chromium.Remote.Event;
 using System.Net.Sockets;
 using Net.HtmlUI.ChromiumCore;
-using ZalneZo.TripleAccountAndPositioner;
-using ZalneZo.ClipboardMonitor;
-using BaiduPcSearch;
-using ZalneZo.ChaoRenDaYing;
-using ZalneZo.LR_SoftWall;
 using System.Web;
 using System.Runtime.CompilerServices;
 
@@ -17,7 +12,6 @@ namespace ZalneZo
 {
     partial class BaiduXYL : JSObject
     {
-        object pForm;
 
         #region 神马屏蔽词
         //增加屏蔽词

@@ -1,5 +1,4 @@
 using Chromium.Remote.Event;
-using ZalneZo.Model;
 using Net.HtmlUI;
 using Net.HtmlUI.ChromiumCore;
 using Newtonsoft.Json;

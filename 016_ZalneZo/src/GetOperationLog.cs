@@ -3,8 +3,6 @@ using System.Web;
 using System.Windows.Forms;
 using Chromium;
 using Chromium.Remote.Event;
-using LRSystemConfig;
-using Microsoft.Threading.Tasks;
 using Net.HtmlUI;
 using Net.HtmlUI.ChromiumCore;
 using Newtonsoft.Json;

@@ -1,8 +1,6 @@
 using Chromium.Remote.Event;
 using Microsoft.Win32;
 using Net.HtmlUI.ChromiumCore;
-using Net.HtmlUI.Tools;
-using Net.HtmlUI.Tools.Msg;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
@@ -11,7 +9,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Web;
 using System.Windows.Forms;
-using ZetLib.Tools;
 
 namespace ZalneZo
 {

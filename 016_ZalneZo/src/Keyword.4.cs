@@ -8,10 +8,8 @@ using Chromium.Event;
 using NPOI.SS.Formula.Functions;
 using System.Windows.Forms;
 using NPOI.XSSF.UserModel;
-using Net.HtmlUI.MsgHelper;
 using Chromium;
 using Newtonsoft.Json.Linq;
-using LRSystemConfig;
 
 namespace ZalneZo
 {

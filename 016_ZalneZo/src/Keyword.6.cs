@@ -8,7 +8,6 @@ using NPOI.SS.UserModel;
 using System.Data.SqlClient;
 using NPOI.XSSF.UserModel;
 
-using C1.C1Zip;
 
 namespace ZalneZo
 {

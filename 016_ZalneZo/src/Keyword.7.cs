@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using Chromium;
 using Chromium.Remote.Event;
-using Net.HtmlUI.ChromiumHtmlUI;
 using Net.HtmlUI.ChromiumCore;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

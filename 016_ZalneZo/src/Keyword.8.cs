@@ -1,6 +1,5 @@
 using Chromium.Remote.Event;
 using Net.HtmlUI.ChromiumCore;
-using Net.HtmlUI.Utils;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

@@ -4,9 +4,7 @@ using Chromium.Remote;
 using Chromium.Remote.Event;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using HWCommon;
 using Chromium.WebBrowser;
-using RobotClient;
 using System.Windows.Forms;
 
 namespace ZalneZo

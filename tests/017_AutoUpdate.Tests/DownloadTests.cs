@@ -19,13 +19,17 @@ namespace AutoUpdate.Tests
             Directory.CreateDirectory(Path.Combine(dir, "pkg"));
             string payload = Path.Combine(dir, "pkg", "source.bin");
             File.WriteAllText(payload, "update package");
-            File.WriteAllText(Path.Combine(dir, "release.xml"), "<release><Url>" + new Uri(payload).AbsoluteUri + "</Url><MD5>"
-                + (md5 ?? Convert.ToBase64String(MD5.Create().ComputeHash(File.ReadAllBytes(payload)))) + "</MD5><Version>1.0.0.1</Version></release>");
+            string release = Path.Combine(dir, "release.xml");
+            string releaseXml = "<release><Url>" + new Uri(payload).AbsoluteUri + "</Url><MD5>"
+                + (md5 ?? Convert.ToBase64String(MD5.Create().ComputeHash(File.ReadAllBytes(payload)))) + "</MD5><Version>1.0.0.1</Version></release>";
             var start = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "AutoUpdate.exe") + "\"") { UseShellExecute = false, WorkingDirectory = dir };
-            // Under Mono the form's Load runs twice (ShowInTaskbar recreates the handle) and the second run can end the
-            // process before the worker writes its result: such a run is repeated.
-            for (int attempt = 0; attempt < 3 && !File.ReadAllText(Path.Combine(dir, "release.xml")).Contains("<Ready>"); attempt++)
+            // Under Mono the form's Load runs twice (ShowInTaskbar recreates the handle), and the second run can end the
+            // process, or start the worker again, before the first writes its result: such a run is repeated.
+            for (int attempt = 0; attempt < 3 && !(File.Exists(release) && File.ReadAllText(release).Contains("<Ready>")); attempt++)
+            {
+                File.WriteAllText(release, releaseXml);
                 using (var p = Process.Start(start)) Assert.True(p.WaitForExit(60000));
+            }
             return dir;
         }
 
