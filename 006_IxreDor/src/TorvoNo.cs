@@ -1,6 +1,6 @@
 using System.Text;
 
-public class TorvoNo
+public partial class TorvoNo
 {
     //解密
     public static string DeString(string str, string mykey, int ivtye = 0)

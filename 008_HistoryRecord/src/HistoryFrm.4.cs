@@ -19,6 +19,7 @@ namespace HistoryRecord
     public partial class HistoryFrm : HtmlUIForm
     {
         #region CEF事件
+#if REPORT_OTHER_VERSION // other version: InitSearchFilter, InitHisWhereSql and GetSerachFilterInstruction build a call-center report query (WorkFlow.xml, TalkTime/ReportType, WHToolCore), not this app's v_visitors tables
         /// <summary>
         /// 获取初始化历史记录表格数据
         /// </summary>
@@ -123,6 +124,8 @@ namespace HistoryRecord
                 PublicClass.ExecuteJS("loadClose()", this);
             }
         }
+
+#endif
 
         /// <summary>
         /// 显示eye状态改变时

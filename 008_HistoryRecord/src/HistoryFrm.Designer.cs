@@ -48,6 +48,9 @@ namespace HistoryRecord
         {
             GlobalObject.AddFunction("StopRevisit").Execute += StopRevisit;
             GlobalObject.AddFunction("OpenBrowser").Execute += AppBindingHost_AppFuncInvoked;
+            GlobalObject.AddFunction("HttpGetHiddenTel").Execute += HttpGetHiddenTel;
+            GlobalObject.Add("LeaveMsgBLL", new BusinessLogic.LeaveMsg.LeaveMsgBLL(this, _iDal));
+            new BusinessLogic.SetCustomerTypeBLL(this, _iDal);
             GlobalObject.Add("UtilityBLL", new UtilityBLL(this, _iDal));
             GlobalObject.Add("BaiduNMBLL", new BLL.BaiduNM.BaiduNMBLL(this, _iDal));
             GlobalObject.Add("LeaveMsgSearchBLL", new BLL.LeaveMsg.LeaveMsgSearchBLL(this, _iDal));

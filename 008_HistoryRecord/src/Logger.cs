@@ -95,5 +95,8 @@ namespace HistoryRecord
             
             debug(s);
         }
+
+        /// <summary>Writes a line to the day's own log file (log_yyyyMMdd.txt).</summary>
+        public static void AddLogOneDay(string s) => Log(s, "log_" + DateTime.Now.ToString("yyyyMMdd") + ".txt");
     }
 }

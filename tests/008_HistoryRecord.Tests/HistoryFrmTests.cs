@@ -34,7 +34,7 @@ public class HistoryFrmTests
             string line;
             lock (form.Chromium.ScriptLog) line = form.Chromium.ScriptLog.FirstOrDefault(l => l.StartsWith(start));
             if (line != null) return line;
-            Thread.Sleep(50);
+            System.Windows.Forms.Application.DoEvents(); Thread.Sleep(50);
         }
         return null;
     }
@@ -126,6 +126,44 @@ public class HistoryFrmTests
             Assert.Equal(new[] { "adminnote", "cname" }, output["ColumnList"].Select(c => (string)c["name"]).ToArray());
             Assert.Equal(new[] { "备注", "checked", "" }, new[] { (string)output["ColumnList"][0]["text"], (string)output["ColumnList"][0]["visible"], (string)output["ColumnList"][1]["visible"] });
             Assert.True((bool)output["SelectOptionModelList"][1]["selected"]);
+        }
+    }
+
+    [Fact]
+    public void GetLeaveMsgWithFilter_WithNoServerReply_ShowsNoData()
+    {
+        using (var form = NewForm())
+        {
+            PublicData.Instance.HistoryInitData.serverurl = "http://localhost:9/";
+            form.PageCall("LeaveMsgBLL.GetLeaveMsgWithFilter(\"{\\\"kind\\\":\\\"0\\\",\\\"state\\\":\\\"全部\\\"}\")");
+            Assert.NotNull(WaitLog(form, "main> hiddenLoading()"));
+            Assert.Contains("main> window.HandleNullData()", form.Chromium.ScriptLog);
+        }
+    }
+
+    [Fact]
+    public void HttpGetHiddenTel_WithNoServerReply_ShowsConnectionFailure()
+    {
+        using (var form = NewForm())
+        {
+            PublicData.Instance.HistoryInitData.serverurl = "http://localhost:9";
+            form.PageCall("HttpGetHiddenTel(\"t1,636000000000000000,row1,NORESERVE_HF,1\")");
+            Assert.NotNull(WaitLog(form, "main> loadClose()"));
+            Assert.Contains("main> ShowResultMsgBox('服务器连接失败',2,this)", form.Chromium.ScriptLog);
+        }
+    }
+
+    [Fact]
+    public void GetCustomerTypeBindData_ChecksTheVisitorsType()
+    {
+        using (var form = NewForm())
+        {
+            PublicData.Instance.HistoryInitData.customerTypeList = JsonConvert.DeserializeObject<System.Collections.Generic.List<HistoryRecord.Model.Jsons.CustomerColorType>>(
+                "[{\"colorName\":\"A\",\"colorIndex\":\"1\"},{\"colorName\":\"B\",\"colorIndex\":\"2\"}]");
+            form.PageCall("GetCustomerTypeBindData(\"{\\\"colors\\\":\\\"B\\\"}\")");
+            string line = WaitLog(form, "main> SetCustomerTypeColor_Callback(");
+            var items = Newtonsoft.Json.Linq.JArray.Parse(line.Substring(36, line.Length - 37));
+            Assert.Equal(new[] { 0, 1 }, items.Select(t => (int)t["checked"]).ToArray());
         }
     }
 }

@@ -81,9 +81,9 @@ namespace IxreDor.BusinessLogic
        private async Task<string> GetMaxTick( DateTime time, string tableName, string filepath)
        {   
                 string ticks = "0";
-                // The query runs on a thread-pool thread through TaskEx (Microsoft.Bcl.Async on
-                // .NET 4.0), so the awaiting thread is not held during the database read.
-                ticks = await TaskEx.Run(() => SQLiteHelper.GetMaxTickByNameandTimeandMod(tableName, time, filepath));
+                // The query runs on a thread-pool thread through Task.Run,
+                // so the awaiting thread is not held during the database read.
+                ticks = await Task.Run(() => SQLiteHelper.GetMaxTickByNameandTimeandMod(tableName, time, filepath));
                 return ticks;
         }
 
@@ -91,7 +91,7 @@ namespace IxreDor.BusinessLogic
        private async Task<string> GetMaxTick(string tableName, string filepath)
        {
            string ticks = "0";
-           ticks = await TaskEx.Run(() => SQLiteHelper.GetMaxTickByName(tableName, filepath));
+           ticks = await Task.Run(() => SQLiteHelper.GetMaxTickByName(tableName, filepath));
            return ticks;
        }
        #endregion
@@ -101,7 +101,7 @@ namespace IxreDor.BusinessLogic
         {
             // The write runs on a thread-pool thread, and the caller gets back whatever
             // MsgSendLocalDB returns.
-            return await TaskEx.Run(() => SQLiteHelper.MsgSendLocalDB(msgDataList));
+            return await Task.Run(() => SQLiteHelper.MsgSendLocalDB(msgDataList));
         }
         #endregion 
 
@@ -147,13 +147,13 @@ namespace IxreDor.BusinessLogic
 
             // Writes one archive page per call. GetArchiveData awaits these in order, so one write
             // finishes before the next begins.
-            return await TaskEx.Run(() => SQLiteHelper.WriteArchiveMsgData(archive));
+            return await Task.Run(() => SQLiteHelper.WriteArchiveMsgData(archive));
         }
 
         private async Task<int> UpdateArchiveData(ArchiveModel archiveData)
         {
 
-            return await TaskEx.Run(() => SQLiteHelper.UpdateArchiveData(archiveData));
+            return await Task.Run(() => SQLiteHelper.UpdateArchiveData(archiveData));
         }
 
         #endregion
@@ -165,7 +165,7 @@ namespace IxreDor.BusinessLogic
         /// <returns></returns>
         private async Task<int> SaveChatData(List<ChatModel> chatDataList )
         {
-            return await TaskEx.Run(() => SQLiteHelper.WriteCommentData(chatDataList));
+            return await Task.Run(() => SQLiteHelper.WriteCommentData(chatDataList));
         }
 
 
@@ -754,13 +754,13 @@ namespace IxreDor.BusinessLogic
                 }
                 //长方体加载
                 frmMain._load.CloseLoad();
-                await TaskEx.Delay(TimeSpan.FromMilliseconds(2000));
+                await Task.Delay(TimeSpan.FromMilliseconds(2000));
 
             }));
 
             // result is never changed after it is set to true, so this method always reports true,
             // whether or not anything was saved.
-            return await TaskEx.Run(() => result);
+            return await Task.Run(() => result);
         }
     }
 }

@@ -20,6 +20,44 @@ namespace IxreDor.Common
         public static string robotid;
         public static string editionid;
         public static bool isSitePastDue;
+        public static string quickpara;
+        public static string xylDoMainUrl;
+        public static string isShowXylDiv;
+        public static string httpheader;
+        public static string restype;
+        /// <summary>客户端令牌（tk：解 apppara 的密钥）</summary>
+        public static AppClient appclient = new AppClient();
+
+        public class AppClient
+        {
+            public string tk = "";
+        }
+
+        /// <summary>依次调用页面方法（无参），返回各自的结果；取不到的为 "0"</summary>
+        public static Array CallJSMethodArray(Array methods)
+        {
+            var form = BusinessLogic.AsycDataBLL.pForm as Net.HtmlUI.HtmlUIForm;
+            var result = new string[methods.Length];
+            for (int i = 0; i < methods.Length; i++)
+            {
+                int n = i;
+                result[n] = "0";
+                form?.EvaluateJavascript(methods.GetValue(n) + "()", (v, ex) => { if (v?.StringValue != null) result[n] = v.StringValue; });
+            }
+            return result;
+        }
+
+        /// <summary>登录手机号是否为本账号（管理者）</summary>
+        public static bool isSysManager(string phoneid) => !string.IsNullOrEmpty(phoneid) && phoneid == PublicData.Instance.InitData.LoginName;
+
+        public static string GetValid(string text) => (text ?? "").Trim();
+
+        /// <summary>从 start 起截到 key 之前；没有 key 时截到末尾</summary>
+        public static object SubstringX(string text, int start, string key)
+        {
+            int end = text.IndexOf(key, start, StringComparison.Ordinal);
+            return end < 0 ? text.Substring(start) : text.Substring(start, end - start);
+        }
 
         static PublicClass()
         {
@@ -37,6 +75,8 @@ namespace IxreDor.Common
         private static readonly PublicData instance = new PublicData();
         public static PublicData Instance { get { return instance; } }
         public Model.FastAppInitData InitData { get; set; }
+        /// <summary>页面任务队列（frmMain 建立并启动）</summary>
+        public BusinessLogic.ProcessingTasksThread _SystemBackgroundThread { get; set; }
     }
 
     /// <summary>
@@ -88,7 +128,8 @@ namespace IxreDor.Common
         /// <summary>会话消息库：没有就建</summary>
         public static void IsExitornotBackCom(string dbpath) => Exec(dbpath,
             "create table if not exists chat(id integer primary key autoincrement, cid text, content text, time text, ticks integer);" +
-            "create table if not exists customers(id integer primary key autoincrement, cid text, name text, mobile text);");
+            "create table if not exists customers(id integer primary key autoincrement, cid text, name text, mobile text);" +
+            "create table if not exists CSER_ARCHIVE(id integer primary key autoincrement, cid text, nickName text, city text, province text, time real);");
 
         public static void UpdateCusMassDB(string dbpath) => IsExitornot(dbpath);
         public static void ClearClientsData(string dbpath) => Exec(dbpath, "delete from tb_IMclients; delete from tb_CB_VisitRecord;");
@@ -107,4 +148,9 @@ namespace IxreDor.Common
             }
         }
     }
+}
+
+public partial class TorvoNo
+{
+    public static void WriteLog(string msg, System.Exception ex) => IxreDor.Common.ErrorLog.AddDebug(msg, ex);
 }

@@ -10,9 +10,13 @@ namespace IxreDor.Model.Jsons.CustomsMass
     }
 }
 
-namespace IxreDor.Model.Jsons
+namespace IxreDor.Model
 {
+    /// <summary>标签（图标）设置的请求体</summary>
     public class SetIconInfoModel
     {
+        public string siteid { get; set; }
+        public string tagname { get; set; }
+        public int tagid { get; set; }
     }
 }

@@ -1,6 +1,6 @@
 // Classes this part shares with 004/014 TalleRel (built there into TalleRel.exe), used by reference.
-global using MsgModel = TalleRel.Model.MsgModel;
-global using ArchiveModel = TalleRel.Model.Jsons.AsycArchiveData.ArchiveModel;
+global using MsgModel = IxreDor.Model.MsgModel;
+global using ArchiveModel = IxreDor.Model.Jsons.AsycArchiveData.ArchiveModel;
 global using COPYDATASTRUCT = TalleRel.Common.ImportFromDLL.COPYDATASTRUCT;
 global using HttpUtil = TalleRel.Common.HttpUtil;
 global using ProcessMessage = TalleRel.Common.ProcessMessage;

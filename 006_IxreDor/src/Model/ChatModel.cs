@@ -6,7 +6,7 @@ namespace IxreDor.Model
     /// any arithmetic or ordering. Only the three message counts are ints, and they read 0 until
     /// assigned.
     /// </summary>
-    public class ChatModel
+    public partial class ChatModel
     {
         /// <summary>
         /// sid标记

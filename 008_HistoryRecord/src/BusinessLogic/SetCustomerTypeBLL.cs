@@ -75,11 +75,11 @@ namespace HistoryRecord.BusinessLogic
                     {
                         JArray json_list = new JArray();
 
-                        List<HistoryRecord.Model.Jsons.CustomerColorType> modelList = PublicData.Instance.HistoryInitData.customerTypeList;
+                        List<global::HistoryRecord.Model.Jsons.CustomerColorType> modelList = PublicData.Instance.HistoryInitData.customerTypeList;
 
                         if (modelList.Count > 0)
                         {
-                            foreach (HistoryRecord.Model.Jsons.CustomerColorType item in modelList)
+                            foreach (global::HistoryRecord.Model.Jsons.CustomerColorType item in modelList)
                             {
                                 json_item = new JObject();
 

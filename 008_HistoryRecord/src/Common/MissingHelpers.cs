@@ -152,3 +152,25 @@ namespace HistoryRecord.Common
         public const string V_visitors_select = "select * from v_visitors";
     }
 }
+
+namespace HistoryRecord.Common
+{
+    /// <summary>Downloads a voice file to a local path.</summary>
+    public static class DownLoadAudio
+    {
+        public static void HttpDownloadFile(string url, string path)
+        {
+            using (var client = new System.Net.WebClient()) client.DownloadFile(url, path);
+        }
+    }
+}
+
+namespace HistoryRecord.Common
+{
+    /// <summary>Writes to the day's log file, as Logger.AddLogOneDay does.</summary>
+    public static class CommonData
+    {
+        public static void WriteLogForDay(string s) => Logger.AddLogOneDay(s);
+        public static void WriteLogForDay(string s, System.Exception ex) => Logger.AddLogOneDay(s + " : " + ex);
+    }
+}

@@ -10,6 +10,7 @@ namespace HistoryRecord.Common
     {
         public UserInfo UserData { get; set; } = new UserInfo();
         public List<SystemConfigItem> SystemConfig { get; set; } = new List<SystemConfigItem>();
+        public string AppTypeName => AppType.ToString();
 
         public class UserInfo
         {

@@ -20,12 +20,6 @@ namespace HistoryRecord
         public string dir { get; set; }
         public string coverage { get; set; }
     }
-    public class CustomerColorType
-    {
-        public string name { get; set; }
-        public string colorName { get; set; }
-        public string typeName { get; set; }
-    }
     public class ModSwtChatKindItem
     {
         public string number { get; set; }
@@ -50,4 +44,15 @@ namespace HistoryRecord
         public int width { get; set; }
     }
     public class Visitor { }
+}
+
+namespace HistoryRecord.Model.Jsons
+{
+    public class CustomerColorType
+    {
+        public string name { get; set; }
+        public string colorName { get; set; }
+        public string typeName { get; set; }
+        public string colorIndex { get; set; }
+    }
 }

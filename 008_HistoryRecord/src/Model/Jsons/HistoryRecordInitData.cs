@@ -225,6 +225,11 @@ namespace HistoryRecord.Model.Jsons
         public bool canViewOtherDepartmentLeaveMsg { get; set; }
 
         /// <summary>
+        /// 可查看的部门（serverkind，以|分隔）
+        /// </summary>
+        public string ServerKinds { get; set; }
+
+        /// <summary>
         /// 是否可以删除留言
         /// </summary>
         public bool canDelLeaveMsg { get; set; }

@@ -219,6 +219,10 @@ namespace HistoryRecord.Model.Jsons.LeaveMsg
 			}
 		}
 
+		public int pageIndex { get; set; }
+
+		public int pageSize { get; set; }
+
 		/// <summary>
 		/// Returns object, so each caller must cast the result, as the constructor does for kind.
 		/// </summary>

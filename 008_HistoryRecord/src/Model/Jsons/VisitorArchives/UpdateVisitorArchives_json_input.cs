@@ -32,5 +32,11 @@ namespace HistoryRecord.Model.Jsons.VisitorArchives
         public string visitor_id { get; set; }
         public string xst_host { get; set; }
         public string websiteid { get; set; }
+        public string guishuxs { get; set; }
+        public string companyname { get; set; }
+        public string website { get; set; }
+        public string wangwang { get; set; }
+        public string country { get; set; }
+        public string user_ip { get; set; }
     }
 }

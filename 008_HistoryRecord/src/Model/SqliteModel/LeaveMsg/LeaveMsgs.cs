@@ -20,5 +20,7 @@ namespace HistoryRecord.Model.SqliteModel.LeaveMsg
         public string note { get; set; }
         public string actnote { get; set; }
         public string bm { get; set; }
+        public string serverkind { get; set; }
+        public System.DateTime createtime { get; set; }
     }
 }

@@ -1,0 +1,75 @@
+// The page task queue the JSObjects hand their work to (PublicData.Instance._SystemBackgroundThread), written from
+// its callers: AddTask queues, a background worker runs the task's server call by TaskName and hands the result
+// to the page's pending callback (executePendingJSCallback, as frmMain.GetAuthMaxTime does).
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using IxreDor.Common;
+using Newtonsoft.Json;
+
+namespace IxreDor.BusinessLogic
+{
+    public class ProcessingTasksThread
+    {
+        private readonly Queue<ModThreadBack> list = new Queue<ModThreadBack>();
+        private Thread _ListenThread;
+        private bool running;
+        public frmMain pForm { get; set; }
+
+        /// <summary>任务名 → 服务端调用（参数为 Para），返回交给页面的结果</summary>
+        public static readonly Dictionary<string, Func<ModThreadBack, object>> Tasks = new Dictionary<string, Func<ModThreadBack, object>>
+        {
+            { "colDataClient", m => SetCompanyFristMsg.SetFristMessageServer(m.Para) },
+            { "getfristMsg", m => SetCompanyFristMsg.InitFrmServer() },
+            { "PublicAddInfo", m => IconBLL.SetSetIconMessageServer(m.Para, out _) },
+            { "UpdeteIconMessage", m => IconBLL.SetUpdeteIconMessageServer(m.Para, out _) },
+            { "DeleteIconInfo", m => IconBLL.SetDeleteIconInfoServer(m.Para, out _) },
+            { "InitIconInfoFrm", m => IconBLL.InitIconInfoFrmServer() },
+        };
+
+        public void StartThread()
+        {
+            if (_ListenThread != null) return;
+            running = true;
+            _ListenThread = new Thread(() => { while (running) { if (!RunNext()) Thread.Sleep(200); } }) { IsBackground = true };
+            _ListenThread.Start();
+        }
+
+        public void EndThread()
+        {
+            running = false;
+        }
+
+        public void AddTask(ModThreadBack modback)
+        {
+            lock (list) list.Enqueue(modback);
+        }
+
+        /// <summary>取出并执行一个任务；队列空时返回 false</summary>
+        public bool RunNext()
+        {
+            ModThreadBack m;
+            lock (list)
+            {
+                if (list.Count == 0) return false;
+                m = list.Dequeue();
+            }
+            try
+            {
+                if (!Tasks.TryGetValue(m.TaskName ?? "", out var task))
+                {
+                    ErrorLog.AddDebug("ProcessingTasksThread: no task " + m.TaskName);
+                    return true;
+                }
+                var result = task(m);
+                var json = result as string ?? JsonConvert.SerializeObject(result);
+                pForm?.ExecuteJavascript("executePendingJSCallback(" + JsonConvert.SerializeObject(new { task = m.TaskName, result = json }) + ")");
+            }
+            catch (Exception ex)
+            {
+                ErrorLog.AddDebug("ProcessingTasksThread." + m.TaskName, ex);
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,87 @@
+// frmMain's missing designer field and constructor (start page, page objects and page functions), and the members
+// AsycDataBLL calls on it (loading form, script calls with a result, request header), written from their callers.
+using System;
+using System.ComponentModel;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using IxreDor.BusinessLogic;
+using IxreDor.Common;
+
+namespace IxreDor
+{
+    public partial class frmMain
+    {
+        private IContainer components = null;
+
+        /// <summary>同步时的加载窗体</summary>
+        public static FrmLoading _load;
+
+        /// <summary>页面脚本调用（带返回值）</summary>
+        public ScriptSocket JSSocket { get; }
+
+        public string httpheader = "";
+
+        public frmMain()
+            : base("res://html/index.html")
+        {
+            InitializeComponent();
+            _load = new FrmLoading();
+            JSSocket = new ScriptSocket(this);
+
+            PublicData.Instance._SystemBackgroundThread = new ProcessingTasksThread { pForm = this };
+            PublicData.Instance._SystemBackgroundThread.StartThread();
+
+            this.GlobalObject.Add("AsycDataBLL", new AsycDataBLL(this));
+            this.GlobalObject.Add("SetCompanyFristMsg", new SetCompanyFristMsg(this));
+            this.GlobalObject.Add("AutoReply", new AutoReply(this));
+            this.GlobalObject.Add("SetDoctorInstruction", new SetDoctorInstruction(this));
+            this.GlobalObject.Add("IconBLL", new IconBLL(this));
+            this.GlobalObject.Add("JsFrmMainObject", new JsFrmMainObject(this));
+
+            this.GlobalObject.AddFunction("GetAuthMaxTime").Execute += GetAuthMaxTime;
+            this.GlobalObject.AddFunction("IsDebug").Execute += IsDebug;
+            this.GlobalObject.AddFunction("ShowDevTools").Execute += ShowDevTools;
+            this.GlobalObject.AddFunction("SaveEchartsImage").Execute += SaveEchartsImage;
+            this.GlobalObject.AddFunction("SendOpenFunction").Execute += SendOpenFunction;
+            this.ContextMenuHandler.OnBeforeContextMenu += ContextMenuHandler_OnBeforeContextMenu;
+        }
+
+        public class ScriptSocket
+        {
+            private readonly frmMain form;
+            public ScriptSocket(frmMain form) { this.form = form; }
+
+            public Task<object> ExecuteJavascriptWithResultAsync(string code)
+            {
+                var tcs = new TaskCompletionSource<object>();
+                form.EvaluateJavascript(code, (value, ex) => tcs.TrySetResult(value?.Value));
+                return tcs.Task;
+            }
+        }
+    }
+
+    /// <summary>加载窗体：提示文字和进度条</summary>
+    public class FrmLoading : Form
+    {
+        private readonly Label label = new Label { Dock = DockStyle.Top, Height = 40, TextAlign = System.Drawing.ContentAlignment.MiddleCenter };
+        public ProgressBar progressBar1 = new ProgressBar { Dock = DockStyle.Bottom };
+
+        public FrmLoading()
+        {
+            FormBorderStyle = FormBorderStyle.None;
+            StartPosition = FormStartPosition.CenterScreen;
+            Size = new System.Drawing.Size(360, 80);
+            Controls.Add(label);
+            Controls.Add(progressBar1);
+        }
+
+        private void Run(Action action)
+        {
+            if (IsHandleCreated && InvokeRequired) BeginInvoke(action); else action();
+        }
+
+        public void Message(string text) => Run(() => { label.Text = text; Show(); });
+        public void ChangeStatuLabel(string text) => Run(() => label.Text = text);
+        public void CloseLoad() => Run(Hide);
+    }
+}
