@@ -175,7 +175,7 @@ namespace VellaRex
             AsApplication.CurrentAppid = hwnd.ToString();
             if (AsApplication.CurrentAppid == "0" || string.IsNullOrEmpty(AsApplication.CurrentAppid))
             {
-                hwnd = ImportFromDLL.FindWindow(null, "抖音");
+                hwnd = ImportFromDLL.FindWindow(null, "小红书");
                 AsApplication.CurrentAppid = hwnd.ToString();
             }
             jsonObject = new JObject();

@@ -10,8 +10,6 @@ using System.Runtime.CompilerServices;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using System.Web;
-using ABMatic.WebApp;
-using ObdaNor.Properties;
 using System.Drawing.Imaging;
 using QRCoder;
 using System.Drawing;

@@ -1,7 +1,5 @@
 using Chromium.Remote.Event;
-using ObdaNor.Common;
 using ObdaNor.Model;
-using ObdaNor.ViewModel;
 using Net.HtmlUI.ChromiumCore;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

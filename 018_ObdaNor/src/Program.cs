@@ -2,16 +2,11 @@ using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using ObdaNor.Common;
 using Net.HtmlUI;
-using ObdaNor.Utils;
 using Newtonsoft.Json.Linq;
-using ObdaNor.UtilsLR;
 using ObdaNor.BusinessLogic;
 using ObdaNor.Model;
-using ObdaNor.View;
 using System.Web;
-using ObdaNor.Environment;
 
 namespace ObdaNor {
    static class Program {

@@ -13,7 +13,7 @@ namespace ObdaNor
             byte[] bytes = Encoding.UTF8.GetBytes(str);
             byte[] bytes2 = Encoding.UTF8.GetBytes(mykey);
             byte[] bytes3 = Encoding.UTF8.GetBytes(isaccount ? "BRIRETRO.LR.NEW#*!~" : "BRIRETRO.FEEDBACK.NEW#*()!~");
-            string text = Base64Codex1.Encode(DESCodex1.Encrypt(bytes2, bytes3, bytes));
+            string text = Base64Codex.Encode(DESCodex.Encrypt(bytes2, bytes3, bytes));
             return text;
         }
 
@@ -41,7 +41,7 @@ namespace ObdaNor
         {
             byte[] bytes = Encoding.UTF8.GetBytes(mykey);
             byte[] bytes3 = Encoding.UTF8.GetBytes("BRIRETRO.FEEDBACK.NEW#*()!~");
-            string @string = Encoding.UTF8.GetString(DESCodex1.Decrypt(bytes, bytes3, Base64Codex1.Decode(str)));
+            string @string = Encoding.UTF8.GetString(DESCodex.Decrypt(bytes, bytes3, Base64Codex.Decode(str)));
             return @string;
         }
     }

@@ -36,6 +36,9 @@ namespace ObdaNor
             FrmJSFun JsFun = new FrmJSFun(this);
             // Exposed to the page as "frm", so its public members can be called from script.
             this.GlobalObject.Add("frm", JsFun);
+            // talkexcelall queues its export on this window's task thread.
+            PublicData.Instance.InitData.ProcessingTasks = new BusinessLogic.ProcessingTasksThread { pForm = this };
+            PublicData.Instance.InitData.ProcessingTasks.StartThread();
 
             #region JS方法
             this.Chromium.GlobalObject.AddFunction("getAuthMaxTime")

@@ -1,7 +1,7 @@
 // STAND-IN for the host client's part in starting a child program, and no more: it reads a launch JSON file,
 // encrypts it with the child part's own EnString (found in the part's exe or a part it references, not copied) and its key, and starts
 // the exe as `<marker> <encrypted> [extra args]`. The host client itself is in no part of this suite.
-//   mono HostStart.exe <part exe> <marker> <launch json file> <key> [--urlencode] [--class Name] [extra args...]
+//   mono HostStart.exe <part exe> <marker> <launch json file> <key> [--urlencode] [--class Name|Namespace.Name] [extra args...]
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -16,7 +16,7 @@ namespace HostStart
         {
             if (args.Length < 4)
             {
-                Console.Error.WriteLine("usage: HostStart <part exe> <marker> <launch json file> <key> [--urlencode] [--class Name] [extra args...]");
+                Console.Error.WriteLine("usage: HostStart <part exe> <marker> <launch json file> <key> [--urlencode] [--class Name|Namespace.Name] [extra args...]");
                 return 2;
             }
             string exe = Path.GetFullPath(args[0]);
@@ -45,7 +45,7 @@ namespace HostStart
         {
             var assembly = Assembly.LoadFrom(exe);
             var assemblies = new[] { assembly }.Concat(assembly.GetReferencedAssemblies().Select(LoadBeside(exe)).Where(a => a != null));
-            var method = assemblies.SelectMany(a => a.GetTypes()).Where(t => t.Name == className)
+            var method = assemblies.SelectMany(a => a.GetTypes()).Where(t => t.Name == className || t.FullName == className)
                 .SelectMany(t => t.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
                 .First(m => m.Name == "EnString" && m.GetParameters().Length >= 2
                     && m.GetParameters().Skip(2).All(p => p.HasDefaultValue));

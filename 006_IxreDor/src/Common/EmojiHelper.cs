@@ -2,7 +2,7 @@ using System.Collections.Generic;
 
 namespace IxreDor.Common
 {
-    class EmojiHelper
+    public class EmojiHelper
     {
         //表情列表
         private static Dictionary<string, string> dicEmoji = new Dictionary<string, string>() {

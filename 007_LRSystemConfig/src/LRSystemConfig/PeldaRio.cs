@@ -68,6 +68,16 @@ namespace LRSystemConfig
         //新老程序切换
         public static string LogSystem_URL;
         public static string Log_AllDataSystem_URL;
+        /// <summary>授权到期时间（百度小程序）</summary>
+        public static string AuthMaxTime;
+        /// <summary>剩余留言个数</summary>
+        public static int LEAVINGMESSAGECOUNT;
+        /// <summary>该公司是否已开通指定功能（"1" 已开通）</summary>
+        public static string BisSuccessOpenFunction;
+        /// <summary>启动时的错误提示，空为无错误</summary>
+        public static string SYSTEM_ERRORMSG;
+        /// <summary>档案服务器地址</summary>
+        public static string SwtArchivesServerurl;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         static PeldaRio()
@@ -123,6 +133,10 @@ namespace LRSystemConfig
 
             LogSystem_URL="http://logs.chatservice.example/api/operation.ashx";
             Log_AllDataSystem_URL = "http://logs.chatservice.example/api/Modular.ashx";
+            AuthMaxTime = "";
+            BisSuccessOpenFunction = "0";
+            SYSTEM_ERRORMSG = "";
+            SwtArchivesServerurl = "";
         }
     }
 }

@@ -18,7 +18,7 @@ namespace EllaTec.Codes
     {
         public static bool IsEmpty(this string value) => string.IsNullOrEmpty(value);
         public static bool IsNotEmpty(string value) => !string.IsNullOrEmpty(value);
-        public static int ToInt(object value) => int.TryParse(ToObjectString(value), out int i) ? i : 0;
+        public static int ToInt(this object value) => int.TryParse(ToObjectString(value), out int i) ? i : 0;
         public static string ToObjectString(object value) => value?.ToString() ?? "";
         public static string ToListString(List<string> list, string split) => string.Join(split, list);
         public static string ToDateTimeFormat_YMDHMS_String(DateTime time) => time.ToString("yyyy-MM-dd HH:mm:ss");
@@ -57,7 +57,7 @@ namespace EllaTec.Codes.Common
     /// <summary>Developer log by channel (written to the error log with the channel name).</summary>
     public static class CustomLog
     {
-        public enum LogChannel { 服务中心 }
+        public enum LogChannel { 服务中心, 托管 }
         public static void AddDevLog(LogChannel channel, string text) => ErrorLog.AddLog("[" + channel + "] " + text);
     }
 
@@ -97,7 +97,7 @@ namespace EllaTec.Codes.Common
         public string GetWebSocketData() => new JObject { ["cmd"] = Command, ["data"] = Data }.ToString(Newtonsoft.Json.Formatting.None);
     }
 
-    public static class SendHelper
+    public static partial class SendHelper
     {
         public static SendMessageItem SendTalkInitInfo(string json) => new SendMessageItem { Command = "TalkInitInfo", Data = json };
         public static SendMessageItem SendCrossSite(string command, string value) => new SendMessageItem { Command = command, Data = value };

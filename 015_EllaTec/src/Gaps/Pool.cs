@@ -27,6 +27,9 @@ namespace EllaTec.Codes.Pool
         public int SystemParaSetting_Double_Click_Action;
         public bool HideNoWordVisitor;
         public bool SystemParaSetting_Auto_Chat_ShowTip;
+        /// <summary>JSON of GuestsWaitTimeoutAutoReplySetting; Memory_ holds it parsed (null until the task first reads it).</summary>
+        public string SystemParaSetting_GuestsWaitTimeoutAutoReply = "";
+        public GuestsWaitTimeoutAutoReplySetting Memory_GuestsWaitTimeoutAutoReply;
     }
 
     public class ModCurrentChatInfo
@@ -44,7 +47,14 @@ namespace EllaTec.Codes.Pool
         public void Add(T item) { lock (items) items.Add(item); }
         public List<T> GetList() { lock (items) return items.ToList(); }
         public T GetItem(Func<T, bool> match) { lock (items) return items.FirstOrDefault(match); }
+        public List<T> GetListByWhere(System.Linq.Expressions.Expression<Func<T, bool>> where) { var match = where.Compile(); lock (items) return items.Where(match).ToList(); }
+        public T GetLastOrDefaultItem(Func<T, bool> match) { lock (items) return items.LastOrDefault(match); }
+        public int GetCount(Func<T, bool> match) { lock (items) return items.Count(match); }
+        /// <summary>Puts item in place of the first one matching (or adds it).</summary>
+        public void Replace(T item, Func<T, bool> match) { lock (items) { int i = items.FindIndex(o => match(o)); if (i < 0) items.Add(item); else items[i] = item; } }
     }
+
+    public class ModChatMsgPool : ModPool<ModChatMsgItem> { }
 
     public class ModChatPool : ModPool<ModChatItem>
     {
@@ -107,6 +117,8 @@ namespace EllaTec.Codes.Pool
         public static string UPDATE_SERVER_HOST = "http://localhost:8725";
         public static string AGENT_SERVER_HOST = "localhost";
         public static int AGENT_SERVER_PORT = 8726;
+        /// <summary>The ad platforms' and robot service's message servers (outside services; none here).</summary>
+        public static string SWT_TG_SERVER_HOST = "http://localhost:8728";
         public static DateTime Account_InsertActionTime = DateTime.MaxValue;
     }
 }

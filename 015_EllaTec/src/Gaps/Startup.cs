@@ -35,12 +35,6 @@ namespace EllaTec.Codes.Common
     {
         public static bool IsStart;
         public static frmMain MainForm;
-
-        public static void InitTask(frmMain form)
-        {
-            MainForm = form;
-            IsStart = true;
-        }
     }
 }
 

@@ -1,4 +1,3 @@
-using ObdaNor.Common;
 using Newtonsoft.Json.Linq;
 using System;
 

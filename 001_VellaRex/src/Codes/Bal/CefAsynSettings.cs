@@ -5,8 +5,8 @@ using System.Windows.Forms;
 using VellaRex.Codes.Common;
 using VellaRex.Codes.Dal;
 using VellaRex.Codes.Pool;
+using Chromium.Remote;
 using Chromium.Remote.Event;
-using VellaRex.Codes.Json;
 using Net.HtmlUI.ChromiumCore;
 
 namespace VellaRex.Codes.Bal

@@ -11,7 +11,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Threading;
-using xiaohongshu.AppCode;
 
 namespace VellaRex.Codes.Bal
 {

@@ -1,7 +1,6 @@
 using Chromium;
 using Chromium.Remote;
 using Chromium.Remote.Event;
-using VellaRex.Codes.Bll;
 using VellaRex.Codes.Common;
 using VellaRex.Codes.Dal;
 using Newtonsoft.Json.Linq;

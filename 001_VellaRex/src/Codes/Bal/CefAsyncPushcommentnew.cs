@@ -1,7 +1,6 @@
 using Chromium.Remote.Event;
 using VellaRex.Codes.Common;
 using VellaRex.Codes.Dal;
-using VellaRex.Codes.Enums;
 using VellaRex.Codes.Pool;
 using Net.HtmlUI;
 using Net.HtmlUI.ChromiumCore;

@@ -251,7 +251,7 @@ namespace VellaRex.Codes.Common
         /// <param name="SQLString">SQL命令字符串</param>
         /// <param name="para">SQL命令参数</param>
         /// <returns>执行命令后 行受影响数</returns>
-        public static int ExecuteSql(object connectionString, object SQLString, SQLiteParameter[] para = null)
+        public static int ExecuteSql(object connectionString, object SQLString, params SQLiteParameter[] para)
         {
             // The comparison is case-sensitive, so only this exact lowercase text returns -1;
             // every other string goes on to open a connection.

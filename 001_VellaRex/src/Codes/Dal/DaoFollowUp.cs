@@ -1,6 +1,4 @@
-using VellaRex.Codes.API;
 using VellaRex.Codes.Common;
-using VellaRex.Codes.Entity;
 using System;
 using System.Data.SQLite;
 using System.Data.Common;

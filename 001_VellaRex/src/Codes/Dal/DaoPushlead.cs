@@ -5,7 +5,6 @@ using Newtonsoft.Json.Linq;
 using System;
 
 using System.Security.Cryptography;
-using VellaRex.Codes.HtmlUi;
 using Newtonsoft.Json;
 
 namespace VellaRex.Codes.Dal
