@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using ZenteTo;
@@ -23,6 +24,16 @@ public class FrmMainTests
     }
 
     static List<string> Args(string name, string json) => new List<string> { name, json };
+
+    /// <summary>Calls GetDataNew on the page and returns the data of the answer the page then receives (vuehub.$emit).</summary>
+    static string PageData(frmMain form, string name, string json)
+    {
+        form.PageCall("FrmJavaScriptFun.GetDataNew(" + JsonConvert.ToString(name) + "," + JsonConvert.ToString(json) + ")");
+        string script = WaitForScript(form, "vuehub.$emit('" + name + "_CallBack'");
+        lock (form.Chromium.ScriptLog) form.Chromium.ScriptLog.Clear();
+        int i = script.IndexOf("','");
+        return (string)JToken.Parse(script.Substring(i + 2, script.Length - i - 4));
+    }
 
     static string WaitForScript(frmMain form, string part)
     {
@@ -70,15 +81,15 @@ public class FrmMainTests
     [Fact]
     public void FansTypesComeFromTheLocalDatabase()
     {
-        var result = (JObject)new FrmJavaScriptAPI().GetFensiTypeInfoNew(Args("GetFensiTypeInfoNew", "{}"));
-        Assert.Equal("GetFensiTypeInfoNew_CallBack", (string)result["method"]);
-        Assert.Equal("vip", (string)JObject.Parse((string)result["data"])["data"][0]["TypeName"]);
+        using (var form = new frmMain())
+            Assert.Equal("vip", (string)JObject.Parse(PageData(form, "GetFensiTypeInfoNew", "{}"))["data"][0]["TypeName"]);
     }
 
     [Fact]
     public void SimpleNameIsStoredForTheCompany()
     {
-        new FrmJavaScriptAPI().SetSimpleName(Args("GetSimpleName", "{\"companyId\":\"c1\",\"simpleName\":\"new'name\"}"));
+        using (var form = new frmMain())
+            PageData(form, "GetSimpleName", "{\"companyId\":\"c1\",\"simpleName\":\"new'name\"}");
         var table = new DataAccessSqlite().Query("SELECT SimpleName FROM WeiboUser WHERE CompanyID = 'c1'").Tables[0];
         Assert.Equal("new'name", table.Rows[0][0]);
     }
@@ -86,14 +97,15 @@ public class FrmMainTests
     [Fact]
     public void PublishStatusIsFilteredByUserAndTimeAndCounted()
     {
-        var api = new FrmJavaScriptAPI();
-        var result = JObject.Parse((string)((JObject)api.GetStatisticsStatusData(Args("GetStatisticsStatusData", "{\"userid\":\"u1\",\"start\":\"2026-01-01\",\"end\":\"2026-02-01\",\"number\":1,\"size\":10}")))["_value"]);
-        Assert.Equal(1L, (long)result["total"]);
-        Assert.Equal("t1", (string)result["data"][0]["taskid"]);
-        Assert.Equal("发布成功", (string)result["data"][0]["statusText"]);
-        Assert.Equal("Nick", (string)result["data"][0]["usernickname"]);
-        result = JObject.Parse((string)((JObject)api.GetStatisticsStatusData(Args("GetStatisticsStatusData", "{\"userid\":\"\",\"start\":\"\",\"end\":\"\",\"number\":1,\"size\":10}")))["_value"]);
-        Assert.Equal("1", (string)result["code"]);
+        using (var form = new frmMain())
+        {
+            var result = JObject.Parse(PageData(form, "GetStatisticsStatusData", "{\"userid\":\"u1\",\"start\":\"2026-01-01\",\"end\":\"2026-02-01\",\"number\":1,\"size\":10}"));
+            Assert.Equal(1L, (long)result["total"]);
+            Assert.Equal("t1", (string)result["data"][0]["taskid"]);
+            Assert.Equal("发布成功", (string)result["data"][0]["statusText"]);
+            Assert.Equal("Nick", (string)result["data"][0]["usernickname"]);
+            Assert.Equal("1", (string)JObject.Parse(PageData(form, "GetStatisticsStatusData", "{\"userid\":\"\",\"start\":\"\",\"end\":\"\",\"number\":1,\"size\":10}"))["code"]);
+        }
     }
 
     [Fact]
@@ -125,7 +137,7 @@ public class FrmMainTests
     [Fact]
     public void JobsWithNoBodyAnswerWithAnError()
     {
-        var result = (JObject)new FrmJavaScriptAPI().SendMsg(Args("SendMsg", "{}"));
-        Assert.Equal("0", (string)JObject.Parse((string)result["data"])["suc"]);
+        using (var form = new frmMain())
+            Assert.Equal("0", (string)JObject.Parse(PageData(form, "SendMsg", "{}"))["suc"]);
     }
 }

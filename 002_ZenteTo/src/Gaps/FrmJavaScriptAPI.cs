@@ -15,35 +15,36 @@ namespace ZenteTo
 {
     partial class FrmJavaScriptAPI
     {
-        static JObject Value(string value) => new JObject { ["_success"] = "true", ["_value"] = value };
+        /// <summary>The answer the page receives (FrmJavaScriptFun emits method with data): the job's name + "_CallBack".</summary>
+        static JObject Value(List<string> args, string value) => new JObject { ["method"] = args[0] + "_CallBack", ["data"] = value };
 
         internal object SetSimpleName(List<string> args)
         {
             JObject req = JObject.Parse(args[1]);
             GetLocalData.UpdateSimpleName(ConvertTo.ToObjectString(req["companyId"]), ConvertTo.ToObjectString(req["simpleName"]));
-            return Value("");
+            return Value(args, "");
         }
-        internal object GetStatisticsStatusData(List<string> args) => Value(GetLocalData.GetStatisticsStatusData(JObject.Parse(args[1])));
-        internal object GetDailyData(List<string> args) => Value(GetLocalData.GetDailyStatisticsData(JObject.Parse(args[1])));
-        internal object GetMsgList(List<string> args) => Value(GetLocalData.GetHistoryDataContainMsgAndComment(JObject.Parse(args[1])));
-        internal JObject GetHistoryList(List<string> args) => JObject.Parse(GetLocalData.GetHistoryDataWeiboList(JObject.Parse(args[1])));
+        internal object GetStatisticsStatusData(List<string> args) => Value(args, GetLocalData.GetStatisticsStatusData(JObject.Parse(args[1])));
+        internal object GetDailyData(List<string> args) => Value(args, GetLocalData.GetDailyStatisticsData(JObject.Parse(args[1])));
+        internal object GetMsgList(List<string> args) => Value(args, GetLocalData.GetHistoryDataContainMsgAndComment(JObject.Parse(args[1])));
+        internal JObject GetHistoryList(List<string> args) => Value(args, GetLocalData.GetHistoryDataWeiboList(JObject.Parse(args[1])));
 
         internal object ExportExcelData(List<string> args)
         {
             JObject req = JObject.Parse(args[1]);
-            return ExportExcel(ConvertTo.ToObjectString(req["type"]) == "daily" ? GetLocalData.GetDailyStatisticsDataForExport(req) : GetLocalData.GetStatisticsDataForExport(req), "统计数据");
+            return ExportExcel(args, ConvertTo.ToObjectString(req["type"]) == "daily" ? GetLocalData.GetDailyStatisticsDataForExport(req) : GetLocalData.GetStatisticsDataForExport(req), "统计数据");
         }
-        internal object ExportExcelHistoryData(List<string> args) => ExportExcel(GetLocalData.GetHistoryDataWeiboListForExport(JObject.Parse(args[1])), "历史数据");
+        internal object ExportExcelHistoryData(List<string> args) => ExportExcel(args, GetLocalData.GetHistoryDataWeiboListForExport(JObject.Parse(args[1])), "历史数据");
 
         /// <summary>Asks for a file (InvokeMethod's dialog) and writes each table of the set as a sheet.</summary>
-        JObject ExportExcel(DataSet data, string name)
+        JObject ExportExcel(List<string> args, DataSet data, string name)
         {
             SaveExcelFilePath = "";
             var t = new Thread(InvokeMethod) { IsBackground = true };
             t.SetApartmentState(ApartmentState.STA);
             t.Start(DateTime.Now.ToString("yyyy-MM-dd") + name);
             t.Join();
-            if (string.IsNullOrEmpty(SaveExcelFilePath)) return Value("已取消导出数据");
+            if (string.IsNullOrEmpty(SaveExcelFilePath)) return Value(args, "已取消导出数据");
             var book = new XSSFWorkbook();
             foreach (DataTable table in data.Tables)
             {
@@ -57,7 +58,7 @@ namespace ZenteTo
                 }
             }
             using (var f = File.Create(SaveExcelFilePath)) book.Write(f);
-            return Value("导出数据完成");
+            return Value(args, "导出数据完成");
         }
 
         static JObject NoBody(string name) => new JObject { ["method"] = name + "_CallBack", ["data"] = new JObject { ["suc"] = "0", ["des"] = name + ": 此功能在本程序中没有实现" }.ToString() };

@@ -462,6 +462,10 @@ namespace ZenteTo
                     string js = "ExecuteScriptFunction(\'" + result["funcname"] + "\',\'" + result["json"].ToString().Replace("\'", "&#39;") + "\')";
                     ((HtmlUIForm)parentForm).ExecuteJavascript(js);
                 }
+                else if (result.Property("method") != null)
+                {
+                    ((HtmlUIForm)parentForm).ExecuteJavascript("vuehub.$emit(" + JsonConvert.ToString(result["method"].ToString(), '\'') + "," + JsonConvert.ToString(result["data"].ToString().Replace("'", "’"), '\'') + ");");
+                }
             }
             bool splitFunExit = ((taskworker.Count) > 0);
             //如果不为空则执行
