@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using BindingControls;
-using Controls;
 
 namespace SolteTro.LR
 {

@@ -10,7 +10,6 @@ using SolteTro.LR.DS;
 using System.Web.Services;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Web;
-using CSkin;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using SolteTro.LR;

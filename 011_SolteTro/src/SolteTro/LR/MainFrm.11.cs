@@ -1,6 +1,5 @@
 namespace SolteTro.LR
 {   
-    [global::System.Runtime.InteropServices.ComVisible(true)]
     public partial class MainFrm : global::System.Windows.Forms.Form
     {
         private global::C1.Win.C1FlexGrid.C1FlexGrid flexGrid;

@@ -6,9 +6,6 @@ using System.Management;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using CommonFunction;
-using SolteTro.LR.SqlText;
-using SolteTro.LR.SqliteDB;
 using System.Net.Sockets;
 
 namespace SolteTro.LR
@@ -16,7 +13,6 @@ namespace SolteTro.LR
     /// <summary>
     /// 界面主窗体类
     /// </summary>
-    [System.Runtime.InteropServices.ComVisibleAttribute(true)]
     public partial class MainFrm : System.Windows.Forms.Form
     {
         /// <summary>

@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 namespace SolteTro.LR
 {
-    [ComVisible(true)]
     public partial class MainFrm : Form
     {
         /// <summary>

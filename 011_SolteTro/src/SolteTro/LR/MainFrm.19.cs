@@ -2,8 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using SolteTro.GB.LR.Helper;
-using SolteTro.GB.LR.Tools;
 using SolteTro.LR.Dialog;
 using Newtonsoft.Json;
 

@@ -9,7 +9,6 @@ using SolteTro.LR.Dialog;
 using BindingControls;
 namespace SolteTro.LR
 {
-    [ComVisibleAttribute(true)]
     public partial class MainFrm : System.Windows.Forms.Form
     {
         /// <summary>

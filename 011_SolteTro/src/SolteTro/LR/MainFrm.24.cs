@@ -13,7 +13,6 @@ using Microsoft.Win32;
 namespace SolteTro.LR
 {
     #region UI事件处理函数
-    [ComVisible(true)]
     public partial class MainFrm : Form
     {
         /// <summary>

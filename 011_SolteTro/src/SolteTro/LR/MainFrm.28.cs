@@ -2,7 +2,6 @@ using System;
 using System.Management;
 using System.Resources;
 using System.Windows.Forms;
-using AxWMPLib;
 using C1.Win.C1FlexGrid;
 using SolteTro;
 using SolteTro.LR;

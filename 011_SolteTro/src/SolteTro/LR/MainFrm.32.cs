@@ -1,17 +1,8 @@
-using CSkin;
-using SolteTro.DataBase.WebMessengerExtLib;
-using SolteTro.LR.Commons;
-using SolteTro.LR.Util;
-using SolteTro.LR.Util.HttpCommunication.WCFServicePM;
-using SolteTro.LR.Util.UpdateSystem;
-using SolteTro.Util.TaskExecution;
-using SolteTroZip;
 using System;
 using System.Data;
 using System.Data.SQLite;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using Tmsk.Contract;
 
 namespace SolteTro.LR
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Media;
-using AxWMPLib;
 using C1.Win.C1FlexGrid;
 using SolteTro.LR.Dialog;
 using SHDocVw;

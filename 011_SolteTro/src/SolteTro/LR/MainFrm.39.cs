@@ -1,8 +1,3 @@
-using BitKDNApi.LR.req;
-using LiveReceptionJS;
-using LiveReceptionJS.Bussiness;
-using LiveReceptionJS.LiveReceptionJS.Bussiness;
-using LiveRepJS.Bussiness;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Data;

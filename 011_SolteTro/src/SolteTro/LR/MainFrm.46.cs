@@ -8,12 +8,10 @@ using System.Runtime.InteropServices;
 using Microsoft.VisualBasic;
 using mshtml;
 using SHDocVw;
-using SolteTro.AP;
 using SolteTro.LR.Dialog;
 
 namespace SolteTro.LR
 {
-    [System.Runtime.InteropServices.ComVisibleAttribute(true)]
     public partial class MainFrm : Form
     {
         /// <summary>

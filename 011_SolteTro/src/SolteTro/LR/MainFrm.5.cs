@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using CSkin;
 using System.Windows.Forms;
 using System.IO;
 using System.Web;

@@ -13,26 +13,12 @@ using System.Web;
 using System.Windows.Forms;
 using C1.C1Zip;
 using C1.Win.C1FlexGrid;
-using CSkin;
-using SolteTro.LR.Collect_DBManage;
 using SolteTro.LR.DS;
-using SolteTro.Wbkb;
-using SolteTro.Wkb;
-using SolteTro.WkbChannelConfigServices;
-using LR.CommManage;
-using LR.DataCollectionManager;
-using LR.DataCollectionManager.DS;
-using LR.GDController;
-using LR.GDController.Model;
-using LR.GDModel;
-using LR.WCController;
-using LR.WCModel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
-using Utility_LR;
 using Microsoft.VisualBasic;
 
 namespace SolteTro.LR

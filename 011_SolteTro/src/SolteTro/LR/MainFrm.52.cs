@@ -10,20 +10,11 @@ using System.Threading;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using CRM.Common;
-using CSkin;
 using SolteTro;
 using SolteTro.LR;
-using SolteTro.LR.Base;
 using SolteTro.LR.DS;
 using SolteTro.LR.IPManager;
-using SolteTro.LR.Login;
-using SolteTro.LR.Prompt;
 using SolteTro.LR.Properties;
-using SolteTro.LR.Setting;
-using SolteTro.LRFunMod;
-using SolteTro.XST;
-using SolteTro.XSTNewERP;
-using SolteTro.XSTRobot;
 using mshtml;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
@@ -32,12 +23,8 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SHDocVw;
 using System.Web.Services.Protocols;
-using AxWMPLib;
 using WMPLib;
-using SolteTro.LR.Common;
 using System.Web;
-using LiveShared;
-using WeiXin.Common;
 
 namespace SolteTro.LR
 {

@@ -6,9 +6,6 @@ using System.IO.Ports;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Net.Sockets;
 using System.Data;
-using SolteTro.LR.P2PNet;
-using SolteTro.LR.P2PCommonProcess;
-using SolteTro.LR.P2PServiceProcess;
 
 using Microsoft.VisualBasic;
 using SHDocVw;
@@ -27,7 +24,6 @@ using System.CodeDom;
 using System.Security.Cryptography;
 using System.Data.SQLite;
 using NPOI.HPSF;
-using SolteTro.LR.YanFaDll;
 using System.Runtime.CompilerServices;
 
 namespace SolteTro.LR

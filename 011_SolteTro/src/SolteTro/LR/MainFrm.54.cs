@@ -2,18 +2,9 @@ namespace SolteTro.LR
 {
     using C1.Win.C1FlexGrid;
     using CRM.Common;
-    using SolteTro.LR.Common;
     using SolteTro.LR.CustomMade;
     using SolteTro.LR.Dialog;
-    using SolteTro.LR.Dialog.ByteDanceTG;
-    using SolteTro.LR.Dialog.ByteJump;
-    using SolteTro.LR.Dialog.QNWT;
-    using SolteTro.LR.Dialog.TSTUST;
-    using SolteTro.LR.Dialog.WQDSelectPromotionByQuestionType;
-    using SolteTro.LR.Dialog.YYTG;
-    using SolteTro.LR.Models;
     using SolteTro.LR.Properties;
-    using SolteTro.LR.Zhcx;
     using Microsoft.VisualBasic;
     using Microsoft.VisualBasic.CompilerServices;
     using Microsoft.Win32;

@@ -1,6 +1,4 @@
 using SolteTro.LR.Dialog;
-using SolteTro.LR.ExtensionMethod;
-using SolteTro.LR.Helpers;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -15,7 +15,6 @@ using System.Windows.Forms;
 
 namespace SolteTro.LR
 {
-    [ComVisible(true)]
     public partial class MainFrm : Form
     {
         /// <summary>

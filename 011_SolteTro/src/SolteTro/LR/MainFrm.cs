@@ -10,7 +10,6 @@ using BindingControls;
 using C1.Win.C1FlexGrid;
 using SolteTro.LR.Dialog;
 using SolteTro.LR.MaliceVisit;
-using WebDataClient;
 
 
 namespace SolteTro.LR

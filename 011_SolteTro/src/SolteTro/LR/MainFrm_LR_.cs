@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using SolteTro.Common;
-using SolteTro.Comm;
 using Newtonsoft.Json.Linq;
 
 namespace SolteTro.LR

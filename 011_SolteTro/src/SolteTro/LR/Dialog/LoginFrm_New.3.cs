@@ -2,7 +2,6 @@ namespace SolteTro.LR.Dialog
 {
     using CCWin;
     using SolteTro.LR;
-    using SolteTro.PublicClass;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -8,7 +8,6 @@ using System.Net.Sockets;
 using System.IO;
 using CCWin;
 using System.IO.Compression;
-using SolteTro.LR.Common;
 using SolteTro.LR.MultiSite;
 using SolteTro.LR;
 

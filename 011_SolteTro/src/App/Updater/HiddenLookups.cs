@@ -1,0 +1,10 @@
+// Stand-ins for the per-class hidden-string lookups (numeric ids) that these classes call and no piece of them holds.
+// They decode nothing: each returns a marker made from its id, so the jobs that need these strings do not work.
+
+namespace App.Updater
+{
+    internal partial class AppHelpers
+    {
+        internal static string GetString(int id) => "[str:" + id + "]";
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-ins for the per-class hidden-string lookups (numeric ids) that these classes call and no piece of them holds.
+// They decode nothing: each returns a marker made from its id, so the jobs that need these strings do not work.
+
+namespace CRM.Manage
+{
+    public partial class AdvancedSetting
+    {
+        internal static string GetString(int id) => "[str:" + id + "]";
+    }
+    public partial class TaskDoTypeManage
+    {
+        internal static string GetString(int id) => "[str:" + id + "]";
+    }
+}

@@ -1,0 +1,46 @@
+// Enum hosts that MainFrm's code names and no file holds (written from its callers: only the members it uses).
+namespace SolteTro.LR
+{
+    public static class CommonEnum
+    {
+        public enum RobotSettingParamKeyEnum { }
+        public enum AudioType { }
+        public enum EnumMsgSource { }
+        public enum EnumMsgType { }
+        public enum EnumTuoGuanRobotAutoMsgKind { }
+    }
+    public static class SoGouCommonEnum
+    {
+        public enum SoGouMsgKindEnum { SystemAutoAnswerMsg, SystemAutoReplyMsg }
+        public enum SoGouMarkKindEnum { }
+    }
+    public static class UCTGCommonEnum
+    {
+        public enum UCTGMsgKindForZNZX { SystemAutoAnswerMsg, SystemAutoReplyMsg }
+        public enum UCTGMarkKindForZNZX { }
+    }
+    public static class BaiduCommonEnum
+    {
+        public enum BaiduMsgKindEnum { SystemAutoAnswerMsg }
+        public enum BaiduMarkKindEnum { }
+        public enum BaiduInviteKindEnum { }
+    }
+    public static class TXAdvertTGCommonEnum { public enum TXAdvertTGMsgKindEnum { SystemAutoAnswerMsg } }
+    public static class ByteDanceCommonEnum { public enum EnumByteDanceMsgKind { SystemAutoAnswerMsg } }
+    /// <summary>A request queued for the background HTTP workers: command, session id and the command's data.</summary>
+    internal struct HttpRequestPM
+    {
+        public string cmd;
+        public string sid;
+        public object otherdata;
+    }
+}
+namespace SolteTro.LR.Dialog
+{
+    public enum NoticeType { Chat }
+    public class ChatType
+    {
+        public int ChatTypeID;
+        public string ChatTypeName;
+    }
+}
