@@ -5,7 +5,7 @@ using Newtonsoft.Json.Linq;
 
 namespace IxreDor
 {
-    public class ModThreadBack
+    public partial class ModThreadBack
     {
         private string m_ID, m_TaskName, m_Para, m_Para1;
         public string ID { get { return m_ID; } set { m_ID = value; } }

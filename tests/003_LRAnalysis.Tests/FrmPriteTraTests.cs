@@ -121,4 +121,103 @@ public class FrmPriteTraTests
             Assert.True(Logged(form, "contentFrame> setIntegrateCustomerColumn([{\"id\":1,\"name\":\"QQ\",\"index\":1},{\"id\":2,\"name\":\"Web\",\"index\":0}],[1,3]);"));
         }
     }
+
+    [Fact]
+    public void TalkTypesAreSavedAndSentToThePage()
+    {
+        using (var form = Open("5,Ops"))
+        {
+            // kinds outside 1..16 and repeats are dropped
+            form.PageCall("OnSaveTalkTypes(\"2\\u00082\\u000899\\u001b5\")");
+            form.PageCall("OnGetTalkTypes()");
+            Assert.True(Logged(form, "mainframe> initTalkTypes({\"timescope\":{\"id\":5,\"name\":\"Ops\",\"check\":true},\"listTalkType\":[2]});"));
+        }
+    }
+
+    [Fact]
+    public void MessageTypesKeepOnlyKindsOneToTen()
+    {
+        using (var form = Open("5,Ops|6,Web"))
+        {
+            form.PageCall("OnSaveMessageTypes(\"3\\u00081\\u000811\\u001b6\")");
+            form.PageCall("OnGetMessageTypes()");
+            Assert.True(Logged(form, "reportFrame> renderMessage('5,Ops,False|6,Web,True','1|3')"));
+        }
+    }
+
+    [Fact]
+    public void TalkingFilterIsSavedAndListed()
+    {
+        using (var form = Open("5,Ops"))
+        {
+            form.PageCall("DTALToScriptFuncWithArray_SaveFilter(\"2\\u001b5\")");
+            form.PageCall("DTALToScriptFuncWithArray()");
+            Assert.True(Logged(form, "main> addtalkingitem('5,Ops,True','2');"));
+        }
+    }
+
+    [Fact]
+    public void WebingsSelectionIsSavedAndMarked()
+    {
+        using (var form = Open("5,Ops|6,Web"))
+        {
+            form.PageCall("CfrV8Handler_CfrSetWebLinkWeb(\"6\")");
+            form.PageCall("CfrV8Handler_CfrGetWebings()");
+            Assert.True(Logged(form, "main> J2C_SetWebings(\"5,Ops,False,6,Web,True\")"));
+        }
+    }
+
+    [Fact]
+    public void LastQueryParamIsSavedAndSent()
+    {
+        using (var form = Open("5,Ops"))
+        {
+            form.PageCall("SaveQueryParam(\"3\\u00081\\u001b5\")");
+            form.PageCall("GetLastQueryParam()");
+            Assert.True(Logged(form, "main> wk_lr_queryparam('5:Ops:1|1,3')"));
+        }
+    }
+
+    [Fact]
+    public void SearchConditionWithoutSeparatorSelectsNothing()
+    {
+        using (var form = Open("5,Ops"))
+        {
+            form.PageCall("JSObject_SaveLog(\"3\")");
+            form.PageCall("JSObject_Search()");
+            Assert.True(Logged(form, "{listtalkType:[{id:5,name:'Ops',checked:false}],listkind:''}"));
+        }
+    }
+
+    [Fact]
+    public void ReportConditionIsSavedAndSentToTheReportFrame()
+    {
+        using (var form = Open("5,Ops"))
+        {
+            form.PageCall("GetLRAnalysis(\"\")");
+            form.PageCall("NewFunction()");
+            Assert.True(Logged(form, "frameReport> NewFunction?5,Ops,False&CountColumnTypeList=1,2,3,4,5,6,7,8,9,10"));
+        }
+    }
+
+    [Fact]
+    public void ParametersThatCannotBeStoredTellThePageTheExportFailed()
+    {
+        PublicClass.serverurl = "";
+        using (var form = Open())
+        {
+            form.PageCall("PrintFunction_Execute(\"a%7Cb|1,c|2\",\"d|3\")");
+            Assert.True(Logged(form, "exportFailed();"));
+        }
+    }
+
+    [Fact]
+    public void ExcelExportRejectsAWorkbookThatIsNotBase64()
+    {
+        using (var form = Open())
+        {
+            form.PageCall("ExportExcel(\"0\",\"data:application/vnd.ms-excel;base64,%%\",\"2020/01/02\",\"x\")");
+            Assert.True(Logged(form, "main> exportExcelError();"));
+        }
+    }
 }

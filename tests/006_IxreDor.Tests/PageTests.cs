@@ -1,4 +1,6 @@
 using System;
+using System.Data.SQLite;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using IxreDor;
@@ -74,6 +76,89 @@ namespace IxreDor.Tests
             using (var form = NewForm())
             {
                 Assert.Equal(true, form.PageCall("AsycDataBLL.GetHistoryData()"));
+            }
+        }
+
+        [Fact]
+        public void RedPacketReply_InitRedPacketInfoFrm_ServerDown_CallsBackEmpty()
+        {
+            using (var form = NewForm())
+            {
+                PublicClass.isAdmin = "0";
+                form.PageCall("RedPacketReply.InitRedPacketInfoFrm()");
+                Assert.True(WaitFor(form, "executePendingJSCallback({\"task\":\"InitRedPacketInfoFrm\",\"result\":\"\"}"));
+            }
+        }
+
+        [Fact]
+        public void RemarkBLL_downLoadFile_ExistingFile_ReportsExists()
+        {
+            using (var form = NewForm())
+            {
+                // The page's file goes to "download" under the working directory: a temp one here.
+                string cwd = Environment.CurrentDirectory, dir = Path.Combine(Path.GetTempPath(), "ixredor-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(Path.Combine(dir, "download"));
+                File.WriteAllText(Path.Combine(dir, "download", "a.txt"), "x");
+                Environment.CurrentDirectory = dir;
+                try
+                {
+                    form.PageCall("RemarkBLL.downLoadFile(\"http://127.0.0.1:9/f\", \"a.txt\")");
+                    Assert.Contains(form.Chromium.ScriptLog, l => l.Contains("updateBindStatus('\"exists\"')"));
+                }
+                finally { Environment.CurrentDirectory = cwd; Directory.Delete(dir, true); }
+            }
+        }
+
+        [Fact]
+        public void SetEnvironmentPictures_InitFrm_ServerDown_ClosesLoadingWithoutScreen()
+        {
+            using (var form = NewForm())
+            {
+                form.PageCall("SetEnvironmentPictures.InitFrm()");
+                Assert.Contains(form.Chromium.ScriptLog, l => l.Contains("loading_close();"));
+                Assert.DoesNotContain(form.Chromium.ScriptLog, l => l.Contains("setEditScreen"));
+            }
+        }
+
+        // The start-up visit sync (ClientVisitBLL.AutoSycnAllVisitDataSub) splits each page of records into new
+        // and already-stored ones by the local huifangrecord table.
+        [Fact]
+        public void ClientVisitBLL_GetAddOrEdit_SplitsByLocalVisitRecords()
+        {
+            string db = Path.Combine(Path.GetTempPath(), "ixredor-" + Guid.NewGuid().ToString("N") + ".db");
+            using (var conn = new SQLiteConnection("Data Source=" + db))
+            {
+                conn.Open();
+                new SQLiteCommand("create table huifangrecord(id text, massid text); insert into huifangrecord values('5','5');", conn).ExecuteNonQuery();
+            }
+            var rows = Newtonsoft.Json.Linq.JArray.Parse("[{id:'5',massid:'5',cid:'c',isopen:'1',opentime:'t',ticks:'1',huifangtime:''},{id:'6',massid:'6',cid:'d',isopen:'1',opentime:'t',ticks:'2',huifangtime:''}]");
+            var split = IxreDor.BusinessLogic.ClientVisitBLL.GetAddOrEdit(rows, db);
+            Assert.Equal("5", split["Opened"].Single().id);
+            Assert.Equal("6", split["noOpened"].Single().id);
+        }
+
+        [Fact]
+        public void ArchiveBLL_GetArchiveWithPaging_ReadsPageFromClientsDb()
+        {
+            using (var form = NewForm())
+            {
+                TalleRel.Common.SystemPara.ErrorPath = Path.Combine(Path.GetTempPath(), "ixredor-" + Guid.NewGuid().ToString("N"));
+                PublicClass.currentSiteId = "t1";
+                PublicClass.clientsDbFileName = PublicString.clientsDbFileName;
+                string db = PublicClass.GetTordeLioDataPath("t1\\", PublicClass.clientsDbFileName);
+                Directory.CreateDirectory(Path.GetDirectoryName(db));
+                string cols = "assayid,remarkname,age,bisval,cid,createtime,devbrand,devcode,devfactor,devmac,devver,groupid,mobile,positionx,qq,remark,rpname,rpver,screenheight,screenwidth,sex,sysarea,syslng,sysname,sysver,tagval,tick,wechatcode,oldname,rpid";
+                using (var conn = new SQLiteConnection("Data Source=" + db))
+                {
+                    conn.Open();
+                    new SQLiteCommand("create table T_Assay(" + cols + ");" +
+                        "insert into T_Assay(assayid,remarkname,createtime) values('a1','Ann','2024-01-05 10:00:00'),('a2','Bob','2024-01-06 10:00:00'),('a3','Cy','2024-03-01 10:00:00');", conn).ExecuteNonQuery();
+                }
+                form.PageCall("ArchiveBLL.GetArchiveWithPaging(\"2024-01-01\",\"2024-01-31\",\"1\",\"1\",\"\",\"\",\"\",\"\")");
+                var line = form.Chromium.ScriptLog.Single(l => l.Contains("setTableDataFromCShape"));
+                Assert.Contains("a2", line);
+                Assert.DoesNotContain("a1", line);
+                Assert.Contains("','2',", line);
             }
         }
     }

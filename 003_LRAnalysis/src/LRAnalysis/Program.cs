@@ -10,7 +10,7 @@ using System.Web;
 
 namespace LRAnalysis
 {
-    static class Program
+    static partial class Program
     {
         /// <summary>
         /// 应用程序的主入口点。

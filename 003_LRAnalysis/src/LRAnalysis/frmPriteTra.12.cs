@@ -9,7 +9,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Web;
 using Net.HtmlUI;
-using LRAnalysis.Code.ServiceClass;
 
 namespace LRAnalysis
 {

@@ -3,13 +3,13 @@ using LRAnalysis.Code.ReportModel;
 using LRAnalysis.Code.ReportData;
 using Net.HtmlUI;
 using System;
+using ReportModel = LRAnalysis.Code.ReportModel;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Runtime.CompilerServices;
 using System.Web;
 using System.Windows.Forms;
-using C1.C1Zip;
 using Chromium.Remote.Event;
 using Chromium;
 using Newtonsoft.Json;
@@ -19,6 +19,7 @@ namespace LRAnalysis
 {
     public partial class frmPriteTra : HtmlUIForm
     {
+#if LRA_REPEAT
         [MethodImpl(MethodImplOptions.NoInlining)]
         private ReportModel.ReportType GetReportType(string value)
         {
@@ -33,6 +34,8 @@ namespace LRAnalysis
             }
             return reportType;
         }
+#endif
+#if LRA_REPEAT
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SidkindFormat()
         {
@@ -87,6 +90,8 @@ namespace LRAnalysis
                 }
             }
         }
+#endif
+#if LRA_REPEAT
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void FileUpload(object sender, CfrV8HandlerExecuteEventArgs e)
         {
@@ -108,6 +113,8 @@ namespace LRAnalysis
             }
             openFileDialog.Dispose();
         }
+#endif
+#if LRA_PENDING // SeniorKeywordData (its template types) stands nowhere
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitSeniorKeywordType(object sender, CfrV8HandlerExecuteEventArgs e)
         {
@@ -127,6 +134,7 @@ namespace LRAnalysis
                 Chromium.Browser.GetFrame(INDEX_FRAME_NAME).ExecuteJavascript(JS_INITSKHTML_BEGIN + html + JS_CALL_END);
             }
         }
+#endif
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void BindParameterData(object sender, CfrV8HandlerExecuteEventArgs e)
         {
@@ -137,8 +145,8 @@ namespace LRAnalysis
             {
                 try
                 {
-                    GetLRVersion();
-                    this.Invoke(new Action(BindParameterDataToPage));
+                    PublicClass.ResetParameter();
+                    this.Invoke(new Action(ShowFrameParameters));
                 }
                 catch (Exception ex)
                 {
@@ -154,8 +162,8 @@ namespace LRAnalysis
             {
                 try
                 {
-                    GetLRVersion();
-                    this.Invoke(new Action(SendParameterDataToPage));
+                    PublicClass.ResetParameter();
+                    this.Invoke(new Action(ShowParameters));
                 }
                 catch (Exception ex)
                 {
@@ -204,7 +212,7 @@ namespace LRAnalysis
                 Dictionary<string, string> dicCurPara = fun(curOrderJsonArray.Split(new[] { "," }, StringSplitOptions.RemoveEmptyEntries));
                 // Key 1 holds the new parameters and key 2 holds the current ones. The save then
                 // runs on a background worker.
-                paraDictionary dic = new paraDictionary
+                PrintJob dic = new PrintJob
                 {
                     dicPara = new Dictionary<int, Dictionary<string, string>>
                     {
@@ -217,15 +225,16 @@ namespace LRAnalysis
                             dicCurPara
                         }
                     },
-                    frm = this
+                    OwnerForm = this
                 };
-                G.B(new Action(dic.SaveParaData), null, null);
+                G.B(new Action(dic.go), null, null);
                 return;
             }
             MessageBox.Show(this, MSG_PARAMETER_INVALID);
         }
 
         
+#if LRA_REPEAT
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void WndProc(ref Message m)
         {
@@ -305,6 +314,7 @@ namespace LRAnalysis
                 G.ww("WndProc:" + ex.ToString());
             }
         }
+#endif
 
     
         

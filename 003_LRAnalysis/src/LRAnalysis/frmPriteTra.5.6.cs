@@ -7,6 +7,7 @@ using System.Web;
 using System.Windows.Forms;
 using System.Net;
 using LRAnalysis.Code;
+using COPYDATASTRUCT = LRAnalysis.ImportFromDLL.COPYDATASTRUCT;
 using System.Linq;
 using System.ComponentModel;
 using Chromium;
@@ -14,7 +15,6 @@ using Chromium.WebBrowser;
 using Chromium.Event;
 using Chromium.Remote;
 using Chromium.Remote.Event;
-using C1.C1Zip;
 using NPOI.SS.Util;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
@@ -122,7 +122,7 @@ namespace LRAnalysis
                 }
             }
 
-            string kindsText = string.Join("&dateend=", chatKinds.Select(kv => FormatChatKind(kv, listTalkType)));
+            string kindsText = string.Join("&dateend=", chatKinds.Select(kv => GetChatKindItem(kv, listTalkType)));
             // Selected kinds are sorted so the page receives them in ascending order whatever
             // order they were saved in.
             string script = string.Concat(new string[] { "", kindsText, "", string.Join("&dateend=", selectedKinds.OrderBy(p => p).Select(p => p.ToString())), "" });
@@ -145,7 +145,7 @@ namespace LRAnalysis
             Properties.Settings.Default.SearchOptions = sRetStr;
             Properties.Settings.Default.Save();
             // The report is reloaded after saving so the new filters take effect at once.
-            LoadReport(PublicClass.websiteid);
+            PublicClass.SaveUserConfig(PublicClass.websiteid);
         }
 
         private void SendDateRange(DateTime dtstart, DateTime dtend)
@@ -207,6 +207,7 @@ namespace LRAnalysis
             ExecuteJavascript("wvpay事件：" + myRibbonItem + "; pct" + text + "");
         }
 
+#if LRA_REPEAT
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -215,7 +216,9 @@ namespace LRAnalysis
             }
             base.Dispose(disposing);
         }
+#endif
 
+#if LRA_REPEAT
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager from_PriteTra_resources = new System.ComponentModel.ComponentResourceManager(typeof(frmPriteTra));
@@ -237,6 +240,7 @@ namespace LRAnalysis
             this.Load += new System.EventHandler(this.frmPriteTra_Load);
             this.ResumeLayout(false);
         }
+#endif
 
         private void CallFrameScript(string script)
         {

@@ -1,5 +1,6 @@
 using LRAnalysis.Code;
 using System;
+using ReportModel = LRAnalysis.Code.ReportModel;
 using System.IO;
 
 namespace LRAnalysis

@@ -69,6 +69,7 @@ namespace LRAnalysis
         }
 
          
+#if LRA_REPEAT
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void WndProc(ref Message m)
         {
@@ -148,6 +149,7 @@ namespace LRAnalysis
             }
 
         }
+#endif
 
          
     }

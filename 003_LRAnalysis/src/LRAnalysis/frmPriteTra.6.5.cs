@@ -6,7 +6,6 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Data.SQLite;
-using C1.C1Zip;
 using Chromium.Remote;
 using Chromium.Remote.Event;
 using Net.HtmlUI;
@@ -90,7 +89,7 @@ namespace LRAnalysis
             // js_GetTalkType later reads; no arguments clears it.
             Settings.Default.TalkType = localPath;
             Settings.Default.Save();
-            PublicClass.SaveSetting(PublicClass.websiteid);
+            PublicClass.SaveUserConfig(PublicClass.websiteid);
         }
 
         void js_GetTalkTypeExcelList(object sender, CfrV8HandlerExecuteEventArgs e)
@@ -202,7 +201,7 @@ namespace LRAnalysis
             Settings.Default.TalkTypeExcel = localPath;
             Settings.Default.Save();
             // Settings are saved locally first, then persisted per website id.
-            PublicClass.SaveSetting(PublicClass.websiteid);
+            PublicClass.SaveUserConfig(PublicClass.websiteid);
         }
     }
 }

@@ -10,7 +10,6 @@ using Newtonsoft.Json;
 using System.Data;
 using Chromium;
 using LRAnalysis.Code;
-using LRAnalysis.Code.Lr;
 
 namespace LRAnalysis
 {
@@ -75,9 +74,9 @@ namespace LRAnalysis
             string parm = JsonConvert.SerializeObject(websiteinfo);
             // The main frame can be null while the page is not loaded; the call is then dropped
             // without notice.
-            if (Browser.GetMainFrame() != null)
+            if (Browser.Browser.GetMainFrame() != null)
             {
-                Browser.GetMainFrame().ExecuteJavaScript("J2C_SetWebings(" + parm + ")", null, 1);
+                Browser.Browser.GetMainFrame().ExecuteJavaScript("J2C_SetWebings(" + parm + ")", null, 1);
             }
         }
 
@@ -98,7 +97,7 @@ namespace LRAnalysis
             Properties.Settings.Default.TalkTypes = parm;
             Properties.Settings.Default.Save();
             // Refreshes the site data so the new TalkTypes take effect at once.
-            PublicClass.UpdateWebID(PublicClass.websiteid);
+            PublicClass.SaveUserConfig(PublicClass.websiteid);
         }
 
         /// <summary>
@@ -178,9 +177,9 @@ namespace LRAnalysis
             // Passes two JS string arguments: the category list with saved marks, then the
             // selected kinds, e.g. "...","1,2,5".
             string parm = JsonConvert.SerializeObject(websiteinfo) + "," + JsonConvert.SerializeObject(string.Join(",", listKind.OrderBy(p => p).Select(p => p.ToString())));
-            if (Browser.GetMainFrame() != null)
+            if (Browser.Browser.GetMainFrame() != null)
             {
-                Browser.GetMainFrame().ExecuteJavaScript("J2C_SetSelection(" + parm + ")", null, 1);
+                Browser.Browser.GetMainFrame().ExecuteJavaScript("J2C_SetSelection(" + parm + ")", null, 1);
             }
         }
 
@@ -201,7 +200,7 @@ namespace LRAnalysis
             // two-part format.
             Properties.Settings.Default.TalkTypeSelection = parm;
             Properties.Settings.Default.Save();
-            PublicClass.UpdateWebID(PublicClass.websiteid);
+            PublicClass.SaveUserConfig(PublicClass.websiteid);
         }
         #endregion
     }

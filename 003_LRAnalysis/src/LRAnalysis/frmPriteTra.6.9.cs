@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using LRAnalysis.Code;
+using COPYDATASTRUCT = LRAnalysis.ImportFromDLL.COPYDATASTRUCT;
 using System.Web;
 using Net.HtmlUI;
 
@@ -93,7 +94,7 @@ namespace LRAnalysis
             }
             // One query fragment per configured chat kind, marked against the saved conversation
             // types.
-            var chatKindConditions = string.Join("&", chatKindList.Select(p => GetChatKindCondition(p, listTalkType)));
+            var chatKindConditions = string.Join("&", chatKindList.Select(p => GetChatKindItem(p, listTalkType)));
             // Columns are sent in ascending order, for example "CountColumnTypeList=1,2,3".
             var execJs = $"NewFunction?{chatKindConditions}&CountColumnTypeList={String.Join(",", sliyingyun.OrderBy(p => p).Select(p => p.ToString()))}";
             //判断页面已经加载完毕，支持调用页面上定义好的方法
@@ -118,7 +119,7 @@ namespace LRAnalysis
             // defaults apply next time.
             Properties.Settings.Default.ReportCondition = arg;
             Properties.Settings.Default.Save();
-            PublicClass.UpdateWebSiteConfig(PublicClass.websiteid);
+            PublicClass.SaveUserConfig(PublicClass.websiteid);
         }
         #endregion
         #region UpdateProgressBar

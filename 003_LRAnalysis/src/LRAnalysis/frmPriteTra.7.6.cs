@@ -16,8 +16,7 @@ using Chromium.Remote.Event;
 using Chromium.Remote;
 
 using LRAnalysis.Code;
-using LRAnalysis.BLL;
-using LRAnalysis.MODEL;
+using COPYDATASTRUCT = LRAnalysis.ImportFromDLL.COPYDATASTRUCT;
 using System.Data.SQLite;
 using System.Security.Cryptography;
 
@@ -93,8 +92,8 @@ namespace LRAnalysis
             // in ascending order. For example, kinds 1 and 2 with only 2 saved and flags {3,1}
             // give "1:A:0,2:B:1|1,3".
             string sParameter = sQueryItem + "|" + string.Join(",", listLRConfig.OrderBy(p => p).Select(p => p.ToString()));
-            if (this.WebView != null)
-                this.WebView.GetMainFrame().EvaluateScript("wk_lr_queryparam('" + sParameter + "')");
+            if (this.Chromium.Browser != null)
+                this.Chromium.Browser.GetMainFrame().EvaluateScript("wk_lr_queryparam('" + sParameter + "')");
         }
 
         private void SaveQueryParam(object e, CfrV8HandlerExecuteEventArgs f)
@@ -106,7 +105,7 @@ namespace LRAnalysis
                 sQueryParam = f.Arguments[0].ToString();
             Properties.Settings.Default.LastQueryParam = sQueryParam;
             Properties.Settings.Default.Save();
-            PublicClass.clearLastQueryParam(PublicClass.websiteid);
+            PublicClass.SaveUserConfig(PublicClass.websiteid);
         }
 
         private void SendTimeRange(DateTime e, DateTime f)
@@ -164,6 +163,7 @@ namespace LRAnalysis
                                    "</span>%<span>（解析百分之多少）</span> &nbsp; &nbsp; " + sTotal + "\";");
         }
 
+#if LRA_REPEAT
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -172,7 +172,9 @@ namespace LRAnalysis
             }
             base.Dispose(disposing);
         }
+#endif
 
+#if LRA_REPEAT
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmPriteTra));
@@ -200,11 +202,12 @@ namespace LRAnalysis
             this.Load += new System.EventHandler(this.frmPriteTra_Load);
             this.ResumeLayout(false);
         }
+#endif
 
         private void ShowAlert(string e)
         {
-            if (this.WebView != null)
-                this.WebView.GetMainFrame().EvaluateScript("wk_lr_alert('" + e + "');");
+            if (this.Chromium.Browser != null)
+                this.Chromium.Browser.GetMainFrame().EvaluateScript("wk_lr_alert('" + e + "');");
         }
 
         private void OpenMapping()
@@ -227,8 +230,8 @@ namespace LRAnalysis
             string sLParameter = string.Join("&", PublicClass.LandPageParameter.Select(p => "LP_" + HttpUtility.UrlEncode(p.Key) + "=" + HttpUtility.UrlEncode(p.Value) + "&"));
             string sUrl = "http://wk-map/ws.aspx?" + sSParameter + "&" + sLParameter;
 
-            if (this.WebView != null)
-                this.WebView.GetMainFrame().EvaluateScript("WK7Open('" + sUrl + "')");
+            if (this.Chromium.Browser != null)
+                this.Chromium.Browser.GetMainFrame().EvaluateScript("WK7Open('" + sUrl + "')");
         }
 
         private void OpenStatistics()

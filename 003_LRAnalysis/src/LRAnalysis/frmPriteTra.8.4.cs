@@ -128,7 +128,7 @@ namespace LRAnalysis
             }
             Properties.Settings.Default.TalkTypeSelection = str;
             Properties.Settings.Default.Save();
-            UrlHelper.OpenWebBrowser(PublicClass.websiteid);
+            PublicClass.SaveUserConfig(PublicClass.websiteid);
         }
 
         private void HideLoading()
@@ -167,6 +167,7 @@ namespace LRAnalysis
             this.ExecuteJavascript("setHiddenRate(" + JsonConvert.ToString(str + "%") + "," + JsonConvert.ToString(str2) + ");");
         }
 
+#if LRA_REPEAT
         public static void SendToLRAppPara(string RecvWindowID, string action, string text)
         {
             try
@@ -196,6 +197,7 @@ namespace LRAnalysis
                 ImportFromDLL.ExAsyMsgBoxShow("传参：" + exception.ToString());
             }
         }
+#endif
 
         private void SendParameters()
         {
@@ -258,6 +260,7 @@ namespace LRAnalysis
             new Action(this.LoadReport).BeginInvoke(null, null);
         }
 
+#if LRA_REPEAT
         protected override void Dispose(bool disposing)
         {
             if (disposing && components != null)
@@ -266,5 +269,6 @@ namespace LRAnalysis
             }
             base.Dispose(disposing);
         }
+#endif
     }
 }

@@ -4,9 +4,8 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using LRAnalysis.Code;
-using HttpProcess;
+using COPYDATASTRUCT = LRAnalysis.ImportFromDLL.COPYDATASTRUCT;
 using Newtonsoft.Json;
-using Chromium.WebBrowser.Event;
 using Chromium.Remote.Event;
 using Chromium;
 using Net.HtmlUI;
@@ -116,9 +115,9 @@ namespace LRAnalysis
                      + string.Join(",", listKind.OrderBy(p => p).Select(p => "" + p + ""))
                      + "'}";
 
-            if (this.WebBrowser.GetBrowser().GetFrame("NetCore_AlertMsgAsync") != null)
+            if (this.Browser.GetBrowser().GetFrame("NetCore_AlertMsgAsync") != null)
             {
-                this.WebBrowser.GetBrowser().GetFrame("NetCore_AlertMsgAsync").ExecuteJavaScriptAsync("返回数据回来了(" + r3 + ").");
+                this.Browser.GetBrowser().GetFrame("NetCore_AlertMsgAsync").ExecuteJavaScriptAsync("返回数据回来了(" + r3 + ").");
             }
         }
 
@@ -133,7 +132,7 @@ namespace LRAnalysis
             // condition, and the next Search then uses the default kinds.
             Properties.Settings.Default.SearchCondition = log;
             Properties.Settings.Default.Save();
-            PublicClass.UpdateSetting(PublicClass.websiteid);
+            PublicClass.SaveUserConfig(PublicClass.websiteid);
         }
 
         #region 强化底层
@@ -143,7 +142,7 @@ namespace LRAnalysis
             // Used when the sibling window is not found: the flag is cleared and the page
             // refreshes itself instead.
             QQChromium = false;
-            this.AddJsEvery("AllRefresh();");
+            this.ExecuteJavascript("AllRefresh();");
         }
 
         /// <summary>
@@ -179,7 +178,7 @@ namespace LRAnalysis
             }
 
             // The loading display is hidden on both paths, found or not.
-            this.AddJsEvery("HideLoading();");
+            this.ExecuteJavascript("HideLoading();");
         }
 
         private void UpdateProgress(int percent, string message)
@@ -187,9 +186,10 @@ namespace LRAnalysis
             // percent is clamped to 0..100 before it reaches the page.
             if (percent < 0) percent = 0;
             if (percent > 100) percent = 100;
-            this.AddJsEvery("UpdateDaoJiShi(" + percent + ", " + JsonConvert.ToString(message, '\'') + ",'','',false);");
+            this.ExecuteJavascript("UpdateDaoJiShi(" + percent + ", " + JsonConvert.ToString(message, '\'') + ",'','',false);");
         }
 
+#if LRA_REPEAT
         /// <summary>
         /// Releases the unmanaged resources used by the Form and optionally releases the managed resources.
         /// </summary>
@@ -205,10 +205,12 @@ namespace LRAnalysis
             }
             base.Dispose(disposing);
         }
+#endif
         #endregion
 
         #region Windows Form Designer generated code
 
+#if LRA_REPEAT
         /// <summary>
         /// Required method for Designer support - do not modify
         /// the contents of this method with the code editor.
@@ -241,15 +243,16 @@ namespace LRAnalysis
             this.ResumeLayout(false);
 
         }
+#endif
         #endregion
 
         #region 批量
 
         private void HandleTestJs(string tx)
         {
-            if (this.WebBrowser.GetBrowser().GetFrame("NetCore_AlertMsgAsync") != null)
+            if (this.Browser.GetBrowser().GetFrame("NetCore_AlertMsgAsync") != null)
             {
-                this.WebBrowser.GetBrowser().GetFrame("NetCore_AlertMsgAsync").ExecuteJavaScriptAsync("常用语(" + tx + ")");
+                this.Browser.GetBrowser().GetFrame("NetCore_AlertMsgAsync").ExecuteJavaScriptAsync("常用语(" + tx + ")");
             }
         }
 
@@ -257,7 +260,7 @@ namespace LRAnalysis
         {
             try
             {
-                PublicClass.LoadParameter();
+                PublicClass.ResetParameter();
                 // Loading runs on the calling thread; only the browser call is marshalled to the
                 // UI thread.
                 this.Invoke(new Action(() =>
@@ -269,9 +272,9 @@ namespace LRAnalysis
 
                     var js = "{itLRSource:'" + LRSource + "',itLRLandPage:'" + LRLandPage + "'}";
 
-                    if (this.WebBrowser.GetBrowser().GetFrame("NetCore_AlertMsgAsync") != null)
+                    if (this.Browser.GetBrowser().GetFrame("NetCore_AlertMsgAsync") != null)
                     {
-                        this.WebBrowser.GetBrowser().GetFrame("NetCore_AlertMsgAsync").ExecuteJavaScriptAsync("myInitFunction(" + js + ").");
+                        this.Browser.GetBrowser().GetFrame("NetCore_AlertMsgAsync").ExecuteJavaScriptAsync("myInitFunction(" + js + ").");
                     }
                 }));
             }

@@ -14,6 +14,7 @@ namespace LRAnalysis
 {
     public partial class frmPriteTra : HtmlUIForm
     {
+#if LRA_REPEAT
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SendToLRAppPara(string RecvWindowID, string action, string text)
         {
@@ -59,7 +60,9 @@ namespace LRAnalysis
                 MessageBox.Show("SendToLRApp Error:" + ex.ToString());
             }
         }
+#endif
 
+#if LRA_REPEAT
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void WindowLoadCompleted()
         {
@@ -83,7 +86,9 @@ namespace LRAnalysis
 
             SendToLRAppPara(PublicClass.LRAppID.ToString(), btFy13pd5uf4WC4h18.kgbOBx7BanbFa22Hp9.ol99ukmDA(8368), Newtonsoft.Json.JsonConvert.SerializeObject(jObject));
         }
+#endif
 
+#if LRA_REPEAT
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void WindowClose()
         {
@@ -98,7 +103,9 @@ namespace LRAnalysis
             // error surfaces in SendToLRAppPara.
             SendToLRAppPara(PublicClass.LRAppID.ToString(), "TraceLog", Newtonsoft.Json.JsonConvert.SerializeObject(jObject));
         }
+#endif
 
+#if LRA_REPEAT
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SyncLRData(DateTime dtStart, DateTime dtEnd)
         {
@@ -133,6 +140,7 @@ namespace LRAnalysis
                 ErrHelper.WriteErrStr(ex);
             }
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OpenBrowser(object sender, CfrV8HandlerExecuteEventArgs e)
@@ -152,6 +160,7 @@ namespace LRAnalysis
             System.Diagnostics.Process.Start(url.Trim());
         }
 
+#if LRA_REPEAT
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitVersion(object sender, CfrV8HandlerExecuteEventArgs e)
         {
@@ -170,7 +179,9 @@ namespace LRAnalysis
                 }
             }).BeginInvoke(null, null);
         }
+#endif
 
+#if LRA_REPEAT
         /// <summary>
         /// 清理所有正在使用的资源。
         /// </summary>
@@ -184,7 +195,9 @@ namespace LRAnalysis
             }
             base.Dispose(disposing);
         }
+#endif
 
+#if LRA_REPEAT
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
@@ -212,6 +225,7 @@ namespace LRAnalysis
             this.ResumeLayout(false);
 
         }
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ShowFrameError(string strErrorMsg)
@@ -232,7 +246,7 @@ namespace LRAnalysis
             {
                 // The reason list is prepared on the calling thread before the UI thread builds
                 // the parameter text.
-                OptimizeReasonList();
+                PublicClass.ResetParameter();
                 this.Invoke(new System.Action(this.ShowFrameParameters));
             }
             catch (System.Exception)
@@ -263,7 +277,7 @@ namespace LRAnalysis
         {
             try
             {
-                OptimizeReasonList();
+                PublicClass.ResetParameter();
                 this.Invoke(new System.Action(this.ShowParameters));
             }
             catch (System.Exception)

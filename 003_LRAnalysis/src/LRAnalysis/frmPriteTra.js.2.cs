@@ -1,6 +1,5 @@
 using LRAnalysis.Code;
 using Net.HtmlUI;
-using LRAnalysis.BLL;
 using Chromium.Remote.Event;
 using System;
 using System.Linq;
@@ -15,6 +14,7 @@ namespace LRAnalysis
 	public partial class frmPriteTra : HtmlUIForm
 	{
 		#region 获取聊天类型
+#if LRA_REPEAT
 		/// <summary>
 		/// 获取聊天类型
 		/// </summary>
@@ -25,9 +25,9 @@ namespace LRAnalysis
 			Dictionary<int, string> yes = new Dictionary<int, string>();
 			List<int> listTalkType = new List<int>();
 
-			if (!string.IsNullOrEmpty(ReportConfig.Current.TalkTypes))
+			if (!string.IsNullOrEmpty(Properties.Settings.Default.TalkTypes))
 			{
-				string[] selected = ReportConfig.Current.TalkTypes.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
+				string[] selected = Properties.Settings.Default.TalkTypes.Split(new char[] { '|' }, StringSplitOptions.RemoveEmptyEntries);
 				if (selected.Length != 0)
 				{
 					foreach (string item in selected)
@@ -75,7 +75,9 @@ namespace LRAnalysis
 			}
 			frame.ExecuteJavaScript("renderMatchs(" + pars + ")");
 		}
+#endif
 
+#if LRA_REPEAT
 		/// <summary>
 		/// 保存聊天类型
 		/// </summary>
@@ -89,10 +91,11 @@ namespace LRAnalysis
 				str = e.Arguments[0].ToString();
 			}
 			// The page argument is saved as it is, and a call with no argument clears the setting.
-			ReportConfig.Current.TalkTypes = str;
-			ReportConfig.Current.Save();
-			WebsiteBLL.Refresh(PublicClass.websiteid);
+			Properties.Settings.Default.TalkTypes = str;
+			Properties.Settings.Default.Save();
+			PublicClass.SaveUserConfig(PublicClass.websiteid);
 		}
+#endif
 
 		#endregion
 
@@ -109,9 +112,9 @@ namespace LRAnalysis
 			Dictionary<int, string> yes = new Dictionary<int, string>();
 			List<int> listTalkType = new List<int>();
 
-			if (!string.IsNullOrEmpty(ReportConfig.Current.MessageTypes))
+			if (!string.IsNullOrEmpty(Properties.Settings.Default.MessageTypes))
 			{
-				var parString = ReportConfig.Current.MessageTypes.Split(groupSeparator.ToCharArray());
+				var parString = Properties.Settings.Default.MessageTypes.Split(groupSeparator.ToCharArray());
 				// The string is only read when it holds exactly two groups. Any other shape leaves
 				// both lists empty, and this differs from the all-kinds default used when
 				// MessageTypes is empty.
@@ -172,7 +175,7 @@ namespace LRAnalysis
 				}
 			}
 
-			string matchtype = string.Join("|", yes.Select(p => BuildMessageTypeItem(p, listTalkType)));
+			string matchtype = string.Join("|", yes.Select(p => GetChatKindItem(p, listTalkType)));
 			// Kinds are sent in ascending order whatever order they were stored in.
 			var list = msgtype.OrderBy(p => p);
 			string msgUrl = "'" + matchtype + "','" + string.Join("|", list.Select(p => p.ToString())) + "'";
@@ -196,9 +199,9 @@ namespace LRAnalysis
 			{
 				str = e.Arguments[0].ToString();
 			}
-			ReportConfig.Current.MessageTypes = str;
-			ReportConfig.Current.Save();
-			WebsiteBLL.Refresh(PublicClass.websiteid);
+			Properties.Settings.Default.MessageTypes = str;
+			Properties.Settings.Default.Save();
+			PublicClass.SaveUserConfig(PublicClass.websiteid);
 		}
 		#endregion
 	}

@@ -9,7 +9,6 @@ using Chromium;
 using Chromium.Remote;
 using LRAnalysis.Code;
 using Net.HtmlUI;
-using C1.C1Zip;
 
 
 namespace LRAnalysis
@@ -123,7 +122,7 @@ namespace LRAnalysis
 
             // The page is run in the frame named "main"; if that frame is gone, nothing is sent
             // back.
-            CfrFrame frame = WebBrowser.Browser.GetFrame("main");
+            CfrFrame frame = Chromium.Browser.GetFrame("main");
             if (frame == null) return;
             frame.ExecuteJavascript("addtalkingitem('" + EscapeTalkingScriptText(aa) + "','" + EscapeTalkingScriptText(strType) + "');");
         }
@@ -200,7 +199,7 @@ namespace LRAnalysis
                 dicTalkingInfo.Select(c => c.Key + "," + c.Value + "," + listTalkType.Contains(c.Key)));
             string script = "'" + EscapeTalkingScriptText(aa) + "'";
 
-            CfrFrame frame = WebBrowser.Browser.GetFrame("main");
+            CfrFrame frame = Chromium.Browser.GetFrame("main");
             if (frame == null) return;
             frame.ExecuteJavascript("loadtalkingitem(" + script + ");");
         }
@@ -215,7 +214,7 @@ namespace LRAnalysis
             // The setting is saved before the reload so the report reads the new selection.
             Properties.Settings.Default.TalkingIds = talkingIds;
             Properties.Settings.Default.Save();
-            LoadReport(PublicClass.websiteid);
+            PublicClass.SaveUserConfig(PublicClass.websiteid);
         }
 
         void DTALToScriptFuncWithArray_SaveFilter(object sender, CfrV8HandlerExecuteEventArgs e)
@@ -228,7 +227,7 @@ namespace LRAnalysis
             // and parsed only when read.
             Properties.Settings.Default.TalkingFilter = strFilter;
             Properties.Settings.Default.Save();
-            LoadReport(PublicClass.websiteid);
+            PublicClass.SaveUserConfig(PublicClass.websiteid);
         }
 
     }

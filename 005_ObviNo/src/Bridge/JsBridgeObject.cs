@@ -303,7 +303,7 @@ namespace Bridge
 				string text4 = EscapeSqlValue(jObject2[(string)GetResourceString(592)].ToString());
 				string text5 = EscapeSqlValue(jObject2[(string)GetResourceString(2920)].ToString());
 				int num3 = 0;
-				string text6 = (string)PublicClass.GetTordeLioDataPath(PublicData.SiteID + (string)GetResourceString(544), PublicClass.chatAndMsgDbFileName);
+				string text6 = (string)PublicClass.GetTordeLioDataPath(PublicData.SiteID + (string)GetResourceString(544), PublicClass.ChatAndMsgDbFileName);
 				try
 				{
 					string text7 = "";
@@ -395,7 +395,7 @@ namespace Bridge
 				JObject jObject2 = JObject.Parse(state.ToString());
 				string text = jObject2[(string)GetResourceString(1710)].ToString();
 				string text2 = jObject2[(string)GetResourceString(5812)].ToString();
-				DataTable dataTable = (DataTable)DaoChat.GetMsgInfoBySessionId(text);
+				DataTable dataTable = DaoChat.GetMsgInfoBySessionId(text).Item1;
 				JArray jArray = new JArray();
 				bool flag2 = dataTable != null && dataTable.Rows.Count > 0;
 				if (!flag2)

@@ -4,6 +4,7 @@ using System.Data;
 using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using Newtonsoft.Json;
@@ -41,10 +42,10 @@ namespace ObviNo.Codes.Common
             try { return JArray.Parse(str); }
             catch { return isNew ? new JArray() : null; }
         }
-        public static string ToListString(this List<string> list, string sparator = ",") => ConvertTo.ListToString(list, sparator);
+        public static string ToListString(this IEnumerable<string> list, string sparator = ",") => ConvertTo.ListToString(list?.ToList(), sparator);
         public static string ToDateTimeFormat_YMDHMS_String(this DateTime time) => time.ToString("yyyy-MM-dd HH:mm:ss");
         public static string ToCamelCaseJsonString(object obj) => JsonConvert.SerializeObject(obj, new JsonSerializerSettings { ContractResolver = new CamelCasePropertyNamesContractResolver() });
-        public static string ToJsonStrWithDeraultWay(object obj) => JsonConvert.SerializeObject(obj);
+        public static string ToJsonStrWithDeraultWay<T>(T obj) => JsonConvert.SerializeObject(obj);
         public static void AddErrorLog(this Exception ex, string name) => ErrorLog.AddErrorLog(ex, name);
         public static void SendToLRAppPara(this string recvWindowID, string action, string text) => AppSendParaUtil.SendToLRAppPara(recvWindowID, action, text);
     }
@@ -87,6 +88,34 @@ namespace ObviNo.Codes.Common
         {
             using (var client = new WebClient())
                 return Encoding.UTF8.GetString(client.UploadFile(url, "POST", filepath));
+        }
+    }
+
+    /// <summary>
+    /// 坐标转换：WGS84（GPS）→ GCJ02（国测局）→ BD09（百度）
+    /// </summary>
+    public static class MapConverter
+    {
+        const double A = 6378245.0, EE = 0.00669342162296594323, XPi = Math.PI * 3000.0 / 180.0;
+
+        public static void WGS84ToBD09(double lat, double lng, out double bdLat, out double bdLng)
+        {
+            double x = lng - 105.0, y = lat - 35.0;
+            double dLat = -100.0 + 2.0 * x + 3.0 * y + 0.2 * y * y + 0.1 * x * y + 0.2 * Math.Sqrt(Math.Abs(x))
+                + (20.0 * Math.Sin(6.0 * x * Math.PI) + 20.0 * Math.Sin(2.0 * x * Math.PI)) * 2.0 / 3.0
+                + (20.0 * Math.Sin(y * Math.PI) + 40.0 * Math.Sin(y / 3.0 * Math.PI)) * 2.0 / 3.0
+                + (160.0 * Math.Sin(y / 12.0 * Math.PI) + 320 * Math.Sin(y * Math.PI / 30.0)) * 2.0 / 3.0;
+            double dLng = 300.0 + x + 2.0 * y + 0.1 * x * x + 0.1 * x * y + 0.1 * Math.Sqrt(Math.Abs(x))
+                + (20.0 * Math.Sin(6.0 * x * Math.PI) + 20.0 * Math.Sin(2.0 * x * Math.PI)) * 2.0 / 3.0
+                + (20.0 * Math.Sin(x * Math.PI) + 40.0 * Math.Sin(x / 3.0 * Math.PI)) * 2.0 / 3.0
+                + (150.0 * Math.Sin(x / 12.0 * Math.PI) + 300.0 * Math.Sin(x / 30.0 * Math.PI)) * 2.0 / 3.0;
+            double radLat = lat / 180.0 * Math.PI, magic = 1 - EE * Math.Sin(radLat) * Math.Sin(radLat), sqrtMagic = Math.Sqrt(magic);
+            double gLat = lat + dLat * 180.0 / (A * (1 - EE) / (magic * sqrtMagic) * Math.PI);
+            double gLng = lng + dLng * 180.0 / (A / sqrtMagic * Math.Cos(radLat) * Math.PI);
+            double z = Math.Sqrt(gLng * gLng + gLat * gLat) + 0.00002 * Math.Sin(gLat * XPi);
+            double theta = Math.Atan2(gLat, gLng) + 0.000003 * Math.Cos(gLng * XPi);
+            bdLng = z * Math.Cos(theta) + 0.0065;
+            bdLat = z * Math.Sin(theta) + 0.006;
         }
     }
 

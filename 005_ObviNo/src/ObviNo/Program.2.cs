@@ -124,7 +124,7 @@ namespace ObviNo
             // MaxTicks stores its tick values as TEXT with a default of 0.
             chatDbConfigContent += "CREATE TABLE MaxTicks (Appid TEXT NOT NULL, MaxMessageTcks TEXT DEFAULT 0, MaxSessionTcks TEXT DEFAULT 0, PRIMARY KEY (Appid ASC),UNIQUE (Appid));";
             // When the database check fails, the column upgrades are skipped entirely.
-            bool resultTrue = PublicClass.CheckDbFile(PublicData.SiteID, "chatdb.config", chatDbConfigContent);
+            bool resultTrue = PublicClass.CheckDbFile(PublicData.SiteID + "/DataBase", PublicClass.ChatAndMsgDbFileName, chatDbConfigContent);
             if (!resultTrue)
             {
                 return;

@@ -20,6 +20,8 @@ namespace ObviNo
             GlobalObject.Add("FansBLL", new SolviDor.Codes.Bal.FansBLL(this));
             GlobalObject.Add("JsBridge", new WebBridge.JsBridge(this));
             GlobalObject.Add("WeChatJsBridge", new WeChatBridge2.WeChatJsBridge(this));
+            GlobalObject.Add("JsBridgeObject", new Bridge.JsBridgeObject(this));
+            GlobalObject.Add("ChatScriptBridge", new ChatHtmlBridge.ChatScriptBridge(this));
             GlobalObject.AddFunction("CopentyCont").Execute += CopentyCont;
             GlobalObject.AddFunction("GetAuthMaxTime").Execute += GetAuthMaxTime;
             RequestHandler.OnResourceResponse += RequestHandler_OnResourceResponse;

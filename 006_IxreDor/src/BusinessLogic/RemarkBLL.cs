@@ -12,7 +12,7 @@ namespace IxreDor.BusinessLogic
     /// <summary>
     /// 备注Js接口
     /// </summary>
-    public class RemarkBLL : JSObject
+    public partial class RemarkBLL : JSObject
     {
         /// <summary>
         /// 备注操作业务逻辑

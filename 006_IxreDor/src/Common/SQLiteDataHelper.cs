@@ -12,7 +12,7 @@ namespace IxreDor.Common
     /// <summary>
     /// 本地数据库SQLite操作类
     /// </summary>
-    public class SQLiteDataHelper
+    public partial class SQLiteDataHelper
     {
         public SQLiteConnection conn { get; set; }
 

@@ -134,7 +134,7 @@ namespace IxreDor.BusinessLogic
     }
 
     /// <summary>同步数据写入本站点的会话消息库</summary>
-    public static class SQLiteHelper
+    public static partial class SQLiteHelper
     {
         private static string ChatDb => PublicClass.GetTordeLioDataPath(PublicClass.currentSiteId + "/", PublicClass.chatAndMsgDbFileName);
 
@@ -180,7 +180,9 @@ namespace IxreDor.BusinessLogic
     }
 }
 
-namespace IxreDor.BusinessLogic
+// In IxreDor.Model.Jsons (which AsycDataBLL.cs imports) rather than IxreDor.BusinessLogic, where it would hide
+// System.Net.HttpWebRequest from RemarkBLL.
+namespace IxreDor.Model.Jsons
 {
     /// <summary>移动端登录查询用的请求：页面取 cookie 的方法名，带 cookie 的 GET</summary>
     public static class HttpWebRequest

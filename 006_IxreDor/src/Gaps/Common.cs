@@ -27,6 +27,14 @@ namespace IxreDor.Common
         public static string restype;
         /// <summary>客户端令牌（tk：解 apppara 的密钥）</summary>
         public static AppClient appclient = new AppClient();
+        /// <summary>站点数据目录（其下为各站点文件夹），与 GetTordeLioDataPath 同</summary>
+        public static string sitesFolder => TalleRel.Common.SystemPara.ErrorPath + "/";
+        /// <summary>回访（打开）记录接口</summary>
+        public static string uri_checkrocord_json => PublicData.Instance.InitData.QuickApp_Server_URL + "/LRWeb/NET_API/BaseAPI.ashx?method=checkrecord";
+        public static void HandleExceptionLog(string msg, Exception ex) => ErrorLog.AddDebug(msg, ex);
+        public static string GetTempPath(string file, string site) => GetTordeLioDataPath(site + "/", file);
+        /// <summary>页面传来的加密值用客户端令牌解开</summary>
+        public static string StrDecrypt(string text) => TorvoNo.DeString(text, appclient.tk);
 
         public class AppClient
         {

@@ -1,7 +1,7 @@
 // Models this part's callers use that no file holds; members from their callers.
 namespace IxreDor.Model.Jsons.CustomsMass
 {
-    public class CustomsMassModel
+    public partial class CustomsMassModel
     {
     }
 

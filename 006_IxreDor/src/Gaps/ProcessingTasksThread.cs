@@ -25,6 +25,9 @@ namespace IxreDor.BusinessLogic
             { "UpdeteIconMessage", m => IconBLL.SetUpdeteIconMessageServer(m.Para, out _) },
             { "DeleteIconInfo", m => IconBLL.SetDeleteIconInfoServer(m.Para, out _) },
             { "InitIconInfoFrm", m => IconBLL.InitIconInfoFrmServer() },
+            { "setRedmessage", m => RedPacketReply.SetSetRedMessageServer(m.Para, out _) },
+            { "deleteRedInfo", m => RedPacketReply.SetDeleteRedInfoServer(m.Para, out _) },
+            { "InitRedPacketInfoFrm", m => RedPacketReply.InitReplyInfoFrmServer() },
         };
 
         public void StartThread()

@@ -8,6 +8,21 @@ namespace IxreDor.Model.Jsons.AsycArchiveData
     {
         /// <summary>轮询时间（毫秒时间戳）</summary>
         public double time { get; set; }
+        public string remarkname { get; set; }
+        public string devbrand { get; set; }
+        public string devcode { get; set; }
+        public string devfactor { get; set; }
+        public string devmac { get; set; }
+        public string devver { get; set; }
+        public string sysarea { get; set; }
+        public string syslng { get; set; }
+        public string sysname { get; set; }
+        public string sysver { get; set; }
+        public string screenwidth { get; set; }
+        public string screenheight { get; set; }
+        public string positionx { get; set; }
+        public string rpname { get; set; }
+        public string rpver { get; set; }
         /// <summary>本页归档</summary>
         public List<ArchiveModel> list { get; set; }
     }

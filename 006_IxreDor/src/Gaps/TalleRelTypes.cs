@@ -2,7 +2,7 @@
 global using MsgModel = IxreDor.Model.MsgModel;
 global using ArchiveModel = IxreDor.Model.Jsons.AsycArchiveData.ArchiveModel;
 global using COPYDATASTRUCT = TalleRel.Common.ImportFromDLL.COPYDATASTRUCT;
-global using HttpUtil = TalleRel.Common.HttpUtil;
+global using HttpUtil = IxreDor.Common.HttpUtil;
 global using ProcessMessage = TalleRel.Common.ProcessMessage;
 global using SendProcessMessage = TalleRel.Common.SendProcessMessage;
 global using ImportFromDLL = TalleRel.Common.ImportFromDLL;

@@ -37,6 +37,10 @@ namespace IxreDor
             this.GlobalObject.Add("SetDoctorInstruction", new SetDoctorInstruction(this));
             this.GlobalObject.Add("IconBLL", new IconBLL(this));
             this.GlobalObject.Add("JsFrmMainObject", new JsFrmMainObject(this));
+            this.GlobalObject.Add("RedPacketReply", new RedPacketReply(this));
+            this.GlobalObject.Add("RemarkBLL", new RemarkBLL(this));
+            this.GlobalObject.Add("SetEnvironmentPictures", new SetEnvironmentPictures(this));
+            this.GlobalObject.Add("ArchiveBLL", new ArchiveBLL(this));
 
             this.GlobalObject.AddFunction("GetAuthMaxTime").Execute += GetAuthMaxTime;
             this.GlobalObject.AddFunction("IsDebug").Execute += IsDebug;
@@ -44,6 +48,22 @@ namespace IxreDor
             this.GlobalObject.AddFunction("SaveEchartsImage").Execute += SaveEchartsImage;
             this.GlobalObject.AddFunction("SendOpenFunction").Execute += SendOpenFunction;
             this.ContextMenuHandler.OnBeforeContextMenu += ContextMenuHandler_OnBeforeContextMenu;
+        }
+
+        /// <summary>页面函数调用：name(参数)</summary>
+        public void JsCall(string name, string arg) => ExecuteJavascript(name + "(" + Newtonsoft.Json.JsonConvert.SerializeObject(arg) + ")");
+
+        /// <summary>主页面视图：GetBrowser().GetFrame(name).ExecuteJavascript(code)</summary>
+        public WebView GetMainWebView() => new WebView(this, "");
+
+        public class WebView
+        {
+            private readonly frmMain form;
+            private readonly string frame;
+            public WebView(frmMain form, string frame) { this.form = form; this.frame = frame; }
+            public WebView GetBrowser() => this;
+            public WebView GetFrame(string name) => new WebView(form, name);
+            public void ExecuteJavascript(string code) => form.ExecuteJavascript(code, frame);
         }
 
         public class ScriptSocket

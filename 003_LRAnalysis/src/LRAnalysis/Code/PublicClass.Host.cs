@@ -16,6 +16,9 @@ namespace LRAnalysis.Code
         public static int JHDHWordCount, JHDHOWordCount, JJDHWordCount, JJDHOWordCount, PTDHWordCount, PTDHOWordCount;
         public static string cachefilepwd = "", historyfile = "", historyfilepwd = "";
         public static string title = "相关性分析";
+        /// <summary>Window name of the main LR client (FindWindow); the start passes its handle instead (lrappid).</summary>
+        public static string LRApplicationName = "";
+        public static string LRAnalysisVersion = System.Windows.Forms.Application.ProductVersion;
         public static string LRDataPathFormat = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "LRData") + Path.DirectorySeparatorChar;
         /// <summary>Visitor kinds as "name,display|name,display"; reportSetting: the display names shown.</summary>
         public static string chatkinds = "", reportSetting = "";
@@ -94,6 +97,9 @@ namespace LRAnalysis.Code
         {
             ResetParameter();
         }
+
+        /// <summary>Opens a saved workbook with the program the system sets for it.</summary>
+        public static void ExcelOpen(string file) => System.Diagnostics.Process.Start(file);
 
         public static void SaveUserConfig(string siteid)
         {

@@ -59,6 +59,8 @@ namespace LRAnalysis.Code.ReportModel
         public string sidkindname { get; set; }
         public string sidkindname_show { get; set; }
         public bool check { get; set; }
+        public string ColumnKey { get; set; }
+        public bool IsDisplay { get; set; }
     }
 
     public class ChatHour

@@ -17,7 +17,7 @@ namespace ObviNo.Codes.Common
         /// <summary>
         /// 数据信息文件
         /// </summary>
-        public static string ChatAndMsgDbFileName;
+        public static string ChatAndMsgDbFileName = "chatdb.config";
         /// <summary>
         /// 是否可以发送微信公众号消息，true可以发送,false不可以发送
         /// </summary>
