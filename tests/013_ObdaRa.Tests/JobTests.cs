@@ -248,5 +248,72 @@ namespace ObdaRa.Tests
                 Assert.Equal("/kefu/user/set.html|status=SAVE_DEMO&data=d1", request);
             }
         }
+
+        /// <summary>A page call of a service-account job, then the window's queue, where the job runs.</summary>
+        static void Call(HostedForm form, string call)
+        {
+            form.PageCall("CefAsyncSetting." + call);
+            Application.DoEvents();
+        }
+
+        [Fact]
+        public void ServiceAccountJobsShowTheServersRefusal()
+        {
+            using (var form = new HostedForm())
+            {
+                foreach (var job in new[] { "KfAccountSetTop", "KfAccountRemove", "KfAccountBackup", "KfAccountshowHistory", "GetBaseInfo" })
+                {
+                    Call(form, job + "(\"{\\\"id\\\":1}\")");
+                    Assert.Equal("cmd> " + job + "Result({\"isPass\":false,\"msg\":\"没有授权，无法提交\"})", form.Last("cmd"));
+                }
+                Call(form, "GetAuthState()");
+                Assert.Equal("cmd> GetAuthPageResult({\"isPass\":false,\"msg\":\"没有授权，无法提交\"})", form.Last("cmd"));
+                Call(form, "GetKfAccountList()");
+                Assert.Contains("GetKFAccountListResult(", form.Last("cmd"));
+            }
+        }
+
+        [Fact]
+        public void AccountPagesTokenAndCountShowTheRefusal()
+        {
+            using (var form = new HostedForm())
+            {
+                Call(form, "SetToken(\"t1\")");
+                Assert.Equal("t1", AppSetting.userInfo_0.LoginKey);
+                Call(form, "OpenKfLoginPage(\"{\\\"id\\\":1}\")");
+                Call(form, "KfOpenHistoryPage(\"{\\\"id\\\":1}\")");
+                Call(form, "GetAddKfAccountUrl(\"{\\\"platform\\\":\\\"wx\\\"}\")");
+                Call(form, "UpadteKfAccountSusCount(\"{\\\"todayCount\\\":3}\")");
+                Assert.Equal(5, form.Chromium.ScriptLog.Count(l => l == "main> DALDELIO.Alert('没有授权，无法提交');"));
+            }
+        }
+
+        [Fact]
+        public void AuthInfoAndAppIdAreRecordedWithoutGrantingAuthorisation()
+        {
+            using (var form = new HostedForm())
+            {
+                Call(form, "SetAuthInfo(\"{\\\"CorpId\\\":\\\"corp1\\\",\\\"AuthMaxTime\\\":\\\"2099-01-01\\\"}\")");
+                Call(form, "SetAppId(\"4242\")");
+                try
+                {
+                    Assert.Equal("corp1", AsApplication.Config.CorpId);
+                    Assert.Equal("4242", AsApplication.Config.SendAppid);
+                    Assert.Equal(false, form.PageCall("DALDELIO.GetIsAuth()"));
+                }
+                finally { AsApplication.Config.SendAppid = ""; }
+            }
+        }
+
+        [Fact]
+        public void BlankOrMalformedAccountInputSchedulesNothing()
+        {
+            using (var form = new HostedForm())
+            {
+                Call(form, "KfAccountSetTop(\" \")");
+                Call(form, "KfAccountRemove(\"no json\")");
+                Assert.DoesNotContain(form.Chromium.ScriptLog, l => l.StartsWith("cmd> "));
+            }
+        }
     }
 }

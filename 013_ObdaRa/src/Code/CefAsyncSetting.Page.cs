@@ -44,6 +44,20 @@ namespace ObdaRa.Code
             AddFunction("GetOrPostDemo").Execute += GetOrPostDemo;
             AddFunction("DeleteApp").Execute += DeleteApp;
             AddFunction("AddNewApp").Execute += AddNewApp;
+            AddFunction("GetBaseInfo").Execute += GetBaseInfo;
+            AddFunction("SetAuthInfo").Execute += SetAuthInfo;
+            AddFunction("SetAppId").Execute += SetAppId;
+            AddFunction("GetAuthState").Execute += GetAuthState;
+            AddFunction("SetToken").Execute += SetToken;
+            AddFunction("GetKfAccountList").Execute += GetKfAccountList;
+            AddFunction("GetAddKfAccountUrl").Execute += GetAddKfAccountUrl;
+            AddFunction("UpadteKfAccountSusCount").Execute += UpadteKfAccountSusCount;
+            AddFunction("OpenKfLoginPage").Execute += OpenKfLoginPage;
+            AddFunction("KfAccountSetTop").Execute += KfAccountSetTop;
+            AddFunction("KfAccountRemove").Execute += KfAccountRemove;
+            AddFunction("KfAccountBackup").Execute += KfAccountBackup;
+            AddFunction("KfAccountshowHistory").Execute += KfAccountshowHistory;
+            AddFunction("KfOpenHistoryPage").Execute += KfOpenHistoryPage;
         }
 
         void Register(string name, Action<CfrV8HandlerExecuteEventArgs> job) => AddFunction(name).Execute += (s, e) => job(e);

@@ -67,6 +67,11 @@ namespace ObdaRa.Code
             JsonConvert.SerializeObject(o, new JsonSerializerSettings { ContractResolver = new Newtonsoft.Json.Serialization.CamelCasePropertyNamesContractResolver() });
     }
 
+    public static class LrString
+    {
+        public static bool IsNullOrWhiteSpace(string s) => string.IsNullOrWhiteSpace(s);
+    }
+
     /// <summary>An error whose message is meant for the user.</summary>
     public class LrException : Exception
     {

@@ -149,6 +149,50 @@ namespace ObdaRa.Code
 
 
         /// <summary>
+        /// 服务号：基本信息、用户、今日数量、置顶、移除、备份、历史
+        /// </summary>
+        public static MainServerResultItem GetBaseInfo(JObject data)
+        {
+            return RequestApiPost("genTokenHandler", "GetBaseInfo", data);
+        }
+
+        public static MainServerResultItem GetUserInfo(JObject data)
+        {
+            return RequestApiPost("genTokenHandler", "GetUserInfo", data);
+        }
+
+        public static MainServerResultItem UpadteKfAccountSusCount(JObject data)
+        {
+            return RequestApiPost("genTokenHandler", "UpadteKfAccountSusCount", data);
+        }
+
+        public static MainServerResultItem KfAccountSetTop(JObject data)
+        {
+            return RequestApiPost("genTokenHandler", "KfAccountSetTop", data);
+        }
+
+        public static MainServerResultItem KfAccountRemove(JObject data)
+        {
+            return RequestApiPost("genTokenHandler", "KfAccountRemove", data);
+        }
+
+        public static MainServerResultItem KfAccountBackup(JObject data)
+        {
+            return RequestApiPost("genTokenHandler", "KfAccountBackup", data);
+        }
+
+        public static MainServerResultItem KfAccountshowHistory(JObject data)
+        {
+            return RequestApiPost("genTokenHandler", "KfAccountshowHistory", data);
+        }
+
+        public static MainServerResultItem KfOpenHistoryPage(JObject data)
+        {
+            return RequestApiPost("genTokenHandler", "KfOpenHistoryPage", data);
+        }
+
+
+        /// <summary>
         /// The request is refused before any network call when the local config is not authorised,
         /// and Info then carries the reason.
         /// </summary>
