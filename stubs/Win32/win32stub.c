@@ -29,6 +29,9 @@ int ReleaseCapture(void) { return 0; }
 /* Hotkeys: registered, but no key press ever arrives. */
 int RegisterHotKey(HWND hwnd, int id, unsigned modifiers, unsigned key) { return 1; }
 int UnregisterHotKey(HWND hwnd, int id) { return 1; }
+/* Nobody types under Xvfb: the last input was at tick 0. */
+typedef struct { unsigned cbSize; unsigned dwTime; } LASTINPUTINFO;
+int GetLastInputInfo(LASTINPUTINFO *info) { info->dwTime = 0; return 1; }
 /* kernel32: no console window; no short path names. */
 HWND GetConsoleWindow(void) { return NULL; }
 int GetShortPathName(const void *path, void *shortPath, int length) { return 0; }

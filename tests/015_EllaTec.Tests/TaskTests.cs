@@ -24,6 +24,8 @@ public class TaskTests
         return Task.Run(() => { using (var c = listener.AcceptTcpClient()) { listener.Stop(); return new StreamReader(c.GetStream()).ReadLine(); } });
     }
 
+    static bool Logged(EllaTec.frmMain form, string text) { lock (form.Chromium.ScriptLog) return form.Chromium.ScriptLog.Exists(s => s.Contains(text)); }
+
     static ModSwtPoolSyncItem Site()
     {
         var site = new ModSwtPoolSyncItem { SiteId = "s1", UserID = "op1" };
@@ -67,5 +69,34 @@ public class TaskTests
         Assert.Contains("\"key_16292\":\"call 138\"", posted);
         Assert.Equal(DateTime.MaxValue, chat.ChatTransferTime);
         Assert.False(chat.RobotHuaShuInfo.IsInputingSendMsg);
+    }
+
+    [Fact]
+    public void CommonTick_IdleAgentIsSetToLeaveAndTheServiceCentreNotified()
+    {
+        var line = ChatServer();
+        var site = Site();
+        site.SwtKey = "s1";
+        site.M_IsLoginInitChat = true;
+        site.State = (int)EnumOperatorState.Free;
+        site.ServiceCenterNoticeInfoList.Add(new ModServiceCenterNoticeInfoItem { ID = "OperatorLeave", ReceiveOperator = "boss", SendWhere = "{\"lx\":\"1\"}" });
+        AsApplication.SystemSettingInfo.SystemParaSetting_CheckLeave = true;
+        AsApplication.SystemSettingInfo.SystemParaSetting_LeaveTime = 0;
+        string posted = null;
+        var proxy = WebRequest.DefaultWebProxy;
+        WebRequest.DefaultWebProxy = new WebProxy(EllaTecTests.Serve("{\"code\":0}", b => posted = b));
+        var form = new EllaTec.frmMain();
+        CommonTask.InitTask(form);
+        try
+        {
+            Assert.True(line.Wait(15000));
+            Assert.Contains("SetOperatorState", line.Result);
+            for (int i = 0; i < 100 && !Logged(form, "\"elementData\""); i++) System.Threading.Thread.Sleep(100);
+            Assert.Contains("\"notiTempleteKey\":\"OperatorLeave\"", posted);
+            Assert.Contains("已超过0分钟无操作", posted);
+            Assert.Equal((int)EnumOperatorState.LeaveMsg, site.State);
+            Assert.True(site.IsAutoLevelState);
+        }
+        finally { CommonTask.IsStart = false; WebRequest.DefaultWebProxy = proxy; }
     }
 }

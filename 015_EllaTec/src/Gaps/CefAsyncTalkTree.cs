@@ -62,6 +62,10 @@ namespace EllaTec
 {
     public partial class frmMain
     {
-        partial void RegisterPageObjects() => GlobalObject.Add("CefAsyncTalkTree", new Bal.CefAsyncTalkTree(this));
+        partial void RegisterPageObjects()
+        {
+            GlobalObject.Add("CefAsyncTalkTree", new Bal.CefAsyncTalkTree(this));
+            GlobalObject.Add("CefAsyncHome", new Codes.Bal.CefAsyncHome(this));
+        }
     }
 }

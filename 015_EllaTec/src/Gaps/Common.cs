@@ -14,14 +14,45 @@ using EllaTec.Codes.Pool;
 
 namespace EllaTec.Codes
 {
+    using EllaTec.Codes.Common;
+
     public static class LrExtend
     {
         public static bool IsEmpty(this string value) => string.IsNullOrEmpty(value);
-        public static bool IsNotEmpty(string value) => !string.IsNullOrEmpty(value);
+        public static bool IsNotEmpty(this string value) => !string.IsNullOrEmpty(value);
         public static int ToInt(this object value) => int.TryParse(ToObjectString(value), out int i) ? i : 0;
-        public static string ToObjectString(object value) => value?.ToString() ?? "";
-        public static string ToListString(List<string> list, string split) => string.Join(split, list);
+        public static bool ToBool(this object value) => bool.TryParse(ToObjectString(value), out bool b) ? b : ToInt(value) != 0;
+        public static string ToObjectString(this object value) => value?.ToString() ?? "";
+        public static string ToListString(this IEnumerable<string> list, string split = ",") => string.Join(split, list);
         public static string ToDateTimeFormat_YMDHMS_String(DateTime time) => time.ToString("yyyy-MM-dd HH:mm:ss");
+        public static string ToDateTimeFormat_YMD_String(DateTime time) => time.ToString("yyyy-MM-dd");
+        public static DateTime GetDateTime_Now() => DateTime.Now;
+        public static string Json(object value) => Newtonsoft.Json.JsonConvert.SerializeObject(value);
+        public static string RemoveHtml(this string html) => System.Text.RegularExpressions.Regex.Replace(html ?? "", "<[^>]*>", "");
+
+        /// <summary>The first count integers of the text split by the separators (0 where missing or not a number).</summary>
+        public static int[] ToIntArray(string value, int count, char[] separators)
+        {
+            string[] parts = (value ?? "").Split(separators);
+            int[] result = new int[count];
+            for (int i = 0; i < count && i < parts.Length; i++) result[i] = ToInt(parts[i]);
+            return result;
+        }
+
+        /// <summary>Seconds since the last keyboard or mouse input on this machine.</summary>
+        public static uint GetCaoZuoTime()
+        {
+            var info = new ImportFromDLL.LASTINPUTINFO { cbSize = (uint)Marshal.SizeOf(typeof(ImportFromDLL.LASTINPUTINFO)) };
+            ImportFromDLL.GetLastInputInfo(ref info);
+            return ((uint)Environment.TickCount - info.dwTime) / 1000;
+        }
+
+        /// <summary>The folder of a site's chat images; null when the site has none.</summary>
+        public static string ToImagePath(string siteId)
+        {
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Image", siteId);
+            return Directory.Exists(path) ? path : null;
+        }
 
         /// <summary>Parses JSON text; null (or, with throwOnError, the parse error) when it isn't an object.</summary>
         public static JObject ToJObject(this string json, bool throwOnError)
@@ -109,6 +140,11 @@ namespace EllaTec.Codes.Common
         public static extern bool SetForegroundWindow(IntPtr hWnd);
         [DllImport("user32.dll")]
         public static extern bool RegisterHotKey(IntPtr hWnd, int id, uint fsModifiers, uint vk);
+
+        [StructLayout(LayoutKind.Sequential)]
+        public struct LASTINPUTINFO { public uint cbSize; public uint dwTime; }
+        [DllImport("user32.dll")]
+        public static extern bool GetLastInputInfo(ref LASTINPUTINFO plii);
     }
 }
 

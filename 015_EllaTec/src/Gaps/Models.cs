@@ -1,6 +1,7 @@
 // Gap members of the part's models, written from their callers (only the members the compiled code calls).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using EllaTec.Codes.Model.Enum;
 
 namespace EllaTec.Codes.Model.Mod
@@ -18,6 +19,10 @@ namespace EllaTec.Codes.Model.Mod
         public EnumMsgSource MsgSource;
         public DateTime MsgTime;
         public DateTime ClientSideTime;
+        public bool IsMy;
+        public bool IsRead;
+        public bool IsRobot;
+        public string MsgOperator = "";
     }
 
     public partial class ModChatItem
@@ -54,6 +59,50 @@ namespace EllaTec.Codes.Model.Mod
         public ModTG360Info TG360Info = new ModTG360Info();
         public ModRobotHuaShuItem RobotHuaShuInfo = new ModRobotHuaShuItem();
 
+        public string ServerKind = "";
+        public bool IsRemove;
+
+        /// <summary>Served by the robot.</summary>
+        public bool IsRobot() => RobotReceive == 1;
+
+        /// <summary>The chat as the page's left tips show it.</summary>
+        public Newtonsoft.Json.Linq.JObject GetJsonForSwtLeftTipChat() => new Newtonsoft.Json.Linq.JObject
+        {
+            ["SessionID"] = SessionID, ["SiteId"] = SiteId, ["AppID"] = AppID, ["CName"] = GetCName(), ["Status"] = (int)Status, ["AppType"] = (int)AppType
+        };
+        public int State;
+        public DateTime StateChangeTime, FirstTime, OpenTime, VisitEndTime;
+        public List<ModSwtTrackInfo> SwtTrackInfos = new List<ModSwtTrackInfo>();
+        public bool IsNewVisitorAlreadyNotice;
+        public bool IsChatInture;
+        public int AutoTransferCount;
+        public DateTime FenPeiChatTimeForAutoTransferOperator;
+
+        public string GetCName() => SwtVisitorInfo.CName;
+        public string GetIP() => SwtVisitorInfo.IP;
+
+        /// <summary>Whether the chat may be shown (the reason for hiding it is dropped).</summary>
+        public bool IsShowChat(ModSwtPoolSyncItem swtItem, bool isCheckVisitor = true, bool isSearchBoxQuery = false)
+        {
+            string logMsg = "";
+            return IsShowChat(swtItem, ref logMsg, isCheckVisitor, isSearchBoxQuery);
+        }
+
+        /// <summary>The chat as the page's left chat list shows it.</summary>
+        public Newtonsoft.Json.Linq.JObject GetJsonForSwtLeftChat(ModSwtPoolSyncItem swtItem) => new Newtonsoft.Json.Linq.JObject
+        {
+            ["ID"] = swtItem.ID, ["SessionID"] = SessionID, ["SiteId"] = SiteId, ["VisitorNo"] = VisitorNo, ["CName"] = GetCName(),
+            ["Status"] = (int)Status, ["AppType"] = (int)AppType, ["Operator"] = Operator
+        };
+
+        /// <summary>How many visitor messages since the operator's last message have waited longer than the given seconds.</summary>
+        public int IsHuiFuForNoReplyCount(int seconds)
+        {
+            var msgs = MsgList.GetList();
+            int lastOperator = msgs.FindLastIndex(m => m.MsgSource == EnumMsgSource.Operator);
+            return msgs.Skip(lastOperator + 1).Count(m => m.MsgSource == EnumMsgSource.Visitor && m.ClientSideTime.AddSeconds(seconds) < DateTime.Now);
+        }
+
         /// <summary>The search words the visitor came with.</summary>
         public string GetSearchKey() => SwtVisitorInfo.SearchKey;
 
@@ -71,6 +120,15 @@ namespace EllaTec.Codes.Model.Mod
         public string SwtServiceCode = "";
         public string AgentID = "";
         public string InviteOperatorID = "";
+        public string AppID = "";
+        public string AppUserId = "";
+        public string SwtKey = "";
+        public int State;
+        public bool IsAutoLevelState;
+        public DateTime AutoLevelTime;
+        public bool IsShowFormError;
+        public List<string> ChatlistNode_Show = new List<string>();
+        public ModSwtFunctionAuthList SwtFunctionAuthList = new ModSwtFunctionAuthList();
         public ModSwtLoginResult SwtLoginResult = new ModSwtLoginResult();
         public EllaTec.Codes.Pool.ModPool<ModSwtOperatorStatesItem> SwtOperatorList = new EllaTec.Codes.Pool.ModPool<ModSwtOperatorStatesItem>();
         public EllaTec.Codes.Pool.ModPool<ModSwtChatKindItem> ChatKindList = new EllaTec.Codes.Pool.ModPool<ModSwtChatKindItem>();
@@ -82,6 +140,12 @@ namespace EllaTec.Codes.Model.Mod
         public List<EnumOperatorPurview> OperatorPurview = new List<EnumOperatorPurview>();
         public ModSwtSettingInfo SwtSettingInfo = new ModSwtSettingInfo();
         public string GetSwtKeySettingsInfo(EnumSwtSettingParaKey key) => SwtSettingInfo.GetSwtKeySettingsInfo(key);
+
+        /// <summary>The sign-in as the page's left tips show it.</summary>
+        public Newtonsoft.Json.Linq.JObject GetLeftTipJson() => new Newtonsoft.Json.Linq.JObject
+        {
+            ["ID"] = ID, ["SiteId"] = SiteId, ["UserID"] = UserID, ["State"] = State, ["StateName"] = StateName
+        };
     }
 
     /// <summary>The site's settings by key (as the chat server sends them at sign-in); "" when unset.</summary>
@@ -89,6 +153,9 @@ namespace EllaTec.Codes.Model.Mod
     {
         public Dictionary<EnumSwtSettingParaKey, string> Values = new Dictionary<EnumSwtSettingParaKey, string>();
         public string GetSwtKeySettingsInfo(EnumSwtSettingParaKey key) => Values.TryGetValue(key, out string value) ? value : "";
+        /// <summary>Message-count thresholds (visitor, operator) of the chat grades, best first.</summary>
+        public int HistoryChatType_JiJiaVisitor, HistoryChatType_JiJiaOperator, HistoryChatType_JiaoHaoVisitor, HistoryChatType_JiaoHaoOperator,
+            HistoryChatType_YiBanVisitor, HistoryChatType_YiBanOperator;
     }
 
     public class ModSwtVisitorInfo
@@ -100,12 +167,43 @@ namespace EllaTec.Codes.Model.Mod
         public string VisitorID = "";
         public string SearchKey = "";
         public string FromLink = "";
+        public string CName = "";
+        public string AdminNote = "";
+        public string Info0 = "";
+        public string IP = "";
+        public bool IsEmpty() => string.IsNullOrEmpty(VisitorID);
+        public string AsKey() => VisitorID;
+        public string GetAdminNoteWithCName() => CName + AdminNote;
+    }
+
+    /// <summary>One page of the visitor's trail.</summary>
+    public class ModSwtTrackInfo
+    {
+        public string TrackText, Explain, PageReferrer, PageTitle, SearchKey, SearchUrl, ReferTitle;
+    }
+
+    /// <summary>The functions the sign-in is authorised for.</summary>
+    public class ModSwtFunctionAuthList : List<EnumSwtFunctionAuth>
+    {
+        public bool IsAuth(EnumSwtFunctionAuth auth) => Contains(auth);
+    }
+
+    public class ModVisitorArchivesItem
+    {
+        public string VisitorID = "";
+        public string Remark = "";
     }
 
     public class ModSwtLoginResult
     {
         public int InviteInterval;
         public int MobileInviteInterval;
+        public bool IsResultOK;
+        public string Result = "";
+        public string ResultErrorMsg = "";
+        /// <summary>Comma-wrapped list of the server kinds the sign-in serves (",1,2,").</summary>
+        public string ServerKinds = "";
+        public List<string> OwnerDomains = new List<string>();
     }
 
     public class ModSwtOperatorStatesItem
@@ -126,6 +224,7 @@ namespace EllaTec.Codes.Model.Mod
         public EnumBdtgSourceType SourceType;
         public string Xst = "";
         public string BaiduUID = "";
+        public string XstNotice = "";
     }
 
     public class ModByteDanceTuiGuangInfo
@@ -220,5 +319,11 @@ namespace EllaTec.Codes.Model.Enum
     }
 
     /// <summary>Operator rights checked by the chat tree (double-click actions).</summary>
-    public enum EnumOperatorPurview { k13 = 13, k46 = 46, k49 = 49 }
+    public enum EnumOperatorPurview { k13 = 13, k20 = 20, k46 = 46, k49 = 49 }
+    public enum EnumOperatorState { Visiting, Free, LeaveMsg }
+    public enum EnumSwtFunctionAuth { WeiBo, QuickApp, WeiXinXiaoChengXu, BaiDuXiaoChengXu, Robot, TouTiaoDouYinXiaoChengXu }
+    public enum EnumSwtNoticeMsgType { NewVisitors }
+    public enum EnumWechatMsgtype { text, image, voice, video, location }
+    public enum EnumDouyinChatMessageType { dy_message }
+    public enum EnumKuaishouChatMessageType { Text }
 }

@@ -10,7 +10,7 @@ using EllaTec.Codes.Pool;
 
 namespace EllaTec.Codes.Common
 {
-    public static class VersionUpdateUtil
+    public static partial class VersionUpdateUtil
     {
         /// <summary>True when the update server offers a newer version than this one; false when it can't be asked.</summary>
         public static bool VerifyNeedUpdate()
@@ -34,7 +34,7 @@ namespace EllaTec.Codes.Common
     public partial class CommonTask
     {
         public static bool IsStart;
-        public static frmMain MainForm;
+        public static frmMain MainWindow;
     }
 }
 

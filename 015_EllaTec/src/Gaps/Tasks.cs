@@ -17,12 +17,13 @@ namespace EllaTec.Codes.Common
     {
         private static Timer guestsWaitTimeoutAutoReplyTimer;
 
-        /// <summary>Starts the background tasks: the waiting-visitor auto reply runs every 3 seconds while IsStart.</summary>
+        /// <summary>Starts the background tasks while IsStart: the waiting-visitor auto reply every 3 seconds and the common tick's loop.</summary>
         public static void InitTask(frmMain form)
         {
-            MainForm = form;
+            MainWindow = form;
             IsStart = true;
             guestsWaitTimeoutAutoReplyTimer = new Timer(o => { if (IsStart) GuestsWaitTimeoutAutoReplyTask(o); }, null, 3000, 3000);
+            StartCommonTick();
         }
 
         /// <summary>Puts the changed chat back in the chat pool.</summary>
@@ -64,7 +65,7 @@ namespace EllaTec.Codes.Common
 namespace EllaTec.Codes.Dal
 {
     /// <summary>Messages to the chat server over the agent socket.</summary>
-    public static class DaoSwtServer
+    public static partial class DaoSwtServer
     {
         /// <summary>Sends an operator message of a chat; false (with the reason) when the chat server can't be reached.</summary>
         public static bool SendMsgToSwt(ModSwtPoolSyncItem swtItem, string sessionId, ref string content, object msgItem, bool isRobot, out string sendContent, out string errorMsg, out string swtMsgId)
@@ -111,7 +112,7 @@ namespace EllaTec.Codes.Dal
     public static class DaoWkbServer { public static void SendMessage(JObject msg) => TGServerPost.Post("wkb", TGServerPost.Json(msg)); }
     public static class DaoBDTTServer { public static void SendMessage(JObject msg) => TGServerPost.Post("bdtt", TGServerPost.Json(msg)); }
     public static class DaoBdmaServer { public static void SendMessage(JObject msg) => TGServerPost.Post("bdma", TGServerPost.Json(msg)); }
-    public static class DaoBdtgServer { public static void SendMessageTask(object msg) => TGServerPost.Post("bdtg", TGServerPost.Json(msg)); }
+    public static partial class DaoBdtgServer { public static void SendMessageTask(object msg) => TGServerPost.Post("bdtg", TGServerPost.Json(msg)); }
     public static class DaoByteDanceServer { public static void SendMessageTask(object msg) => TGServerPost.Post("bytedance", TGServerPost.Json(msg)); }
     public static class DaoShenMaTGServer { public static void SendMessageTask(object msg) => TGServerPost.Post("shenma", TGServerPost.Json(msg)); }
 
@@ -128,5 +129,5 @@ namespace EllaTec.Codes.Dal
                 ["uid"] = uid, ["sid"] = sid, ["msgkind"] = msgKind, ["swtmsgid"] = swtMsgId, ["content"] = content }));
     }
 
-    public static class DaoRobot { public static void SendRobotMsg(JObject msg) => TGServerPost.Post("robot", TGServerPost.Json(msg)); }
+    public static partial class DaoRobot { public static void SendRobotMsg(JObject msg) => TGServerPost.Post("robot", TGServerPost.Json(msg)); }
 }

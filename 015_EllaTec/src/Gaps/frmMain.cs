@@ -32,6 +32,16 @@ namespace EllaTec
 
         private void DisplayDebugForm() => ShowDevTools();
 
+        /// <summary>Shows the window restored and in front (from any thread).</summary>
+        public void ShowForm() => Invoke((Action)RestoreAndActivateWindow);
+
+        /// <summary>Runs a page script; isAsync false waits on the window's thread until it has run.</summary>
+        public void ExecuteJavascript(string code, bool isAsync)
+        {
+            if (isAsync || !InvokeRequired) ExecuteJavascript(code);
+            else Invoke((Action)(() => ExecuteJavascript(code)));
+        }
+
         /// <summary>Redraws the page's chat panels.</summary>
         private void ReSetPanelItem() => ExecuteJavascript("javascript:ReSetPanelItem();");
 
