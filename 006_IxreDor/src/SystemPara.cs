@@ -2,7 +2,7 @@ using System.Net.Sockets;
 
 namespace IxreDor
 {
-    public class SystemPara
+    public partial class SystemPara
     {
         //微推机器人API地址
         public static string WTBotUrl = "http://wtbot.example/api";

@@ -161,5 +161,25 @@ namespace IxreDor.Tests
                 Assert.Contains("','2',", line);
             }
         }
+
+        [Fact]
+        public void SetBindInfoBLL_getGuid_SendsGuidToFastPubFrame()
+        {
+            using (var form = NewForm())
+            {
+                form.PageCall("SetBindInfoBLL.getGuid()");
+                Assert.Contains(form.Chromium.ScriptLog, l => System.Text.RegularExpressions.Regex.IsMatch(l, "^FastPub> ResultSuccess\\(\"[0-9a-f-]{36}\"\\)$"));
+            }
+        }
+
+        [Fact]
+        public void Setting_Setbetting_ServerDown_CallsBackFalse()
+        {
+            using (var form = NewForm())
+            {
+                form.PageCall("Setting.Setbetting(\"{}\")");
+                Assert.True(WaitFor(form, "executePendingJSCallback({\"task\":\"Setbetting\",\"result\":\"false\"}"));
+            }
+        }
     }
 }

@@ -7,9 +7,11 @@ namespace IxreDor.Common
     /// <summary>
     /// 公共变量：TalleRel 的 PublicClass（数据路径、建库）加上本程序读写的站点状态（written from its callers）
     /// </summary>
-    public class PublicClass : TalleRel.Common.PublicClass
+    public partial class PublicClass : TalleRel.Common.PublicClass
     {
         public static string currentSiteId;
+        /// <summary>本程序的三个库文件名（TalleRel 的同名字段是 TalleRel 自己的库名，CheckDbFile 按它补 TalleRel 通讯录库的表）</summary>
+        public static new string chatAndMsgDbFileName, clientsDbFileName;
         public static string customsMassDbFileName;
         public static string swtHistoryDBPw;
         public static string IsSuccessOpenFunction;

@@ -1,4 +1,4 @@
-// Members the page objects RedPacketReply, RemarkBLL and ArchiveBLL call that no file holds, written from their callers.
+// Members the page objects RedPacketReply, RemarkBLL, ArchiveBLL and SetBindInfoBLL call that no file holds, written from their callers.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,6 +17,40 @@ namespace IxreDor.Common
             using (var client = new WebClient { Encoding = Encoding.UTF8 })
                 return client.DownloadString(url);
         }
+    }
+
+    /// <summary>页面函数名（SetBindInfoBLL 注册的名字同 TalleRel 的 SetBindInfoBLL）</summary>
+    public static class JSFunctionName
+    {
+        public const string Function_SetBindInfo = "setBindInfo";
+        public const string Function_InitBindInfoFrm = "InitBindInfoFrm";
+        public const string Function_DeleteBindInfo = "deleteBindInfo";
+        public const string Function_GetGuid = "getGuid";
+        public const string Function_ResultSuccess = WXAPIAccessRequest.ENUM.JSMethodName.Function_ResultSuccess;
+    }
+
+    /// <summary>页面的框架名和回调函数名</summary>
+    public class WXAPIAccessRequest
+    {
+        public class ENUM
+        {
+            public static class JSName
+            {
+                public const string FrameName_FastPub = "FastPub";
+            }
+
+            public static class JSMethodName
+            {
+                public const string Function_ResultSuccess = "ResultSuccess";
+                public const string Function_ResultFail = "ResultFail";
+            }
+        }
+    }
+
+    /// <summary>页面方法调用脚本：method(arg1,arg2…)，参数原样（调用方已转成脚本值）</summary>
+    public static class JSExecuteUtil
+    {
+        public static string Org_ExecuteMethod(string method, params string[] args) => method + "(" + string.Join(",", args) + ")";
     }
 
     /// <summary>页面框架名</summary>

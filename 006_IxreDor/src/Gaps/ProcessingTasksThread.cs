@@ -28,6 +28,10 @@ namespace IxreDor.BusinessLogic
             { "setRedmessage", m => RedPacketReply.SetSetRedMessageServer(m.Para, out _) },
             { "deleteRedInfo", m => RedPacketReply.SetDeleteRedInfoServer(m.Para, out _) },
             { "InitRedPacketInfoFrm", m => RedPacketReply.InitReplyInfoFrmServer() },
+            // Getbetting has no server call: it hands the page the settings the start check (quickpara) or Setbetting stored.
+            { "Getbetting", m => PublicClass.quickpara },
+            { "Setbetting", m => Setting.SetbettingServer(m.Para) },
+            { "SetDoMainUrl", m => Setting.SetDoMainUrlServer(m.Para) },
         };
 
         public void StartThread()

@@ -41,6 +41,8 @@ namespace IxreDor
             this.GlobalObject.Add("RemarkBLL", new RemarkBLL(this));
             this.GlobalObject.Add("SetEnvironmentPictures", new SetEnvironmentPictures(this));
             this.GlobalObject.Add("ArchiveBLL", new ArchiveBLL(this));
+            this.GlobalObject.Add("SetBindInfoBLL", new SetBindInfoBLL(this));
+            this.GlobalObject.Add("Setting", new Setting(this));
 
             this.GlobalObject.AddFunction("GetAuthMaxTime").Execute += GetAuthMaxTime;
             this.GlobalObject.AddFunction("IsDebug").Execute += IsDebug;
