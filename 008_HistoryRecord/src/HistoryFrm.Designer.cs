@@ -60,6 +60,8 @@ namespace HistoryRecord
             GlobalObject.Add("SetCommonReportBLL", new BusinessLogic.HistoryRecord.SetCommonReportBLL(this, _iDal));
             GlobalObject.Add("SetCutomerInfoBLL", new BusinessLogic.HistoryRecord.SetCutomerInfoBLL(this, _iDal));
             GlobalObject.Add("SetDisplayColumnBLL", new BusinessLogic.SetDisplayColumnBLL(this, _iDal));
+            GlobalObject.Add("ExportFrmBLL", new BusinessLogic.ExportFrmBLL(this, _iDal));
+            GlobalObject.Add("HistoryDetailInfoBLL", new BusinessLogic.HistoryRecord.HistoryDetailInfoBLL(this, _iDal));
         }
     }
 }

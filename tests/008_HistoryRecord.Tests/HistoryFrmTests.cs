@@ -166,4 +166,43 @@ public class HistoryFrmTests
             Assert.Equal(new[] { 0, 1 }, items.Select(t => (int)t["checked"]).ToArray());
         }
     }
+
+    [Fact]
+    public void DetailPaneLinks_AddedLinkIsListedAndDeletedLinkIsGone()
+    {
+        using (var form = NewForm())
+        {
+            string name = "L" + Guid.NewGuid().ToString("N");
+            form.PageCall("HistoryDetailInfoBLL.ADDLINK(" + JsonConvert.SerializeObject(JsonConvert.SerializeObject(new { Link = "http%3A%2F%2Fs.example%2F%3Fq%3D", Name = name })) + ")");
+            form.PageCall("HistoryDetailInfoBLL.COLLECT_DATA_ONCLICK()");
+            Assert.Contains("{\"Name\":\"" + name + "\",\"Link\":\"http://s.example/?q=\"}", WaitLog(form, "main> LinkList("));
+            form.PageCall("HistoryDetailInfoBLL.DELETE_DATA_ONCLICK(" + JsonConvert.SerializeObject(JsonConvert.SerializeObject(new { Link = "http://s.example/?q=", Name = name })) + ")");
+            form.PageCall("HistoryDetailInfoBLL.COLLECT_DATA_ONCLICK()");
+            Assert.Single(form.Chromium.ScriptLog.Where(l => l.StartsWith("main> LinkList(") && l.Contains(name)));
+        }
+    }
+
+    [Fact]
+    public void WorkbookWW_WritesTheDefaultReportsColumnsOfTheGivenRows()
+    {
+        using (var form = NewForm())
+        {
+            WriteReports("[{\"id\":5,\"name\":\"R5\",\"isDefault\":true,\"ColumnList\":[{\"name\":\"cid\",\"order\":1,\"visible\":true},{\"name\":\"cname\",\"order\":2,\"visible\":true}]}]");
+            PublicData.Instance.DefaultReportName = "R5";
+            AutoMapper.Mapper.Reset();
+            AutoMapper.Mapper.Initialize(cfg => cfg.CreateMap<HistoryRecord.Model.SqliteModel.Chart.V_visitors, HistoryRecord.Model.Dtos.V_visitorsOutputDto>());
+            var bll = (HistoryRecord.BusinessLogic.ExportFrmBLL)Activator.CreateInstance(typeof(HistoryRecord.BusinessLogic.ExportFrmBLL),
+                System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, new object[] { form, new Dal() }, null);
+            var helper = new NPOIHelper { SaveFile = Dir + "export.xls" };
+            var rows = new System.Collections.Generic.List<HistoryRecord.Model.SqliteModel.Chart.V_visitors> { new HistoryRecord.Model.SqliteModel.Chart.V_visitors { id = 7, cid = "c7", cname = "Ann" } };
+            Assert.True(bll.WorkbookWW(helper, rows, "2024-01-01", "2024-01-02", 0, false).Result);
+            helper.SaveAsFile();
+            using (var file = File.OpenRead(Dir + "export.xls"))
+            {
+                var sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(file).GetSheet("Sheet1");
+                Assert.Equal("时间范围:2024-01-01 - 2024-01-02", sheet.GetRow(1).GetCell(0).StringCellValue);
+                Assert.Equal(new[] { "cid", "cname", "c7", "Ann" }, new[] { sheet.GetRow(2).GetCell(0), sheet.GetRow(2).GetCell(1), sheet.GetRow(3).GetCell(0), sheet.GetRow(3).GetCell(1) }.Select(c => c.StringCellValue).ToArray());
+            }
+        }
+    }
 }

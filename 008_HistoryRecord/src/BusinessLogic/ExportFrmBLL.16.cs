@@ -30,16 +30,16 @@ namespace HistoryRecord.BusinessLogic
                 // report type and filtered to those that are not fixed-hidden and are shown on the
                 // chat page.
                 var voList = Mapper.Map<List<V_visitors>, List<V_visitorsOutputDto>>(vList);
-                var columns = GetDisplayNameByReportType(_global.nowReportType);
+                var columns = GetDisplayNameByReportType(PublicData.Instance.DefaultReportName);
 
                 int k = 0, row = 0;
                 //行0 
                 k++;
-                poiHelper.SetCellValue(sheetName + k.ToString(), 0, 0, "聊天记录聚合 ");
+                poiHelper.WriteToCell(sheetName + k.ToString(), 0, 0, "聊天记录聚合 ");
                 // When either bound is missing, the range cell is written as an empty string
                 // instead of a partial range.
-                if (!string.IsNullOrEmpty(sTime) && !string.IsNullOrEmpty(eTime)) poiHelper.SetCellValue(sheetName + k.ToString(), 1, 0, $"时间范围:{ sTime } - { eTime }");
-                else poiHelper.SetCellValue(sheetName + k.ToString(), 1, 0, "");
+                if (!string.IsNullOrEmpty(sTime) && !string.IsNullOrEmpty(eTime)) poiHelper.WriteToCell(sheetName + k.ToString(), 1, 0, $"时间范围:{ sTime } - { eTime }");
+                else poiHelper.WriteToCell(sheetName + k.ToString(), 1, 0, "");
                 //行2
                 foreach (var item in voList)
                 {
@@ -55,7 +55,7 @@ namespace HistoryRecord.BusinessLogic
                     {
                         row = 0;
                         int columnIndex = 0;
-                        var columnsOrder = columns.Where(l => !l.IsFixedHide && l.IsShowInChatPage);
+                        var columnsOrder = columns.Where(l => !l.hide && l.visible);
                         foreach (var l in columnsOrder)
                         {
                             try
@@ -64,7 +64,7 @@ namespace HistoryRecord.BusinessLogic
                                 // header cell stays blank and later headers keep their positions.
                                 if (l != null)
                                 {
-                                    poiHelper.SetCellValue(sheetName + k.ToString(), 2, columnIndex, l.PageFieldDescribe);
+                                    poiHelper.WriteToCell(sheetName + k.ToString(), 2, columnIndex, l.title);
                                 }
                                 columnIndex++;
                             }
@@ -75,17 +75,17 @@ namespace HistoryRecord.BusinessLogic
                                 logger.Error("设置表头错误", ex);
                             }
                         }
-                        poiHelper.SetCellValue(sheetName + k.ToString(), 15);
+                        poiHelper.SetDefaultColumnWidth(sheetName + k.ToString(), 15);
                     }
                     //明细
                     int columnCount = 0;
                     string columnText = "";
-                    var columnsForEach = columns.Where(l => !l.IsFixedHide && l.IsShowInChatPage);
+                    var columnsForEach = columns.Where(l => !l.hide && l.visible);
                     foreach (var l in columnsForEach)
                     {
                         // If PropertyName has no matching property, the call throws. The outer
                         // catch then ends the whole export and returns false.
-                        var columnValue = item.GetType().GetProperty(l.PropertyName).GetValue(item, null);
+                        var columnValue = item.GetType().GetProperty(l.field).GetValue(item, null);
                         if (columnValue != null)
                         {
                             columnText = columnValue.ToString();
@@ -93,7 +93,7 @@ namespace HistoryRecord.BusinessLogic
                             // title, the date range and the headers. The first visitor (row 0)
                             // lands on row 3. A null property value leaves its cell empty, but the
                             // column still advances.
-                            poiHelper.SetCellValue(sheetName + k.ToString(), row + 3, columnCount, columnText);
+                            poiHelper.WriteToCell(sheetName + k.ToString(), row + 3, columnCount, columnText);
                         }
                         columnCount++;
                     }
@@ -147,11 +147,11 @@ namespace HistoryRecord.BusinessLogic
                                 {
                                     continue;
                                 }
-                                poiHelper.SetCellValue(sheetName + k.ToString(), row + 3, 0, chat.talkTime.ToString("yyyy-MM-dd HH:mm:ss"));
-                                poiHelper.SetCellValue(sheetName + k.ToString(), row + 3, 1, msgDirection);
+                                poiHelper.WriteToCell(sheetName + k.ToString(), row + 3, 0, chat.talkTime.ToString("yyyy-MM-dd HH:mm:ss"));
+                                poiHelper.WriteToCell(sheetName + k.ToString(), row + 3, 1, msgDirection);
 
                                 string talkContent = chat.talkContent;
-                                poiHelper.SetCellValue(sheetName + k.ToString(), row + 3, 2, string.IsNullOrEmpty(talkContent) ? "无数据" : talkContent);
+                                poiHelper.WriteToCell(sheetName + k.ToString(), row + 3, 2, string.IsNullOrEmpty(talkContent) ? "无数据" : talkContent);
                                 row++;
                             }
                         }
@@ -203,13 +203,13 @@ namespace HistoryRecord.BusinessLogic
                             {
                                 // The merged chat cell goes in the first column after the last
                                 // visitor column, which is the value columnCount reached above.
-                                poiHelper.SetCellValue(sheetName + k.ToString(), row + 3, columnCount, chatStr);
+                                poiHelper.WriteToCell(sheetName + k.ToString(), row + 3, columnCount, chatStr);
                             }
                             catch (Exception ex)
                             {
                                 // If writing the merged text throws, the cell is written as empty
                                 // and the export continues.
-                                poiHelper.SetCellValue(sheetName + k.ToString(), row + 3, columnCount, "");
+                                poiHelper.WriteToCell(sheetName + k.ToString(), row + 3, columnCount, "");
                             }
                         }
                     }

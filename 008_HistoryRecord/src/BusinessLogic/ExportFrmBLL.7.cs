@@ -22,6 +22,7 @@ namespace HistoryRecord.BusinessLogic
 {
     public partial class ExportFrmBLL : Net.HtmlUI.ChromiumCore.JSObject
     {
+#if EXPORT_OTHER_VERSION // called by nothing; another version's revisit column (ICTools language resources, EqualsEx)
         /// <summary>
         /// Fills one revisit column cell from the visitor's lasttime value; any failure is logged
         /// and the cell is left unwritten.
@@ -66,6 +67,7 @@ namespace HistoryRecord.BusinessLogic
             }
 
         }
+#endif
         /// <summary>
         /// 根据拟生成的表格/报表类型
         /// 返回具体的报表的表头
@@ -81,7 +83,7 @@ namespace HistoryRecord.BusinessLogic
                 List<ReportXMLModel> allReport = ComReportConfig.GetAllReport();
                 // If no report matches reportName, isExist is null and the loop below throws; the
                 // catch then returns an empty list.
-                ReportXMLModel isExist = allReport.Where(a => a.ReportType == reportName).FirstOrDefault();
+                ReportXMLModel isExist = allReport.Where(a => a.name == reportName).FirstOrDefault();
 
                 PropertyInfo[] infoArray = typeof(V_visitors).GetProperties();
                 foreach (Colunm item in isExist.ColumnList)

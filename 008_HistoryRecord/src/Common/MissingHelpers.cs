@@ -95,6 +95,7 @@ namespace HistoryRecord.Common
     public static class StringExtensions
     {
         public static bool isNullOrEmpty(this string s) => string.IsNullOrEmpty(s);
+        public static bool IsEmpty(this string s) => string.IsNullOrEmpty(s);
         public static int Int32(this string s) => Convert.ToInt32(s);
     }
 }
@@ -172,5 +173,38 @@ namespace HistoryRecord.Common
     {
         public static void WriteLogForDay(string s) => Logger.AddLogOneDay(s);
         public static void WriteLogForDay(string s, System.Exception ex) => Logger.AddLogOneDay(s + " : " + ex);
+    }
+}
+
+namespace HistoryRecord.BusinessLogic.HistoryRecord
+{
+    /// <summary>The detail pane's names for running a page script and logging a handler's failure.</summary>
+    internal static class HistoryPublicMethod
+    {
+        public static void ExecuteJavascript(string function, HistoryFrm form) => Common.PublicClass.ExecuteJS(function, form);
+    }
+
+    internal static class LogUtility
+    {
+        public static void WriteExceptionLog(string where, System.Exception ex) => Logger.debug(where, ex);
+    }
+}
+
+namespace HistoryRecord.Common
+{
+    /// <summary>Table queries the export runs: the visitors view, filtered by the caller's where clause.</summary>
+    public static class ConstTableName
+    {
+        public const string Sqlite_V_visitors = ManyDBSql.V_visitors_select;
+    }
+
+    public static class EnumerableExtensions
+    {
+        /// <summary>Keeps the first item of each key, in order.</summary>
+        public static System.Collections.Generic.IEnumerable<T> DistinctBy<T, TKey>(this System.Collections.Generic.IEnumerable<T> items, System.Func<T, TKey> key)
+        {
+            var seen = new System.Collections.Generic.HashSet<TKey>();
+            foreach (var item in items) if (seen.Add(key(item))) yield return item;
+        }
     }
 }

@@ -7,6 +7,12 @@ namespace HistoryRecord
     public class ChatWords
     {
         public string name { get; set; }
+        public string TYPEINFO { get; set; }
+        public string sessionId { get; set; }
+        public string talkContent { get; set; }
+        public DateTime talkTime { get; set; }
+        public int talkContentType { get; set; }
+        public string msgDirection { get; set; }
     }
     public class VisitorInfo { }
     public class BaiDuAppKey { }

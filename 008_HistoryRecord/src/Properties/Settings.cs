@@ -16,5 +16,13 @@ namespace HistoryRecord.Properties
             get => (StringCollection)this[nameof(DynamicCols)] ?? new StringCollection();
             set => this[nameof(DynamicCols)] = value;
         }
+
+        /// <summary>The chat detail pane's search links, each "link,name".</summary>
+        [UserScopedSetting]
+        public StringCollection SearchLinkList
+        {
+            get => (StringCollection)this[nameof(SearchLinkList)] ?? (StringCollection)(this[nameof(SearchLinkList)] = new StringCollection());
+            set => this[nameof(SearchLinkList)] = value;
+        }
     }
 }

@@ -19,6 +19,7 @@ namespace HistoryRecord.BusinessLogic.HistoryRecord
 {
     internal partial class HistoryDetailInfoBLL : JSObject
     {
+#if DETAIL_OTHER_PROGRAM // its one caller, ExecuteMaliceSearchSettingFunction (.12), is another program's malice analysis
         /// <summary>保存恶意访客搜索setting到配置文件</summary>
         /// <param name="setting"></param>
         private void SaveSearchMaliceSetting(RightClickAnalysisMaliceVisitorModel setting)
@@ -51,6 +52,7 @@ namespace HistoryRecord.BusinessLogic.HistoryRecord
                 LogUtility.WriteExceptionLog("SaveSearchMaliceSetting", ex);
             }
         }
+#endif
 
         private void DeleteLink(object sender, CfrV8HandlerExecuteEventArgs e)
         {

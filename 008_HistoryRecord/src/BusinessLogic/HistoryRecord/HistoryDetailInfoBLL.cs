@@ -1,4 +1,4 @@
-using System;
+﻿using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,7 +19,7 @@ namespace HistoryRecord.BusinessLogic.HistoryRecord
     internal partial class HistoryDetailInfoBLL : JSObject
     {
         //存与客户端的接口
-        private object pForm;
+        private HistoryFrm pForm;
 
 
         //存接口
@@ -42,16 +42,18 @@ namespace HistoryRecord.BusinessLogic.HistoryRecord
             AddFunction("RECOVERY_DATA_ONCLICK").Execute += RecoverLink;
             //收藏
             AddFunction("COLLECT_DATA_ONCLICK").Execute += GetLink;
+#if DETAIL_OTHER_PROGRAM // GetDetailsInformation/GetStudyWord query another program's search-history service (IServicesOfData, QueryOperationApi); AnalaysisMaliceVisitorClick stands nowhere
             //获取历史搜索数据
             AddFunction("getSearchData").Execute += GetDetailsInformation;
             //恶意跳转点击
             AddFunction("AnalaysisMaliceVisitor").Execute += AnalaysisMaliceVisitorClick;
             //获取替换自定义搜索数据
             AddFunction("getStudyWord").Execute += GetStudyWord;
+#endif
             //批量关键词
             AddFunction("getBatchDictionaryData").Execute += BatchKeyWord;
             //调用分词
-            AddFunction("input").Execute += GetSegmentWord;
+            AddFunction("input").Execute += ObtainSentenceInfo;
         }
 
 #if DETAIL_OTHER_VERSION // other version of GetSegmentWord/SegmentWord/GetHtmlForInformationDetails; HistoryDetailInfoBLL.5 and .8 hold the built ones
@@ -83,6 +85,7 @@ namespace HistoryRecord.BusinessLogic.HistoryRecord
             return jsonResult;
         }
 #endif
+#if DETAIL_OTHER_PROGRAM // another program's search-history service (IServicesOfData, QueryOperationApi, Global)
         /// <summary>
         /// 获取替换自定义搜索数据
         /// </summary>
@@ -98,6 +101,7 @@ namespace HistoryRecord.BusinessLogic.HistoryRecord
             //发送替换新数据
             e.Arguments[0].ExecuteFunction(null, new[] { CfrV8Value.CreateString(listGetSearchHistory.ToJsonWithCamelCase(true)) });
         });
+#endif
 
         private ChatWords MakeHistoryChathtml(ChatWords item)
         {
@@ -156,6 +160,7 @@ namespace HistoryRecord.BusinessLogic.HistoryRecord
         {
         });
 
+#if DETAIL_OTHER_PROGRAM // another program's malice-click server API (Cheat, ApiAddress) and search-history service
         private async Task<HistoryFromInfo_json_output> GetMaliceClickInformation(string ip, string cid, bool byip,string queryIdByCidOrIp)
         {
             // The service takes a list, so the single query is sent as a one-element list.
@@ -179,6 +184,7 @@ namespace HistoryRecord.BusinessLogic.HistoryRecord
             //发送替换新数据
             e.Arguments[e.Arguments.Length - 1].ExecuteFunction(null, new[] { CfrV8Value.CreateString(listGetSearchHistory.ToJsonWithCamelCase(true)) });
         });
+#endif
 
 #if DETAIL_OTHER_VERSION // other version of GetSegmentWord/SegmentWord/GetHtmlForInformationDetails; HistoryDetailInfoBLL.5 and .8 hold the built ones
         /// <summary>

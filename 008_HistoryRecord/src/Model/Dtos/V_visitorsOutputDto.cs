@@ -15,6 +15,14 @@ namespace HistoryRecord.Model.Dtos
     {
         #region Property
 
+        /// <summary>Ad-platform chat ids and names, the chat session and its platform, read by the Excel export.</summary>
+        public string AssistantId { get; set; }
+        public string UserId { get; set; }
+        public string AssistantName { get; set; }
+        public string UserName { get; set; }
+        public string SessionId { get; set; }
+        public string WechatType { get; set; }
+
         /// <summary>
         /// 上次回访时间
         /// </summary>	 

@@ -6,5 +6,7 @@ namespace HistoryRecord.Model.SqliteModel.Chart
     public class V_visitors
     {
         public int id { get; set; }
+        public string cid { get; set; }
+        public string cname { get; set; }
     }
 }
