@@ -191,7 +191,8 @@ namespace Net.HtmlUI.ChromiumCore
 
         public CfxBrowser GetBrowser() => Browser;
         public void LoadUrl(string url) { Url = url; address.Text = url ?? ""; }
-        public void ExecuteJavascript(string code) => Browser.MainFrame.ExecuteJavaScript(code);
+        /// <summary>Runs a script in the main frame; true once it is handed to the page.</summary>
+        public bool ExecuteJavascript(string code) { Browser.MainFrame.ExecuteJavaScript(code); return true; }
 
         public JSObject GlobalObjectForFrame(string frameName)
         {
@@ -212,7 +213,7 @@ namespace Net.HtmlUI.ChromiumCore
             else log.AppendText(line + Environment.NewLine);
         }
 
-        static readonly Regex CallPattern = new Regex(@"^\s*([\w$.]+)\s*\((.*)\)\s*;?\s*$", RegexOptions.Singleline);
+        static readonly Regex CallPattern = new Regex(@"^\s*([\w$.\[\]:]+)\s*\((.*)\)\s*;?\s*$", RegexOptions.Singleline);
 
         /// <summary>Runs a page call `name(args)`, `object.name(args)` or `frame:object.name(args)`; returns its return value.</summary>
         public object PageCall(string call)

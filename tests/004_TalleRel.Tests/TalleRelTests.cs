@@ -27,6 +27,15 @@ namespace TalleRel.Tests
             Assert.Contains("复制成功", Log(form));
         }
 
+        /// <summary>The host bridge's functions stand under hidden names: the page reaches them by their markers.</summary>
+        [Fact]
+        public void HostBridge_MinimizeUnderItsHiddenName_MinimizesTheWindow()
+        {
+            var form = NewForm();
+            form.PageCall("ChromiumHostBridge.[str:13606]()");
+            Assert.Equal(System.Windows.Forms.FormWindowState.Minimized, form.WindowState);
+        }
+
         [Fact]
         public void Shell_CaptureImageWithoutUrl_ShowsParameterError()
         {

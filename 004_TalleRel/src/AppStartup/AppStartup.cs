@@ -17,3 +17,11 @@ namespace TextDecoding
         internal static object Decode(object value) => "[text:" + value + "]";
     }
 }
+
+namespace M4lY8ybBvAZZA8RQbV
+{
+    internal static class YPRSU5iZAlUygPAOLM
+    {
+        internal static void Warmup() { }
+    }
+}

@@ -243,7 +243,7 @@ namespace ChromiumHostBridge
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static bool ExecuteScript(object browser, object script)
         {
-            return ((Net.HtmlUI.ChromiumBrowser)browser).ExecuteJavascript((string)script);
+            return ((Net.HtmlUI.ChromiumCore.ChromiumBrowser)browser).ExecuteJavascript((string)script);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetExceptionMessage(object exception)

@@ -46,6 +46,7 @@ namespace TalleRel
             this.GlobalObject.Add("AnalysisDataBLL", new TalleRel.BusinessLogic.AnalysisDataBLL(this));
             this.GlobalObject.Add("JsFrmMainObject", new TalleRel.BusinessLogic.JsFrmMainObject(this));
             this.GlobalObject.Add("TaskScheduleBridge", new WebBridge.TaskScheduleBridge(this));
+            this.GlobalObject.Add("ChromiumHostBridge", new ChromiumHostBridge.JsBridge(this));
             PublicData.Instance.InitData.ProcessingTasks = new TalleRel.BusinessLogic.ProcessingTasksThread(); //创建处理缓存小程序线程对象
             PublicData.Instance.InitData.ProcessingTasks.pForm = this;
 

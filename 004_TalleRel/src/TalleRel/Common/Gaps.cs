@@ -87,6 +87,11 @@ namespace BrowserBridge
     partial class JsBridge { private static void InitializeObject(object instance) { } }
 }
 
+namespace ChromiumHostBridge
+{
+    partial class JsBridge { private static void InitializeJsObject(object instance) { } }
+}
+
 namespace HtmlBridge
 {
     internal partial class TaskBridge { private static void InitializeBridge(object instance) { } }
