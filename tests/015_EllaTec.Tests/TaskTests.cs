@@ -13,15 +13,15 @@ public class TaskTests
 {
     public TaskTests() => ErrorLog.LogFile = Path.Combine(Path.GetTempPath(), "015_EllaTec.Tests.log");
 
-    /// <summary>Connects the agent socket to a local chat-server stand-in; the task gives its first line.</summary>
-    static Task<string> ChatServer()
+    /// <summary>Connects the agent socket to a local chat-server stand-in; the task gives its first line (containing text).</summary>
+    static Task<string> ChatServer(string text = "")
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
         AsApplication.Init();
         AsApplication.AgentSock = new AgentSock("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
         Assert.True(AsApplication.AgentSock.Connect());
-        return Task.Run(() => { using (var c = listener.AcceptTcpClient()) { listener.Stop(); return new StreamReader(c.GetStream()).ReadLine(); } });
+        return Task.Run(() => { using (var c = listener.AcceptTcpClient()) { listener.Stop(); var r = new StreamReader(c.GetStream()); string l; while (!(l = r.ReadLine()).Contains(text)) { } return l; } });
     }
 
     static bool Logged(EllaTec.frmMain form, string text) { lock (form.Chromium.ScriptLog) return form.Chromium.ScriptLog.Exists(s => s.Contains(text)); }
@@ -98,5 +98,52 @@ public class TaskTests
             Assert.True(site.IsAutoLevelState);
         }
         finally { CommonTask.IsStart = false; WebRequest.DefaultWebProxy = proxy; }
+    }
+
+    /// <summary>A robot-hosted site's chat whose visitor has waited a minute for an answer; InitTask starts the loops.</summary>
+    static ModChatItem UnansweredRobotChat(string sessionId)
+    {
+        var site = Site();
+        site.SwtFunctionAuthList.Add(EnumSwtFunctionAuth.Robot);
+        site.RobotSettingInfo[EnumRobotSettingKey.RobotGlobalTrusteeship] = "1";
+        site.RobotSettingInfo[EnumRobotSettingKey.ToTrusteeshipKeFuNoAnswer] = "5";
+        site.RobotSettingInfo[EnumRobotSettingKey.NoAnswerRecv] = "An agent will answer soon";
+        var chat = new ModChatItem { SessionID = sessionId, SiteId = "s1", AppID = "s1", Operator = "op1", Status = EnumChatState.Chating };
+        chat.RobotHuaShuInfo.IsXiaoneng_MobileChange = true;
+        chat.MsgList.Add(new ModChatMsgItem { MsgID = "m3", MsgContent = "<b>When?</b>", MsgSource = EnumMsgSource.Visitor, MsgTime = DateTime.Now.AddMinutes(-1) });
+        AsApplication.ChatList.Add(chat);
+        CommonTask.InitTask(null);
+        return chat;
+    }
+
+    [Fact]
+    public void TuoguanRobot_UnansweredVisitorIsHandedToTheRobotAndGetsItsAnswer()
+    {
+        var line = ChatServer("We open at 9");
+        string asked = null;
+        SystemPara.SWT_TG_SERVER_HOST = EllaTecTests.Serve("{\"answers\":[{\"answer\":\"We open at 9\"}]}", b => asked = b);
+        var chat = UnansweredRobotChat("c3");
+        try
+        {
+            Assert.True(line.Wait(15000));
+            Assert.Contains("\\\"sessionid\\\":\\\"c3\\\"", line.Result);
+            Assert.Contains("\"text\":\"When?\"", asked);
+            Assert.True(chat.IsTuoGuanRobot);
+        }
+        finally { CommonTask.IsStart = false; }
+    }
+
+    [Fact]
+    public void TuoguanRobot_WithoutTheRobotServiceTheNoAnswerReplyIsSent()
+    {
+        var line = ChatServer("SendMsg");
+        SystemPara.SWT_TG_SERVER_HOST = "http://localhost:1";
+        UnansweredRobotChat("c4");
+        try
+        {
+            Assert.True(line.Wait(15000));
+            Assert.Contains("An agent will answer soon", line.Result);
+        }
+        finally { CommonTask.IsStart = false; }
     }
 }

@@ -29,6 +29,8 @@ namespace EllaTec.Codes
         public static DateTime GetDateTime_Now() => DateTime.Now;
         public static string Json(object value) => Newtonsoft.Json.JsonConvert.SerializeObject(value);
         public static string RemoveHtml(this string html) => System.Text.RegularExpressions.Regex.Replace(html ?? "", "<[^>]*>", "");
+        public static string RemoveHtmlTag(this string html) => RemoveHtml(html);
+        public static int ToIntZero(this object value) => ToInt(value);
 
         /// <summary>The first count integers of the text split by the separators (0 where missing or not a number).</summary>
         public static int[] ToIntArray(string value, int count, char[] separators)
@@ -58,6 +60,13 @@ namespace EllaTec.Codes
         public static JObject ToJObject(this string json, bool throwOnError)
         {
             try { return JObject.Parse(json); }
+            catch when (!throwOnError) { return null; }
+        }
+
+        /// <summary>Parses JSON text; null (or, with throwOnError, the parse error) when it isn't an array.</summary>
+        public static JArray ToJArray(this string json, bool throwOnError)
+        {
+            try { return JArray.Parse(json); }
             catch when (!throwOnError) { return null; }
         }
 

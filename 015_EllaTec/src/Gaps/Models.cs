@@ -169,6 +169,8 @@ namespace EllaTec.Codes.Model.Mod
         public string FromLink = "";
         public string CName = "";
         public string AdminNote = "";
+        /// <summary>The kind of source the visitor came from ("search" for a search engine).</summary>
+        public string SourceType = "";
         public string Info0 = "";
         public string IP = "";
         public bool IsEmpty() => string.IsNullOrEmpty(VisitorID);
@@ -260,7 +262,7 @@ namespace EllaTec.Codes.Model.Mod
     }
 
     /// <summary>The hosting robot's state of a chat (what it may send next).</summary>
-    public class ModRobotHuaShuItem
+    public partial class ModRobotHuaShuItem
     {
         public bool IsInputingSendMsg;
         public string PhoneNumber = "", WeChatNumber = "", WeChatCard = "";

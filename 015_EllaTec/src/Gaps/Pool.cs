@@ -28,6 +28,8 @@ namespace EllaTec.Codes.Pool
         public int SystemParaSetting_Double_Click_Action;
         public bool HideNoWordVisitor;
         public bool SystemParaSetting_Auto_Chat_ShowTip;
+        /// <summary>Hand every new chat of a robot-authorised sign-in to the hosting robot; keep sending the knowledge base's follow-up questions.</summary>
+        public bool SystemParaSetting_NewCHat_InTo_TuoGuan, SystemParaSetting_tuoguanrobot_knowledgequestionswitch;
         /// <summary>JSON of GuestsWaitTimeoutAutoReplySetting; Memory_ holds it parsed (null until the task first reads it).</summary>
         public string SystemParaSetting_GuestsWaitTimeoutAutoReply = "";
         public GuestsWaitTimeoutAutoReplySetting Memory_GuestsWaitTimeoutAutoReply;

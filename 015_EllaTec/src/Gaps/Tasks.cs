@@ -17,13 +17,14 @@ namespace EllaTec.Codes.Common
     {
         private static Timer guestsWaitTimeoutAutoReplyTimer;
 
-        /// <summary>Starts the background tasks while IsStart: the waiting-visitor auto reply every 3 seconds and the common tick's loop.</summary>
+        /// <summary>Starts the background tasks while IsStart: the waiting-visitor auto reply every 3 seconds, the common tick's loop and the hosting robot's loop.</summary>
         public static void InitTask(frmMain form)
         {
             MainWindow = form;
             IsStart = true;
             guestsWaitTimeoutAutoReplyTimer = new Timer(o => { if (IsStart) GuestsWaitTimeoutAutoReplyTask(o); }, null, 3000, 3000);
             StartCommonTick();
+            new Thread(SwtTask_TuoguanRobot) { IsBackground = true, Name = "TuoguanRobot" }.Start();
         }
 
         /// <summary>Puts the changed chat back in the chat pool.</summary>
@@ -99,9 +100,9 @@ namespace EllaTec.Codes.Dal
     /// <summary>Posts a message to an outside platform's server; logs and returns null when that fails.</summary>
     internal static class TGServerPost
     {
-        internal static string Post(string platform, string data)
+        internal static string Post(string platform, string data, string action = "sendmessage")
         {
-            try { return HttpUtil.SendHttpPost(SystemPara.SWT_TG_SERVER_HOST + "/api/" + platform + "/sendmessage", data); }
+            try { return HttpUtil.SendHttpPost(SystemPara.SWT_TG_SERVER_HOST + "/api/" + platform + "/" + action, data); }
             catch (Exception ex) { ErrorLog.AddErrorLog(ex, platform + ".SendMessage"); return null; }
         }
 
