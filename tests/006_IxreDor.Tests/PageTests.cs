@@ -181,5 +181,74 @@ namespace IxreDor.Tests
                 Assert.True(WaitFor(form, "executePendingJSCallback({\"task\":\"Setbetting\",\"result\":\"false\"}"));
             }
         }
+
+        [Fact]
+        public void ClientVisitBLL_GetCustomsMassSubDetial_SendsPageOfLocalVisitsAndTotal()
+        {
+            using (var form = NewForm())
+            {
+                TalleRel.Common.SystemPara.ErrorPath = Path.Combine(Path.GetTempPath(), "ixredor-" + Guid.NewGuid().ToString("N"));
+                PublicClass.currentSiteId = "t1";
+                PublicClass.customsMassDbFileName = PublicString.customsMassDbFileName;
+                string db = PublicClass.GetTordeLioDataPath("t1checkdata", PublicClass.customsMassDbFileName);
+                Directory.CreateDirectory(Path.GetDirectoryName(db));
+                using (var conn = new SQLiteConnection("Data Source=" + db))
+                {
+                    conn.Open();
+                    new SQLiteCommand("create table huifangrecord(id text, massid text, cid text, isopen text, opentime text, huifangtime text);" +
+                        "insert into huifangrecord values('h1','m1','c1','1','2024-01-02',''),('h2','m1','c2','1','2024-01-01',''),('h3','m2','c3','1','2024-01-03','');", conn).ExecuteNonQuery();
+                }
+                form.PageCall("ClientVisitBLL.GetCustomsMassSubDetial(\"{visitID:'m1',rows:1,SChpage:2}\")");
+                var line = form.Chromium.ScriptLog.Single(l => l.Contains("loadClentReportCount3("));
+                Assert.Contains("h2", line);
+                Assert.DoesNotContain("h1", line);
+                Assert.Contains("hhgjtatal, 2,hhhsow", line);
+            }
+        }
+
+        [Fact]
+        public void ClientVisitBLL_SaveBlackMenu_PostsSiteBlacklistAndCallsBack()
+        {
+            var port = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            port.Start();
+            int n = ((System.Net.IPEndPoint)port.LocalEndpoint).Port;
+            port.Stop();
+            using (var http = new System.Net.HttpListener())
+            using (var form = NewForm())
+            {
+                http.Prefixes.Add("http://127.0.0.1:" + n + "/");
+                http.Start();
+                string body = null, path = null;
+                http.BeginGetContext(ar =>
+                {
+                    var c = http.EndGetContext(ar);
+                    path = c.Request.Url.AbsolutePath;
+                    body = new StreamReader(c.Request.InputStream).ReadToEnd();
+                    var reply = System.Text.Encoding.UTF8.GetBytes("{\"success\":true}");
+                    c.Response.OutputStream.Write(reply, 0, reply.Length);
+                    c.Response.Close();
+                }, null);
+                PublicData.Instance.InitData.QuickApp_Server_URL = "http://127.0.0.1:" + n;
+                PublicClass.currentSiteId = "t1";
+                form.PageCall("ClientVisitBLL.SaveBlackMenu(\"{delay:'3',remark:'spam'}\")");
+                Assert.True(WaitFor(form, "executePendingJSCallback({\"task\":\"set_linkman_black_list\",\"result\":\"{\\\"success\\\":true"));
+                Assert.EndsWith("setBlackLists.action", path);
+                Assert.Equal("{\"site_id\":\"t1\",\"delay\":\"3\",\"remark\":\"spam\"}", body);
+            }
+        }
+
+        [Fact]
+        public void ClientVisitBLL_CheckSendTime_TipsOnlyWithinHalfHourOfLastSend()
+        {
+            using (var form = NewForm())
+            {
+                PublicClass.sendTime = DateTime.Now.AddMinutes(-40).ToString("yyyy-MM-dd HH:mm:ss");
+                form.PageCall("ClientVisitBLL.CheckSendTime()");
+                Assert.DoesNotContain(form.Chromium.ScriptLog, l => l.Contains("ShowAllowMassTips"));
+                PublicClass.sendTime = DateTime.Now.AddMinutes(-10).ToString("yyyy-MM-dd HH:mm:ss");
+                form.PageCall("ClientVisitBLL.CheckSendTime()");
+                Assert.Contains(form.Chromium.ScriptLog, l => l.Contains("ShowAllowMassTips('请在"));
+            }
+        }
     }
 }

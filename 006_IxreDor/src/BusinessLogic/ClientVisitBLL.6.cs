@@ -75,9 +75,7 @@ namespace IxreDor.BusinessLogic
                 reqModel1.webSiteID = IxreDor.Common.PublicData.Instance.InitData.WebSiteID;
                 reqModel1.conversationParams = param;
                 SetIBlackInfoModel reqModel = reqModel1;
-                // The request model is serialized and read back as SetParaResultModel, so only
-                // properties with matching names carry over.
-                return JsonConvert.DeserializeObject<SetParaResultModel>(JsonConvert.SerializeObject(reqModel));
+                return ServiceHelper.SetDeleteBlackInfoServer(reqModel);
             }
             catch (Exception ex)
             {

@@ -19,8 +19,6 @@ namespace IxreDor.BusinessLogic
         /// <summary>主窗体（构造时设置）</summary>
         internal static frmMain pForm;
 
-        // ClientVisitBLL.cs declares this too: whoever brings ClientVisitBLL.cs in drops this line.
-        private static string fristMassID;
 
         private static frmChat chat;
 
@@ -71,7 +69,7 @@ namespace IxreDor.BusinessLogic
     }
 
     /// <summary>程序设置：本地查询服务地址和密钥（exe 的 .config appSettings）</summary>
-    public class SettingClass
+    public partial class SettingClass
     {
         public static SettingClass Instance { get; } = new SettingClass();
         public SettingModel Setting { get; } = new SettingModel
@@ -80,7 +78,7 @@ namespace IxreDor.BusinessLogic
             LocalQueryUrl = ConfigurationManager.AppSettings["LocalQueryUrl"] ?? "http://localhost:8080",
         };
 
-        public class SettingModel
+        public partial class SettingModel
         {
             public string LR_Key { get; set; }
             public string LocalQueryUrl { get; set; }

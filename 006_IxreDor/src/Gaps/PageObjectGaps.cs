@@ -78,7 +78,10 @@ namespace IxreDor
 namespace IxreDor.Model.Jsons.GetParameter
 {
     /// <summary>取参数请求（TalleRel 的）</summary>
-    public class GetParameterRequestModel : TalleRel.Model.Jsons.GetParameter.GetParameterRequestModel { }
+    public class GetParameterRequestModel : TalleRel.Model.Jsons.GetParameter.GetParameterRequestModel
+    {
+        public string webSiteID { get; set; }
+    }
 }
 
 namespace IxreDor.BusinessLogic

@@ -32,6 +32,16 @@ namespace IxreDor.BusinessLogic
             { "Getbetting", m => PublicClass.quickpara },
             { "Setbetting", m => Setting.SetbettingServer(m.Para) },
             { "SetDoMainUrl", m => Setting.SetDoMainUrlServer(m.Para) },
+            { "GetCustomsMassInfo", m => ClientVisitBLL.InitCustomsMassInfo(m.Para) },
+            { "AddCustomsMassSnys", m => ClientVisitBLL.AddCustomsMassSnys(m.Para) },
+            { "set_linkman_black_list", m => ClientVisitBLL.AddBlackMenu(m.Para) },
+            { "set_linkman_black_menu", m => ClientVisitBLL.InitBlackInfoFrmServer(m.Para) },
+            { "deleteblack", m => ClientVisitBLL.SetDeleteBlackServer(m.Para, out _) },
+            // The comment look-ups: the message records (customers table) and the chat-detail search.
+            { "GetCommentInfo", m => ClientVisitBLL.GetMessageRecordData(m.Para) },
+            { "GetCommentInfoGao", m => ClientVisitBLL.GetMessageRecordDataGao(m.Para) },
+            { "GetPhoneStatisticData", m => GetChatBLL.GetPhoneStatisticDataServer(m.Para) },
+            { "GetPhoneWakeStatisticData", m => GetChatBLL.GetPhoneWakeStatisticDataServer(m.Para) },
         };
 
         public void StartThread()

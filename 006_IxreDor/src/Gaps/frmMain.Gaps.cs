@@ -43,6 +43,7 @@ namespace IxreDor
             this.GlobalObject.Add("ArchiveBLL", new ArchiveBLL(this));
             this.GlobalObject.Add("SetBindInfoBLL", new SetBindInfoBLL(this));
             this.GlobalObject.Add("Setting", new Setting(this));
+            this.GlobalObject.Add("ClientVisitBLL", new ClientVisitBLL(this));
 
             this.GlobalObject.AddFunction("GetAuthMaxTime").Execute += GetAuthMaxTime;
             this.GlobalObject.AddFunction("IsDebug").Execute += IsDebug;

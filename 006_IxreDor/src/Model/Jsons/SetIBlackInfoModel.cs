@@ -6,7 +6,7 @@ namespace IxreDor.Model.Jsons
     /// <summary>
     /// Property names are the JSON keys as they stand; a missing id reads as 0.
     /// </summary>
-    public class SetIBlackInfoModel
+    public partial class SetIBlackInfoModel
     {
         public int id { get; set; }
 
