@@ -205,4 +205,24 @@ public class HistoryFrmTests
             }
         }
     }
+
+    [Fact]
+    public void ExportRobotLearn_WithoutAVisitor_ExportsNothingAndHidesTheLoading()
+    {
+        using (var form = NewForm())
+        {
+            form.PageCall("ExportFrmBLL.ExportRobotLearn()");
+            Assert.NotNull(WaitLog(form, "main> HideLoading();"));
+            Assert.Contains("main> ShowLoading('正在导出');", form.Chromium.ScriptLog);
+        }
+    }
+
+    [Fact]
+    public void MakeChatHtmlForExport_VisitorWordWithoutAName_UsesTheDefaultGuestName()
+    {
+        // The builder's texts are hidden strings, so the parts appear as their markers.
+        string html = HistoryRecord.BusinessLogic.ExportFrmBLL.MakeChatHtmlForExport("c1", 2, new DateTime(2024, 1, 2), "hi", "op", "");
+        Assert.StartsWith("[str:69282][str:30772][str:33088]", html);
+        Assert.EndsWith("[str:33102]hi[str:19408]", html);
+    }
 }

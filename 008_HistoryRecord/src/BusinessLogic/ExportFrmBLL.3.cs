@@ -10,6 +10,7 @@ namespace HistoryRecord.BusinessLogic
     using System.Linq;
     using System.Media;
     using global::HistoryRecord.Model;
+    using global::HistoryRecord.Common;
     using global::HistoryRecord.Model.Dtos;
     using System.Runtime.CompilerServices;
     using System.Security.Cryptography;
@@ -78,7 +79,7 @@ namespace HistoryRecord.BusinessLogic
                 foreach (V_visitorsOutputDto dto in list)
                 {
                     string str4 = string.Empty;
-                    str4 = str4 + this.MakeSessionInfoHtml(dto, true, "", "");
+                    str4 = str4 + MakeSessionInfoHtml(dto, true, "", "");
                     builder2.Append(str4);
                 }
             }

@@ -18,6 +18,7 @@ using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using AutoMapper;
 using HistoryRecord.Model.Dtos;
+using HistoryRecord.Common;
 
 namespace HistoryRecord.BusinessLogic
 {

@@ -1,6 +1,8 @@
 namespace HistoryRecord.BusinessLogic
 {
     using System;
+    using global::HistoryRecord.Common;
+    using global::HistoryRecord.Common.Enums;
     using System.Runtime.CompilerServices;
     using System.Text;
 

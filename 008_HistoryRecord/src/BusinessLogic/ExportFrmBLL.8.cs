@@ -31,7 +31,7 @@ namespace HistoryRecord.BusinessLogic
         /// </summary>
         public async void MainForm_GetExportChatForLearn(object sender, CfrV8HandlerExecuteEventArgs e)
         {
-            var robotName = PublicData.RobotName;
+            var robotName = PublicData.Instance.RobotName;
             var sql = "SELECT * FROM chatwords WHERE Caption LIKE @CaptionLike";
             var param = new DynamicParameters();
             // The pattern matches any caption that contains the robot name anywhere; a % or _ in

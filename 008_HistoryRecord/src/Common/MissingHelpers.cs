@@ -208,3 +208,55 @@ namespace HistoryRecord.Common
         }
     }
 }
+
+namespace HistoryRecord.Common
+{
+    /// <summary>The chat-record query of one visitor (ExportRobotLearn) and its parameter name.</summary>
+    public static class SqlHelper
+    {
+        public const string Arg_cid = "cid";
+        public const string db_Where_UI_MyHistoryDB_chatrecord = "select * from chatwords where cid = @cid order by amendtime";
+    }
+
+    /// <summary>
+    /// Decodes chat text stored in the escape form (%XX and %uXXXX sequences, as JavaScript's
+    /// escape writes them); text without them comes back unchanged.
+    /// </summary>
+    public static class JAP
+    {
+        public static string JAPDecode(string text) => text == null ? null :
+            System.Text.RegularExpressions.Regex.Replace(text, "%u([0-9A-Fa-f]{4})|%([0-9A-Fa-f]{2})",
+                m => ((char)Convert.ToInt32(m.Groups[1].Success ? m.Groups[1].Value : m.Groups[2].Value, 16)).ToString());
+    }
+
+    /// <summary>Small saved values (such as the last export folder) in the user's settings file.</summary>
+    public static class ReadAndWriteData
+    {
+        private static string FilePath => System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "config", "ReadAndWriteData.json");
+
+        public static string GetData(string key)
+        {
+            var all = Load();
+            return all.TryGetValue(key, out string value) ? value : "";
+        }
+
+        public static void SetData(string key, string value)
+        {
+            var all = Load();
+            all[key] = value;
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(FilePath));
+            System.IO.File.WriteAllText(FilePath, Newtonsoft.Json.JsonConvert.SerializeObject(all));
+        }
+
+        private static System.Collections.Generic.Dictionary<string, string> Load() =>
+            System.IO.File.Exists(FilePath)
+                ? Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.Dictionary<string, string>>(System.IO.File.ReadAllText(FilePath))
+                : new System.Collections.Generic.Dictionary<string, string>();
+    }
+
+    /// <summary>The export builders' name for the part's log.</summary>
+    public static class TxtHelper
+    {
+        public static void Log(string where, Exception ex) => Logger.debug(where, ex);
+    }
+}

@@ -13,6 +13,38 @@ namespace HistoryRecord
         public DateTime talkTime { get; set; }
         public int talkContentType { get; set; }
         public string msgDirection { get; set; }
+        // chatwords columns the robot-learning exports read
+        public string text { get; set; }
+        public DateTime amendtime { get; set; }
+        public int kind { get; set; }
+        public string cw_operator { get; set; }
+        public int messagedirection { get; set; }
+    }
+    /// <summary>One message of the robot-learning export files.</summary>
+    public class ChatForLearn
+    {
+        public string content { get; set; }
+        public string time { get; set; }
+        public int Source { get; set; }
+        public string MsgContent { get; set; }
+        public DateTime CreateTime { get; set; }
+    }
+    /// <summary>The robot-learning export file of one visitor: ids and the messages.</summary>
+    public class ExportRobotLearn
+    {
+        public string saveFileDialogPath { get; set; }
+        public string cid { get; set; }
+        public string sid { get; set; }
+        public List<ChatForLearn> chatList { get; set; } = new List<ChatForLearn>();
+    }
+    /// <summary>A chat row of the HTML chat export, with the visitor's name.</summary>
+    public class ExportHtmlChatwordsAndVisitor
+    {
+        public string Text { get; set; }
+        public int Kind { get; set; }
+        public DateTime Amendtime { get; set; }
+        public string Operator { get; set; }
+        public string Cname { get; set; }
     }
     public class VisitorInfo { }
     public class BaiDuAppKey { }

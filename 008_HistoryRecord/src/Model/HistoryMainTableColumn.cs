@@ -17,6 +17,8 @@ namespace HistoryRecord.Model
         public bool visible { get; set; }
         public bool sort { get; set; }
         public string type { get; set; }
+        /// <summary>The export header's name for visible.</summary>
+        public bool isShow => visible;
 
         /// <summary>
         /// Only unresize is set here, and false is already its default. Other members keep their

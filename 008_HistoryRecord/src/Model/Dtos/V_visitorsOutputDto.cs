@@ -11,7 +11,7 @@ namespace HistoryRecord.Model.Dtos
     /// one changes which data lands in it. Count and time values are mostly strings, so no numeric
     /// or date check is made here.
     /// </summary>
-    public class V_visitorsOutputDto
+    public partial class V_visitorsOutputDto
     {
         #region Property
 
