@@ -220,4 +220,22 @@ public class FrmPriteTraTests
             Assert.True(Logged(form, "main> exportExcelError();"));
         }
     }
+
+    [Theory]
+    [InlineData("CancelBackGroundWorker()")]
+    [InlineData("Js_CancelLoadData()")]
+    [InlineData("OnStopExecute()")]
+    [InlineData("StopReport_Bind()")]
+    [InlineData("helper()")]
+    public void CancelAsksTheRunningAnalysisToStop(string call)
+    {
+        using (var form = Open())
+        {
+            form.PageCall("StartSeniorSearch(\"FluxDay|2024-01-01|2024-01-31\")");
+            form.PageCall(call);
+            var worker = (System.ComponentModel.BackgroundWorker)typeof(frmPriteTra)
+                .GetField("bgw_analysis", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Assert.True(worker.CancellationPending);
+        }
+    }
 }

@@ -20,7 +20,7 @@ namespace LRAnalysis
     /// Report window form; derives from HtmlUIForm, so its layout and events come from the
     /// Net.HtmlUI base.
     /// </summary>
-    public class frmPriteTra : HtmlUIForm
+    public partial class frmPriteTra : HtmlUIForm
     {
     }
 }

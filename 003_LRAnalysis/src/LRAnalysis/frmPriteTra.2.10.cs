@@ -4,7 +4,6 @@ using Chromium.Remote.Event;
 using LRAnalysis.Code;
 using LRAnalysis.Code.ReportModel;
 using Net.HtmlUI;
-using Net.HtmlUI.JqWidget;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,14 +26,15 @@ namespace LRAnalysis
         private void OnStopExecute(object sender, CfrV8HandlerExecuteEventArgs args)
         {
             // A second stop click while a cancel is already pending does nothing.
-            if (backgroundWorker.CancellationPending)
+            if (bgw_analysis.CancellationPending)
                 return;
 
             // CancelAsync is only called while the worker runs, so a click when no import is
             // active has no effect.
-            if (backgroundWorker.IsBusy)
-                backgroundWorker.CancelAsync();
+            if (bgw_analysis.IsBusy)
+                bgw_analysis.CancelAsync();
         }
+#if LRA_ENGINE // the per-month worker these call stands nowhere (README)
 
         /// <summary>
         /// Imports flux records one month at a time. Returns null if cancelled between months;
@@ -354,5 +354,6 @@ namespace LRAnalysis
                 days.Add(PublicClass.ToDate_Str(item.daytime));
             }
         }
+#endif
     }
 }

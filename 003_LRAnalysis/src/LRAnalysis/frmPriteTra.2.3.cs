@@ -10,9 +10,6 @@ using Net.HtmlUI;
 using Chromium.Remote.Event;
 using Newtonsoft.Json.Linq;
 using LRAnalysis.Code.ReportModel;
-using Op;
-using Net.HtmlUI.Entity.JsonInputs;
-using Net.HtmlUI.NetUIElement;
 using NPOI.HSSF.UserModel;
 using NPOI.XSSF.UserModel;
 using System.Runtime.CompilerServices;
@@ -45,6 +42,7 @@ namespace LRAnalysis
                 bgw_analysis.CancelAsync();
             }
         }
+#if LRA_ENGINE // the per-month worker these call stands nowhere (README)
 
         /// <param name="currentType">小时粒度报表||日期粒度报表</param>
         /// <param name="searchFrom">开始时间</param>
@@ -457,5 +455,6 @@ namespace LRAnalysis
                 xAxis.Add(PublicClass.ToDate_Str(day.daytime));
             }
         }
+#endif
     }
 }

@@ -17,18 +17,19 @@ namespace LRAnalysis
         {
             // CancelAsync only raises the flag; if a cancel is already pending, a second request
             // has nothing to add, so it returns early.
-            if (this.bgWorker.CancellationPending)
+            if (bgw_analysis.CancellationPending)
             {
                 return;
             }
             // CancelAsync throws when the worker was not created with WorkerSupportsCancellation,
             // and it has no effect on an idle worker, so it is only called while a run is in
             // progress.
-            if (this.bgWorker.IsBusy)
+            if (bgw_analysis.IsBusy)
             {
-                this.bgWorker.CancelAsync();
+                bgw_analysis.CancelAsync();
             }
         }
+#if LRA_ENGINE // the per-month worker these call stands nowhere (README)
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private string Generate_Flux(ReportModel.TimeType timeType, DateTime startTime, DateTime endTime, BackgroundWorker bg)
@@ -371,5 +372,6 @@ namespace LRAnalysis
                 xData.Add(LRAnalysis.Code.PublicClass.ToDate_Str(colligateDate.daytime));
             }
         }
+#endif
     }
 }

@@ -7,7 +7,6 @@ using System.Linq;
 using LRAnalysis.Code;
 using Chromium;
 using Chromium.Remote.Event;
-using C1.C1Zip;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using LRAnalysis.Code.ReportModel;
@@ -18,11 +17,12 @@ namespace LRAnalysis
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void helper(object sender, CfrV8HandlerExecuteEventArgs e)
         {
-            if (reportWorker.CancellationPending)
+            if (bgw_analysis.CancellationPending)
                 return;
-            if (reportWorker.IsBusy)
-                reportWorker.CancelAsync();
+            if (bgw_analysis.IsBusy)
+                bgw_analysis.CancelAsync();
         }
+#if LRA_ENGINE // the per-month worker these call stands nowhere (README)
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private string GetHourSpanDatePoint(TimeType timeType, DateTime sDate, DateTime eDate, BackgroundWorker bgWorker)
         {
@@ -238,5 +238,6 @@ namespace LRAnalysis
             sourceList.Add(info.source);
         }
     }
+#endif
     }
 }

@@ -81,6 +81,11 @@ namespace LRAnalysis
                 { "SaveParameterData", SaveParameterData },
                 { "GetDownLoadExcelPurview", GetDownLoadExcelPurview },
                 { "ExportExcel", ExportExcel },
+                { "CancelBackGroundWorker", CancelBackGroundWorker },
+                { "Js_CancelLoadData", Js_CancelLoadData },
+                { "OnStopExecute", OnStopExecute },
+                { "StopReport_Bind", StopReport_Bind },
+                { "helper", helper },
             };
             foreach (var h in handlers)
                 GlobalObject.AddFunction(h.Key).Execute += h.Value;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using C1.C1Zip;
 using Net.HtmlUI;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
@@ -21,16 +20,17 @@ namespace LRAnalysis
 		private void Js_CancelLoadData(object sender, Chromium.Remote.Event.CfrV8HandlerExecuteEventArgs args)
 		{
 			// A cancel has already been requested, so a repeated click does nothing more.
-			if (loadWorker.CancellationPending)
+			if (bgw_analysis.CancellationPending)
 			{
 				return;
 			}
 			// CancelAsync only sets a flag; the load loops see it at the start of the next month.
-			if (loadWorker.IsBusy)
+			if (bgw_analysis.IsBusy)
 			{
-				loadWorker.CancelAsync();
+				bgw_analysis.CancelAsync();
 			}
 		}
+#if LRA_ENGINE // the per-month worker these call stands nowhere (README)
 		/// <summary>
 		/// Sums every row that shares an hourtime into one ColligateHour. Example: two rows at the
 		/// same hour with pv 3 and pv 5 give one entry with pv 8. Null or empty rows leave dateList
@@ -339,5 +339,6 @@ namespace LRAnalysis
 				dateList.Add(PublicClass.ToDate_Str(i.daytime));
 			}
 		}
+#endif
 	}
 }
