@@ -62,6 +62,7 @@ namespace HistoryRecord
             GlobalObject.Add("SetDisplayColumnBLL", new BusinessLogic.SetDisplayColumnBLL(this, _iDal));
             GlobalObject.Add("ExportFrmBLL", new BusinessLogic.ExportFrmBLL(this, _iDal));
             GlobalObject.Add("HistoryDetailInfoBLL", new BusinessLogic.HistoryRecord.HistoryDetailInfoBLL(this, _iDal));
+            GlobalObject.Add("VisitorArchivesBLL", new BusinessLogic.HistoryRecord.VisitorArchivesBLL(this, _iDal));
         }
     }
 }

@@ -225,4 +225,60 @@ public class HistoryFrmTests
         Assert.StartsWith("[str:69282][str:30772][str:33088]", html);
         Assert.EndsWith("[str:33102]hi[str:19408]", html);
     }
+
+    // VisitorArchivesBLL's function names, JSON keys, SQL and page calls are hidden strings: the page calls it by their markers.
+    const string VA = "VisitorArchivesBLL.[I18N:";
+
+    [Fact]
+    public void VisitorArchivesCompareTag_IgnoresTagOrder()
+    {
+        using (var form = NewForm())
+        {
+            Assert.False((bool)form.PageCall(VA + "tm_JavascriptModel_gettaginfo](\"a,b\",\"b,a\")"));
+            Assert.True((bool)form.PageCall(VA + "tm_JavascriptModel_gettaginfo](\"a\",\"\")"));
+        }
+    }
+
+    [Fact]
+    public void VisitorArchivesGetTagInfo_ReturnsTheInitDataTags()
+    {
+        using (var form = NewForm())
+        {
+            PublicData.Instance.HistoryInitData.tagInfo = Newtonsoft.Json.Linq.JObject.Parse("{\"t1\":\"VIP\"}");
+            Assert.Equal("VIP", (string)Newtonsoft.Json.Linq.JObject.Parse((string)form.PageCall(VA + "tm_JSModels_HistoryDetailSystemsInit](1)"))["t1"]);
+        }
+    }
+
+    [Fact]
+    public void VisitorArchivesGet_WithNoArchiveReply_StillShowsTheOperators()
+    {
+        using (var form = NewForm())
+        {
+            PublicData.Instance.HistoryInitData.operatorList.AddRange(new[] { "op1", "op2" });
+            form.PageCall(VA + "tm_GetVisitorArchives](\"c1,ref,1.2.3.4\")");
+            Assert.Contains("\"[I18N:operatorList]\": \"op1[I18N:All_Star]op2\"", WaitLog(form, "main> [I18N:js_ShowVisitorArchives]"));
+        }
+    }
+
+    [Fact]
+    public void VisitorArchivesUpdate_WhenTheSaveFails_BlanksTheReturnedFields()
+    {
+        using (var form = NewForm())
+        {
+            form.PageCall(VA + "tm_JSModels_SetSearchButtonEnableDisable](\"{\\\"id\\\":\\\"9\\\",\\\"tag\\\":\\\"t\\\"}\")");
+            string line = WaitLog(form, "main> CustomerDetailsSaveComplete");
+            Assert.Contains("\"[I18N:result]\": \"[I18N:zero]\"", line);
+            Assert.Contains("\"[I18N:tag]\": \"\"", line);
+        }
+    }
+
+    [Fact]
+    public void VisitorArchivesSubmit_WithTheHiddenQuery_AsksToRefreshAndRetry()
+    {
+        using (var form = NewForm())
+        {
+            form.PageCall(VA + "tm_JavascriptModel_customerarchivesaveupdate](\"{\\\"id\\\":\\\"1\\\"}\")");
+            Assert.NotNull(WaitLog(form, "main> ShowResultMsgBox('[I18N:msg_CustomerArchivesSend_RefreshSubmitTry]',7,this)"));
+        }
+    }
 }

@@ -16,6 +16,7 @@ namespace HistoryRecord.Common
     /// </summary>
     public static partial class PublicClass
     {
+#if REPORT_OTHER_PROGRAM // another program's chat-kind names (GetDelayChatKindName, GetChatKindNameByKind stand nowhere); its callers stay out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetChatKindName(string chatkind, int wordscount, int owordscount)
         {
@@ -33,6 +34,7 @@ namespace HistoryRecord.Common
             return chatKindName;
         }
 
+#endif
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string GetSwtNameByIndex(string index)
         {
@@ -42,24 +44,25 @@ namespace HistoryRecord.Common
             {
                 // The loop does not stop at the first match, so with duplicate indexes the last
                 // matching name wins; no match returns "".
-                for (int i = 0; i < htrecordCfg.customerTypeList.Count; i++)
+                for (int i = 0; i < PublicData.Instance.HistoryInitData.customerTypeList.Count; i++)
                 {
-                    bool flag = htrecordCfg.customerTypeList[i].index == index;
+                    bool flag = PublicData.Instance.HistoryInitData.customerTypeList[i].colorIndex == index;
 
                     if (flag)
                     {
-                        name = htrecordCfg.customerTypeList[i].name;
+                        name = PublicData.Instance.HistoryInitData.customerTypeList[i].name;
                     }
                 }
             }
             catch (Exception ex)
             {
-                HistoryHelper.Logger.Error(CommonEnum.ErrCode.E1001, ex);
+                Logger.debug("GetSwtNameByIndex", ex);
             }
 
             return name;
         }
 
+#if REPORT_OTHER_PROGRAM // another program's call-centre report and speech helpers (PublicString, ComAppConfig, HistoryHelper stand nowhere); their callers stay out
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static Tuple<int, int> GetSearchConditionByReportName(string reportName)
         {
@@ -205,5 +208,6 @@ namespace HistoryRecord.Common
             }
             return subReportName;
         } 
+#endif
     }
 }

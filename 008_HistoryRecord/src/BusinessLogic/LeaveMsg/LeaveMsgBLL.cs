@@ -319,7 +319,7 @@ namespace HistoryRecord.BusinessLogic.LeaveMsg
                     visitor = list.Select(l => l.id).ToList();
 
 
-#if DETAIL_PENDING // the chat detail builder (HistoryDetailInfoBLL.8/.9/.11, MakeRightDetailsHtml) does not compile yet
+#if DETAIL_OTHER_PROGRAM // GetHtmlForInformationDetails (HistoryDetailInfoBLL.8) rests on HistoryDetailSystemsAnalysis_BLL, which stands nowhere
                     var newHr = new BusinessLogic.HistoryRecord.HistoryDetailInfoBLL((HistoryFrm)pForm, this._iDal);
                     res = await newHr.GetHtmlForInformationDetails(false, visitor, PublicData.Instance.HistoryInitData.canViewOrigin, string.Empty, string.Empty, sessionId);
 #endif
