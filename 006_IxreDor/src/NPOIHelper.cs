@@ -8,7 +8,7 @@ using System.Data;
 
 namespace IxreDor
 {
-    public class NPOIHelper
+    public partial class NPOIHelper
     {
       private string _TempletFile;
       private string _SaveFile;

@@ -250,5 +250,79 @@ namespace IxreDor.Tests
                 Assert.Contains(form.Chromium.ScriptLog, l => l.Contains("ShowAllowMassTips('请在"));
             }
         }
+
+        // GetChatBLL's databases are named relative to the working directory: each test runs in its own temp dir.
+        static T InTempDir<T>(Func<string, T> run)
+        {
+            string old = Environment.CurrentDirectory, dir = Path.Combine(Path.GetTempPath(), "ixredor-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.CurrentDirectory = dir;
+            try { return run(dir); } finally { Environment.CurrentDirectory = old; }
+        }
+
+        static void Sql(string file, string sql)
+        {
+            using (var conn = new SQLiteConnection("Data Source=" + file))
+            {
+                conn.Open();
+                new SQLiteCommand(sql, conn).ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void GetChatBLL_UpdateCustomerArchive_WritesPageFieldsToTheCidRow()
+        {
+            object province = InTempDir(dir =>
+            {
+                using (var form = NewForm())
+                {
+                    string cols = "Address,Age,AccountName,Aliwangwang,SocietyNum,Birthday,Wxq,Sex,City,Name,Makesure,Scrname,Email,Province,Profession,Qq,Recvdate,Remark,SchoolDept,Searchword,Backup,Skype,DeladdressNow,Tel,Wechat,Vip,sourceurl,sourceurlname,Ordernum,visitnum";
+                    Sql("t1\\UserInfo.db", "create table tb_IMclients(cid," + cols + "); insert into tb_IMclients(cid,Name) values('c1','old'),('c2','other');");
+                    Assert.Equal(true, form.PageCall("GetChatBLL.UpdateCustomerArchive(\"UpdateArchive\",{\"CId\":\"c1\",\"Name\":\"Ann\",\"Provice\":\"Zhejiang\"})"));
+                    using (var conn = new SQLiteConnection("Data Source=t1\\UserInfo.db"))
+                    {
+                        conn.Open();
+                        Assert.Equal("other", new SQLiteCommand("select Name from tb_IMclients where cid='c2'", conn).ExecuteScalar());
+                        Assert.Equal("Ann", new SQLiteCommand("select Name from tb_IMclients where cid='c1'", conn).ExecuteScalar());
+                        return new SQLiteCommand("select Province from tb_IMclients where cid='c1'", conn).ExecuteScalar();
+                    }
+                }
+            });
+            Assert.Equal("Zhejiang", province);
+        }
+
+        [Fact]
+        public void GetChatBLL_GetStatisticData_NoPermissionPageOrQueuedStatistics()
+        {
+            using (var form = NewForm())
+            {
+                PublicClass.isSitePastDue = false;
+                PublicClass.isAdmin = "0";
+                form.PageCall("GetChatBLL.GetStatisticData(\"{btime:'2024-01-01',etime:'2024-01-02'}\")");
+                Assert.Contains(form.Chromium.ScriptLog, l => l.Contains("showNoPermission()"));
+                PublicClass.isAdmin = "1";
+                form.PageCall("GetChatBLL.GetStatisticData(\"{btime:'2024-01-01',etime:'2024-01-02'}\")");
+                Assert.True(WaitFor(form, "executePendingJSCallback({\"task\":\"GetStatisticData\""));
+            }
+        }
+
+        [Fact]
+        public void GetChatBLL_talkexcelall_ExportTaskWritesTheWorkbook()
+        {
+            string file = InTempDir(dir =>
+            {
+                using (var form = NewForm())
+                {
+                    PublicClass.chatAndMsgDbFileName = PublicString.chatAndMsgDbFileName;
+                    Sql(PublicClass.chatAndMsgDbFileName, "create table lr_visit_info(id, starttime); create table lr_total_chat(chatId, msg_num, kehuid); create table lr_kehu_info(id);");
+                    string xls = Path.Combine(dir, "out.xls");
+                    PublicData.Instance._SystemBackgroundThread.AddTask(new ModThreadBack { Uri = "/talkexcelall", Content = "{starttime:'2024-01-01'}", SavePath = xls });
+                    Assert.True(WaitFor(form, "executePendingJSCallback({\"task\":\"/talkexcelall\",\"result\":\"成功\"})"));
+                    return xls;
+                }
+            });
+            using (var fs = File.OpenRead(file))
+                Assert.Equal("留言数据统计信息", new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheet("sheet1").GetRow(0).GetCell(0).StringCellValue);
+        }
     }
 }

@@ -108,7 +108,7 @@ namespace IxreDor.BusinessLogic
                                     // Reset for each chat record, so the fallback below only
                                     // applies to that record.
                                     bool hasOnlineStatus = false;
-                                    int siteId = (int)PublicClass.currentSiteId;
+                                    int siteId = Convert.ToInt32(PublicClass.currentSiteId);
                                     // Pads the site id to four digits, e.g. 7 becomes "0007".
                                     string studentFileName = siteId.ToString("0000") + PublicClass.chatAndMsgDbFileName;
                                     // A new connection and transaction are opened for every record

@@ -230,7 +230,7 @@ namespace IxreDor.BusinessLogic
         private async void UpdateCustomerArchive(object sender, CfrV8HandlerExecuteEventArgs e)
         {
             // 必须定义为一个字典数据，因为前端主要是字典数据来定义
-            var functionName = e.Arguments[0] as string;
+            var functionName = (string)e.Arguments[0];
             // 利用解析码
             if (functionName == JsBindHelper.UpdateArchive)
             {

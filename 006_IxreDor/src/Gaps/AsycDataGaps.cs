@@ -134,7 +134,7 @@ namespace IxreDor.BusinessLogic
     }
 
     /// <summary>同步数据写入本站点的会话消息库</summary>
-    public static partial class SQLiteHelper
+    public partial class SQLiteHelper
     {
         private static string ChatDb => PublicClass.GetTordeLioDataPath(PublicClass.currentSiteId + "/", PublicClass.chatAndMsgDbFileName);
 

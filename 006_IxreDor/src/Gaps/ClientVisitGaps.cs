@@ -102,7 +102,7 @@ namespace IxreDor.BusinessLogic
     }
 
     /// <summary>sqlite 单值查询</summary>
-    public static partial class SQLiteHelper
+    public partial class SQLiteHelper
     {
         public static object ExecuteScalar(string conn, string table, string column, string where) =>
             SQLiteDataHelper.GetQueryExecuteScalar(conn, table, "max(" + column + ")", where) ?? "";

@@ -15,6 +15,8 @@ namespace IxreDor.BusinessLogic
         private Thread _ListenThread;
         private bool running;
         public frmMain pForm { get; set; }
+        /// <summary>正在执行的任务</summary>
+        public ModThreadBack Current { get; private set; }
 
         /// <summary>任务名 → 服务端调用（参数为 Para），返回交给页面的结果</summary>
         public static readonly Dictionary<string, Func<ModThreadBack, object>> Tasks = new Dictionary<string, Func<ModThreadBack, object>>
@@ -42,6 +44,9 @@ namespace IxreDor.BusinessLogic
             { "GetCommentInfoGao", m => ClientVisitBLL.GetMessageRecordDataGao(m.Para) },
             { "GetPhoneStatisticData", m => GetChatBLL.GetPhoneStatisticDataServer(m.Para) },
             { "GetPhoneWakeStatisticData", m => GetChatBLL.GetPhoneWakeStatisticDataServer(m.Para) },
+            { "GetStatisticData", m => GetChatBLL.GetStatisticDataServer(m.Para) },
+            // 会话记录导出（talkexcelallGao）：内容为筛选条件，SavePath 为保存的文件
+            { "/talkexcelall", m => GetChatBLL.SetExcelGaoMessageServer(m.Content, m.SavePath) },
         };
 
         public void StartThread()
@@ -71,6 +76,7 @@ namespace IxreDor.BusinessLogic
                 if (list.Count == 0) return false;
                 m = list.Dequeue();
             }
+            Current = m;
             try
             {
                 if (!Tasks.TryGetValue(m.TaskName ?? "", out var task))

@@ -23,6 +23,38 @@ namespace IxreDor.Model.Jsons.AsycArchiveData
         public string positionx { get; set; }
         public string rpname { get; set; }
         public string rpver { get; set; }
+        // 客户详情（GetChatBLL.GetArchiveData 读 tb_IMclients）
+        public string CustomerName { get; set; }
+        public string Qq { get; set; }
+        public string Email { get; set; }
+        public string Mobile { get; set; }
+        public string Wechat { get; set; }
+        public string Vip { get; set; }
+        public string Scrname { get; set; }
+        public string Backup { get; set; }
+        public string Searchword { get; set; }
+        public string Wxq { get; set; }
+        public string Sex { get; set; }
+        public string Age { get; set; }
+        public string City { get; set; }
+        public string AccountName { get; set; }
+        public string Province { get; set; }
+        public string SocietyNum { get; set; }
+        public string Aliwangwang { get; set; }
+        public string Skype { get; set; }
+        public string Address { get; set; }
+        public string Birthday { get; set; }
+        public string DeladdressNow { get; set; }
+        public string Profession { get; set; }
+        public string Recvdate { get; set; }
+        public string Remark { get; set; }
+        public string SchoolDept { get; set; }
+        public string Makesure { get; set; }
+        public string Firstvisitdate { get; set; }
+        public string sourceurl { get; set; }
+        public string sourceurlname { get; set; }
+        public string Ordernum { get; set; }
+        public string visitnum { get; set; }
         /// <summary>本页归档</summary>
         public List<ArchiveModel> list { get; set; }
     }

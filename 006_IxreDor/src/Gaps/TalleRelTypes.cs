@@ -7,3 +7,8 @@ global using ProcessMessage = TalleRel.Common.ProcessMessage;
 global using SendProcessMessage = TalleRel.Common.SendProcessMessage;
 global using ImportFromDLL = TalleRel.Common.ImportFromDLL;
 global using LockHistoryClass = TalleRel.Common.LockHistoryClass;
+global using UpdateCustomerArchiveModel = IxreDor.Model.Jsons.UpdateCustomerArchive.UpdateCustomerArchiveModel;
+global using MakeChatHtmlModel = IxreDor.Model.Jsons.MakeRightHtml.MakeChatHtmlModel;
+// The browser stand-in's frame and browser under the names GetChatBLL.GetChatWithPaging uses:
+global using CefFrame = Chromium.Remote.CfrFrame;
+global using HostBrowser = Net.HtmlUI.ChromiumCore.ChromiumBrowser;

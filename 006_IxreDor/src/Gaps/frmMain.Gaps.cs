@@ -25,6 +25,9 @@ namespace IxreDor
             : base("res://html/index.html")
         {
             InitializeComponent();
+            PublicClass.frmCurrent = this;
+            // 页面函数的 sender 是浏览器，其 Tag 为要回话的框架（GetChatBLL.GetChatWithPaging）
+            Chromium.Tag = Chromium.Browser.MainFrame;
             _load = new FrmLoading();
             JSSocket = new ScriptSocket(this);
 
@@ -44,6 +47,7 @@ namespace IxreDor
             this.GlobalObject.Add("SetBindInfoBLL", new SetBindInfoBLL(this));
             this.GlobalObject.Add("Setting", new Setting(this));
             this.GlobalObject.Add("ClientVisitBLL", new ClientVisitBLL(this));
+            this.GlobalObject.Add("GetChatBLL", new GetChatBLL(this));
 
             this.GlobalObject.AddFunction("GetAuthMaxTime").Execute += GetAuthMaxTime;
             this.GlobalObject.AddFunction("IsDebug").Execute += IsDebug;
@@ -55,6 +59,10 @@ namespace IxreDor
 
         /// <summary>页面函数调用：name(参数)</summary>
         public void JsCall(string name, string arg) => ExecuteJavascript(name + "(" + Newtonsoft.Json.JsonConvert.SerializeObject(arg) + ")");
+
+        /// <summary>页面回调：name(json)</summary>
+        public void ExcuteCallback(string name, string json) => ExecuteJavascript(name + "(" + json + ")");
+        public void ExecuteScript(string name, string json) => ExcuteCallback(name, json);
 
         /// <summary>主页面视图：GetBrowser().GetFrame(name).ExecuteJavascript(code)</summary>
         public WebView GetMainWebView() => new WebView(this, "");

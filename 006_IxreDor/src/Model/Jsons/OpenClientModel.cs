@@ -3,7 +3,7 @@ namespace IxreDor.Model.Jsons
     /// <summary>
     /// 打开聊天信息请求模式
     /// </summary>
-    public class OpenClientModel
+    public partial class OpenClientModel
     {
         /// <summary>
         /// 标题
