@@ -324,5 +324,51 @@ namespace IxreDor.Tests
             using (var fs = File.OpenRead(file))
                 Assert.Equal("留言数据统计信息", new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheet("sheet1").GetRow(0).GetCell(0).StringCellValue);
         }
+
+        [Fact]
+        public void GetChatBLL_GetPhoneWakeStatisticData_ReadsTheSitesChatDb()
+        {
+            using (var form = NewForm())
+            {
+                TalleRel.Common.SystemPara.ErrorPath = Path.Combine(Path.GetTempPath(), "ixredor-" + Guid.NewGuid().ToString("N"));
+                PublicClass.currentSiteId = "t1";
+                PublicClass.isSitePastDue = false;
+                PublicClass.isAdmin = "0";
+                PublicClass.chatAndMsgDbFileName = PublicString.chatAndMsgDbFileName;
+                string db = PublicClass.GetTordeLioDataPath("t1\\", PublicClass.chatAndMsgDbFileName);
+                Directory.CreateDirectory(Path.GetDirectoryName(db));
+                Sql(db, "create table selflrwindow(date, awakestranger, time); insert into selflrwindow values('2024-01-05','7','10'),('2024-02-05','9','11');");
+                form.PageCall("GetChatBLL.GetPhoneWakeStatisticData(\"{begintime:'2024-01-01',endtime:'2024-01-31'}\")");
+                Assert.True(WaitFor(form, "executePendingJSCallback({\"task\":\"GetPhoneWakeStatisticData\",\"result\":\"[{\\\"date\\\":\\\"2024-01-05\\\",\\\"awakestranger\\\":\\\"7\\\""));
+            }
+        }
+
+        [Fact]
+        public void SetCompanyInfo_SetCompanyTalkorSet_PostsTheFeatureAsWebsiteConfig()
+        {
+            var port = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            port.Start();
+            int n = ((System.Net.IPEndPoint)port.LocalEndpoint).Port;
+            port.Stop();
+            using (var http = new System.Net.HttpListener())
+            using (var form = NewForm())
+            {
+                http.Prefixes.Add("http://127.0.0.1:" + n + "/");
+                http.Start();
+                string body = null;
+                http.BeginGetContext(ar =>
+                {
+                    var c = http.EndGetContext(ar);
+                    body = new StreamReader(c.Request.InputStream).ReadToEnd();
+                    var reply = System.Text.Encoding.UTF8.GetBytes("{\"success\":true}");
+                    c.Response.OutputStream.Write(reply, 0, reply.Length);
+                    c.Response.Close();
+                }, null);
+                PublicData.Instance.InitData.QuickApp_Server_URL = "http://127.0.0.1:" + n;
+                form.PageCall("SetCompanyInfo.SetCompanyTalkorSet(\"{Feature:'f1'}\")");
+                Assert.True(WaitFor(form, "executePendingJSCallback({\"task\":\"SetCompanyTalkorSet\",\"result\":\"{\\\"success\\\":true"));
+                Assert.Contains("\"siteid\":\"t1\",\"settings\":[{\"key\":\"website_config\",\"value\":\"f1\"}]", body);
+            }
+        }
     }
 }

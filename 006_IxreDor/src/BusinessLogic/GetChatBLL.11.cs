@@ -60,7 +60,7 @@ namespace IxreDor.BusinessLogic
                 // Single quotes are doubled so a value containing a quote stays inside its SQL
                 // string literal.
                 string datetime = "date>='" + firstdate.Replace("'", "''") + "' and date<='" + enddate.Replace("'", "''") + "'";
-                DataTable dt2 = SQLiteDataHelper.QueryCommand("select " + datetime + " ,* from hourcountstatistic ", statisticfile);
+                DataTable dt2 = SQLiteDataHelper.QueryCommand("select " + datetime + " ,* from hourcountstatistic ", "Data Source=" + statisticfile);
                 // An empty result yields null here, while the wake-up query yields an empty array.
                 if (dt2 == null || dt2.Rows.Count <= 0)
                 {
@@ -117,7 +117,7 @@ namespace IxreDor.BusinessLogic
                 string datetime = "date>='" + Convert.ToDateTime(begintime).ToString("yyyy-MM-dd") + "' and date<='" + Convert.ToDateTime(endtime).ToString("yyyy-MM-dd") + "' ";
                 string sql = "select " + datetime + " ,* from selflrwindow ";
                 string chatfile = PublicClass.GetTordeLioDataPath(PublicClass.currentSiteId + "\\", PublicClass.chatAndMsgDbFileName);
-                DataTable dt = SQLiteDataHelper.QueryCommand(sql, chatfile);
+                DataTable dt = SQLiteDataHelper.QueryCommand(sql, "Data Source=" + chatfile);
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     foreach (DataRow r in dt.Rows)

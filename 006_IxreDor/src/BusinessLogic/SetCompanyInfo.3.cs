@@ -117,7 +117,7 @@ namespace IxreDor.BusinessLogic
                 UploadImgRequestModel uploadImgRequestModel = new UploadImgRequestModel
                 {
                     er = PublicClass.EnterPriseCode,
-                    fileex = fileex,
+                    fileex = (string)fileex,
                     fileStr = imgUrl
                 };
                 string paraStr = JsonConvert.SerializeObject(uploadImgRequestModel);

@@ -102,7 +102,7 @@ namespace IxreDor.BusinessLogic
     }
 
     /// <summary>页面任务的登记处：任务交给 frmMain 的任务队列</summary>
-    internal class ThreadBackManager
+    internal partial class ThreadBackManager
     {
         private static readonly ThreadBackManager instance = new ThreadBackManager();
         public static ThreadBackManager GetInstance() => instance;
@@ -110,7 +110,7 @@ namespace IxreDor.BusinessLogic
         /// <summary>队列正在执行的任务名</summary>
         public string CurrentMethod => PublicData.Instance._SystemBackgroundThread?.Current?.TaskName;
 
-        public class TaskList
+        public partial class TaskList
         {
             public void Add(ModThreadBack mod) => PublicData.Instance._SystemBackgroundThread.AddTask(mod);
         }
@@ -148,10 +148,10 @@ namespace IxreDor.BusinessLogic
         }
     }
 
-    internal static class LogHelper
+    internal static partial class LogHelper
     {
-        public static void WriteLog(string msg, Exception ex) => ErrorLog.AddDebug(msg, ex);
-        public static void WriteError(string msg, Exception ex) => ErrorLog.AddDebug(msg, ex);
+        public static void WriteLog(string msg, Exception ex) => Common.ErrorLog.AddDebug(msg, ex);
+        public static void WriteError(string msg, Exception ex) => Common.ErrorLog.AddDebug(msg, ex);
     }
 
     /// <summary>主界面的后台任务执行者：frmMain 的页面任务队列</summary>

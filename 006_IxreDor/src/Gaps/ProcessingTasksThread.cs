@@ -9,7 +9,7 @@ using Newtonsoft.Json;
 
 namespace IxreDor.BusinessLogic
 {
-    public class ProcessingTasksThread
+    public partial class ProcessingTasksThread
     {
         private readonly Queue<ModThreadBack> list = new Queue<ModThreadBack>();
         private Thread _ListenThread;
@@ -46,6 +46,11 @@ namespace IxreDor.BusinessLogic
             { "GetPhoneWakeStatisticData", m => GetChatBLL.GetPhoneWakeStatisticDataServer(m.Para) },
             { "GetStatisticData", m => GetChatBLL.GetStatisticDataServer(m.Para) },
             // 会话记录导出（talkexcelallGao）：内容为筛选条件，SavePath 为保存的文件
+            // 公司设置：InitFrm/InitFrmYM 都排 UpdateSetCompanyInfo
+            { "UpdateSetCompanyInfo", m => SetCompanyInfo.InitFrmServer() },
+            { "InitFrmRobot", m => SetCompanyInfo.InitFrmServerRobot() },
+            { "SetCompanyRobotInfo", m => SetCompanyInfo.SetCompanyRobotInfoServer(m.Para, out _) },
+            { "SetCompanyTalkorSet", m => SetCompanyInfo.SetCompanyTalkorSetServer(m.Para, out _) },
             { "/talkexcelall", m => GetChatBLL.SetExcelGaoMessageServer(m.Content, m.SavePath) },
         };
 

@@ -48,6 +48,7 @@ namespace IxreDor
             this.GlobalObject.Add("Setting", new Setting(this));
             this.GlobalObject.Add("ClientVisitBLL", new ClientVisitBLL(this));
             this.GlobalObject.Add("GetChatBLL", new GetChatBLL(this));
+            this.GlobalObject.Add("SetCompanyInfo", new SetCompanyInfo(this));
 
             this.GlobalObject.AddFunction("GetAuthMaxTime").Execute += GetAuthMaxTime;
             this.GlobalObject.AddFunction("IsDebug").Execute += IsDebug;

@@ -6,7 +6,7 @@ namespace IxreDor.Model.Jsons
     /// <summary>
     /// Base64 grows data by a third: a 3,000-byte image becomes a 4,000-character string.
     /// </summary>
-    public class UploadImgRequestModel
+    public partial class UploadImgRequestModel
     {
         /// <summary>
         /// 站点渠道

@@ -6,7 +6,7 @@ namespace IxreDor.Model.Jsons.UploadImage
     /// <summary>
     /// A reply without a success key deserializes as false, so it reads as a failure.
     /// </summary>
-    public class UploadImgResult
+    public partial class UploadImgResult
     {
         /// <summary>
         /// 上传返回都图片URL
