@@ -29,7 +29,7 @@ public class EllaTecTests
         var listener = new HttpListener();
         listener.Prefixes.Add("http://+:" + port + "/");
         listener.Start();
-        ThreadPool.QueueUserWorkItem(_ =>
+        new Thread(() =>
         {
             var ctx = listener.GetContext();
             received?.Invoke(new StreamReader(ctx.Request.InputStream).ReadToEnd());
@@ -38,7 +38,7 @@ public class EllaTecTests
             ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
             ctx.Response.Close();
             listener.Stop();
-        });
+        }) { IsBackground = true }.Start();
         return "http://localhost:" + port;
     }
 
