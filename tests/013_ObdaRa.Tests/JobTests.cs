@@ -133,7 +133,7 @@ namespace ObdaRa.Tests
             var listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
-            var served = Task.Run(() =>
+            var served = Task.Factory.StartNew(() =>
             {
                 var ctx = listener.GetContext();
                 string body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
@@ -141,7 +141,7 @@ namespace ObdaRa.Tests
                 ctx.Response.OutputStream.Write(bytes, 0, bytes.Length);
                 ctx.Response.Close();
                 return ctx.Request.Url.PathAndQuery + "|" + body;
-            });
+            }, TaskCreationOptions.LongRunning);
             AsApplication.Config.MainServerHost = "http://127.0.0.1:" + port;
             try { call(); return served.Result; }
             finally { listener.Close(); AsApplication.Config.MainServerHost = ""; }

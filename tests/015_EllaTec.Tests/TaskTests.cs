@@ -21,7 +21,7 @@ public class TaskTests
         AsApplication.Init();
         AsApplication.AgentSock = new AgentSock("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
         Assert.True(AsApplication.AgentSock.Connect());
-        return Task.Run(() => { using (var c = listener.AcceptTcpClient()) { listener.Stop(); var r = new StreamReader(c.GetStream()); string l; while (!(l = r.ReadLine()).Contains(text)) { } return l; } });
+        return Task.Factory.StartNew(() => { using (var c = listener.AcceptTcpClient()) { listener.Stop(); var r = new StreamReader(c.GetStream()); string l; while (!(l = r.ReadLine()).Contains(text)) { } return l; } }, TaskCreationOptions.LongRunning);
     }
 
     static bool Logged(EllaTec.frmMain form, string text) { lock (form.Chromium.ScriptLog) return form.Chromium.ScriptLog.Exists(s => s.Contains(text)); }
