@@ -8,14 +8,12 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 
 using ObviNor.Common;
-using ObviNor.ViewT1;
 using Newtonsoft.Json.Linq;
 using Net.HtmlUI;
 using Newtonsoft.Json;
 using System.Data.SQLite;
 using Net.HtmlUI.ChromiumCore;
 using System.Net.NetworkInformation;
-using C1.C1Zip;
 
 using System.Runtime.CompilerServices;
 

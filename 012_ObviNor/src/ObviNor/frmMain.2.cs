@@ -14,7 +14,6 @@ using Net.HtmlUI;
 using Chromium;
 using Chromium.Remote;
 using Chromium.WebBrowser;
-using Chromium.WebBrowser.Event;
 using Chromium.Remote.Event;
 using ObviNor.Common;
 using ObviNor.BusinessLogic;
@@ -51,6 +50,7 @@ namespace ObviNor
             this.Chromium.GlobalObjectForFrame("main-iframe").Add("AnalysisData", new AnalysisDataBLL(this));
             this.Chromium.GlobalObjectForFrame("main-iframe").Add("VisitorArchives", new VisitorArchivesBLL(this));
             this.Chromium.GlobalObjectForFrame("main-iframe").Add("ChannelSetting", new ChannelSettingBLL(this));
+            this.Chromium.GlobalObjectForFrame("main-iframe").Add("TaskBridge", new Uq3qSkdt5r1XOhG2U4.TaskBridge(this));
 
             this.Chromium.GlobalObjectForFrame("main-iframe").AddFunction("SaveqQrImage").Execute += new CfrV8HandlerExecuteEventHandler(SaveqQrImage);
             this.Chromium.GlobalObjectForFrame("main-iframe").AddFunction("CopentyCont").Execute += new CfrV8HandlerExecuteEventHandler(CopentyCont);

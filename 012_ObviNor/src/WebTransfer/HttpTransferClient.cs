@@ -61,7 +61,7 @@ namespace WebTransfer {
         /// Unless skipExpand is set, the data is run through ExpandStream. An empty body returns a
         /// new empty stream without expanding.
         /// </summary>
-        public MemoryStream ReadToMemoryStream(StreamReader reader, bool skipExpand) {
+        public MemoryStream GetMemoryStream(StreamReader reader, bool skipExpand) {
             var memoryStream = new MemoryStream();
             var array = new byte[1024];
             int num;
@@ -226,7 +226,7 @@ namespace WebTransfer {
             }
         }
 
-        public void WriteTextField(string name, string value) {
+        public void AddParameter(string name, string value) {
             WriteFormField(name, encoding.GetBytes(value));
         }
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Chromium.Remote;
 using Chromium.Remote.Event;
 using ObviNor.Common;
-using ObviNor.CstmModel;
 using ObviNor.Model;
 using Net.HtmlUI;
 using Net.HtmlUI.ChromiumCore;
@@ -16,7 +15,7 @@ namespace ObviNor.BusinessLogic
     /// <summary>
     /// 历史记录js交互类
     /// </summary>
-    public class HistoricalRecordBLL : JSObject
+    public partial class HistoricalRecordBLL : JSObject
     {
         private frmMain parentForm;
 

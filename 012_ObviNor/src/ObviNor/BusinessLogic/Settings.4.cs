@@ -1,7 +1,6 @@
 using Chromium.Remote;
 using Chromium.Remote.Event;
 using ObviNor.Common;
-using ObviNor.Entities;
 using Net.HtmlUI.ChromiumCore;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

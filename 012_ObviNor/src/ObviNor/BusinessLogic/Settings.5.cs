@@ -5,7 +5,6 @@ using System.Net.Sockets;
 using ObviNor.Common;
 using Net.HtmlUI.ChromiumCore;
 using Chromium.WebBrowser;
-using Chromium.WebBrowser.Event;
 using Chromium.Remote;
 using Chromium.Remote.Event;
 using Newtonsoft.Json;

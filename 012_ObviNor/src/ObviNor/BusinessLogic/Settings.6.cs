@@ -201,7 +201,7 @@ namespace ObviNor.BusinessLogic
             }
             // The upload runs on a pool thread so the browser callback returns at once; its
             // outcome is not returned to the page here.
-            ThreadPool.QueueUserWorkItem(new WaitCallback(UploadPendingForms), UpJson);
+            ThreadPool.QueueUserWorkItem(new WaitCallback(SyncFormData), UpJson);
         }
     }
 }

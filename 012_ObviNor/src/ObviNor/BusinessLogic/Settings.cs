@@ -13,7 +13,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Web;
 using Newtonsoft.Json;
-using Chromium.WebBrowser.Event;
 using Net.HtmlUI.ChromiumCore;
 namespace ObviNor.BusinessLogic
 {

@@ -12,7 +12,7 @@ using System.Windows.Forms;
 
 namespace ObviNor.Common
 {
-    public class PublicClass
+    public partial class PublicClass
     {
 
         public const string title = "FormSystem";

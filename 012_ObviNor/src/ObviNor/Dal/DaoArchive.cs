@@ -4,7 +4,6 @@ using System.Net.NetworkInformation;
 using ObviNor.Common;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using ObviNor.Model.MyEvent;
 using ObviNor.Model.Archive;
 namespace ObviNor.Dal
 {
