@@ -334,7 +334,7 @@ namespace BrowserLaunch
         {
             try
             {
-                ((SolteTro.LR.PublicData)GetPublicData()).htInviteCount = new System.Collections.Hashtable();
+                SolteTro.LR.PublicData.htInviteCount = new System.Collections.Hashtable();
                 string[] model_list;
                 string model;
                 string[] arrModel;
@@ -357,11 +357,11 @@ namespace BrowserLaunch
                     // dropped. A single part is skipped.
                     if (arrModel.Length > 2)
                     {
-                        ((SolteTro.LR.PublicData)GetPublicData()).htInviteCount.Add(Convert.ToInt32(arrModel[0]), arrModel[1] + Environment.NewLine + arrModel[2]);
+                        SolteTro.LR.PublicData.htInviteCount.Add(Convert.ToInt32(arrModel[0]), arrModel[1] + Environment.NewLine + arrModel[2]);
                     }
                     else if (arrModel.Length > 1)
                     {
-                        ((SolteTro.LR.PublicData)GetPublicData()).htInviteCount.Add(Convert.ToInt32(arrModel[0]), arrModel[1]);
+                        SolteTro.LR.PublicData.htInviteCount.Add(Convert.ToInt32(arrModel[0]), arrModel[1]);
                     }
                 }
             }

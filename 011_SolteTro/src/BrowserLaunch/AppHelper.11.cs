@@ -65,7 +65,7 @@ namespace BrowserLaunch
             {
                 // The table is replaced before the input is checked, so empty input clears any
                 // robots parsed earlier instead of keeping them.
-                SolteTro.LR.PublicData.Instance.htManualReceiveRobotChatCount = new Hashtable();
+                SolteTro.LR.PublicData.htManualReceiveRobotChatCount = new Hashtable();
                 if (IsTextEmpty(a))
                 {
                     return;
@@ -117,7 +117,7 @@ namespace BrowserLaunch
                                     // Hashtable.Add throws on a duplicate key; the inner catch
                                     // swallows it, so the first entry for a robot wins and later
                                     // duplicates are dropped silently.
-                                    SolteTro.LR.PublicData.Instance.htManualReceiveRobotChatCount.Add(text2, text3 + "|" + text4);
+                                    SolteTro.LR.PublicData.htManualReceiveRobotChatCount.Add(text2, text3 + "|" + text4);
                                 }
                             }
                             catch

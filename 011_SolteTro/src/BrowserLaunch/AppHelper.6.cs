@@ -256,7 +256,7 @@ namespace BrowserLaunch
 								{
 									SetFormVisible(a, false);
 									((MainFrm)a).systemShutdown = true;
-									PublicData.IsExitApp = true;
+									PublicData.Instance.IsExitApp = true;
 								}
 								string str = (string)FormatDateTime(GetNow());
 								string text = (string)CombinePath(GetAppDataPath(), ResolveString(359152));

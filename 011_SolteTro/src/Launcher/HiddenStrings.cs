@@ -86,3 +86,21 @@ namespace CommonClass
         internal static string Decrypt(string text, string key) => "[dec:" + text + "]";
     }
 }
+
+namespace MetadataHandles
+{
+    // Stand-in for the obfuscator's metadata-token lookup: the token table is not in the sources, so no token is
+    // resolved; every token gives object's handle (a ResourceManager made from it finds no resources).
+    internal static class MetadataResolver
+    {
+        internal static System.RuntimeTypeHandle GetTypeHandle(int token) => typeof(object).TypeHandle;
+    }
+}
+
+namespace TlHaFL9yCg577vljxk9
+{
+    internal static class HO6sNE9JCEjPYwromIO
+    {
+        internal static string aL5MLndW48D(int id) => "[str:" + id + "]";
+    }
+}

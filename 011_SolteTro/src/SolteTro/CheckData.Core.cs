@@ -1,7 +1,10 @@
 // Core of CheckData: the conversions and lookups its wrappers (CheckData.cs, CheckData.2.cs) and the rest of the
 // program call, which the first commit does not hold. Written from the callers.
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Text.RegularExpressions;
+using Newtonsoft.Json.Linq;
 
 namespace SolteTro
 {
@@ -34,6 +37,133 @@ namespace SolteTro
         public static string ChecKServerUrl(string prefix)
         {
             return "";
+        }
+
+        public enum DateTimeFormatKind { longtime, shorttime, date }
+
+        public static string Check_String(object value) => value == null || value is DBNull ? "" : value.ToString();
+        public static bool IsEmpty(string text) => string.IsNullOrEmpty(text);
+        public static bool IsNull(string text) => string.IsNullOrWhiteSpace(text);
+        public static int ToInt(object value) => Check_Int(value);
+        public static int Check_ToInt(object value) => Check_Int(value);
+        public static int GetIntStr(object value) => Check_Int(value);
+        public static uint Check_UInt(object value) => uint.TryParse(Check_String(value).Trim(), out uint r) ? r : 0u;
+        public static double Check_Double(object value) => double.TryParse(Check_String(value).Trim(), out double r) ? r : 0d;
+        public static decimal Check_Decimal(object value) => decimal.TryParse(Check_String(value).Trim(), out decimal r) ? r : 0m;
+
+        /// <summary>True for "1", "true" and "on" (any case).</summary>
+        public static bool Check_Bool(object value)
+        {
+            string s = Check_String(value).Trim().ToLowerInvariant();
+            return s == "1" || s == "true" || s == "on";
+        }
+        public static bool GetBoolStr(object value) => Check_Bool(value);
+
+        /// <summary>The date in the value, or DateTime.MinValue when it holds none.</summary>
+        public static DateTime Check_DateTime(object value)
+        {
+            if (value is DateTime d) return d;
+            return DateTime.TryParse(Check_String(value).Trim(), out d) ? d : DateTime.MinValue;
+        }
+        public static DateTime Check_DateTimeNew(object value) => Check_DateTime(value);
+        /// <summary>A date clamped to the range SQL dates take (from 1753).</summary>
+        public static DateTime CN_DateTime(DateTime value) => value < new DateTime(1753, 1, 1) ? new DateTime(1753, 1, 1) : value;
+        public static DateTime local_DateTime(DateTime value) => value.Kind == DateTimeKind.Utc ? value.ToLocalTime() : value;
+
+        public static string DateTime_ToString(DateTime value, string format) => value.ToString(format);
+        public static string DateTime_ToString(DateTime value, Enum kind)
+        {
+            switch (kind.ToString())
+            {
+                case "longtime": return value.ToString("yyyy-MM-dd HH:mm:ss");
+                case "shorttime": return value.ToString("HH:mm:ss");
+                default: return value.ToString("yyyy-MM-dd");
+            }
+        }
+
+        public static JArray Check_JArray(object value)
+        {
+            if (value is JArray a) return a;
+            try { return JArray.Parse(Check_String(value)); } catch { return new JArray(); }
+        }
+        public static JObject Check_JObject(object value)
+        {
+            if (value is JObject o) return o;
+            try { return JObject.Parse(Check_String(value)); } catch { return new JObject(); }
+        }
+
+        public static string Base64Encode(string text) => Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(text ?? ""));
+
+        /// <summary>The IPv4 address as a number (a.b.c.d = a*2^24 + b*2^16 + c*2^8 + d); 0 when it is none.</summary>
+        public static long IpToInt(string ip)
+        {
+            if (!IsIPAddress(ip)) return 0L;
+            long n = 0;
+            foreach (string part in ip.Trim().Split('.')) n = n * 256 + long.Parse(part);
+            return n;
+        }
+        public static bool IsIPAddress(string text) =>
+            text != null && Regex.IsMatch(text.Trim(), @"^((25[0-5]|2[0-4]\d|1?\d?\d)\.){3}(25[0-5]|2[0-4]\d|1?\d?\d)$");
+        public static bool IsValidIP(string text) => IsIPAddress(text);
+        public static bool IsInteger(string text) => text != null && Regex.IsMatch(text.Trim(), @"^-?\d+$");
+        /// <summary>A mobile phone number, or the user agent of a mobile browser.</summary>
+        public static bool IsMobile(string text) => text != null &&
+            (Regex.IsMatch(text.Trim(), @"^1\d{10}$") || Regex.IsMatch(text, "android|iphone|ipad|ipod|mobile|windows phone", RegexOptions.IgnoreCase));
+
+        /// <summary>Escapes the text for a LIKE pattern in SQLite ('' for a quote, [x] for % _ [).</summary>
+        public static string ToLikeSql(string text) => (text ?? "").Replace("'", "''").Replace("[", "[[]").Replace("%", "[%]").Replace("_", "[_]");
+        public static string sqliteEscape(string text) => (text ?? "").Replace("'", "''");
+
+        /// <summary>Value of a query parameter of a URL ("" when absent).</summary>
+        public static string GetUrlParam(string url, string name)
+        {
+            if (string.IsNullOrEmpty(url) || string.IsNullOrEmpty(name)) return "";
+            Match m = Regex.Match(url, "[?&]" + Regex.Escape(name) + "=([^&#]*)", RegexOptions.IgnoreCase);
+            return m.Success ? System.Web.HttpUtility.UrlDecode(m.Groups[1].Value) : "";
+        }
+        /// <summary>Host of a URL ("" when it has none).</summary>
+        public static string Getdomain(string url)
+        {
+            if (string.IsNullOrEmpty(url)) return "";
+            if (!url.Contains("://")) url = "http://" + url;
+            return Uri.TryCreate(url, UriKind.Absolute, out Uri u) ? u.Host : "";
+        }
+
+        public static string RemoveHtml(string html) => string.IsNullOrEmpty(html) ? "" : System.Web.HttpUtility.HtmlDecode(Regex.Replace(html, "<[^>]*>", ""));
+        public static string CleanHtml(string html) => RemoveHtml(html);
+        public static string ConvertToHtml(string text) => System.Web.HttpUtility.HtmlEncode(text ?? "").Replace("\r\n", "<br>").Replace("\n", "<br>");
+
+        public static int GetRandom(int min, int max) => new Random().Next(min, max);
+
+        /// <summary>A table with a column per public property of T and a row per item.</summary>
+        public static DataTable ListToDataTable<T>(List<T> items)
+        {
+            var table = new DataTable(typeof(T).Name);
+            var props = typeof(T).GetProperties();
+            foreach (var p in props) table.Columns.Add(p.Name, Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType);
+            if (items != null)
+                foreach (T item in items)
+                {
+                    DataRow row = table.NewRow();
+                    foreach (var p in props) row[p.Name] = p.GetValue(item) ?? DBNull.Value;
+                    table.Rows.Add(row);
+                }
+            return table;
+        }
+
+        /// <summary>Items of T filled from the rows' columns of the same names as T's properties.</summary>
+        public static List<T> RowsToList<T>(DataRow[] rows) where T : new()
+        {
+            var list = new List<T>();
+            foreach (DataRow row in rows ?? new DataRow[0])
+            {
+                var item = new T();
+                foreach (var p in typeof(T).GetProperties())
+                    if (p.CanWrite && row.Table.Columns.Contains(p.Name) && !(row[p.Name] is DBNull))
+                        p.SetValue(item, Convert.ChangeType(row[p.Name], Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType));
+                list.Add(item);
+            }
+            return list;
         }
     }
 }

@@ -2,13 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using CRM.Manage.WebSystem;
-using CRM.Model;
 using CRM.Models;
 using SolteTro.LR;
 using Newtonsoft.Json;
 using CRM.Manage.DataManage;
-using CRM.Manage.Common;
 using CRM.SQLiteDataHelper;
 
 namespace CRM.Common

@@ -37,7 +37,7 @@ namespace SolteTro.LR
 }
 namespace SolteTro.LR.Dialog
 {
-    public enum NoticeType { Chat }
+    public enum NoticeType { Chat, LeaveMsg }
     public class ChatType
     {
         public int ChatTypeID;

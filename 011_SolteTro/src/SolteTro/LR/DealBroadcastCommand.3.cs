@@ -398,14 +398,14 @@ namespace SolteTro.LR
                     string UsernameArr = string.Empty;
                     try
                     {
-                        if (PublicData.ownerdomains != null)
+                        if (PublicData.Instance.ownerdomains != null)
                         {
-                            count = PublicData.ownerdomains.Length;
-                            UsernameArr = JsonConvert.SerializeObject(PublicData.ownerdomains);
+                            count = PublicData.Instance.ownerdomains.Length;
+                            UsernameArr = JsonConvert.SerializeObject(PublicData.Instance.ownerdomains);
                         }
                         // A null array or an empty array is logged as count 0 with empty data. It
                         // is not logged as the JSON text "[]".
-                        if (PublicData.ownerdomains == null || PublicData.ownerdomains.Length <= 0)
+                        if (PublicData.Instance.ownerdomains == null || PublicData.Instance.ownerdomains.Length <= 0)
                         {
                             UsernameArr = "";
                         }
@@ -421,12 +421,12 @@ namespace SolteTro.LR
                     string UsernameArr = string.Empty;
                     try
                     {
-                        if (PublicData.ownerdomains != null)
+                        if (PublicData.Instance.ownerdomains != null)
                         {
-                            count = PublicData.ownerdomains.Length;
-                            UsernameArr = JsonConvert.SerializeObject(PublicData.ownerdomains);
+                            count = PublicData.Instance.ownerdomains.Length;
+                            UsernameArr = JsonConvert.SerializeObject(PublicData.Instance.ownerdomains);
                         }
-                        if (PublicData.ownerdomains == null || PublicData.ownerdomains.Length <= 0)
+                        if (PublicData.Instance.ownerdomains == null || PublicData.Instance.ownerdomains.Length <= 0)
                         {
                             UsernameArr = "";
                         }

@@ -5,6 +5,7 @@ namespace SolteTro
     public static class MyDeBug
     {
         public static void debug(string msg) { System.Diagnostics.Trace.WriteLine(msg); }
+        public static void debug(System.Exception ex) { debug(ex.ToString()); }
     }
 }
 

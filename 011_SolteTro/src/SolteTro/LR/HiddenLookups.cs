@@ -11,6 +11,10 @@ namespace SolteTro.LR
     {
         internal static string GetResourceText(int id) => "[str:" + id + "]";
     }
+    public partial class HtmlEdit2
+    {
+        internal static string GetResourceById(int id) => "[str:" + id + "]";
+    }
     public partial class MainForm2
     {
         internal static string DecodeString(int id) => "[str:" + id + "]";
@@ -25,6 +29,14 @@ namespace SolteTro.LR
     {
         internal static string DecodeString(int id) => "[str:" + id + "]";
         internal static string GetText(int id) => "[str:" + id + "]";
+    }
+    public partial class UCTGManager
+    {
+        internal static string LoadString(int id) => "[str:" + id + "]";
+    }
+    public partial class TXAdvertTGManager
+    {
+        internal static string DecryptString(int id) => "[str:" + id + "]";
     }
     public partial class TuoGuanRobot
     {

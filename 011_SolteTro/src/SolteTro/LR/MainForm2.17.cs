@@ -102,7 +102,7 @@ namespace SolteTro.LR
                     // queued send request, so the two stay consistent.
                     SetChatContent(GetChatContent() + Publicsl.CreateChatItem(107, filepath, Guid.NewGuid().ToString(), DateTime.Now));
                     hrp = new HttpRequestPM();
-                    hrp.sid = PublicData.currentsessionid;
+                    hrp.sid = PublicData.Instance.currentsessionid;
                     hrp.cmd = global::WS_ALPHA.Properties.Resources.H_20000024SE_Send;
                     hrp.otherdata = new object[] { seconduserwxid, wefirguestwxid, 107, filepath };
                     // A request is queued only if the list does not already contain an equal one.
@@ -124,7 +124,7 @@ namespace SolteTro.LR
                         return;
                     SetChatContent(GetChatContent() + Publicsl.CreateChatItem(102, Publicsl.returntrueString(rmwb.ResultValue1), Guid.NewGuid().ToString(), DateTime.Now));
                     hrp = new HttpRequestPM();
-                    hrp.sid = PublicData.currentsessionid;
+                    hrp.sid = PublicData.Instance.currentsessionid;
                     hrp.cmd = global::WS_ALPHA.Properties.Resources.H_20000020F_Send;
                     hrp.otherdata = new object[] { seconduserwxid, wefirguestwxid, 102, rmwb.ResultValue };
                     if (!TaskList.Contains(hrp))
@@ -155,8 +155,8 @@ namespace SolteTro.LR
             {
                 // There is nothing to reply to without a current session, a matching data row and
                 // both ids. Each missing piece returns silently.
-                if (PublicData.currentsessionid == null) return;
-                DataRow dr = Publicsl.GetDataSourceBySessionId(PublicData.ods, PublicData.currentsessionid);
+                if (PublicData.Instance.currentsessionid == null) return;
+                DataRow dr = Publicsl.GetDataSourceBySessionId(PublicData.Instance.ods, PublicData.Instance.currentsessionid);
                 if (dr == null) return;
                 String seconduserwxid = dr["seconduserwxid"].ToString();
                 String wefirguestwxid = dr["wefirguestwxid"].ToString();

@@ -20,9 +20,9 @@ namespace SolteTro.LR
     {
         private void toolStripMenuItem22_Click(object sender, EventArgs e)
         {
-            if (PublicData.currentsessionid != null)
+            if (PublicData.Instance.currentsessionid != null)
             {
-                DataRow dr = (DataRow)PublicData.ods.Tables["sessionstatus"].Rows.Find((object)PublicData.currentsessionid);
+                DataRow dr = (DataRow)PublicData.Instance.ods.Tables["sessionstatus"].Rows.Find((object)PublicData.Instance.currentsessionid);
                 if (dr != null)
                 {
                     frmSetChatKind f = new frmSetChatKind();
@@ -35,7 +35,7 @@ namespace SolteTro.LR
                         {
                             HttpRequestPM o = new HttpRequestPM();
                             o.cmd = "com.soltevio.live.agent.action.setserchattype";
-                            o.sid = PublicData.currentsessionid;
+                            o.sid = PublicData.Instance.currentsessionid;
                             o.otherdata = new string[] { f.chatkindStr };
                             // The request is added only when Contains does not report an equal one
                             // already in the task list.
@@ -50,13 +50,13 @@ namespace SolteTro.LR
 
         private void toolStripMenuItem24_Click(object sender, EventArgs e)
         {
-            if (PublicData.currentsessionid != null)
+            if (PublicData.Instance.currentsessionid != null)
             {
-                DataRow dr = (DataRow)PublicData.ods.Tables["sessionstatus"].Rows.Find((object)PublicData.currentsessionid);
+                DataRow dr = (DataRow)PublicData.Instance.ods.Tables["sessionstatus"].Rows.Find((object)PublicData.Instance.currentsessionid);
 
                 if (dr != null)
                 {
-                    KeyWordEditFrm kF = new KeyWordEditFrm(PublicData.currentsessionid, dr["keywords"].ToString());
+                    KeyWordEditFrm kF = new KeyWordEditFrm(PublicData.Instance.currentsessionid, dr["keywords"].ToString());
 
                     if (kF.ShowDialog(this) == DialogResult.OK)
                     {
@@ -84,12 +84,12 @@ namespace SolteTro.LR
         {
             HttpRequestPM o = new HttpRequestPM();
             o.cmd = "com.soltevio.live.agent.flowaction.JS";
-            if (PublicData.currentsessionid != null)
+            if (PublicData.Instance.currentsessionid != null)
             {
-                o.sid = PublicData.currentsessionid;
+                o.sid = PublicData.Instance.currentsessionid;
                 // The request is queued only while the current session still has a row in
                 // sessionstatus.
-                DataRow dr = (DataRow)PublicData.ods.Tables["sessionstatus"].Rows.Find((object)PublicData.currentsessionid);
+                DataRow dr = (DataRow)PublicData.Instance.ods.Tables["sessionstatus"].Rows.Find((object)PublicData.Instance.currentsessionid);
                 if (dr != null)
                 {
                     bool boo = TaskList.Contains(o);
@@ -101,9 +101,9 @@ namespace SolteTro.LR
 
         private void 转移ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (PublicData.currentsessionid != null)
+            if (PublicData.Instance.currentsessionid != null)
             {
-                DataRow dr = (DataRow)PublicData.ods.Tables["sessionstatus"].Rows.Find((object)PublicData.currentsessionid);
+                DataRow dr = (DataRow)PublicData.Instance.ods.Tables["sessionstatus"].Rows.Find((object)PublicData.Instance.currentsessionid);
 
                 if (dr != null)
                 {
@@ -114,7 +114,7 @@ namespace SolteTro.LR
                         HttpRequestPM o = new HttpRequestPM()
                         {
                             cmd = "com.soltevio.live.agent.flowaction.transferanother",
-                            sid = PublicData.currentsessionid
+                            sid = PublicData.Instance.currentsessionid
                         };
                         // When a third party is chosen, its id, name and both text boxes are sent.
                         // Otherwise only the value selected in the list box is sent.
@@ -138,7 +138,7 @@ namespace SolteTro.LR
         {
             // Login names in friends are comma-delimited, so wrapping the name in commas avoids
             // matching one name inside another. A listed user is refused.
-            if (PublicData.friends.Contains("," + VehicleArray.User.LoginName + ","))
+            if (PublicData.Instance.friends.Contains("," + VehicleArray.User.LoginName + ","))
             {
                 MessageBox.Show(Properties.Resources.NoRightMessage);
                 return;
@@ -171,7 +171,7 @@ namespace SolteTro.LR
 
         private void toolStripMenuItem45_Click(object sender, EventArgs e)
         {
-            if (PublicData.currentsessionid != null)
+            if (PublicData.Instance.currentsessionid != null)
             {
                 string caption = Properties.Resources.WarningCaption;
                 string str = Properties.Resources.ConfirmCloseSession;
@@ -181,7 +181,7 @@ namespace SolteTro.LR
 
                 // The close is confirmed before the row is looked up. The default button is No, so
                 // pressing Enter keeps the session open.
-                DataRow dr = (DataRow)PublicData.ods.Tables["sessionstatus"].Rows.Find(PublicData.currentsessionid);
+                DataRow dr = (DataRow)PublicData.Instance.ods.Tables["sessionstatus"].Rows.Find(PublicData.Instance.currentsessionid);
                 if (dr != null)
                 {
                     // The row is marked with msg = 1 and accepted at once, so the change is not
@@ -205,7 +205,7 @@ namespace SolteTro.LR
 
         private void 未接入顾客ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            if (PublicData.currentsessionid != null)
+            if (PublicData.Instance.currentsessionid != null)
             {
                 string caption = Properties.Resources.WarningCaption;
                 string str = Properties.Resources.ConfirmOpenNextWaiting;
@@ -219,11 +219,11 @@ namespace SolteTro.LR
                 return;
             }
 
-            if (PublicData.currentsessionid != null)
+            if (PublicData.Instance.currentsessionid != null)
             {
                 HttpRequestPM o = new HttpRequestPM();
                 o.cmd = "com.soltevio.live.agent.action.opennexttowait";
-                o.sid = PublicData.currentsessionid;
+                o.sid = PublicData.Instance.currentsessionid;
                 bool boo = TaskList.Contains(o);
                 if (!boo)
                     TaskList.Add(o);

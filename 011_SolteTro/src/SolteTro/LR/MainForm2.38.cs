@@ -25,7 +25,7 @@ namespace SolteTro.LR
             string ipDetail = "";
             // dr may be null when the current session has no record, and later steps check for
             // that.
-            DataRow dr = PublicData.ods.FindSessionRecord(PublicData.currentsessionid);//得到当前坐席所在的记录
+            DataRow dr = PublicData.Instance.ods.FindSessionRecord(PublicData.Instance.currentsessionid);//得到当前坐席所在的记录
             string vInitTel = dr == null ? "" : dr["WorkerNo"].ToString();
             if (!string.IsNullOrEmpty(vInitTel))
             {
@@ -125,7 +125,7 @@ namespace SolteTro.LR
 
                 HttpRequestPM httpRequestPM = new HttpRequestPM();
                 httpRequestPM.cmd = "phone_add";
-                httpRequestPM.sid = PublicData.currentsessionid;
+                httpRequestPM.sid = PublicData.Instance.currentsessionid;
                 // The server reads these fields by position, so the order must not change and no
                 // entry may be inserted or removed in between.
                 httpRequestPM.otherdata = new string[] { IDplus, cnickname, csex, cwebsite, cqq, cmsn, ctel, cmobile, ccompany,

@@ -34,9 +34,9 @@ namespace SolteTro.LR
             bool result = true;
             // With both limits at zero or below the table lookup is skipped and sending is always
             // allowed.
-            if ((PublicData.MWTMax > 0) || (PublicData.WTMax > 0))
+            if ((PublicData.Instance.MWTMax > 0) || (PublicData.Instance.WTMax > 0))
             {
-                DataRow row = PublicData.ods.Rows.Find(PublicData.currentsessionid);
+                DataRow row = PublicData.Instance.ods.Rows.Find(PublicData.Instance.currentsessionid);
                 // When the current session has no row, no wait is enforced.
                 if (row != null)
                 {
@@ -45,7 +45,7 @@ namespace SolteTro.LR
                     // A session with a blank "ip" field takes the MWTMax limit and any other
                     // session takes WTMax, so each limit can be switched off separately by setting
                     // it to zero or below.
-                    double limit = noIP ? PublicData.MWTMax : PublicData.WTMax;
+                    double limit = noIP ? PublicData.Instance.MWTMax : PublicData.Instance.WTMax;
                     // Example: with a limit of 5 and the last activity 3 seconds ago,
                     // span.TotalSeconds is 3, which is under 5, so the send is refused.
                     if ((limit > 0) && (span.TotalSeconds < limit))
@@ -67,9 +67,9 @@ namespace SolteTro.LR
         {
             bool result = true;
             // A limit of zero or below disables the length check entirely.
-            if (PublicData.MMesLength > 0)
+            if (PublicData.Instance.MMesLength > 0)
             {
-                DataRow row = PublicData.ods.Rows.Find(PublicData.currentsessionid);
+                DataRow row = PublicData.Instance.ods.Rows.Find(PublicData.Instance.currentsessionid);
                 // The length limit applies only to sessions whose "ip" field is blank; other
                 // sessions and a missing row are never limited.
                 if ((row != null) && string.IsNullOrEmpty(row["ip"].ToString().Trim()))
@@ -77,7 +77,7 @@ namespace SolteTro.LR
                     // Leading and trailing whitespace is excluded, so a 10-character limit accepts
                     // "  hello world " only if the trimmed text fits.
                     s = s.Trim();
-                    if (s.Length > PublicData.MMesLength)
+                    if (s.Length > PublicData.Instance.MMesLength)
                     {
                         result = false;
                         this.notifyIcon1.ShowBalloonTip(PublicData.Ticker * 1000, "消息超长", "请修改后再发送", ToolTipIcon.Error);
@@ -149,11 +149,11 @@ namespace SolteTro.LR
         {
             try
             {
-                if (PublicData.currentsessionid != null)
+                if (PublicData.Instance.currentsessionid != null)
                 {
                     // The row is assumed to exist; if it does not, the exception is caught and
                     // logged below.
-                    DataRow row = PublicData.ods.Rows.Find(PublicData.currentsessionid);
+                    DataRow row = PublicData.Instance.ods.Rows.Find(PublicData.Instance.currentsessionid);
                     frmEndOneChat dlg = new frmEndOneChat();
                     dlg.VisitorName = row["visitorname"].ToString();
                     string address = row["ip"].ToString();
@@ -173,7 +173,7 @@ namespace SolteTro.LR
                     {
                         HttpRequestPM pm = new HttpRequestPM();
                         pm.cmd = "endchat";
-                        pm.otherdata = PublicData.currentsessionid;
+                        pm.otherdata = PublicData.Instance.currentsessionid;
                         // Duplicate requests are not queued; whether two requests count as equal
                         // depends on HttpRequestPM's equality.
                         if (!TaskList.Contains(pm))

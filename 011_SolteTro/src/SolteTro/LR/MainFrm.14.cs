@@ -33,9 +33,9 @@ namespace SolteTro.LR
             DateTime fileTime;
             try
             {
-                bool IscurrentWindow = ((PublicData)(this.GetPublicData())).currentsessionid != null;
+                bool IscurrentWindow = ((PublicData)(GetPublicData())).currentsessionid != null;
                 if (!IscurrentWindow) return;
-                dr = (DataRow)FindChattbBySessionId(GetChattbTable(((PublicData)(this.GetPublicData())).ods), ((PublicData)(this.GetPublicData())).currentsessionid);
+                dr = (DataRow)FindChattbBySessionId(GetChattbTable(((PublicData)(GetPublicData())).ods), ((PublicData)(GetPublicData())).currentsessionid);
                 if (!(dr != null)) return;
                 busid = (string)CheckStringValue(GetRowValue(dr, LookupById(16918)));
                 msgid = (string)CheckStringValue(GetRowValue(dr, LookupById(16372)));
@@ -81,7 +81,7 @@ namespace SolteTro.LR
                     RunSyncWorkflow(objValue, types, busid, msgid);
                     return;
                 }
-                if (GetWxMode(this.GetPublicData()) == 1)
+                if (GetWxMode(GetPublicData()) == 1)
                 {
                     RunSyncWorkflow(objValue, types, busid, msgid);
                     return;

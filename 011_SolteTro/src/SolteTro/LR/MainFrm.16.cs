@@ -204,7 +204,7 @@ namespace SolteTro.LR
                 }
 
                 if (CompareStrings(GetWebsiteId(GetSettingsDefault()), LookupById(50030)) == 0)
-                    TmpHistory.LastSaveTime = GetCurrentTime();
+                    HistoryData.TmpHistory.LastSaveTime = GetCurrentTime();
 
                 SetPublicDataInstance(null);
                 ((IPManageData)GetIpManageDataInstance()).CancelSyn = true;

@@ -75,7 +75,7 @@ namespace SolteTro.LR
 
 				// btnConnect is changed only when both checks pass; otherwise it keeps whatever
 				// state it had before.
-				if (!IsHelperArgValid(CoreHelpers.CommonHelper.HelperArgs.AllowConnect)) return;
+				if (!IsHelperArgValid(Access.BrowserStartupHelper.PageFlags.AllowConnect)) return;
 				if (!StringEquals(GetLanguage(GetSettingsDefault()), LookupById(0))) return;
 
 				SetToolStripItemEnabled(btnConnect,

@@ -146,7 +146,7 @@ namespace SolteTro.LR
                         // Export stays hidden only when all three hold: there is a row, its user
                         // agent is mobile, and the program version is below 7.2. For example, at
                         // version 7.2 or later the export button is always shown in this group.
-                        if (c == null || !IsMobileAgent(GetUserAgentString(CheckStringValue(GetRowValue(c, LookupById(16246))))) || !(CoreHelpers.CommonHelper.VersionNumber < 7.2))
+                        if (c == null || !IsMobileAgent(GetUserAgentString(CheckStringValue(GetRowValue(c, LookupById(16246))))) || !(Access.BrowserStartupHelper.VersionNumber < 7.2))
                         {
                             SetToolStripItemVisible(ExportButton, true);
                             if (b || (a & SetOperatorFrm.operatorkind.k49) == 0) SetCanSend(htmlEditor, true);

@@ -52,7 +52,7 @@ namespace SolteTro.LR
                 }
 
                 //保存为历史记录
-                System.Threading.Thread threadSaveTmpWords = new Thread(new ParameterizedThreadStart(TmpHistory.SaveTmpWords));
+                System.Threading.Thread threadSaveTmpWords = new Thread(new ParameterizedThreadStart(HistoryData.TmpHistory.SaveTmpWords));
                 // Marked background so an unfinished save does not keep the process alive on exit.
                 threadSaveTmpWords.IsBackground = true;
                 // The list is built on this thread and handed off whole, so the background save

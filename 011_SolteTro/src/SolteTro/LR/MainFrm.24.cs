@@ -25,9 +25,9 @@ namespace SolteTro.LR
             {
                 DataRow row = null;
 
-                if (PublicData.currentsessionid == null)
+                if (PublicData.Instance.currentsessionid == null)
                     return;
-                row = ProcessCommonDataFuncs.GetSessionData(PublicData.ods, PublicData.currentsessionid);
+                row = ProcessCommonDataFuncs.GetSessionData(PublicData.Instance.ods, PublicData.Instance.currentsessionid);
                 if (row == null)
                     return;
 
@@ -58,7 +58,7 @@ namespace SolteTro.LR
 
                 HttpRequestPM rqp = new HttpRequestPM();
                 rqp.cmd = "SetChatKind";
-                rqp.sid = PublicData.currentsessionid;
+                rqp.sid = PublicData.Instance.currentsessionid;
                 rqp.otherdata = new string[] { chatkind };
                 // Weibo visitors send four more values after the kind: the three session ids from
                 // the row and the literal "2". Other visitors send only the kind.
@@ -91,9 +91,9 @@ namespace SolteTro.LR
             {
                 DataRow row = null;
 
-                if (PublicData.currentsessionid == null)
+                if (PublicData.Instance.currentsessionid == null)
                     return;
-                row = ProcessCommonDataFuncs.GetSessionData(PublicData.ods, PublicData.currentsessionid);
+                row = ProcessCommonDataFuncs.GetSessionData(PublicData.Instance.ods, PublicData.Instance.currentsessionid);
 
                 if (row != null)
                 {
@@ -111,7 +111,7 @@ namespace SolteTro.LR
 
                         HttpRequestPM rqp = new HttpRequestPM();
                         rqp.cmd = "upDateKeywords";
-                        rqp.otherdata = new string[] { PublicData.currentsessionid, newkeywords };
+                        rqp.otherdata = new string[] { PublicData.Instance.currentsessionid, newkeywords };
                         // RunWorkerAsync throws if the worker is still busy. That exception is
                         // caught and logged below, and the edit is then not sent.
                         SecondaryWorker.RunWorkerAsync(rqp);
@@ -151,7 +151,7 @@ namespace SolteTro.LR
         {
             try
             {
-                if (PublicData.currentsessionid == null)
+                if (PublicData.Instance.currentsessionid == null)
                     return;
 
                 // Each pre-check has its own try block. If a check throws, the error is logged and
@@ -160,7 +160,7 @@ namespace SolteTro.LR
                 {
                     if (CheckSiteAuthorized())
                     {
-                        DataRow checkrow = ProcessCommonDataFuncs.GetSessionData(PublicData.ods, PublicData.currentsessionid);
+                        DataRow checkrow = ProcessCommonDataFuncs.GetSessionData(PublicData.Instance.ods, PublicData.Instance.currentsessionid);
                         if (!JudgeMrrCanInvite(checkrow))
                         {
                             ShowSimpleMessage(LookupById(1082622));
@@ -186,13 +186,13 @@ namespace SolteTro.LR
                     Utils.WriteLog(LookupById(1082760) + ex.ToString());
                 }
 
-                DataRow row = ProcessCommonDataFuncs.GetSessionData(PublicData.ods, PublicData.currentsessionid);
+                DataRow row = ProcessCommonDataFuncs.GetSessionData(PublicData.Instance.ods, PublicData.Instance.currentsessionid);
                 if (row == null)
                     return;
 
                 HttpRequestPM rqp = new HttpRequestPM();
                 rqp.cmd = (string)LookupById(1013112);
-                rqp.sid = PublicData.currentsessionid;
+                rqp.sid = PublicData.Instance.currentsessionid;
                 if (!TaskList.Contains(rqp))
                     TaskList.Add(rqp);
             }
@@ -211,9 +211,9 @@ namespace SolteTro.LR
         {
             try
             {
-                if (PublicData.currentsessionid == null)
+                if (PublicData.Instance.currentsessionid == null)
                     return;
-                DataRow row = ProcessCommonDataFuncs.GetSessionData(PublicData.ods, PublicData.currentsessionid);
+                DataRow row = ProcessCommonDataFuncs.GetSessionData(PublicData.Instance.ods, PublicData.Instance.currentsessionid);
                 if (row == null)
                     return;
 
@@ -232,7 +232,7 @@ namespace SolteTro.LR
 
                 HttpRequestPM rqp = new HttpRequestPM();
                 rqp.cmd = (string)LookupById(723590);
-                rqp.sid = PublicData.currentsessionid;
+                rqp.sid = PublicData.Instance.currentsessionid;
                 // When the dialog returns a third-party id, four values are sent: the id, the name
                 // and both text boxes. Otherwise only the selected list value is sent.
                 if (!String.IsNullOrEmpty(form.thirdid))
@@ -266,7 +266,7 @@ namespace SolteTro.LR
                 String separator = (string)LookupById(40784);
                 // The dialog is refused when the friends value equals the login name wrapped in
                 // the separator on both sides.
-                if (StringEquals(PublicData.friends, ConcatThreeStrings(separator, GetLoginName(GetSettingsDefault()), separator)))
+                if (StringEquals(PublicData.Instance.friends, ConcatThreeStrings(separator, GetLoginName(GetSettingsDefault()), separator)))
                 {
                     ShowSimpleMessage(GetChatListForbiddenText());
                     return;

@@ -152,7 +152,7 @@ namespace SolteTro.LR
 					SetTuoGuanRobotState(PublicData.tuoGuanRobotManage, false);
 					SetAnswerTimeOutTaskState(PublicData.csAnswerTimeOutTask, false);
 					HttpRequestPM httpRequestPM = default(HttpRequestPM);
-					httpRequestPM.cmd = LookupById(724980);
+					httpRequestPM.cmd = (string)LookupById(724980);
 					// Tasks are queued only once. ArrayListContains compares whole HttpRequestPM
 					// values, so a second click before the queue is drained adds nothing.
 					bool flag2 = ArrayListContains(this.TaskList, httpRequestPM);
@@ -182,7 +182,7 @@ namespace SolteTro.LR
 				if (!flag)
 				{
 					HttpRequestPM httpRequestPM = default(HttpRequestPM);
-					httpRequestPM.cmd = LookupById(58894);
+					httpRequestPM.cmd = (string)LookupById(58894);
 					bool flag2 = ArrayListContains(this.TaskList, httpRequestPM);
 					if (!flag2)
 					{
@@ -247,7 +247,7 @@ namespace SolteTro.LR
 				if (flag)
 				{
 					HttpRequestPM httpRequestPM = default(HttpRequestPM);
-					httpRequestPM.cmd = LookupById(916550);
+					httpRequestPM.cmd = (string)LookupById(916550);
 					bool flag2 = ArrayListContains(this.TaskList, httpRequestPM);
 					if (!flag2)
 					{
@@ -272,7 +272,7 @@ namespace SolteTro.LR
 				if (flag)
 				{
 					HttpRequestPM httpRequestPM = default(HttpRequestPM);
-					httpRequestPM.cmd = LookupById(916562);
+					httpRequestPM.cmd = (string)LookupById(916562);
 					bool flag2 = ArrayListContains(this.TaskList, httpRequestPM);
 					if (!flag2)
 					{
@@ -327,7 +327,7 @@ namespace SolteTro.LR
 				if (flag)
 				{
 					HttpRequestPM httpRequestPM = default(HttpRequestPM);
-					httpRequestPM.cmd = LookupById(1081348);
+					httpRequestPM.cmd = (string)LookupById(1081348);
 					// otherdata is part of the value compared by ArrayListContains, so requests
 					// for different recipients are queued separately, while a repeat for the same
 					// one is dropped.

@@ -152,7 +152,7 @@ namespace SolteTro.LR
                     else if (GetSelectedTabIndex(MainTabs) == 1)
                     {
                         bool hasFullPurview = !(CheckOperatorPurview2(SetOperatorFrm.operatorkind.k2) == 0L);
-                        bool showSourceUrl = !IsHelperArgValid(CoreHelpers.CommonHelper.HelperArgs.VisitorSourceLink)
+                        bool showSourceUrl = !IsHelperArgValid(Access.BrowserStartupHelper.PageFlags.VisitorSourceLink)
                             || hasFullPurview || (purview & SetOperatorFrm.operatorkind.k27) == 0;
                         string infoHtml = "";
                         string iconHtml = string.Empty;

@@ -24,7 +24,7 @@ namespace SolteTro.LR
 			}
 			catch (Exception ex)
 			{
-				this.LogDebug("[LiveReception.LR/MainFrm.cs-2466]" + ex.ToString());
+				LogDebug("[LiveReception.LR/MainFrm.cs-2466]" + ex.ToString());
 			}
 		}
 
@@ -89,7 +89,7 @@ namespace SolteTro.LR
 			}
 			catch (Exception ex)
 			{
-				this.LogDebug("[LiveReception.LR/MainFrm.cs-3948]" + ex.ToString());
+				LogDebug("[LiveReception.LR/MainFrm.cs-3948]" + ex.ToString());
 			}
 		}
 
@@ -178,7 +178,7 @@ namespace SolteTro.LR
 			}
 			catch (Exception ex)
 			{
-				this.LogDebug("[LiveReception.LR/MainFrm.cs-4375]" + ex.ToString());
+				LogDebug("[LiveReception.LR/MainFrm.cs-4375]" + ex.ToString());
 			}
 		}
 
@@ -218,7 +218,7 @@ namespace SolteTro.LR
 			}
 			catch (Exception ex)
 			{
-				this.LogDebug("[LiveReception.LR/MainFrm.cs-5098]" + ex.ToString());
+				LogDebug("[LiveReception.LR/MainFrm.cs-5098]" + ex.ToString());
 			}
 		}
 
@@ -232,7 +232,7 @@ namespace SolteTro.LR
 			}
 			catch (Exception ex)
 			{
-				this.LogDebug("[LiveReception.LR/MainFrm.cs-5736]" + ex.ToString());
+				LogDebug("[LiveReception.LR/MainFrm.cs-5736]" + ex.ToString());
 			}
 		}
 
@@ -248,7 +248,7 @@ namespace SolteTro.LR
 			}
 			catch (Exception ex)
 			{
-				this.LogDebug("[LiveReception.LR/MainFrm.cs-7080]" + ex.ToString());
+				LogDebug("[LiveReception.LR/MainFrm.cs-7080]" + ex.ToString());
 			}
 		}
 	}

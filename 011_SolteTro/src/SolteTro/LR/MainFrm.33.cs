@@ -15,7 +15,7 @@ namespace SolteTro.LR
             {
                 // The authorization dialog appears only when history requires it and it has not
                 // yet been passed; once it is, the flag stays set and later opens skip the prompt.
-                if (PublicData.history_must_wx == true && Access.BrowserStartupHelper.IsEnabled == false)
+                if (PublicData.Instance.history_must_wx == true && Access.BrowserStartupHelper.IsEnabled == false)
                 {
                     WeChatHistoryAuthFrm wform = new WeChatHistoryAuthFrm();
 
@@ -90,8 +90,8 @@ namespace SolteTro.LR
         {
             try
             {
-                if (PublicData.currentsessionid == null) return;
-                DataRow drcurr = SysDbHelper.getDataRowBySessionID(PublicData.ods.Tables[LRSession.tablename], PublicData.currentsessionid);
+                if (PublicData.Instance.currentsessionid == null) return;
+                DataRow drcurr = SysDbHelper.getDataRowBySessionID(PublicData.Instance.ods.Tables[LRSession.tablename], PublicData.Instance.currentsessionid);
                 if (drcurr == null) return;
                 // Hosting can only be cancelled for a visitor already under robot management;
                 // otherwise a notice is shown instead.
@@ -116,8 +116,8 @@ namespace SolteTro.LR
         {
             try
             {
-                if (PublicData.currentsessionid == null) return;
-                DataRow drcurr = SysDbHelper.getDataRowBySessionID(PublicData.ods.Tables[LRSession.tablename], PublicData.currentsessionid);
+                if (PublicData.Instance.currentsessionid == null) return;
+                DataRow drcurr = SysDbHelper.getDataRowBySessionID(PublicData.Instance.ods.Tables[LRSession.tablename], PublicData.Instance.currentsessionid);
                 if (drcurr == null) return;
                 // The setup prompt is shown only when the visitor is found by the robot manager;
                 // otherwise a notice appears and nothing changes.
@@ -143,7 +143,7 @@ namespace SolteTro.LR
             {
                 // Unlike the other handlers there is no null check on the current session id, so
                 // the lookup receives whatever value is current.
-                DataRow drcurr = SysDbHelper.getDataRowBySessionID(PublicData.ods.Tables[LRSession.tablename], PublicData.currentsessionid);
+                DataRow drcurr = SysDbHelper.getDataRowBySessionID(PublicData.Instance.ods.Tables[LRSession.tablename], PublicData.Instance.currentsessionid);
                 if (drcurr != null)
                 {
                     string wcclientinfo = drcurr[LRSession.wcclientinfo] as String;
@@ -181,7 +181,7 @@ namespace SolteTro.LR
                         drcurr[LRSession.productid] = pform.textBox_productid.Text;
                         HttpRequestPM pm = new HttpRequestPM();
                         pm.cmd = LRSession.productid;
-                        pm.sid = PublicData.currentsessionid;
+                        pm.sid = PublicData.Instance.currentsessionid;
                         pm.otherdata = new String[] { pform.textBox_sessionid.Text,
                                     pform.textBox_uuid.Text,
                                     pform.textBox_fromurl.Text,
@@ -207,7 +207,7 @@ namespace SolteTro.LR
         {
             try
             {
-                if (PublicData.currentsessionid == null)
+                if (PublicData.Instance.currentsessionid == null)
                 {
                     return;
                 }
@@ -215,11 +215,11 @@ namespace SolteTro.LR
                 if (dr != DialogResult.Yes) return;
                 // The current session is read again after the modal prompt, since the selection
                 // can change or clear while the dialog is open.
-                if (PublicData.currentsessionid == null)
+                if (PublicData.Instance.currentsessionid == null)
                 {
                     return;
                 }
-                DataRow drcurr = SysDbHelper.getDataRowBySessionID(PublicData.ods.Tables[LRSession.tablename], PublicData.currentsessionid);
+                DataRow drcurr = SysDbHelper.getDataRowBySessionID(PublicData.Instance.ods.Tables[LRSession.tablename], PublicData.Instance.currentsessionid);
                 if (drcurr == null)
                 {
                     return;

@@ -14,11 +14,11 @@ namespace SolteTro.LR
     {
       try
       {
-        if (!this.IsByteDanceTgVisitorRow(row))
+        if (!IsByteDanceTgVisitorRow(row))
         {
           return;
         }
-        if (!this.StringEquals(this.GetLoginName(this.GetSettingsDefault()), this.CheckStringValue(this.GetRowValue(row, this.LookupById(16166)))))
+        if (!StringEquals(GetLoginName(GetSettingsDefault()), CheckStringValue(GetRowValue(row, LookupById(16166)))))
         {
           return;
         }
@@ -26,79 +26,79 @@ namespace SolteTro.LR
         {
           return;
         }
-        DateTime time = this.ToDateTime(this.GetRowValue(row, this.LookupById(16334)));
+        DateTime time = ToDateTime(GetRowValue(row, LookupById(16334)));
         // Strictly greater is required: when currentCount equals the stored count, nothing new has
         // arrived and the request is skipped. With a stored count of 3, only a currentCount of 4
         // or more passes.
-        if (currentCount <= this.ConvertToInt(this.GetRowValue(row, this.LookupById(17312))))
+        if (currentCount <= ConvertToInt(GetRowValue(row, LookupById(17312))))
         {
           return;
         }
         // Rows dated before the agent came online are skipped, so sessions older than this login
         // are never answered.
-        if (!this.IsDateAfterOrEqual(time, PublicData.OnlineTime))
+        if (!IsDateAfterOrEqual(time, PublicData.OnlineTime))
         {
           return;
         }
-        string tgJson = (string) this.CheckStringValue(this.GetRowValue(row, this.LookupById(17684)));
-        if (this.IsNullOrEmptyString(tgJson))
+        string tgJson = (string) CheckStringValue(GetRowValue(row, LookupById(17684)));
+        if (IsNullOrEmptyString(tgJson))
         {
           return;
         }
         ModByteDanceTGInfo tgInfo = JsonConvert.DeserializeObject<ModByteDanceTGInfo>(tgJson);
-        if (tgInfo == null || this.IsNullOrEmptyString(this.GetByteDanceCid(tgInfo)))
+        if (tgInfo == null || IsNullOrEmptyString(GetByteDanceCid(tgInfo)))
         {
           return;
         }
-        string str = (string) this.GetVisitorRecvCsId(tgInfo);
-        string str2 = (string) this.GetVisitorRecvCsNickName(tgInfo);
-        string str3 = (string) this.GetVisitorRecvCsAvatarUrl(tgInfo);
+        string str = (string) GetVisitorRecvCsId(tgInfo);
+        string str2 = (string) GetVisitorRecvCsNickName(tgInfo);
+        string str3 = (string) GetVisitorRecvCsAvatarUrl(tgInfo);
         // When the receiving agent is not marked real or has no id, the sender becomes the
         // signed-in login. The avatar falls back from cached setting 10014 to 10013, and the
         // nickname from 10015 to the login name, so neither is left empty when a fallback value
         // exists.
-        if (!tgInfo.CurrentVisitorRecvIsReal || this.IsNullOrEmptyString(str))
+        if (!tgInfo.CurrentVisitorRecvIsReal || IsNullOrEmptyString(str))
         {
-          str = (string) this.GetLoginName(this.GetSettingsDefault());
-          str2 = (string) this.GetCachedParameter(PublicData.LRSettings_cache, 10015);
-          str3 = (string) this.GetCachedParameter(PublicData.LRSettings_cache, 10014);
-          if (this.IsNullOrEmptyString(str3))
+          str = (string) GetLoginName(GetSettingsDefault());
+          str2 = (string) GetCachedParameter(PublicData.LRSettings_cache, 10015);
+          str3 = (string) GetCachedParameter(PublicData.LRSettings_cache, 10014);
+          if (IsNullOrEmptyString(str3))
           {
-            str3 = (string) this.GetCachedParameter(PublicData.LRSettings_cache, 10013);
+            str3 = (string) GetCachedParameter(PublicData.LRSettings_cache, 10013);
           }
-          if (this.IsNullOrEmptyString(str2))
+          if (IsNullOrEmptyString(str2))
           {
-            str2 = (string) this.GetLoginName(this.GetSettingsDefault());
+            str2 = (string) GetLoginName(GetSettingsDefault());
           }
         }
         JObject data = new JObject();
-        this.SetJsonTokenByKey(data, this.LookupById(768700), this.ParseJsonToken(this.CheckStringValue(this.GetRowValue(row, this.LookupById(16372)))));
-        this.SetJsonTokenByKey(data, this.LookupById(768728), this.ParseJsonToken(this.CheckStringValue(this.GetRowValue(row, this.LookupById(16096)))));
-        this.SetJsonTokenByKey(data, this.LookupById(768756), this.ParseJsonToken(this.GetByteDanceCid(tgInfo)));
-        this.SetJsonTokenByKey(data, this.LookupById(768796), this.ParseJsonToken(this.GetByteDanceSid(tgInfo)));
-        this.SetJsonTokenByKey(data, this.LookupById(768836), this.ParseJsonToken(str));
-        this.SetJsonTokenByKey(data, this.LookupById(768860), this.ParseJsonToken(str2));
-        this.SetJsonTokenByKey(data, this.LookupById(768896), this.ParseJsonToken(str3));
-        this.SetJsonTokenByKey(data, this.LookupById(768934), this.ParseJsonToken(this.CheckStringValue(this.GetRowValue(row, this.LookupById(20290)))));
-        this.SetJsonTokenByKey(data, this.LookupById(768956), this.ParseJsonToken(this.CheckStringValue(this.GetRowValue(row, this.LookupById(16556)))));
+        SetJsonTokenByKey(data, LookupById(768700), ParseJsonToken(CheckStringValue(GetRowValue(row, LookupById(16372)))));
+        SetJsonTokenByKey(data, LookupById(768728), ParseJsonToken(CheckStringValue(GetRowValue(row, LookupById(16096)))));
+        SetJsonTokenByKey(data, LookupById(768756), ParseJsonToken(GetByteDanceCid(tgInfo)));
+        SetJsonTokenByKey(data, LookupById(768796), ParseJsonToken(GetByteDanceSid(tgInfo)));
+        SetJsonTokenByKey(data, LookupById(768836), ParseJsonToken(str));
+        SetJsonTokenByKey(data, LookupById(768860), ParseJsonToken(str2));
+        SetJsonTokenByKey(data, LookupById(768896), ParseJsonToken(str3));
+        SetJsonTokenByKey(data, LookupById(768934), ParseJsonToken(CheckStringValue(GetRowValue(row, LookupById(20290)))));
+        SetJsonTokenByKey(data, LookupById(768956), ParseJsonToken(CheckStringValue(GetRowValue(row, LookupById(16556)))));
         // The plain reply request always carries a kind of 1, unlike QueueMessageRequest, which
         // takes the kind from its caller.
-        this.SetJsonTokenByKey(data, this.LookupById(278996), this.WrapAsJToken(1));
+        SetJsonTokenByKey(data, LookupById(278996), WrapAsJToken(1));
         HttpRequestPM request = new HttpRequestPM();
-        request.cmd = (string) this.LookupById(1080150);
-        request.sid = (string) this.CheckStringValue(this.GetRowValue(row, this.LookupById(16096)));
+        request.cmd = (string) LookupById(1080150);
+        request.sid = (string) CheckStringValue(GetRowValue(row, LookupById(16096)));
         request.otherdata = data;
         // The request is added only if TaskList does not already contain an equal one, which keeps
         // a repeated call from queueing the same request twice.
-        if (this.ArrayListContains(this.TaskList, request))
+        if (ArrayListContains(this.TaskList, request))
         {
           return;
         }
-        this.AddToArrayList(this.TaskList, request);
+        AddToArrayList(this.TaskList, request);
       }
       catch (Exception exception)
       {
-        this.LogDebug(this.ConcatStrings(this.LookupById(1105396), this.GetExceptionMessage(exception)));
+        LogDebug(ConcatStrings(LookupById(1105396), GetExceptionMessage(exception)));
       }
     }
 
@@ -113,70 +113,70 @@ namespace SolteTro.LR
       try
       {
         // An empty content returns before any parsing, so no request is built for a blank message.
-        if (!this.IsByteDanceTgVisitorRow(row) || this.IsNullOrEmptyString(content))
+        if (!IsByteDanceTgVisitorRow(row) || IsNullOrEmptyString(content))
         {
           return;
         }
-        string tgJson = (string) this.CheckStringValue(this.GetRowValue(row, this.LookupById(17684)));
-        if (this.IsNullOrEmptyString(tgJson))
+        string tgJson = (string) CheckStringValue(GetRowValue(row, LookupById(17684)));
+        if (IsNullOrEmptyString(tgJson))
         {
           return;
         }
         ModByteDanceTGInfo tgInfo = JsonConvert.DeserializeObject<ModByteDanceTGInfo>(tgJson);
-        if (tgInfo == null || this.IsNullOrEmptyString(this.GetByteDanceCid(tgInfo)))
+        if (tgInfo == null || IsNullOrEmptyString(GetByteDanceCid(tgInfo)))
         {
           return;
         }
-        string str = (string) this.GetVisitorRecvCsId(tgInfo);
-        string str2 = (string) this.GetVisitorRecvCsNickName(tgInfo);
-        string str3 = (string) this.GetVisitorRecvCsAvatarUrl(tgInfo);
-        if (!tgInfo.CurrentVisitorRecvIsReal || this.IsNullOrEmptyString(str))
+        string str = (string) GetVisitorRecvCsId(tgInfo);
+        string str2 = (string) GetVisitorRecvCsNickName(tgInfo);
+        string str3 = (string) GetVisitorRecvCsAvatarUrl(tgInfo);
+        if (!tgInfo.CurrentVisitorRecvIsReal || IsNullOrEmptyString(str))
         {
-          str = (string) this.GetLoginName(this.GetSettingsDefault());
-          str2 = (string) this.GetCachedParameter(PublicData.LRSettings_cache, 10015);
-          str3 = (string) this.GetCachedParameter(PublicData.LRSettings_cache, 10014);
-          if (this.IsNullOrEmptyString(str3))
+          str = (string) GetLoginName(GetSettingsDefault());
+          str2 = (string) GetCachedParameter(PublicData.LRSettings_cache, 10015);
+          str3 = (string) GetCachedParameter(PublicData.LRSettings_cache, 10014);
+          if (IsNullOrEmptyString(str3))
           {
-            str3 = (string) this.GetCachedParameter(PublicData.LRSettings_cache, 10013);
+            str3 = (string) GetCachedParameter(PublicData.LRSettings_cache, 10013);
           }
-          if (this.IsNullOrEmptyString(str2))
+          if (IsNullOrEmptyString(str2))
           {
-            str2 = (string) this.GetLoginName(this.GetSettingsDefault());
+            str2 = (string) GetLoginName(GetSettingsDefault());
           }
         }
         int num = (int) msgKind;
         // When the row value read with id 20290 is above 9, the kind sent is 8 regardless of
         // msgKind; for example, a value of 10 sends 8 even for an auto-answer.
-        if (this.CheckInt(this.GetRowValue(row, this.LookupById(20290))) > 9)
+        if (CheckInt(GetRowValue(row, LookupById(20290))) > 9)
         {
           num = 8;
         }
         JObject data = new JObject();
-        this.SetJsonTokenByKey(data, this.LookupById(768700), this.ParseJsonToken(this.CheckStringValue(this.GetRowValue(row, this.LookupById(16372)))));
-        this.SetJsonTokenByKey(data, this.LookupById(768728), this.ParseJsonToken(this.CheckStringValue(this.GetRowValue(row, this.LookupById(16096)))));
-        this.SetJsonTokenByKey(data, this.LookupById(768756), this.ParseJsonToken(this.GetByteDanceCid(tgInfo)));
-        this.SetJsonTokenByKey(data, this.LookupById(768796), this.ParseJsonToken(this.GetByteDanceSid(tgInfo)));
-        this.SetJsonTokenByKey(data, this.LookupById(768836), this.ParseJsonToken(str));
-        this.SetJsonTokenByKey(data, this.LookupById(768860), this.ParseJsonToken(str2));
-        this.SetJsonTokenByKey(data, this.LookupById(768896), this.ParseJsonToken(str3));
-        this.SetJsonTokenByKey(data, this.LookupById(768934), this.ParseJsonToken(this.CheckStringValue(this.GetRowValue(row, this.LookupById(20290)))));
-        this.SetJsonTokenByKey(data, this.LookupById(768956), this.ParseJsonToken(this.CheckStringValue(this.GetRowValue(row, this.LookupById(16556)))));
+        SetJsonTokenByKey(data, LookupById(768700), ParseJsonToken(CheckStringValue(GetRowValue(row, LookupById(16372)))));
+        SetJsonTokenByKey(data, LookupById(768728), ParseJsonToken(CheckStringValue(GetRowValue(row, LookupById(16096)))));
+        SetJsonTokenByKey(data, LookupById(768756), ParseJsonToken(GetByteDanceCid(tgInfo)));
+        SetJsonTokenByKey(data, LookupById(768796), ParseJsonToken(GetByteDanceSid(tgInfo)));
+        SetJsonTokenByKey(data, LookupById(768836), ParseJsonToken(str));
+        SetJsonTokenByKey(data, LookupById(768860), ParseJsonToken(str2));
+        SetJsonTokenByKey(data, LookupById(768896), ParseJsonToken(str3));
+        SetJsonTokenByKey(data, LookupById(768934), ParseJsonToken(CheckStringValue(GetRowValue(row, LookupById(20290)))));
+        SetJsonTokenByKey(data, LookupById(768956), ParseJsonToken(CheckStringValue(GetRowValue(row, LookupById(16556)))));
         // num, not msgKind, is written here so that the override above takes effect.
-        this.SetJsonTokenByKey(data, this.LookupById(278996), this.WrapAsJToken(num));
-        this.SetJsonTokenByKey(data, this.LookupById(769068), this.ParseJsonToken(content));
+        SetJsonTokenByKey(data, LookupById(278996), WrapAsJToken(num));
+        SetJsonTokenByKey(data, LookupById(769068), ParseJsonToken(content));
         HttpRequestPM request = new HttpRequestPM();
-        request.cmd = (string) this.LookupById(1080204);
-        request.sid = (string) this.CheckStringValue(this.GetRowValue(row, this.LookupById(16096)));
+        request.cmd = (string) LookupById(1080204);
+        request.sid = (string) CheckStringValue(GetRowValue(row, LookupById(16096)));
         request.otherdata = data;
-        if (this.ArrayListContains(this.TaskList, request))
+        if (ArrayListContains(this.TaskList, request))
         {
           return;
         }
-        this.AddToArrayList(this.TaskList, request);
+        AddToArrayList(this.TaskList, request);
       }
       catch (Exception exception)
       {
-        this.LogDebug(this.ConcatStrings(this.LookupById(1105470), this.GetExceptionMessage(exception)));
+        LogDebug(ConcatStrings(LookupById(1105470), GetExceptionMessage(exception)));
       }
     }
 
@@ -190,11 +190,11 @@ namespace SolteTro.LR
     {
       try
       {
-        if (!this.IsByteDanceTgVisitorRow(row) || this.IsNullOrEmptyString(content))
+        if (!IsByteDanceTgVisitorRow(row) || IsNullOrEmptyString(content))
         {
           return;
         }
-        if (!this.StringEquals(this.GetLoginName(this.GetSettingsDefault()), this.CheckStringValue(this.GetRowValue(row, this.LookupById(16166)))))
+        if (!StringEquals(GetLoginName(GetSettingsDefault()), CheckStringValue(GetRowValue(row, LookupById(16166)))))
         {
           return;
         }
@@ -202,10 +202,10 @@ namespace SolteTro.LR
         {
           return;
         }
-        DateTime time = this.ToDateTime(this.GetRowValue(row, this.LookupById(16334)));
+        DateTime time = ToDateTime(GetRowValue(row, LookupById(16334)));
         // Both checks are combined into one exit: a count that is not above the stored count, or a
         // row time before OnlineTime, sends nothing.
-        if (currentCount <= this.ConvertToInt(this.GetRowValue(row, this.LookupById(17312))) || !this.IsDateAfterOrEqual(time, PublicData.OnlineTime))
+        if (currentCount <= ConvertToInt(GetRowValue(row, LookupById(17312))) || !IsDateAfterOrEqual(time, PublicData.OnlineTime))
         {
           return;
         }

@@ -102,12 +102,12 @@ namespace SolteTro.LR
         /// </summary>
         internal static void SetRowCount(object rows, int value)
         {
-            ((RowColCollection)rows).Count = value;
+            ((RowCollection)rows).Count = value;
         }
 
         internal static void SetDefaultRowSize(object rows, int value)
         {
-            ((RowColCollection)rows).DefaultSize = value;
+            ((RowCollection)rows).DefaultSize = value;
         }
 
         internal static void SetSelectionMode(object grid, SelectionModeEnum value)
@@ -458,62 +458,62 @@ namespace SolteTro.LR
         /// </summary>
         internal static void SetGongjiButtonEnabled(object analysis, bool value)
         {
-            ((MaliceVisitAnalysis)analysis).btnGongjiEnable = value;
+            ((feydj.Realtimefeydj)analysis).btnGongjiEnable = value;
         }
 
         internal static void SetCancelButtonEnabled(object analysis, bool value)
         {
-            ((MaliceVisitAnalysis)analysis).btnQuxiaoEnable = value;
+            ((feydj.Realtimefeydj)analysis).btnQuxiaoEnable = value;
         }
 
         internal static void SetRulesButtonEnabled(object analysis, bool value)
         {
-            ((MaliceVisitAnalysis)analysis).btnSetRulesEnable = value;
+            ((feydj.Realtimefeydj)analysis).btnSetRulesEnable = value;
         }
 
         internal static void SetUpdateButtonEnabled(object analysis, bool value)
         {
-            ((MaliceVisitAnalysis)analysis).btnUpdateEnable = value;
+            ((feydj.Realtimefeydj)analysis).btnUpdateEnable = value;
         }
 
         internal static void SetHtml(object analysis, object html)
         {
-            ((MaliceVisitAnalysis)analysis).Html = (string)html;
+            ((feydj.Realtimefeydj)analysis).Html = (string)html;
         }
 
         internal static void SetInfoLabelText(object analysis, object text)
         {
-            ((MaliceVisitAnalysis)analysis).lblInfo_Text = (string)text;
+            ((feydj.Realtimefeydj)analysis).lblInfo_Text = (string)text;
         }
 
         internal static void SetCidRadioChecked(object analysis, bool value)
         {
-            ((MaliceVisitAnalysis)analysis).rbCIDChecked = value;
+            ((feydj.Realtimefeydj)analysis).rbCIDChecked = value;
         }
 
         internal static void SetIpRadioChecked(object analysis, bool value)
         {
-            ((MaliceVisitAnalysis)analysis).rbIPChecked = value;
+            ((feydj.Realtimefeydj)analysis).rbIPChecked = value;
         }
 
         internal static void SetCidOrIpText(object analysis, object text)
         {
-            ((MaliceVisitAnalysis)analysis).txbCIDOrIPText = (string)text;
+            ((feydj.Realtimefeydj)analysis).txbCIDOrIPText = (string)text;
         }
 
         internal static void SetWebBrowserVisible(object analysis, bool value)
         {
-            ((MaliceVisitAnalysis)analysis).webBrowser_Visible = value;
+            ((feydj.Realtimefeydj)analysis).webBrowser_Visible = value;
         }
 
         internal static void SetWebBrowserDocumentText(object analysis, object text)
         {
-            ((MaliceVisitAnalysis)analysis).webBrowser1_DocumentText = (string)text;
+            ((feydj.Realtimefeydj)analysis).webBrowser1_DocumentText = (string)text;
         }
 
         internal static void AddSetRulesHandler(object analysis, object handler)
         {
-            ((MaliceVisitAnalysis)analysis).OnSetRules += (MaliceVisitAnalysis.OnSetRulesHandler)handler;
+            ((feydj.Realtimefeydj)analysis).OnSetRules += (feydj.Realtimefeydj.OnSetRulesHandler)handler;
         }
 
         /// <summary>

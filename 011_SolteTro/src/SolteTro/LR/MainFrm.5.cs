@@ -317,7 +317,7 @@ namespace SolteTro.LR
                 }
                 else
                 {
-                    ProcessCapturedMedia(ConfigModel.MediaType.image, 2);
+                    ProcessCapturedMedia(WeiXin.Config.ConfigModel.MediaType.image, 2);
                 }
 
                 return;

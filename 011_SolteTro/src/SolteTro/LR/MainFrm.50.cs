@@ -73,7 +73,7 @@ namespace SolteTro.LR
         /// </summary>
         internal static int GetFixedRowCount(object rows)
         {
-            return ((RowColCollection)rows).Fixed;
+            return ((RowCollection)rows).Fixed;
         }
 
         internal static void SetControlVisible(object control, bool visible)
@@ -374,17 +374,17 @@ namespace SolteTro.LR
 
         internal static bool IsRbcIdChecked(object analysis)
         {
-            return ((MaliceVisitAnalysis)analysis).rbCIDChecked;
+            return ((feydj.Realtimefeydj)analysis).rbCIDChecked;
         }
 
         internal static void InitComboBox1(object analysis)
         {
-            ((MaliceVisitAnalysis)analysis).initComboBox1();
+            ((feydj.Realtimefeydj)analysis).initComboBox1();
         }
 
         internal static DateTime GetDateTimePicker2Value(object analysis)
         {
-            return ((MaliceVisitAnalysis)analysis).DateTimePicker2;
+            return ((feydj.Realtimefeydj)analysis).DateTimePicker2;
         }
 
         internal static void SetControlWidth(object control, int width)
@@ -530,7 +530,7 @@ namespace SolteTro.LR
 
         internal static void SetGuestState2(object analysis, bool IsTrue)
         {
-            ((MaliceVisitAnalysis)analysis).SetGuestState(IsTrue);
+            ((feydj.Realtimefeydj)analysis).SetGuestState(IsTrue);
         }
 
         internal static void SaveHtmlEditConfig(object editor)

@@ -720,7 +720,7 @@ namespace SolteTro.LR
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void LogException(object a)
 		{
-			DebugLogger.debug((Exception)a);
+			DebugLogger.debug(a.ToString());
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -93,7 +93,7 @@ namespace SolteTro.LR
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void StopWeiXinSync()
 		{
-			WeiXinAPI.StopSync();
+			WeiXin.Common.WeiXinAPI.StopSync();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -300,7 +300,7 @@ namespace SolteTro.LR
         internal static object GetMiniDialogNode()
         {
             // Returns the current value of the setting at call time; it is not cached here.
-            return Res.ParamsSetting.sMiniDialogNode;
+            return SolteTro.LR.Res.ParamsSetting.sMiniDialogNode;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -521,7 +521,7 @@ namespace SolteTro.LR
         {
             // source and msgtype come back as raw ints; mapping them to meanings is left to the
             // caller.
-            return ((QuickAppReceivedMessage)a).source;
+            return CheckInt(((QuickAppReceivedMessage)a).source);
         }
        
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -533,7 +533,7 @@ namespace SolteTro.LR
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetQuickAppMsgType(object a)
         {
-            return ((QuickAppReceivedMessage)a).msgtype;
+            return CheckInt(((QuickAppReceivedMessage)a).msgtype);
         }
        
         [MethodImpl(MethodImplOptions.NoInlining)]

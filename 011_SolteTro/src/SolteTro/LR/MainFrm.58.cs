@@ -101,10 +101,10 @@ namespace SolteTro.LR
         internal static void SetHashtableItem(object table, object key, object value) => ((Hashtable)table)[key] = value;
 
         /// <summary>
-        /// The hard cast throws InvalidCastException unless the object is a MaliceVisitAnalysis,
+        /// The hard cast throws InvalidCastException unless the object is a feydj.Realtimefeydj,
         /// and a null argument throws NullReferenceException.
         /// </summary>
-        internal static int GetFeyType(object analysis) => ((MaliceVisitAnalysis)analysis).FeyType;
+        internal static int GetFeyType(object analysis) => ((feydj.Realtimefeydj)analysis).FeyType;
 
         internal static object GetToolStatus() => DataServices.TextProvider.ToolStatus();
 

@@ -22,7 +22,7 @@ namespace SolteTro.LR
             try
             {
                 //获取当前浏览器
-                MyWebBrowser htmlBox = (MyWebBrowser)this.GetControlAt(this.GetChildControls(this.GetSelectedTabPage(MainTabs)), 0);
+                MyWebBrowser htmlBox = (MyWebBrowser)GetControlAt(GetChildControls(GetSelectedTabPage(MainTabs)), 0);
 
                 //文档未载入时不处理
                 if (this.AreSameHtmlElement(this.GetDocumentBody(this.GetBrowserDocument(htmlBox)), null))
@@ -34,90 +34,90 @@ namespace SolteTro.LR
                 mshtml.IHTMLDocument2 ihtmlDocument = this.GetDomDocument(this.GetBrowserDocument(htmlBox)) as mshtml.IHTMLDocument2;
 
                 //获取当前点击的超链接
-                mshtml.IHTMLAnchorElement hrefElement = this.GetActiveElement(ihtmlDocument) as mshtml.IHTMLAnchorElement;
+                mshtml.IHTMLAnchorElement hrefElement = GetActiveElement(ihtmlDocument) as mshtml.IHTMLAnchorElement;
 
-                if (hrefElement == null || this.IsNullOrEmptyString(this.GetAnchorHref(hrefElement)))
+                if (hrefElement == null || IsNullOrEmptyString(GetAnchorHref(hrefElement)))
                 {
                     // An anchor with no href keeps the browser's default handling (return value
                     // true).
-                    this.SetEventReturnValue(b, true);
+                    SetEventReturnValue(b, true);
                     return;
                 }
 
                 // Links starting with this prefix are also left to the browser.
-                if (this.StartsWithText(this.GetAnchorHref(hrefElement), this.LookupById(575372)))
+                if (StartsWithText(GetAnchorHref(hrefElement), LookupById(575372)))
                 {
-                    this.SetEventReturnValue(b, true);
+                    SetEventReturnValue(b, true);
                     return;
                 }
 
                 // A href equal to this value is cancelled with no further handling.
-                if (!this.StringNotEquals(this.GetAnchorHref(hrefElement), this.LookupById(105030)))
+                if (!StringNotEquals(GetAnchorHref(hrefElement), LookupById(105030)))
                 {
-                    this.SetEventReturnValue(b, false);
+                    SetEventReturnValue(b, false);
                     return;
                 }
 
-                string href = (string)this.GetAnchorHref(hrefElement); //当前href的属性值
+                string href = (string)GetAnchorHref(hrefElement); //当前href的属性值
                 string sr = string.Empty;
 
                 // The two branches build the same inner string. The prefix depends on whether the
                 // selected tab's text contains the given text, or on whether there is no selected
                 // tab. Only the outer prefix differs between the branches. The inner string is
                 // URL-encoded before it is appended, so it survives as a single parameter.
-                if (this.StringEquals(this.GetLanguage(this.GetSettingsDefault()), this.LookupById(0))
-                    && this.FindTextIndex(href, this.LookupById(1014798)) > -1)
+                if (StringEquals(GetLanguage(GetSettingsDefault()), LookupById(0))
+                    && FindTextIndex(href, LookupById(1014798)) > -1)
                 {
-                    if (this.GetSelectedTabPage(MainTabs) == null
-                        || this.FindTextIndex(this.GetControlText(this.GetSelectedTabPage(MainTabs)), this.LookupById(1014908)) <= -1)
+                    if (GetSelectedTabPage(MainTabs) == null
+                        || FindTextIndex(GetControlText(GetSelectedTabPage(MainTabs)), LookupById(1014908)) <= -1)
                     {
-                        sr = (string)this.ConcatFourStrings(this.LookupById(1014982), this.GetWebsiteId(this.GetSettingsDefault()),
-                                                            this.LookupById(1014960), this.GetLoginName(this.GetSettingsDefault()));
+                        sr = (string)ConcatFourStrings(LookupById(1014982), GetWebsiteId(GetSettingsDefault()),
+                                                            LookupById(1014960), GetLoginName(GetSettingsDefault()));
                     }
                     else
                     {
-                        sr = (string)this.ConcatFourStrings(this.LookupById(1014920), this.GetWebsiteId(this.GetSettingsDefault()),
-                                                            this.LookupById(1014960), this.GetLoginName(this.GetSettingsDefault()));
+                        sr = (string)ConcatFourStrings(LookupById(1014920), GetWebsiteId(GetSettingsDefault()),
+                                                            LookupById(1014960), GetLoginName(GetSettingsDefault()));
                     }
                     //将链接编码并放入参数中
-                    href = (string)this.ConcatStrings(this.LookupById(1015022), this.UrlEncodeText(sr));
+                    href = (string)ConcatStrings(LookupById(1015022), UrlEncodeText(sr));
                 }
-                else if (this.StringEquals(this.GetLanguage(this.GetSettingsDefault()), this.LookupById(0))
-                    && this.FindTextIndex(href, this.LookupById(1015152)) > -1)
+                else if (StringEquals(GetLanguage(GetSettingsDefault()), LookupById(0))
+                    && FindTextIndex(href, LookupById(1015152)) > -1)
                 {
-                    if (this.GetSelectedTabPage(MainTabs) == null
-                        || this.FindTextIndex(this.GetControlText(this.GetSelectedTabPage(MainTabs)), this.LookupById(1014908)) <= -1)
+                    if (GetSelectedTabPage(MainTabs) == null
+                        || FindTextIndex(GetControlText(GetSelectedTabPage(MainTabs)), LookupById(1014908)) <= -1)
                     {
-                        sr = (string)this.ConcatFourStrings(this.LookupById(1014982), this.GetWebsiteId(this.GetSettingsDefault()),
-                                                            this.LookupById(1014960), this.GetLoginName(this.GetSettingsDefault()));
+                        sr = (string)ConcatFourStrings(LookupById(1014982), GetWebsiteId(GetSettingsDefault()),
+                                                            LookupById(1014960), GetLoginName(GetSettingsDefault()));
                     }
                     else
                     {
-                        sr = (string)this.ConcatFourStrings(this.LookupById(1014920), this.GetWebsiteId(this.GetSettingsDefault()),
-                                                            this.LookupById(1014960), this.GetLoginName(this.GetSettingsDefault()));
+                        sr = (string)ConcatFourStrings(LookupById(1014920), GetWebsiteId(GetSettingsDefault()),
+                                                            LookupById(1014960), GetLoginName(GetSettingsDefault()));
                     }
                     //将链接编码并放入参数中
-                    href = (string)this.ConcatStrings(this.LookupById(1015248), this.UrlEncodeText(sr));
+                    href = (string)ConcatStrings(LookupById(1015248), UrlEncodeText(sr));
                 }
 
                 // This check comes after the href is rewritten. A link with this target goes to
                 // the browser unchanged, and the rewritten href is discarded.
-                if (this.StringEquals(this.GetAnchorTarget(hrefElement), this.LookupById(575398)))
+                if (StringEquals(GetAnchorTarget(hrefElement), LookupById(575398)))
                 {
-                    this.SetEventReturnValue(b, true);
+                    SetEventReturnValue(b, true);
                     return;
                 }
 
                 // Every other link is handled inside the client from the possibly rewritten href.
                 // The browser's own navigation is then cancelled.
-                this.IsHelperFlagSet(href);
-                this.SetEventReturnValue(b, false); //禁用返回值
+                IsHelperFlagSet(href);
+                SetEventReturnValue(b, false); //禁用返回值
             }
             catch (Exception excepetion)
             {
                 // Errors here are logged and also shown to the user.
-                this.LogDebug(this.ConcatStrings(this.LookupById(1015364), excepetion.ToString()));
-                this.ShowSimpleMessage(this.GetExceptionMessage(excepetion));
+                LogDebug(ConcatStrings(LookupById(1015364), excepetion.ToString()));
+                ShowSimpleMessage(GetExceptionMessage(excepetion));
             }
         }
         #endregion
@@ -131,17 +131,17 @@ namespace SolteTro.LR
         {
             try
             {
-                DataRow dataRow = (DataRow)this.FindChattbBySessionId(this.GetChattbTable(((PublicData)this.GetPublicData()).ods), sessionId);
+                DataRow dataRow = (DataRow)FindChattbBySessionId(GetChattbTable(((PublicData)GetPublicData()).ods), sessionId);
                 // A session with no chat row opens no window.
                 if (dataRow == null)
                     return;
 
                 // Without a token, a check is started and a balloon is shown instead of the
                 // window. The timeout is the setting times 2000, so a setting of 5 gives 10000 ms.
-                if (this.IsNullOrEmptyString(this.GetYdlToken(this.GetPublicData())))
+                if (IsNullOrEmptyString(GetYdlToken(GetPublicData())))
                 {
-                    this.StartYdlCheck(this.GetPublicData());
-                    this.ShowBalloon(notifyIcon1, this.GetShowBalloonTimeout(this.GetSettingsDefault()) * 2000, this.GetBalloonTitle(), this.GetSecondaryDataValue(), System.Windows.Forms.ToolTipIcon.Info);
+                    StartYdlCheck(GetPublicData());
+                    ShowBalloon(notifyIcon1, GetShowBalloonTimeout(GetSettingsDefault()) * 2000, GetBalloonTitle(), GetSecondaryDataValue(), System.Windows.Forms.ToolTipIcon.Info);
                     return;
                 }
 
@@ -153,52 +153,52 @@ namespace SolteTro.LR
 
                 this.SetCurrentTelPhone(outPhoneShowFrm, phone);
                 this.SetTelSid(outPhoneShowFrm, sessionId);
-                this.SetTelCid(outPhoneShowFrm, this.CheckStringValue(this.GetRowValue(dataRow, this.LookupById(16372))));
-                this.SetTelChatHtml(outPhoneShowFrm, this.CheckStringValue(this.GetRowValue(dataRow, this.LookupById(16260))));
+                this.SetTelCid(outPhoneShowFrm, CheckStringValue(GetRowValue(dataRow, LookupById(16372))));
+                this.SetTelChatHtml(outPhoneShowFrm, CheckStringValue(GetRowValue(dataRow, LookupById(16260))));
                 // The window is shown before the page URL and referrer are set. Those values and
                 // the detail are applied to a window that is already visible.
                 this.ShowWithOwner(outPhoneShowFrm, this);
 
-                string address = (string)this.CheckStringValue(this.GetRowValue(dataRow, this.LookupById(16282)));
+                string address = (string)CheckStringValue(GetRowValue(dataRow, LookupById(16282)));
                 // Referrer and URL are reset before parsing, so the window shows empty values when
                 // the address is empty, has no parts, or does not match.
                 this.SetTelPageReferrer(outPhoneShowFrm, string.Empty);
                 this.SetTelPageUrl(outPhoneShowFrm, string.Empty);
 
-                if (!this.IsNullOrEmptyString(address))
+                if (!IsNullOrEmptyString(address))
                 {
                     // Empty entries are dropped by the split, and only the first remaining part is
                     // searched with the regex.
-                    string[] strTmp = (string[])this.SplitStringByOptions(address, new string[] { (string)this.LookupById(44948) }, StringSplitOptions.RemoveEmptyEntries);
+                    string[] strTmp = (string[])SplitStringByOptions(address, new string[] { (string)LookupById(44948) }, StringSplitOptions.RemoveEmptyEntries);
 
                     if (strTmp.Length > 0)
                     {
-                        System.Text.RegularExpressions.Match m = (System.Text.RegularExpressions.Match)this.MatchRegexWithOptions(strTmp[0], this.LookupById(1013128), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                        System.Text.RegularExpressions.Match m = (System.Text.RegularExpressions.Match)MatchRegexWithOptions(strTmp[0], LookupById(1013128), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
                         string dizhi = string.Empty;
                         string xingming = string.Empty;
                         // The first regex match fills dizhi, and every later match overwrites
                         // xingming. With three or more matches, only the last one is kept in
                         // xingming.
-                        while (this.IsGroupSuccess(m))
+                        while (IsGroupSuccess(m))
                         {
-                            if (this.IsNullOrEmptyString(dizhi))
+                            if (IsNullOrEmptyString(dizhi))
                             {
-                                dizhi = (string)this.GetCaptureValue(this.GetGroupAt(this.GetMatchGroups(m), 1));
+                                dizhi = (string)GetCaptureValue(GetGroupAt(GetMatchGroups(m), 1));
                             }
                             else
                             {
-                                xingming = (string)this.GetCaptureValue(this.GetGroupAt(this.GetMatchGroups(m), 1));
+                                xingming = (string)GetCaptureValue(GetGroupAt(GetMatchGroups(m), 1));
                             }
-                            m = (System.Text.RegularExpressions.Match)this.GetNextMatch(m);
+                            m = (System.Text.RegularExpressions.Match)GetNextMatch(m);
                         }
 
-                        if (!(this.IsNullOrEmptyString(dizhi) && this.IsNullOrEmptyString(xingming)))
+                        if (!(IsNullOrEmptyString(dizhi) && IsNullOrEmptyString(xingming)))
                         {
                             // If only one value was captured, it is always dizhi, and it becomes
                             // the page URL. If both were captured, the second match is the URL and
                             // the first is the referrer.
-                            if (this.IsNullOrEmptyString(dizhi) || this.IsNullOrEmptyString(xingming))
+                            if (IsNullOrEmptyString(dizhi) || IsNullOrEmptyString(xingming))
                             {
                                 this.SetTelPageUrl(outPhoneShowFrm, dizhi);
                             }
@@ -217,7 +217,7 @@ namespace SolteTro.LR
             catch (Exception excepetion)
             {
                 // Failures here are only logged, and the user sees no message.
-                this.LogDebug(this.ConcatStrings(this.LookupById(1015390), excepetion.ToString()));
+                LogDebug(ConcatStrings(LookupById(1015390), excepetion.ToString()));
             }
         }
 
@@ -236,11 +236,11 @@ namespace SolteTro.LR
                 // that is already hidden is let through.
                 if (!this.systemShutdown)
                 {
-                    if (this.IsControlVisible(this))
+                    if (IsControlVisible(this))
                     {
-                        this.SetFormWindowState(this, FormWindowState.Minimized); //设置程序最小化
-                        this.SetControlVisible2(this, false);
-                        this.SetCancelFlag(b, true); //取消窗口关闭
+                        SetFormWindowState(this, FormWindowState.Minimized); //设置程序最小化
+                        SetControlVisible2(this, false);
+                        SetCancelFlag(b, true); //取消窗口关闭
                     }
                 }
                 else
@@ -252,7 +252,7 @@ namespace SolteTro.LR
             }
             catch (Exception excepetion)
             {
-                this.LogDebug(this.ConcatStrings(this.LookupById(1015446), excepetion.ToString()));
+                LogDebug(ConcatStrings(LookupById(1015446), excepetion.ToString()));
             }
         }
         #endregion
@@ -267,11 +267,11 @@ namespace SolteTro.LR
             {
                 // The editor command and IME change run before the focus check, so they happen
                 // even when the method returns early.
-                this.ProcessEditorCommand(comboBox1);
-                this.ChangeHtmlEditIme(htmlEditor);
+                ProcessEditorCommand(comboBox1);
+                ChangeHtmlEditIme(htmlEditor);
 
                 // Do nothing when the main window cannot take focus.
-                bool showone = this.CanControlFocus(this);
+                bool showone = CanControlFocus(this);
                 if (!showone)
                 {
                     return;
@@ -291,22 +291,22 @@ namespace SolteTro.LR
                 {
                     // Forms with these three names are closed. A form with the name checked next
                     // is left as it is, and every other owned form is minimized.
-                    if (this.StringEquals(this.GetControlName(((object[])this.GetOwnedForms2(this))[c]), this.LookupById(802486))
-                        || this.StringEquals(this.GetControlName(((object[])this.GetOwnedForms2(this))[c]), this.LookupById(235968))
-                        || this.StringEquals(this.GetControlName(((object[])this.GetOwnedForms2(this))[c]), this.LookupById(1015494)))
+                    if (StringEquals(GetControlName(((object[])this.GetOwnedForms2(this))[c]), LookupById(802486))
+                        || StringEquals(GetControlName(((object[])this.GetOwnedForms2(this))[c]), LookupById(235968))
+                        || StringEquals(GetControlName(((object[])this.GetOwnedForms2(this))[c]), LookupById(1015494)))
                     {
-                        this.CloseFormWindow(((object[])this.GetOwnedForms2(this))[c]);
+                        CloseFormWindow(((object[])this.GetOwnedForms2(this))[c]);
                     }
-                    else if (!this.StringEquals(this.GetControlName(((object[])this.GetOwnedForms2(this))[c]), this.LookupById(1008124)))
+                    else if (!StringEquals(GetControlName(((object[])this.GetOwnedForms2(this))[c]), LookupById(1008124)))
                     {
-                        this.SetWindowState(((object[])this.GetOwnedForms2(this))[c], FormWindowState.Minimized);
+                        SetWindowState(((object[])this.GetOwnedForms2(this))[c], FormWindowState.Minimized);
                     }
                     c--;
                 }
             }
             catch (Exception excepetion)
             {
-                this.LogDebug(this.ConcatStrings(this.LookupById(1015522), excepetion.ToString()));
+                LogDebug(ConcatStrings(LookupById(1015522), excepetion.ToString()));
             }
         }
         #endregion

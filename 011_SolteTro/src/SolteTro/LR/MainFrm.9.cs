@@ -130,7 +130,7 @@ namespace SolteTro.LR
 				// permission mask is clear. The chat row below is only added when this is true and
 				// the chat feature argument is valid.
 				this.alertsEnabled = (hasChatPurview || ((((PublicData)MainFrm.GetPublicData()).quanxianint & 524288L) == 0L));
-				if (MainFrm.IsHelperArgValid(CoreHelpers.CommonHelper.HelperArgs.ChatFeature) && this.alertsEnabled)
+				if (MainFrm.IsHelperArgValid(Access.BrowserStartupHelper.PageFlags.ChatFeature) && this.alertsEnabled)
 				{
 					row = (Row)MainFrm.AddGridRow(MainFrm.GetGridRows(this.flexGrid));
 					MainFrm.SetRowIsNode(row, true);

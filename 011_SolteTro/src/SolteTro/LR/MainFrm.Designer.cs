@@ -170,7 +170,7 @@ namespace SolteTro.LR
         private System.Windows.Forms.ToolStripStatusLabel StatusLabel;
         private System.Windows.Forms.ToolStripProgressBar StatusProgress;
         private System.Windows.Forms.Label StatusLabel2;
-        private System.Windows.Forms.Label hoverTip;
+        private System.Windows.Forms.ToolTip hoverTip;
         private System.Windows.Forms.TextBox SearchBox;
         private System.Windows.Forms.ComboBox comboBox1;
         private System.Windows.Forms.ComboBox comboBox2;
@@ -201,7 +201,11 @@ namespace SolteTro.LR
         public MainFrm()
         {
             InitializeComponent();
+            InitializeJoined();
         }
+
+        /// <summary>The controls and handlers of the pieces that join with MainFrm (MainFrm.Controls.cs).</summary>
+        partial void InitializeJoined();
 
         protected override void Dispose(bool disposing)
         {
@@ -371,7 +375,6 @@ namespace SolteTro.LR
             this.StatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.StatusProgress = new System.Windows.Forms.ToolStripProgressBar();
             this.StatusLabel2 = new System.Windows.Forms.Label();
-            this.hoverTip = new System.Windows.Forms.Label();
             this.SearchBox = new System.Windows.Forms.TextBox();
             this.comboBox1 = new System.Windows.Forms.ComboBox();
             this.comboBox2 = new System.Windows.Forms.ComboBox();
@@ -426,12 +429,10 @@ namespace SolteTro.LR
             this.headerBox.Controls.Add(this.comboBox3);
             this.headerBox.Controls.Add(this.SearchBox);
             this.headerBox.Controls.Add(this.StatusLabel2);
-            this.headerBox.Controls.Add(this.hoverTip);
             this.comboBox2.Left = 130;
             this.comboBox3.Left = 260;
             this.SearchBox.Left = 390;
             this.StatusLabel2.Left = 520;
-            this.hoverTip.Left = 650;
             this.splitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
             this.splitContainer.SplitterDistance = 260;
             this.splitContainer.Panel2.Controls.Add(this.contentPanel);

@@ -45,7 +45,7 @@ namespace SolteTro.LR
                 if (((PublicData)GetPublicData()).ownerdomains != null && ((PublicData)GetPublicData()).ownerdomains.Length > 0)
                 {
                     domain = (string)CheckStringValue(GetRowValue(row, LookupById(16282)));
-                    visible = this.ContainsArray(((PublicData)GetPublicData()).ownerdomains, domain);
+                    visible = ContainsArray(((PublicData)GetPublicData()).ownerdomains, domain);
                 }
                 if (!visible)
                 {

@@ -153,7 +153,7 @@ namespace SolteTro.LR
 				// editor and lock setup that follows.
 				try
 				{
-					if (ApiRequestHelper.IsActivated)
+					if (WebDataClient.ApiRequestHelper.IsActivated)
 					{
 						this.webBrowser1.ObjectForScripting = this;
 					}
@@ -165,10 +165,10 @@ namespace SolteTro.LR
 
 				this.ReG_mouseCapture_Hotkey(false);
 
-				SubscribeGongJjEvent(maliceVisitAnalysis, new MaliceVisitAnalysis.OnGongJjHandler(HandleGongJj));
-				SubscribeEditGongJjEvent(maliceVisitAnalysis, new MaliceVisitAnalysis.OnEditGongjiHandler(HandleEditGongji));
-				SubscribeQuxiaoEvent(maliceVisitAnalysis, new MaliceVisitAnalysis.OnQuxiaoHandler(HandleQuxiao));
-				SubscribeViewTelEvent(maliceVisitAnalysis, new MaliceVisitAnalysis.OnViewTelHandler(HandleViewTel));
+				SubscribeGongJjEvent(maliceVisitAnalysis, new feydj.Realtimefeydj.OnGongJjHandler(HandleGongJj));
+				SubscribeEditGongJjEvent(maliceVisitAnalysis, new feydj.Realtimefeydj.OnEditGongjiHandler(HandleEditGongji));
+				SubscribeQuxiaoEvent(maliceVisitAnalysis, new feydj.Realtimefeydj.OnQuxiaoHandler(HandleQuxiao));
+				SubscribeViewTelEvent(maliceVisitAnalysis, new feydj.Realtimefeydj.OnViewTelHandler(HandleViewTel));
 
 				SetShowZdy(htmlEditor, true);
 				SetCanInsertPicture(htmlEditor, true);

@@ -17,6 +17,20 @@ namespace SolteTro.LR
 
         public static void LoadSiteidUserSets(string siteid) => LoadUserSets(SiteFolder(siteid));
 
+        /// <summary>Writes the current settings to the site's user-sets file, which LoadSiteidUserSets reads back.</summary>
+        public static void SaveSiteidUserSets(string siteid)
+        {
+            string folder = SiteFolder(siteid);
+            Directory.CreateDirectory(folder);
+            var root = new XElement("usersets");
+            foreach (System.Configuration.SettingsProperty p in Settings.Default.Properties)
+            {
+                object v = Settings.Default[p.Name];
+                if (v != null) root.Add(new XElement(p.Name, TypeDescriptor.GetConverter(p.PropertyType).ConvertToInvariantString(v)));
+            }
+            new XDocument(root).Save(Path.Combine(folder, UserSetsFileName));
+        }
+
         /// <summary>Applies the settings saved in the folder's user-sets file; a setting that is missing or unreadable keeps its value.</summary>
         public static void LoadUserSets(string folder)
         {

@@ -1,14 +1,280 @@
 // Shared state of PublicData that the code sets and reads and no file holds (written from its callers).
+// One instance under the names callers use (Instance, Current, Default, thisMainFrm, GetMe ...); a member is static or
+// instance as most of its callers use it. Sign-in (LoginFrm_New) fills the instance; logging out sets Instance to null
+// and the next read makes a fresh one.
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using Newtonsoft.Json.Linq;
 
 namespace SolteTro.LR
 {
     public partial class PublicData
     {
+        static PublicData theInstance;
+
+        public static PublicData Instance { get => theInstance ?? (theInstance = new PublicData()); set => theInstance = value; }
+        public static PublicData Current => Instance;
+        public static PublicData Default => Instance;
+        public static PublicData thisMainFrm => Instance;
+        public static PublicData main => Instance;
+        public static PublicData World => Instance;
+        public static PublicData staPubData => Instance;
+        public static PublicData instanceCommInc => Instance;
+        public static object[] lr_cfgs => new object[] { Instance };
+        // PublicData.cs holds GetInstance as well (returning object); this one goes when PublicData.cs joins the build.
+        public static PublicData GetInstance() => Instance;
+        public static PublicData getInstance() => Instance;
+        public static PublicData Getinstance() => Instance;
+        public static PublicData instance() => Instance;
+        public static PublicData GetCouterInstance() => Instance;
+        public static PublicData GetDataInstance() => Instance;
+        public static PublicData getPublicData() => Instance;
+        public static PublicData ShareData() => Instance;
+        public static PublicData Get() => Instance;
+
         /// <summary>When this session went online: records dated before it are skipped.</summary>
         public static DateTime OnlineTime;
 
         /// <summary>Whether the site may use the Weibo module; cleared when the server refuses it.</summary>
         public static bool WeiboPower;
+
+        // ---- the signed-in site and operator (set by sign-in) ----
+        public static string siteid;
+        public string currentsessionid;
+        public string serverurl;
+        public string serverurl1;
+        public string historyurl;
+        public string sn;
+        public string webapp;
+        public string ClientId;
+        public int operatorid;
+        public long quanxianint;
+        public bool IsAdmin;
+        public long sitepv;
+        public string serverkinds;
+        public string friends;
+        public string[] ownerdomains;
+        public string[] colorkinds0;
+        public string[] colorkinds1;
+        public string fonts;
+        public string[] guestfilters;
+        public string SWT_NEWFILESERVER_HOST;
+        public int uploadfilemaxsize;
+        public int chatendtime;
+        public bool chatend_on;
+        public bool chatwin_always_ssl;
+        public bool history_must_wx;
+        public string dingdan_url;
+        public string robotname;
+        public string yuyue_server;
+        public bool yiaitaouser;
+        public string FaceDomainInfo;
+        public string tel_id;
+        public string admin_mobile;
+        public DateTime expired;
+        public string UpdateMsg;
+        public int MMesLength;
+        public int WTMax;
+        public int MWTMax;
+        public string weixinserver;
+        public int wxmode;
+        public string ydlserver;
+        public string ydlcid;
+        public static string currentusername;
+        public static string logingroup;
+        public static string loginuser;
+        public static string purview;
+        public static string OperatorId;
+        public static string code;
+        public static string upgradeurl;
+        public static string UrlParam;
+        public static string lastloadtime = "";
+        public static string MachineCode;
+        public static string CurrentMachineMacAddress;
+
+        // ---- the session's data ----
+        public DS.OperatorDS ods = new DS.OperatorDS();
+        public DS.CannDS CannDS;
+        public DS.KeyWordDS keywordds;
+        public DS.ChatKindDS DSChatKind = new DS.ChatKindDS();
+        /// <summary>The name of the chat kind with this id, or "" when there is none.</summary>
+        public string GetChatKindText(string id)
+        {
+            int key;
+            DS.ChatKindDS.chatkindtbRow row = int.TryParse(id, out key) ? DSChatKind.chatkindtb.FindByid(key) : null;
+            return row == null ? "" : row.name;
+        }
+        public DataTable LngTb;
+        public static DataTable ServiceTypeTable;
+        public static DataTable LevelTable;
+        public static DataTable CategoryTable;
+        public string currentIP;
+        public string currentinputid;
+        public string currentinputmsg;
+        public int deleted_count;
+        public int deleted_tcount;
+        public string tempChatStyle;
+        public int InviteInterval;
+        public ArrayList InviteCache;
+        public static Hashtable htInviteCount;
+        public static Hashtable htManualReceiveRobotChatCount;
+        public static Dictionary<string, string> dicKeHuOwnBaiduTranslateData;
+        public static JObject customerRecvDomainInfo;
+        public static int customerRecvDomainCount;
+        public static List<KeyValuePair<string, string>> BaiduNMDataInfo;
+        public static string BaiduLingYinCallBackUrlNameFlagForHistory;
+        public static int ServerKeepXSTChatMinutes;
+
+        // ---- notices and timers of the main window ----
+        public int NoticeSound;
+        public int NoticePopmain;
+        public int NoticeVisitorTimeout;
+        public bool CanAutoDownHistory;
+        public bool syncrm;
+        public DateTime lastsyncrm;
+        public bool isRefresh;
+        public bool IsExitApp;
+        public System.Media.SoundPlayer player = new System.Media.SoundPlayer();
+        public System.Windows.Forms.Timer updatechat = new System.Windows.Forms.Timer();
+        public static readonly object TimerTaskTickTaskLock = new object();
+        public static bool TimerTaskTickTaskState;
+
+        // ---- switches the server and the broadcast commands set ----
+        public static bool IsUseGlobalProxyValue;
+        public static bool XSTOpenState;
+        public static bool ByteDanceOpenState;
+        public static bool BaiduNMDataState;
+        public static bool IsHasBuildNodeState;
+        public static bool IsHasLoadedCommitDataInfo;
+        public static bool IsHasNewRobotNode;
+        public static bool IsLogOutSystem;
+        public static bool IsOpenYiHuiTong;
+        public static bool isNeedForcePropModifyPWD;
+        public static bool IsLocalHistoryDataCleanState;
+        public static bool IsLocalHistoryDBFileUpgradeState;
+        public static bool IsLocalHistoryDataDownloadState;
+        public static bool IsOpenDealTransferChatBeforeLogOutSwitch;
+        public static bool DealTransferChatBeforeLogOutUseCustomMsgFormType;
+        public static bool IsOpenCleanCNameSpecialCharInfoSwitch_WhenDealNodeName;
+        public static bool IsOpenCleanCNameSpecialCharInfoSwitch_WhenPoolMsg;
+        public static bool IsOpenPersionalParamLog_Remind;
+        public static bool IsOpenPersionalParamLog_Filter;
+        public static bool IsOpenPersionalParamLog_PersionUse;
+        public static bool IsOpenPersionalParamLog_HistoryPersionUse;
+        public static bool IsOpenPersionalLog_RobotServerDomain;
+        public static bool IsOpenPersionalLog_SWTServerInvokeInterfaceDomain;
+        public static bool isRecordHeartBeatLog;
+        public static bool IsOpenSyncChatDataDetailsLogWhenMondayRoutineUpgrade;
+
+        /// <summary>Feature grants of the site (robot, audio); none is granted until the server says so.</summary>
+        public static readonly AuthUse AuthUseData = new AuthUse();
+        public class AuthUse
+        {
+            public bool IsHasAuthFlag_Robot;
+            public bool IsHasAuthFlag_Audio;
+        }
+
+        /// <summary>Site settings by numeric key (see LRSettingsCache).</summary>
+        public static readonly LRSettingsCache LRSettings_cache = new LRSettingsCache();
+
+        /// <summary>The operator's rights masked by one right: 0 when the operator lacks it.</summary>
+        public static long CheckPurview(Enum kind) => Instance.quanxianint & Convert.ToInt64(kind);
+        public static long CheckOperatorPurviewForCommon(Enum kind) => CheckPurview(kind);
+        public static long CheckRight(Enum kind) => CheckPurview(kind);
+
+        /// <summary>Serial-number info the server asks for with each request.</summary>
+        public string GetSNInfo() => sn;
+
+        public static string GetSessionID() => Instance.currentsessionid;
+
+        /// <summary>The keyword auto reply is in use when the site has keywords.</summary>
+        public static bool CheckIsUseKeyWordAutoReply()
+        {
+            DS.KeyWordDS ds = Instance.keywordds;
+            return ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0;
+        }
+
+        /// <summary>The detailed sync log of the Monday routine upgrade is written on Mondays when switched on.</summary>
+        public static bool CheckIsOpenSyncChatDataLogWhenMondayRoutineUpgrade() =>
+            IsOpenSyncChatDataDetailsLogWhenMondayRoutineUpgrade && DateTime.Now.DayOfWeek == DayOfWeek.Monday;
+
+        /// <summary>A new serial number for an upload.</summary>
+        public static string GetNewLsh() => DateTime.Now.ToString("yyyyMMddHHmmssfff") + new Random().Next(1000, 10000);
+
+        /// <summary>This client's id: made once and kept in the settings.</summary>
+        public static string BuildClientDISKID()
+        {
+            string id = Properties.Settings.Default.ClientDISKID;
+            if (string.IsNullOrEmpty(id)) { Properties.Settings.Default.ClientDISKID = id = Guid.NewGuid().ToString("N").ToUpperInvariant(); Properties.Settings.Default.Save(); }
+            return id;
+        }
+
+        public static void SetCurrentMachineMacAddressToParam()
+        {
+            foreach (var nic in System.Net.NetworkInformation.NetworkInterface.GetAllNetworkInterfaces())
+            {
+                string mac = nic.GetPhysicalAddress().ToString();
+                if (nic.NetworkInterfaceType != System.Net.NetworkInformation.NetworkInterfaceType.Loopback && mac.Length > 0) { CurrentMachineMacAddress = mac; return; }
+            }
+        }
+
+        public static void WriteLog(string text) => DebugLogger.debug(text);
+        public static void WriteDebug(string text) => DebugLogger.debug(text);
+
+        /// <summary>A 16-pixel icon showing the text (a category's first letter).</summary>
+        public static Image draw(string text)
+        {
+            var bmp = new Bitmap(16, 16);
+            using (Graphics g = Graphics.FromImage(bmp))
+            using (var font = new Font(FontFamily.GenericSansSerif, 8f))
+            {
+                g.Clear(Color.SteelBlue);
+                g.DrawString(text ?? "", font, Brushes.White, 1f, 1f);
+            }
+            return bmp;
+        }
+
+        /// <summary>Writes the canned replies to their file, schema included.</summary>
+        public static void WriteCann(DS.CannDS cann, string path) => cann.WriteXml(path, XmlWriteMode.WriteSchema);
+
+        /// <summary>Reads the canned replies that WriteCann wrote.</summary>
+        public static DS.CannDS ReadCann(string path)
+        {
+            var cann = new DS.CannDS();
+            cann.ReadXml(path);
+            return cann;
+        }
+
+        /// <summary>The malicious-visitor query (feydj): its condition slots (2 site, 3 words, 5 count, 9 cid/ip), search sites, range tip and language.</summary>
+        public static readonly CommParameter instanceCommParameter = new CommParameter();
+        public class CommParameter
+        {
+            public List<string> queryCondition = new List<string>();
+            public System.Collections.Specialized.StringCollection siteList;
+            public string tipMessage = "";
+            public string language = System.Globalization.CultureInfo.CurrentUICulture.Name;
+        }
+
+        static string QueryConditionFile(string site) => System.IO.Path.Combine(SiteFolder(site ?? ""), "querycondition.txt");
+
+        public static void InitQueryCondition() => instanceCommParameter.queryCondition = new List<string>(new[] { "", "", "", "", "", "", "", "", "", "", "", "" });
+
+        /// <summary>Reads the site's saved query condition, if any.</summary>
+        public static void LoadQueryCondition()
+        {
+            string file = QueryConditionFile(siteid);
+            if (System.IO.File.Exists(file)) instanceCommParameter.queryCondition = new List<string>(System.IO.File.ReadAllLines(file));
+        }
+
+        /// <summary>Saves the query condition as the site's own.</summary>
+        public static void RefreshSite(string site)
+        {
+            string file = QueryConditionFile(site);
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(file));
+            System.IO.File.WriteAllLines(file, instanceCommParameter.queryCondition);
+        }
     }
 }

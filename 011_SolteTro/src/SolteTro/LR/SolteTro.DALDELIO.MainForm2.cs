@@ -48,10 +48,10 @@ namespace SolteTro.LR
 			}
 			// The session id plus the current tick count gives each capture in a session its own
 			// file name, so files are never overwritten.
-			string text2 = Path.Combine(text, PublicData.currentsessionid + DateTime.Now.Ticks.ToString() + ".png");
+			string text2 = Path.Combine(text, PublicData.Instance.currentsessionid + DateTime.Now.Ticks.ToString() + ".png");
 			// Without an active session there is nowhere to send the image, so the capture is
 			// dropped and focus goes back to the editor.
-			if (string.IsNullOrEmpty(PublicData.currentsessionid))
+			if (string.IsNullOrEmpty(PublicData.Instance.currentsessionid))
 			{
 				this.EaI6igb6gqK.Focus();
 				return;
@@ -91,7 +91,7 @@ namespace SolteTro.LR
 					}
 				}
 			}
-			string text2 = Path.Combine(text, PublicData.currentsessionid + DateTime.Now.Ticks.ToString() + ".png");
+			string text2 = Path.Combine(text, PublicData.Instance.currentsessionid + DateTime.Now.Ticks.ToString() + ".png");
 			mouseCaptureForm.img.Save(text2, System.Drawing.Imaging.ImageFormat.Png);
 			this.EaI6igb6gqK.Focus();
 			this.EaI6igb6gqK.AddImgFile(text2, ConfigModel.MediaType.image);
@@ -153,11 +153,11 @@ namespace SolteTro.LR
 			{
 				SaveFileDialog saveFileDialog = new SaveFileDialog();
 				string text2 = string.Empty;
-				if (PublicData.currentsessionid != null)
+				if (PublicData.Instance.currentsessionid != null)
 				{
 					// Rows.Find needs ods to have a primary key. If the session has no matching
 					// row, the suggested file name stays empty.
-					DataRow dataRow = PublicData.ods.Rows.Find(PublicData.currentsessionid);
+					DataRow dataRow = PublicData.Instance.ods.Rows.Find(PublicData.Instance.currentsessionid);
 					if (dataRow != null)
 					{
 						// The default file name joins the session's start, end and accountid

@@ -4,10 +4,7 @@ using System.Data;
 using System.Data.SQLite;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using CCWin;
-using CCWin.SkinControl;
 using System.Xml;
-using 共用函数;
 
 namespace SolteTro.LR
 {

@@ -1,16 +1,6 @@
 using System;
-using LiveCommon;
 
-using LiveCommon.ActiveMQ;
-using LiveCommon.DBManager.AdvertTransaction;
-using LiveCommon.LiveLog;
-using LiveService.Common.Manager;
-using LiveService.Common.UDPService;
-using LiveService.Util;
-using SolteTro.LR.Global;
 using Newtonsoft.Json.Linq;
-using LiveService.Common.Controller;
-using LiveCommon.DBManager.BasicInfo;
 
 namespace SolteTro.LR
 {

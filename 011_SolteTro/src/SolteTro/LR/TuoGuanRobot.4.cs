@@ -38,7 +38,7 @@ namespace SolteTro.LR
                 // The visitor must still have a row in Temp_TuoGuanRobotHuaShu, looked up by
                 // primary key. If the row has been removed, the message is dropped, but the
                 // finally block still resets robot_isPre.
-                DataRow drVisitorInfo = PublicData.ods.Tables["Temp_TuoGuanRobotHuaShu"].Rows.Find(UID);
+                DataRow drVisitorInfo = PublicData.Instance.ods.Tables["Temp_TuoGuanRobotHuaShu"].Rows.Find(UID);
                 if (drVisitorInfo == null) return;//已经删除不接这个消息
 
                 CompanyID = Convert.ToString(drVisitorInfo["VisitorCompanyID"]);

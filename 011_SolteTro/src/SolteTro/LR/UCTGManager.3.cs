@@ -6,7 +6,7 @@ using System.Text.RegularExpressions;
 using System.Web;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using Briretro_Http;
+using Zoos_Http;
 using SolteTro.LR.Dialog;
 using SolteTro.LR.DS;
 

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using System.Windows;
 using System.Web;       //HttpUtility.UrlEncode
 using Excel = NPOI.SS.UserModel;
 using SolteTro.LR;

@@ -1,4 +1,3 @@
-using CRM.DbBussiness;
 using CRM.Manage.DataManage;
 using CRM.Manage.UC.Module;
 using CRM.Models;

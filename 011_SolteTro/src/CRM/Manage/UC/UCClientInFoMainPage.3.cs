@@ -5,8 +5,6 @@ using System.Data;
 using System.Windows.Forms;
 using SolteTro.LR;
 using Newtonsoft.Json;
-using LiveReception.WFN;
-using CRM.Manage.WF;
 using CRM.Models;
 using CRM.Manage.DataManage;
 using C1.C1Zip;
@@ -77,14 +75,14 @@ namespace CRM.Manage.UC
                     {
                         strUserInfo = strUserInfo + "  " + GetConfigSecondaryValue() + "：" + Convert.ToString(dr["level"]) + " ";
                     }
-                    else if (CheckIntValue(dr["isCustomer"]) > 0 && PublicData.colorkinds0 != null && PublicData.colorkinds0.Length > 0)
+                    else if (CheckIntValue(dr["isCustomer"]) > 0 && PublicData.Instance.colorkinds0 != null && PublicData.Instance.colorkinds0.Length > 0)
                     {
-                        int intcolor = Array.IndexOf(PublicData.colorkinds0, Convert.ToString(dr["isCustomer"]));
+                        int intcolor = Array.IndexOf(PublicData.Instance.colorkinds0, Convert.ToString(dr["isCustomer"]));
                         // colorkinds1 is read by the index found in colorkinds0, so the two arrays
                         // must stay parallel and colorkinds1 at least as long.
-                        if (intcolor > -1 && PublicData.colorkinds1 != null && PublicData.colorkinds1.Length > 0)
+                        if (intcolor > -1 && PublicData.Instance.colorkinds1 != null && PublicData.Instance.colorkinds1.Length > 0)
                         {
-                            string VIPLevel = PublicData.colorkinds1[intcolor];
+                            string VIPLevel = PublicData.Instance.colorkinds1[intcolor];
                             if (!string.IsNullOrEmpty(VIPLevel))
                             {
                                 strUserInfo = strUserInfo + "  " + GetConfigSecondaryValue() + "：" + VIPLevel.Trim() + " ";

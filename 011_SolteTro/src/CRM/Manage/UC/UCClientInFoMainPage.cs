@@ -6,16 +6,10 @@ using System.Net.NetworkInformation;
 using System.Web;
 using System.Windows.Forms;
 using CRM.Manage;
-using CRM.Manage.coType;
-using CRM.Manage.L0;
 using CRM.Models;
-using CRM.Util.Misc;
-using LiveProvider.LQ;
-using LiveProvider.Properties;
 using SolteTro.LR;
 using Newtonsoft.Json.Linq;
 
-using LiveControl;
 #endregion
 
 namespace CRM.Manage.UC
@@ -81,7 +75,7 @@ namespace CRM.Manage.UC
                         // May be null when the current session id is not in the table; the later
                         // branch treats null as "not the active session".
                         var currentSession =
-                            ((PublicData) _DBPublicData).ods.Rows.Find(((PublicData) _DBPublicData).currentsessionid);
+                            ((PublicData) _DBPublicData).ods.Chattb.Rows.Find(((PublicData) _DBPublicData).currentsessionid);
                         // Company is the key used both to match the live session's marketjob and
                         // to look up cached call history.
                         var company = (string) CurrentClientInFo.Company;

@@ -4,7 +4,7 @@ namespace SolteTro.LR.Dialog
     using System.ComponentModel;
     using System.Data;
     using System.Windows.Forms;
-    public class AddNoteFenlei : Form
+    public partial class AddNoteFenlei : Form
     {
         private IContainer components = null;
         private Button buttonCancel;

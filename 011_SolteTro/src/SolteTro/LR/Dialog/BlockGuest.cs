@@ -7,7 +7,7 @@ using SolteTro.LR.Properties;
 namespace SolteTro.LR.Dialog
 {
 
-	public class BlockGuest : Form
+	public class BlockGuestFrm : Form
 	{
 		private System.ComponentModel.IContainer components = null;
 		private ListBox lb_SessionList;
@@ -17,7 +17,7 @@ namespace SolteTro.LR.Dialog
 		private BindingSource SessionBindingSource;
 		private Button Bt_Cancel;
 
-		public BlockGuest() : base()
+		public BlockGuestFrm() : base()
 		{
 			// 此调用是设计器所必需的。
 			InitializeComponent();
@@ -44,7 +44,7 @@ namespace SolteTro.LR.Dialog
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BlockGuest));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BlockGuestFrm));
 			this.lb_SessionList = new System.Windows.Forms.ListBox();
 			this.Btn_Block = new System.Windows.Forms.Button();
 			this.Btn_Goback = new System.Windows.Forms.Button();

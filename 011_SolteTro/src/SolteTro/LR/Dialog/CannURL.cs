@@ -7,15 +7,10 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using SolteTro.LR.Dialog;
-using SolteTro.Setting;
-using SolteTro.Webserver.Json;
-using SolteTro.webData;
-using SolteTro.WebLibrary;
-using SolteTro.WebLibrary.Controls;
 
 namespace SolteTro.LR.Dialog
 {
-	public class CannURL : Form
+	public class CannUrlFrm : Form
 	{
 		private string usefolder;
 
@@ -43,7 +38,7 @@ namespace SolteTro.LR.Dialog
 
 		private DataGridViewTextBoxColumn hotdegreeDataGridViewTextBoxColumn;
 
-		public CannURL()
+		public CannUrlFrm()
 		{
 			components = null;
 			InitializeComponent();
@@ -126,7 +121,7 @@ namespace SolteTro.LR.Dialog
 		private void InitializeComponent()
 		{
 			this.components = new Container();
-			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(CannURL));
+			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(CannUrlFrm));
 			this.label1 = new Label();
 			this.dataGridView = new DataGridView();
 			this.nameDataGridViewTextBoxColumn = new DataGridViewTextBoxColumn();

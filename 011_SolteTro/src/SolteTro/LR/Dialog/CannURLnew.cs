@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using SolteTro.LR.Properties;
-using Support;
 
 namespace SolteTro.LR.Dialog
 {
@@ -11,11 +10,11 @@ namespace SolteTro.LR.Dialog
     /// Dialog that picks an address from a per-website list stored as a serialized TextDS in the
     /// Personal folder; url holds the result after OK.
     /// </summary>
-    public class CannURLnew : Form
+    public class CannUrlFrm_Ext : Form
     {
         string filepath;
         public string url;
-        public CannURLnew()
+        public CannUrlFrm_Ext()
         {
             InitializeComponent();
             Font = FontSetting.GetFont();
@@ -180,7 +179,7 @@ namespace SolteTro.LR.Dialog
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CannURLnew));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CannUrlFrm_Ext));
             dataGridView1 = new System.Windows.Forms.DataGridView();
             nameDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             valueDataGridViewTextBoxColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();

@@ -176,7 +176,7 @@ namespace SolteTro.LR.Dialog
 
         internal static void SetControlAccessibleName(object a, object b) => ((Control)a).AccessibleName = (string)b;
 
-        internal static object GetResourceString(int id)
+        internal static string GetResourceString(int id)
         {
             // Every UI string in this class is fetched by numeric id through this method. An
             // unknown id fails at runtime, not when compiling.

@@ -1,4 +1,3 @@
-using DbManipulate;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -14,7 +14,7 @@ namespace SolteTro.LR.Dialog
     /// the server on a BackgroundWorker, with a timer-driven progress bar running until the worker
     /// completes.
     /// </summary>
-    public class Frm_MultipleSitesSetting : Form
+    public class MultipleSitesSettingFrm : Form
     {
         /// <summary>
         /// Selects what bgWorker_DoWork sends and how bgWorker_RunWorkerCompleted reads the result:
@@ -63,7 +63,7 @@ namespace SolteTro.LR.Dialog
         /// <summary>
         /// The status strip gets the same font as the form.
         /// </summary>
-        public Frm_MultipleSitesSetting()
+        public MultipleSitesSettingFrm()
         {
             InitializeComponent();
 
@@ -744,7 +744,7 @@ namespace SolteTro.LR.Dialog
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Frm_MultipleSitesSetting));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MultipleSitesSettingFrm));
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.panel1 = new System.Windows.Forms.Panel();
             this.dataGridView1 = new System.Windows.Forms.DataGridView();

@@ -129,13 +129,13 @@ namespace SolteTro.LR.Dialog
                     httpReq.AddPostKey("date", parameters[0]);
                     httpReq.AddPostKey("userid", parameters[1]);
 
-                    streamReaderObj = httpReq.PostThenGetStreamReader(PublicData.serverurl + "LiveService.asmx/GetMsgDetallExcel");
+                    streamReaderObj = httpReq.PostThenGetStreamReader(PublicData.Instance.serverurl + "LiveService.asmx/GetMsgDetallExcel");
                 }
                 else if (E9A6YsdkFnC == "summary")
                 {
                     httpReq.AddPostKey("userid", parameters[0]);
 
-                    streamReaderObj = httpReq.PostThenGetStreamReader(PublicData.serverurl + "LiveService.asmx/GetOperatorNoteExcel");
+                    streamReaderObj = httpReq.PostThenGetStreamReader(PublicData.Instance.serverurl + "LiveService.asmx/GetOperatorNoteExcel");
                 }
 
                 if (worker.CancellationPending)

@@ -1,6 +1,6 @@
 namespace SolteTro.LR.Dialog
 {
-    partial class GuestFilter1
+    partial class GuestFilterFrm
     {
         /// <summary>
         /// 必要なデザイナー変数です。
@@ -28,7 +28,7 @@ namespace SolteTro.LR.Dialog
         /// </summary>
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GuestFilter1));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(GuestFilterFrm));
             this.btnCancel = new System.Windows.Forms.Button();
             this.btnOK = new System.Windows.Forms.Button();
             this.grpGuest = new System.Windows.Forms.GroupBox();

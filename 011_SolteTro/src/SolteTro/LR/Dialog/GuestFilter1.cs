@@ -5,9 +5,9 @@ using System.Windows.Forms;
 
 namespace SolteTro.LR.Dialog
 {
-    public partial class GuestFilter1 : Form
+    public partial class GuestFilterFrm : Form
     {
-        public GuestFilter1(): base()
+        public GuestFilterFrm(): base()
         {
             int i;
             SetOperator1.operatorkind kind;

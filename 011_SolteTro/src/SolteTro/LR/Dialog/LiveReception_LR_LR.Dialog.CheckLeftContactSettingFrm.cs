@@ -8,7 +8,7 @@ namespace SolteTro.LR.Dialog
 	/// guestmsg_contact_check_* fields before showing it and reads them back after DialogResult.OK.
 	/// The public fields are changed only by SaveParams.
 	/// </summary>
-	public class CheckLeftContactSettingFrm : Form
+	public partial class CheckLeftContactSettingFrm : Form
 	{
 		private System.ComponentModel.IContainer components;
 
@@ -145,11 +145,11 @@ namespace SolteTro.LR.Dialog
 				InitializeComponent();
 				// If InitializeComponent throws, it is only logged, and the fields below are still
 				// set.
-				Font = BrowserLaunch.AppHelper.GetDefaultFont();
+				Font = FontHelper.GetDefaultFont();
 			}
 			catch (Exception ex)
 			{
-				MyDebug.debug("CheckLeftContactSettingFrmerror:" + ex.ToString());
+				MyDeBug.debug("CheckLeftContactSettingFrmerror:" + ex.ToString());
 			}
 			// These are the values the dialog starts from if the caller sets nothing before Load.
 			guestmsg_contact_check_phone = false;
@@ -288,7 +288,7 @@ namespace SolteTro.LR.Dialog
 			}
 			catch (Exception ex)
 			{
-				MyDebug.debug("CheckLeftContactSettingFrmFormload:" + ex.ToString());
+				MyDeBug.debug("CheckLeftContactSettingFrmFormload:" + ex.ToString());
 			}
 		}
 
@@ -349,7 +349,7 @@ namespace SolteTro.LR.Dialog
 			}
 			catch (Exception ex)
 			{
-				MyDebug.debug("btnYesClickerror:" + ex.ToString());
+				MyDeBug.debug("btnYesClickerror:" + ex.ToString());
 			}
 		}
 
@@ -381,7 +381,7 @@ namespace SolteTro.LR.Dialog
 			}
 			catch (Exception ex)
 			{
-				MyDebug.debug("btnResetClickerror:" + ex.ToString());
+				MyDeBug.debug("btnResetClickerror:" + ex.ToString());
 			}
 		}
 
@@ -396,7 +396,7 @@ namespace SolteTro.LR.Dialog
 			}
 			catch (Exception ex)
 			{
-				MyDebug.debug("btnCancelClickerror:" + ex.ToString());
+				MyDeBug.debug("btnCancelClickerror:" + ex.ToString());
 			}
 		}
 

@@ -130,7 +130,7 @@ public partial class MKP_frmPermission : Form
 			{
 				MemoryStream oMemoryStream = (MemoryStream)e2.Argument;
 				httpHandler.AddHttpPost("oMemoryStream", oMemoryStream);
-				httpHandler.Begin_Request(string.Concat(PublicData.serverurl, "/services/w_mk_siteprg_services.cfc?method=getSiteFunction", Common.GetLoginQuery(), "&siteid=", PublicData.siteid, "&actionname=", currentUser));
+				httpHandler.Begin_Request(string.Concat(PublicData.Instance.serverurl, "/services/w_mk_siteprg_services.cfc?method=getSiteFunction", Common.GetLoginQuery(), "&siteid=", PublicData.siteid, "&actionname=", currentUser));
 			}
 			// A cancel seen here still lets e2.Result be set from the request below.
 			if (webServerRun.CancellationPending)

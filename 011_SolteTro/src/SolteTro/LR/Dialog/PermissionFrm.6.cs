@@ -173,7 +173,7 @@ namespace SolteTro.LR.Dialog
                         // MemoryStream.
                         System.IO.MemoryStream stream = (MemoryStream)e.Argument;
                         handler.FormPost(@"Data/FileUpload.aspx", stream);
-                        handler.Get(PublicData.serverurl + @"Data/UpLoadPurview.aspx?ToSite=" + PublicData.siteid + @"&Modular=1015&cwid=" + sessionId);
+                        handler.Get(PublicData.Instance.serverurl + @"Data/UpLoadPurview.aspx?ToSite=" + PublicData.siteid + @"&Modular=1015&cwid=" + sessionId);
                     }
                     if (worker.CancellationPending)
                     {

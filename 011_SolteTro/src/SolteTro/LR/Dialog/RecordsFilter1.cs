@@ -7,7 +7,7 @@ namespace SolteTro.LR.Dialog
 	/// <summary>
 	/// A class for setting filter parameters (keywords and source address)
 	/// </summary>
-	public class RecordsFilter1 : Form
+	public partial class RecordsFilter1 : Form
 	{
 		/// <summary>
 		/// Required designer variable

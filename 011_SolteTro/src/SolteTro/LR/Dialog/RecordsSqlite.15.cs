@@ -16,7 +16,7 @@ namespace SolteTro.LR.Dialog
         {
             // Fields of PublicData.fonts are split on '|'; indexes 0 to 5 feed the .c0-.c4 and .bg
             // styles below, so fewer than six fields leaves those classes out entirely.
-            string[] colors = PublicData.fonts.Split('|');
+            string[] colors = PublicData.Instance.fonts.Split('|');
             System.Text.StringBuilder s = new System.Text.StringBuilder();
             string reStr = "";
 

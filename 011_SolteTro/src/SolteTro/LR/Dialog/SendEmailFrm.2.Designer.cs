@@ -8,7 +8,6 @@ using System.Security.Cryptography;
 using System.Collections.Generic;
 using Microsoft.VisualBasic;
 using SolteTro;
-using SolteTro.Properties;
 using SolteTro.LR;
 
 #region 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Collections;
 using System.Resources;
 using System.IO;
-using Zoos_Http;
 using System.Web;
 namespace SolteTro.LR.Dialog
 {
@@ -16,7 +15,7 @@ namespace SolteTro.LR.Dialog
     /// OK with the path in openFileDialog1), or a row from the shared-file list / saved links is
     /// picked (DialogResult OK with the row's name in filename).
     /// </summary>
-    public class SendFile : System.Windows.Forms.Form
+    public partial class SendFileFrm : System.Windows.Forms.Form
     {
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.GroupBox groupBox1;
@@ -53,7 +52,7 @@ namespace SolteTro.LR.Dialog
         private double count = 0;
         public string filename;
 
-        public SendFile()
+        public SendFileFrm()
         {
             InitializeComponent();
             System.Drawing.Font font = (System.Drawing.Font)CommonFunction.GetDefaultFont();
@@ -83,7 +82,7 @@ namespace SolteTro.LR.Dialog
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SendFile));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SendFileFrm));
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.btnGetFile = new System.Windows.Forms.Button();
             this.textBox1 = new System.Windows.Forms.TextBox();
@@ -809,7 +808,7 @@ namespace SolteTro.LR.Dialog
             {
                 try
                 {
-                    wwHttp wh = new wwHttp();
+                    Zoos_Http.wwHttp wh = new Zoos_Http.wwHttp();
                     wh.PostMode = 1;
                     wh.KeepAlive = true;
                     wh.AddPostKey("siteid", PublicData.siteid);

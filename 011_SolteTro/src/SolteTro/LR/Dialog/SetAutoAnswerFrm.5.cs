@@ -189,7 +189,7 @@ namespace SolteTro.LR.Dialog
 
         internal static void SuspendControlLayoutTwo(object control) => ((Control)control).SuspendLayout();
 
-        internal static object GetResourceString(int id)
+        internal static string GetResourceString(int id)
         {
             return global::ResourceHost.ResourceLookup.rU6wnu7gqmO(id);
         }

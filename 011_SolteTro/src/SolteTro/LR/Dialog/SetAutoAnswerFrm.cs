@@ -4,11 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using mshtml;
-using Zoos_Common;
-using Zoos_WH;
-using RClient;
-using LiveReception.Dialog.BLL;
-using LiveReception.Dialog.DAL;
 using System.Runtime.Serialization.Formatters.Soap;
 namespace SolteTro.LR.Dialog
 {

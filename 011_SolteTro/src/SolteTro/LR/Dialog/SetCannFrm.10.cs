@@ -4,7 +4,6 @@ using System.Data;
 using System.Web;
 using System.IO;
 using System.Xml;
-using SolteTro.LRBLL;
 using C1.Win.C1FlexGrid;
 using System.Windows.Forms;
 using System.Linq;
@@ -103,7 +102,7 @@ namespace SolteTro.LR.Dialog
         /// <summary>
         /// A null database value comes back as DBNull.Value, not null.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetRowValue(object row, int index){return ((DataRow)row)[index];}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetRowItem(object row, int index){return ((DataRow)row)[index];}
 
         /// <summary>
         /// HttpUtility.UrlEncode turns spaces into '+' and returns null for null. The decoder below
@@ -111,13 +110,13 @@ namespace SolteTro.LR.Dialog
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object UrlEncodeText(object text){return HttpUtility.UrlEncode((string)text);}
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetTableColumns(object table){return ((DataTable)table).Columns;}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetColumns(object table){return ((DataTable)table).Columns;}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void WriteLineText(object writer, object text){((TextWriter)writer).WriteLine((string)text);}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void FlushWriter(object writer){((TextWriter)writer).Flush();}
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static bool CompressStreams(object source, object target){return ZipClass.CompressStream((Stream)source, (Stream)target);}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static bool GZipZip(object source, object target){return ZipClass.CompressStream((Stream)source, (Stream)target);}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetOwnerRecord(){return SessionHost2.Default2.GetOwnerRecord ();}
 
@@ -130,7 +129,7 @@ namespace SolteTro.LR.Dialog
         /// <summary>
         /// HasChanges is true for any added, modified or deleted row in any table of the set.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static bool HasDataSetChanges(object dataSet){return ((DataSet)dataSet).HasChanges();}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static bool HasChanges(object dataSet){return ((DataSet)dataSet).HasChanges();}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetCannList(){return SessionHost2.Default2.GetCannList ();}
 
@@ -195,7 +194,7 @@ namespace SolteTro.LR.Dialog
         /// <summary>
         /// Whatever is stored here is what GetWorkerResult returns in the completion handler.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void SetWorkResult(object args, object result){((DoWorkEventArgs)args).Result = result;}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void SetResult(object args, object result){((DoWorkEventArgs)args).Result = result;}
 
         /// <summary>
         /// StartsWith with no comparison argument uses the current culture, so results can differ
@@ -203,7 +202,7 @@ namespace SolteTro.LR.Dialog
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static bool StringStartsWith(object text, object prefix){return ((string)text).StartsWith((string)prefix);}
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetWorkArgument(object args){return ((DoWorkEventArgs)args).Argument;}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetArgument(object args){return ((DoWorkEventArgs)args).Argument;}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetCannCache(){return ContextProvider.BrowserStartupHelper.ReadConfigValue ();}
 
@@ -247,20 +246,20 @@ namespace SolteTro.LR.Dialog
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetExceptionMessage(object ex){return ((Exception)ex).Message;}
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetExceptionStackTrace(object ex){return ((Exception)ex).StackTrace;}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetStackTrace(object ex){return ((Exception)ex).StackTrace;}
 
         /// <summary>
         /// Once closed, the reader throws ObjectDisposedException on any further read.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void CloseTextReader(object reader){((TextReader)reader).Close();}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void CloseReader(object reader){((TextReader)reader).Close();}
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static bool IsAsyncCancelled(object args){return ((AsyncCompletedEventArgs)args).Cancelled;}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static bool IsCancelled(object args){return ((AsyncCompletedEventArgs)args).Cancelled;}
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetAsyncError(object args){return ((AsyncCompletedEventArgs)args).Error;}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetError(object args){return ((AsyncCompletedEventArgs)args).Error;}
 
         /// <summary>
         /// Reading Result throws when the work ended with an error or was cancelled. Check
-        /// GetAsyncError and IsAsyncCancelled first.
+        /// GetError and IsCancelled first.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetWorkerResult(object args){return ((RunWorkerCompletedEventArgs)args).Result;}
 
@@ -269,7 +268,7 @@ namespace SolteTro.LR.Dialog
         /// <summary>
         /// UrlDecode reads '+' as a space, matching UrlEncodeText. It returns null for null.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object UrlDecodeText(object text){return HttpUtility.UrlDecode((string)text);}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object ConvertValue(object text){return HttpUtility.UrlDecode((string)text);}
 
         /// <summary>
         /// This returns null at end of input, which is the loop's stop signal, not an empty line.
@@ -277,26 +276,26 @@ namespace SolteTro.LR.Dialog
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object ReadTextLine(object reader){return ((TextReader)reader).ReadLine();}
 
         /// <summary>
-        /// AcceptChanges resets every row to Unchanged and drops deleted rows, so HasDataSetChanges
+        /// AcceptChanges resets every row to Unchanged and drops deleted rows, so HasChanges
         /// returns false afterwards. Call it only after the data has been written or sent, or
         /// pending edits are lost from change tracking.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void AcceptDataSetChanges(object dataSet){((DataSet)dataSet).AcceptChanges();}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void CommitChanges(object dataSet){((DataSet)dataSet).AcceptChanges();}
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void WriteCannData(object cannDs, object path){PublicData.WriteCann((SolteTro.LR.DS.CannDS)cannDs, (string)path);}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void SaveDataSet(object cannDs, object path){PublicData.WriteCann((SolteTro.LR.DS.CannDS)cannDs, (string)path);}
 
         /// <summary>
-        /// The file must already exist, so this belongs after WriteCannData. The time is UTC;
+        /// The file must already exist, so this belongs after SaveDataSet. The time is UTC;
         /// passing a local time would shift the stamp by the zone offset.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void SetFileWriteTimeUtc(object path, DateTime time){File.SetLastWriteTimeUtc((string)path, time);}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void SetFileTime(object path, DateTime time){File.SetLastWriteTimeUtc((string)path, time);}
 
         /// <summary>
         /// Accepts only this table's rows; other tables in the set keep their pending changes.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void AcceptTableChanges(object table){((DataTable)table).AcceptChanges();}
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object ReadCannData(object path){return PublicData.ReadCann((string)path);}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object ReadDataSet(object path){return PublicData.ReadCann((string)path);}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetCannSettings(){return SessionHost2.Default2.GetCannSettings ();}
 
@@ -309,7 +308,7 @@ namespace SolteTro.LR.Dialog
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetCannStatus(){return SessionHost2.Default2.GetCannStatus ();}
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void SetSaveFilePath(object helper, object path){((NPOIHelper)helper).SaveFile = (string)path;}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void OpenWorkbook(object helper, object path){((NPOIHelper)helper).SaveFile = (string)path;}
 
         /// <summary>
         /// An index outside the column range throws IndexOutOfRangeException.
@@ -318,14 +317,14 @@ namespace SolteTro.LR.Dialog
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetColumnName(object column){return ((DataColumn)column).ColumnName;}
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void WriteCellValue(object helper, object sheet, int row, int col, object value){((NPOIHelper)helper).WriteToCell((string)sheet, row, col, (string)value);}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void SetCellValue(object helper, object sheet, int row, int col, object value){((NPOIHelper)helper).WriteToCell((string)sheet, row, col, (string)value);}
 
         /// <summary>
         /// An index outside 0 to Count-1 throws IndexOutOfRangeException.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetRowAt2(object rows, int index){return ((DataRowCollection)rows)[index];}
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void SaveWorkbookAsFile(object helper){((NPOIHelper)helper).SaveAsFile();}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void SaveWorkbook(object helper){((NPOIHelper)helper).SaveAsFile();}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetDefaultTemplate(){return AccountServices.AccountLookup.GetDefaultTemplate ();}
 
@@ -333,14 +332,14 @@ namespace SolteTro.LR.Dialog
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetCannMenu(){return SessionHost2.Default2.GetCannMenu ();}
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object ReadAllText(object reader){return ((TextReader)reader).ReadToEnd();}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object ReadToEnd(object reader){return ((TextReader)reader).ReadToEnd();}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void DisposeTextReader(object reader){((TextReader)reader).Dispose();}
 
         /// <summary>
         /// Contains is ordinal and case-sensitive, and a null part throws ArgumentNullException.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static bool StringContains(object text, object part){return ((string)text).Contains((string)part);}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static bool ContainsText(object text, object part){return ((string)text).Contains((string)part);}
 
         /// <summary>
         /// XmlResolver is cleared before Load so the document cannot pull in external DTDs or
@@ -366,36 +365,36 @@ namespace SolteTro.LR.Dialog
         /// The search covers every descendant, not only direct children, and the list stays live as
         /// the document changes.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetElementsByTag(object element, object tag){return ((XmlElement)element).GetElementsByTagName((string)tag);}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetElementsByTagName(object element, object tag){return ((XmlElement)element).GetElementsByTagName((string)tag);}
 
         /// <summary>
         /// Item returns null for an index outside the list rather than throwing.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetXmlNodeAt2(object nodes, int index){return ((XmlNodeList)nodes).Item(index);}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetXmlNodeAt(object nodes, int index){return ((XmlNodeList)nodes).Item(index);}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetChildNodes(object node){return ((XmlNode)node).ChildNodes;}
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object GetNodeListEnumerator(object nodes){return ((XmlNodeList)nodes).GetEnumerator();}
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static bool HasXmlChildNodes(object node){return ((XmlNode)node).HasChildNodes;}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static bool HasChildNodes(object node){return ((XmlNode)node).HasChildNodes;}
 
         /// <summary>
         /// Adding a column whose name already exists in the table throws DuplicateNameException.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void AddDataColumn(object columns, object column){((DataColumnCollection)columns).Add((DataColumn)column);}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void AddColumn(object columns, object column){((DataColumnCollection)columns).Add((DataColumn)column);}
 
         /// <summary>
-        /// Assigning to a row in an attached table marks it Modified, which HasDataSetChanges then
+        /// Assigning to a row in an attached table marks it Modified, which HasChanges then
         /// reports.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void SetRowValue(object row, int index, object value){((DataRow)row)[index] = value;}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static void SetRowItem(object row, int index, object value){((DataRow)row)[index] = value;}
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object ImportWorkbook(object path){return NPOIHelper.Import((string)path);}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object ReadExcelTable(object path){return NPOIHelper.Import((string)path);}
 
         /// <summary>
         /// Copy duplicates both the schema and the rows, including their row states; later edits to
         /// the copy leave the source untouched.
         /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object CopyDataTable(object table){return ((DataTable)table).Copy();}
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]internal static object NormalizeTable(object table){return ((DataTable)table).Copy();}
     }
 }

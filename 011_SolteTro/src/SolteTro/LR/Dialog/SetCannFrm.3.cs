@@ -10,7 +10,7 @@ namespace SolteTro.LR.Dialog
     public partial class SetCannFrm : Form
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void LoadCannItems(DataTable table)
+        private void FillImportTable(DataTable table)
         {
             try
             {

@@ -26,7 +26,6 @@ using System.Xml.XPath;
 
 using C1.Win.C1FlexGrid;
 
-using C1.Win.C1FlexGrid.Util;
 
 using Microsoft.Win32;
 
@@ -83,7 +82,6 @@ using System.Xml.Serialization;
 
 using ICSharpCode.SharpZipLib.Zip;
 
-using ICSharpCode.SharpZipLib.Checksums;
 
 
 
@@ -248,7 +246,7 @@ namespace SolteTro.LR.Dialog
 
                     //操作员的权限
 
-                    SetOperatorFrm.operatorkind quanxian = (SetOperatorFrm.operatorkind)((PublicData)PublicData.Instance()).quanxianint;
+                    SetOperatorFrm.operatorkind quanxian = (SetOperatorFrm.operatorkind)((PublicData)PublicData.GetInstance()).quanxianint;
 
 
 
@@ -281,7 +279,7 @@ namespace SolteTro.LR.Dialog
 
                             //把数据设置到公共类内
 
-                            ((PublicData)PublicData.Instance()).CannDS = this.lR_CannDS1;
+                            ((PublicData)PublicData.GetInstance()).CannDS = this.lR_CannDS1;
 
                             zhuzhufrm.comboBox1.Text = "";
 

@@ -18,11 +18,11 @@ namespace SolteTro.LR.Dialog
 			{
 				if(SearchTextBox.Text != "")
 				{
-                    x3Fyu3Ebon4.Enabled = moveDownButton.Enabled = editButton.Enabled = selectAllButton.Enabled = false;
+                    extraButton.Enabled = moveDownButton.Enabled = editButton.Enabled = selectAllButton.Enabled = false;
 				}
 				else
 				{
-                    x3Fyu3Ebon4.Enabled = moveDownButton.Enabled = editButton.Enabled = selectAllButton.Enabled = true;
+                    extraButton.Enabled = moveDownButton.Enabled = editButton.Enabled = selectAllButton.Enabled = true;
                 }
 
 			}

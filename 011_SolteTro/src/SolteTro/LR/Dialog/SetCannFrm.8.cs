@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using System.IO;
-using CSkin;
 using Newtonsoft.Json;
 
 namespace SolteTro.LR.Dialog

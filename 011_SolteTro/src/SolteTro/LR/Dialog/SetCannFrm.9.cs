@@ -364,7 +364,7 @@ namespace SolteTro.LR.Dialog
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void AddControlTo(object controls,object control)=>((Control.ControlCollection)controls).Add((Control)control);
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object LookupText(int id)
+		internal static string LookupText(int id)
 		{
 			return ResourceHost.ResourceLookup.GetString(id);
 		}

@@ -5,7 +5,6 @@ using System.Globalization;
 using System.IO;
 using System.Web;
 using System.Windows.Forms;
-using SolteTro.LR.Class;
 using Zoos_Http;
 
 namespace SolteTro.LR.Dialog
@@ -14,7 +13,7 @@ namespace SolteTro.LR.Dialog
     /// Dialog that loads floating-widget settings from the server, edits them per site and posts
     /// them back. Every request runs on bgWorker, one at a time.
     /// </summary>
-    public class SetFloat : System.Windows.Forms.Form
+    public partial class SetFloatFrm : System.Windows.Forms.Form
     {
         /// <summary>
         /// One flat table holds the dialog's values. Per-site entries use a key prefix followed by
@@ -67,7 +66,7 @@ namespace SolteTro.LR.Dialog
         private Label lblEditNum;
         private Label lblTelAll;
 
-        public SetFloat()
+        public SetFloatFrm()
         {
             // Base address that relative image paths are shown against and stripped of before
             // saving.
@@ -646,7 +645,7 @@ namespace SolteTro.LR.Dialog
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(SetFloat));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(SetFloatFrm));
             groupType4 = new System.Windows.Forms.GroupBox();
             comboShowType = new System.Windows.Forms.ComboBox();
             lblChildID = new System.Windows.Forms.Label();

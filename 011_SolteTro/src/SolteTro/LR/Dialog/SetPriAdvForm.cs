@@ -10,7 +10,7 @@ using Zoos_Http;
 
 namespace SolteTro.LR.Dialog
 {
-	public class SetPriAdvForm : System.Windows.Forms.Form
+	public partial class SetAdvertisementFrm : System.Windows.Forms.Form
 	{
 		// 变量声明
 		
@@ -55,7 +55,7 @@ namespace SolteTro.LR.Dialog
 		// Windows 窗体设计器支持构造方法
 
 		[System.Diagnostics.DebuggerNonUserCode()]
-		public SetPriAdvForm() : base()
+		public SetAdvertisementFrm() : base()
 		{
 			this.dispzip = 0.0;
 			this.components = null;
@@ -125,7 +125,7 @@ namespace SolteTro.LR.Dialog
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SolteTro.LR.Dialog.SetPriAdvForm));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SolteTro.LR.Dialog.SetAdvertisementFrm));
 			
 			cmbshowmod = new System.Windows.Forms.ComboBox();
 			Label3 = new System.Windows.Forms.Label();
@@ -612,7 +612,7 @@ namespace SolteTro.LR.Dialog
 					if (this.showid == "set")
 						this.cmbshowmod.Enabled = this.gbxprivate.Enabled = this.btnOk.Enabled = this.btnDefault.Enabled = this.ChkAdvshow.Enabled = true;
 					
-					MyDeBug.debug(e.Result);
+					MyDeBug.debug(e.Result as string);
 					MessageBox.Show("调用服务返回值为null，设置过程出错！");
 				}
 			} catch (Exception ex) {

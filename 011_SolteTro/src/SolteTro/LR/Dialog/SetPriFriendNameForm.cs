@@ -6,14 +6,14 @@ using System.Drawing;
 using System.Web;
 using System.Windows.Forms;
 using SolteTro.LR.Properties;
-using Briretro_Http;
+using Zoos_Http;
 
 namespace SolteTro.LR.Dialog
 {
     /// <summary>
     /// SolteTro.LR.Dialog.SetPriFriendNameForm:微信朋友昵称设置窗体
     /// </summary>
-    public class SetPriFriendNameForm : Form
+    public partial class SetFriendNameFrm : Form
     {
         private IContainer components = null;
         private Label label2;
@@ -38,7 +38,7 @@ namespace SolteTro.LR.Dialog
         /// </summary>
         private double progressValue = 0.0;
 
-        public SetPriFriendNameForm()
+        public SetFriendNameFrm()
         {
             this.InitializeComponent();
             Font font = CommonTools.GetDefaultFont();
@@ -92,7 +92,7 @@ namespace SolteTro.LR.Dialog
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SetPriFriendNameForm));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SetFriendNameFrm));
             this.label2 = new System.Windows.Forms.Label();
             this.comboBox1 = new System.Windows.Forms.ComboBox();
             this.label1 = new System.Windows.Forms.Label();
@@ -396,7 +396,7 @@ namespace SolteTro.LR.Dialog
                         this.label2.Enabled = true;
                         this.label3.Enabled = true;
                     }
-                    MyDeBug.debug(e.Result);
+                    MyDeBug.debug(e.Result as string);
                     MessageBox.Show(LngTip.SaveResult());
                 }
             }

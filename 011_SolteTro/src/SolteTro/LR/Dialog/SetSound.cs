@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using SolteTro.LR;
 using SolteTro.LR.Dialog;
 using SolteTro.LR.Properties;
-using SolteTro.Proxy;
-using PI.Common;
 
 namespace SolteTro.LR.Dialog;
 
@@ -14,7 +12,7 @@ namespace SolteTro.LR.Dialog;
 /// Per-event notification options dialog. Each control edits the entry for the event chosen in the
 /// combo box, and the edits go straight into Settings.Default.
 /// </summary>
-public class SetSound : Form
+public partial class SetSoundFrm : Form
 {
 	private IContainer components;
 
@@ -55,7 +53,7 @@ public class SetSound : Form
 	[MethodImpl(MethodImplOptions.NoInlining)]
 	private void InitializeComponent()
 	{
-		ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(SetSound));
+		ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(SetSoundFrm));
 		showBalloonCheckBox = new CheckBox();
 		playSoundCheckBox = new CheckBox();
 		soundLabel = new Label();
@@ -194,7 +192,7 @@ public class SetSound : Form
 	}
 
 	[MethodImpl(MethodImplOptions.NoInlining)]
-	public SetSound()
+	public SetSoundFrm()
 	{
 		InitializeComponent();
 		Font = AppFonts.GetDefaultFont();

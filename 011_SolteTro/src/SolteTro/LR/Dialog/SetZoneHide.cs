@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using LiveReception.LiveReception.Utility.Extension.Form;
 using Zoos_Http;
 using System.Collections.Specialized;
 using System.Web;
@@ -15,7 +14,7 @@ namespace SolteTro.LR.Dialog
     /// Dialog that loads three zone hide settings from the server when opened and posts the trimmed
     /// values back on OK.
     /// </summary>
-    public class SetZoneHide : System.Windows.Forms.Form
+    public partial class SetAreaHideFrm : System.Windows.Forms.Form
     {
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.GroupBox grpboxSettingData;
@@ -39,7 +38,7 @@ namespace SolteTro.LR.Dialog
         Hashtable ht;
         double _num = 0.0;
 
-        public SetZoneHide()
+        public SetAreaHideFrm()
         {
             //
             // Required for Windows Form Designer support
@@ -95,7 +94,7 @@ namespace SolteTro.LR.Dialog
 		/// </summary>
 		private void InitializeComponent()
 		{
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SetZoneHide));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SetAreaHideFrm));
             this.grpboxSettingData = new System.Windows.Forms.GroupBox();
             this.lblMsg = new System.Windows.Forms.Label();
             this.txtZoneNoHide = new System.Windows.Forms.TextBox();

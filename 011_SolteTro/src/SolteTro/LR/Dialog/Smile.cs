@@ -8,12 +8,10 @@ using mshtml;
 using SolteTro.LR.Properties;
 using System.Web.Services.Protocols;
 using System.Net.Sockets;
-using QsContract;
-using interfaceConstant;
 
 namespace SolteTro.LR.Dialog
 {
-    public class Smile : Form
+    public partial class SmileFrm : Form
     {
         #region 自由表情
         private System.ComponentModel.IContainer components = null;
@@ -43,7 +41,7 @@ namespace SolteTro.LR.Dialog
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources;
-            resources = new System.ComponentModel.ComponentResourceManager(typeof(Smile));
+            resources = new System.ComponentModel.ComponentResourceManager(typeof(SmileFrm));
             webBrowser1 = new System.Windows.Forms.WebBrowser();
             this.tabControl1 = new System.Windows.Forms.TabControl();
             this.tabPage1 = new System.Windows.Forms.TabPage();
@@ -173,7 +171,7 @@ namespace SolteTro.LR.Dialog
         private ToolStripSplitButton toolStripSplitButton1 = null;
         #region 自由表情
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public Smile(bool showZDY, bool isweixin)
+        public SmileFrm(bool showZDY, bool isweixin)
         {
             InitializeComponent();
             this.IsWeiXin = isweixin;

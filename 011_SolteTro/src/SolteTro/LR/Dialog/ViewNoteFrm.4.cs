@@ -59,7 +59,7 @@ namespace SolteTro.LR.Dialog
 						// Each filter key is sent as a field with an empty value.
 						http.AddField(de.Key.ToString(), "");
 					}
-					sr = http.CreateGetHttpResponse(PublicData.serverurl + (string)LookupString(272432) + (string)GetSharedState() + (string)LookupString(58742) + PublicData.siteid + (string)LookupString(272476));
+					sr = http.CreateGetHttpResponse(PublicData.Instance.serverurl + (string)LookupString(272432) + (string)GetSharedState() + (string)LookupString(58742) + PublicData.siteid + (string)LookupString(272476));
 					if(http.HasError)
 					{
 						b.Result=http.ErrorMessage;
@@ -86,7 +86,7 @@ namespace SolteTro.LR.Dialog
 				string[] s_arr = (string[])b.Argument;
 				if (statusText == (string)LookupString(36770))
 				{
-					SetOperatorFrm.operatorkind operatorint = (SetOperatorFrm.operatorkind)PublicData.quanxianint;
+					SetOperatorFrm.operatorkind operatorint = (SetOperatorFrm.operatorkind)PublicData.Instance.quanxianint;
 					http.AddField((string)LookupString(15234), (string)GetLoginName(PublicData.cspcinfo)); 
 					http.AddField((string)LookupString(452840),s_arr[0]); 
 					http.AddField((string)LookupString(460046),s_arr[1]);
@@ -95,13 +95,13 @@ namespace SolteTro.LR.Dialog
 					// k33 flag.
 					if(PublicData.IsSubmitOnResultViwer || ((operatorint & SetOperatorFrm.operatorkind.k33) != 0) ) 
 						http.AddField((string)LookupString(460054),(string)LookupString(10860)); 
-					sr = http.CreateGetHttpResponse(PublicData.serverurl + (string)LookupString(460060) + (string)GetSharedState());
+					sr = http.CreateGetHttpResponse(PublicData.Instance.serverurl + (string)LookupString(460060) + (string)GetSharedState());
 				}
 				else if (statusText == (string)LookupString(460102))
 				{
 					http.AddField((string)LookupString(14698),s_arr[0]);
 					http.AddField((string)LookupString(36844),s_arr[1]); 
-					sr = http.CreateGetHttpResponse(PublicData.serverurl + (string)LookupString(460120) + (string)GetSharedState());
+					sr = http.CreateGetHttpResponse(PublicData.Instance.serverurl + (string)LookupString(460120) + (string)GetSharedState());
 				}
 				else if (statusText == (string)LookupString(455396))
                 {
@@ -109,7 +109,7 @@ namespace SolteTro.LR.Dialog
 					http.AddField((string)LookupString(36844),s_arr[1]);
 					http.AddField((string)LookupString(20290),s_arr[2]); 
 					http.AddField((string)LookupString(455396),s_arr[3]); 
-					sr = http.CreateGetHttpResponse(PublicData.serverurl + (string)LookupString(460154) + (string)GetSharedState());
+					sr = http.CreateGetHttpResponse(PublicData.Instance.serverurl + (string)LookupString(460154) + (string)GetSharedState());
 				}
                 else if (statusText == (string)LookupString(15286))
                 {
@@ -117,7 +117,7 @@ namespace SolteTro.LR.Dialog
                     http.AddField((string)LookupString(36844), s_arr[1]);
                     http.AddField((string)LookupString(101948), s_arr[2]);
                     http.AddField((string)LookupString(455396), s_arr[3]);
-                    sr = http.CreateGetHttpResponse(PublicData.serverurl + (string)LookupString(460188) + (string)GetSharedState());
+                    sr = http.CreateGetHttpResponse(PublicData.Instance.serverurl + (string)LookupString(460188) + (string)GetSharedState());
                 }
 				if(headagent.CancellationPending)
 				{
@@ -234,7 +234,7 @@ namespace SolteTro.LR.Dialog
                                         // The kind is wrapped in the same delimiter on both sides
                                         // before searching serverkinds. This stops it matching as
                                         // part of a longer kind.
-                                        isMathable = PublicData.serverkinds.IndexOf((string)LookupString(40784) + arr[20] + (string)LookupString(40784)) < 0;
+                                        isMathable = PublicData.Instance.serverkinds.IndexOf((string)LookupString(40784) + arr[20] + (string)LookupString(40784)) < 0;
                                         if (arr[20] == (string)LookupString(6962))
                                         {
                                             dr[(string)LookupString(454810)] = string.Concat(LookupString(179532), LoadAppState());
@@ -246,7 +246,7 @@ namespace SolteTro.LR.Dialog
                                     }
                                     else
                                     {
-                                        isMathable = PublicData.serverkinds.IndexOf((string)LookupString(179540)) < 0;
+                                        isMathable = PublicData.Instance.serverkinds.IndexOf((string)LookupString(179540)) < 0;
                                     }
                                 }
                                 // A row is added only when no note filter is active, or when the

@@ -40,20 +40,20 @@ namespace SolteTro.LR.Dialog
       s9k6mDOFRNR.HeaderText = PublicData.ColumnIdText;
       URp6mV8hNmL.Visible = false;
       s9k6mDOFRNR.Visible = false;
-      SetOperator1.operatorkind quanxian = (SetOperator1.operatorkind) PublicData.quanxianint;
+      SetOperator1.operatorkind quanxian = (SetOperator1.operatorkind) PublicData.Instance.quanxianint;
       bool allRights = SQLVague.SQLwherenamework(SetOperator1.operatorkind.k2) != 0;
       rou6mwkCNQf = allRights || (quanxian & SetOperator1.operatorkind.k11) != 0;
       // This flag can be true only when the check against k2 returns zero; with full rights it
       // stays false.
       Sx46mlvNGmt = !allRights && (quanxian & SetOperator1.operatorkind.k34) != 0;
       lnL6mjvpAnE.Visible = allRights || (quanxian & SetOperator1.operatorkind.k44) == 0;
-      string[] fonts = PublicData.fonts.Split('|');
+      string[] fonts = PublicData.Instance.fonts.Split('|');
       // If the stored font setting splits into five or fewer parts, it is reset and split again,
       // because the page markup reads fonts[0] through fonts[4].
       if (fonts.Length <= 5)
       {
-        PublicData.fonts = "";
-        fonts = PublicData.fonts.Split('|');
+        PublicData.Instance.fonts = "";
+        fonts = PublicData.Instance.fonts.Split('|');
       }
       vvv60i6bZQ0.DocumentText = "" + fonts[0] + "" + ColorTranslator.ToHtml(BackColor) + "" + fonts[0] + "" + ColorTranslator.ToHtml(BackColor) + "" + ColorTranslator.ToHtml(BackColor) + "" + fonts[4] + "" + fonts[0] + "" + fonts[3] + "" + fonts[2] + "";
       timepickerStart = new ToolStripDateTimePicker();

@@ -4,10 +4,9 @@ using System.ComponentModel;
 using System.Web;
 using System.Windows.Forms;
 using Zoos_Http;
-using SolteTro.Public;
 namespace SolteTro.LR.Dialog
 {
-	public class frmFilterKeywords : Form
+	public partial class frmFilterKeywords : Form
 	{
 		private IContainer components = null;
 		private System.Windows.Forms.Label lblTip;
@@ -637,7 +636,7 @@ namespace SolteTro.LR.Dialog
 					}
 					string[] url = new string[]{	(string)PublicData.Instance.serverurl,
 													(string)"content_stopword.php",
-													(string)SolteTro.Public.PublicData.Instance.r(),
+													(string)PublicDataR(),
 													(string)"&siteid=",
 													(string)PublicData.siteid,
 													(string)"&flag=",

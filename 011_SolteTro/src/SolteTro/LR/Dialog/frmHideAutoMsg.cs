@@ -6,21 +6,19 @@ using System.Diagnostics;
 using System.Data.SQLite;
 using System.Management;
 using Microsoft.Reporting.WinForms;
-using SolteTro.LR.Database;
-using SolteTro.Classess;
-using SolteTro.GlobalLib;
+using SolteTro.LR.Common;
 using SolteTro.LR.Dialog;
 using SolteTro.LR.Properties;
 
 namespace SolteTro.LR.Dialog
 {
-    public partial class frmHideAutoMsg : Form
+    public partial class HideAutoMsgFrm : Form
     {
         /// <summary>
         /// Settings dialog for the hide-automatic-messages option. The checkbox is only written to
         /// the settings on confirm; Cancel closes without touching them.
         /// </summary>
-        public frmHideAutoMsg()
+        public HideAutoMsgFrm()
         {
             components = null;
             AddToInstanceList(this);
@@ -43,7 +41,7 @@ namespace SolteTro.LR.Dialog
         [DebuggerStepThrough()]
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(frmHideAutoMsg));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HideAutoMsgFrm));
             this.chHideAutoMsg = new System.Windows.Forms.CheckBox();
             this.Button1 = new System.Windows.Forms.Button();
             this.btn_Cancel = new System.Windows.Forms.Button();

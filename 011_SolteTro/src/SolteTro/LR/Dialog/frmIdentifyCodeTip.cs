@@ -124,7 +124,7 @@ namespace SolteTro.LR.Dialog
       this.SuspendLayout();
       this.T.Tick += new EventHandler(this.T_Tick);
       this.AutoScaleMode = AutoScaleMode.None;
-      this.BackgroundImage = (Image) Resources.IdentifyCodeTip;
+      this.BackgroundImage = (Image) Properties.Resources.IdentifyCodeTip;
       this.ClientSize = new Size(290, 460);
       this.DoubleBuffered = true;
       this.FormBorderStyle = FormBorderStyle.None;

@@ -5,11 +5,10 @@ using System.Data;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using SolteTro.LR.WebCommon;
 
 namespace SolteTro.LR.Dialog
 {
-    public class frmMsgNotice : Form
+    public partial class MsgNoticeFrm : Form
     {
         [DllImport("user32.dll", CharSet = CharSet.Auto)]
         public static extern bool ReleaseCapture();
@@ -30,7 +29,7 @@ namespace SolteTro.LR.Dialog
         private Button button1;
         private Label LMsgTitle;
         private RichTextBox RMsgContext;
-        private static frmMsgNotice _frmMsgNotice = null;
+        private static MsgNoticeFrm _frmMsgNotice = null;
 
         private NoticeType mMsgNoticeType;
 
@@ -40,19 +39,19 @@ namespace SolteTro.LR.Dialog
         /// Lazily creates one shared instance. Every caller gets the same form and the same count
         /// state.
         /// </summary>
-        public static frmMsgNotice SysMSG
+        public static MsgNoticeFrm SysMSG
         {
             get
             {
                 if (_frmMsgNotice == null)
                 {
-                    _frmMsgNotice = new frmMsgNotice();
+                    _frmMsgNotice = new MsgNoticeFrm();
                 }
                 return _frmMsgNotice;
             }
         }
 
-        public frmMsgNotice()
+        public MsgNoticeFrm()
         {
             this.InitializeComponent();
             this.Font = FontHelper.GetDefaultFont();
@@ -155,12 +154,12 @@ namespace SolteTro.LR.Dialog
 
         private void pb_MouseEnter(object sender, EventArgs e)
         {
-            this.pb.Image = Resources.msg_close_hover;
+            this.pb.Image = Properties.Resources.msg_close_hover;
         }
 
         private void pb_MouseLeave(object sender, EventArgs e)
         {
-            this.pb.Image = Resources.msg_close;
+            this.pb.Image = Properties.Resources.msg_close;
         }
 
         private void pb_Click(object sender, EventArgs e)
@@ -170,21 +169,21 @@ namespace SolteTro.LR.Dialog
 
         private void button1_MouseEnter(object sender, EventArgs e)
         {
-            this.button1.BackgroundImage = Resources.msg_btn_hover;
+            this.button1.BackgroundImage = Properties.Resources.msg_btn_hover;
         }
 
         private void button1_MouseLeave(object sender, EventArgs e)
         {
-            this.button1.BackgroundImage = Resources.msg_btn;
+            this.button1.BackgroundImage = Properties.Resources.msg_btn;
         }
 
         private void frmMsgNotice_MouseDown(object sender, MouseEventArgs e)
         {
-            frmMsgNotice.ReleaseCapture();
+            MsgNoticeFrm.ReleaseCapture();
             // Drag the borderless form by hand. ReleaseCapture frees the mouse from this form so
             // the system move loop can take it. 61458 is 0xF012, which is SC_MOVE (0xF010) plus
             // HTCAPTION (0x0002), so the move behaves like a caption drag.
-            frmMsgNotice.SendMessage(this.Handle, WM_SYSCOMMAND, 61458, 0);
+            MsgNoticeFrm.SendMessage(this.Handle, WM_SYSCOMMAND, 61458, 0);
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -225,7 +224,7 @@ namespace SolteTro.LR.Dialog
             ((ISupportInitialize)this.pb).BeginInit();
             base.SuspendLayout();
             this.pb.BackColor = Color.Transparent;
-            this.pb.Image = Resources.msg_close;
+            this.pb.Image = Properties.Resources.msg_close;
             this.pb.Location = new Point(371, 8);
             this.pb.Name = "pictureBox1";
             this.pb.Size = new Size(20, 20);
@@ -236,7 +235,7 @@ namespace SolteTro.LR.Dialog
             this.pb.Click += this.pb_Click;
             this.pb.MouseEnter += this.pb_MouseEnter;
             this.button1.AutoSize = true;
-            this.button1.BackgroundImage = Resources.msg_btn;
+            this.button1.BackgroundImage = Properties.Resources.msg_btn;
             this.button1.FlatAppearance.BorderSize = 0;
             this.button1.FlatStyle = FlatStyle.Flat;
             this.button1.Font = new Font("微软雅黑", 12f, FontStyle.Bold, GraphicsUnit.Point, 134);
@@ -273,7 +272,7 @@ namespace SolteTro.LR.Dialog
             this.RMsgContext.TabIndex = 4;
             this.RMsgContext.Text = "";
             this.AutoScaleMode = AutoScaleMode.None;
-            this.BackgroundImage = Resources.msg_notice_bg;
+            this.BackgroundImage = Properties.Resources.msg_notice_bg;
             this.ClientSize = new Size(400, 350);
             this.Controls.Add(this.RMsgContext);
             this.Controls.Add(this.LMsgTitle);

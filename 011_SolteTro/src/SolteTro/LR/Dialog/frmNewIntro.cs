@@ -8,7 +8,7 @@ using Microsoft.Win32;
 
 namespace SolteTro.LR.Dialog
 {
-    public class frmNewIntro : Form
+    public partial class NewIntroFrm_wb : Form
     {
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Panel pnNext;
@@ -16,7 +16,7 @@ namespace SolteTro.LR.Dialog
         private System.Windows.Forms.Panel pnBegin;
         private System.Windows.Forms.Panel pnlSkip;
 
-        public frmNewIntro()
+        public NewIntroFrm_wb()
         {
             InitializeComponent();
 
@@ -255,10 +255,10 @@ namespace SolteTro.LR.Dialog
 
         public static void HasShowFromNewIntro(Form frm)
         {
-            frmNewIntro form;
+            NewIntroFrm_wb form;
             bool hasnotdisply;
 
-            form = new frmNewIntro();
+            form = new NewIntroFrm_wb();
             // The check also records this version as shown, so the tour is displayed at most once
             // per version even if the user closes it at once.
             hasnotdisply = form.CheckHasDisply();

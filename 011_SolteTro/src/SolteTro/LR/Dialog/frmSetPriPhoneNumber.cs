@@ -14,7 +14,7 @@ namespace SolteTro.LR.Dialog
     /// They are loaded and saved through the background worker while a timer animates the progress
     /// bar.
     /// </summary>
-    public class frmSetPriPhoneNumber : Form
+    public partial class frmSetPriPhoneNumber : Form
     {
         private Hashtable _params;
         private String prtype;
@@ -184,7 +184,7 @@ namespace SolteTro.LR.Dialog
                     {
                         this.label1.Enabled = this.label3.Enabled = this.label2.Enabled = this.cmbphone.Enabled = this.textBox1.Enabled = this.btnOk.Enabled = true;
                     }
-                    MyDeBug.debug(e.Result);
+                    MyDeBug.debug(e.Result as string);
                     MessageBox.Show(LanguageHandle.getString("setfailed"));
                 }
             }

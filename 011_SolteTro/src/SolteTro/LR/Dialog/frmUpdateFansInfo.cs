@@ -1,8 +1,5 @@
 namespace SolteTro.LR.Dialog
 {
-    using LiveRecoding.OrderService;
-    using LiveRecoding.UserCenterService;
-    using LocalData;
     using System;
     using System.ComponentModel;
     using System.Drawing;
@@ -12,7 +9,7 @@ namespace SolteTro.LR.Dialog
     /// Modal editor for a customer profile. The caller fills the properties, shows the dialog, and
     /// reads the edited values back after OK.
     /// </summary>
-    public class frmUpdateFansInfo : Form
+    public partial class UpdateFansInfoFrm : Form
     {
         private IContainer components;
         private PictureBox HeadImg_pb;
@@ -31,7 +28,7 @@ namespace SolteTro.LR.Dialog
         private Button SaveBtn;
         private Button close;
 
-        public frmUpdateFansInfo()
+        public UpdateFansInfoFrm()
         {
             this.InitializeComponent();
             // The font is set after InitializeComponent so it overrides the designer default.
@@ -71,7 +68,7 @@ namespace SolteTro.LR.Dialog
             this.lbAge = new Label();
             this.SaveBtn = new Button();
             this.close = new Button();
-            this.HeadImg_pb.BeginInit();
+            ((ISupportInitialize)this.HeadImg_pb).BeginInit();
             base.SuspendLayout();
             this.HeadImg_pb.Location = new Point(110, 9);
             this.HeadImg_pb.Name = "HeadImg_pb";
@@ -180,7 +177,7 @@ namespace SolteTro.LR.Dialog
             base.ShowInTaskbar = false;
             base.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "系统提示";
-            this.HeadImg_pb.EndInit();
+            ((ISupportInitialize)this.HeadImg_pb).EndInit();
             base.ResumeLayout(false);
             base.PerformLayout();
         }

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace SolteTro.LR.PriteTra
 {
-    public class frmStartVersionOption : Form
+    public class frmAnalysisVersionOption : Form
     {
         #region constructor and destructor
         private IContainer components;
@@ -31,7 +31,7 @@ namespace SolteTro.LR.PriteTra
         /// <summary>
         /// 构造函数
         /// </summary>
-        public frmStartVersionOption()
+        public frmAnalysisVersionOption()
         {
             try
             {

@@ -81,7 +81,7 @@ namespace SolteTro.LR.feydj
                 {
                     // T1 is the current tick count. It makes each URL unique so no cache along the
                     // way returns an earlier answer.
-                    stream = Http.Resultxml((PublicData.serverurl + "/GongJi6.aspx" + "?id=" + PublicData.siteid + "&Type=Ajax&kind=Kinds_BC&T1=" + DateTime.Now.Ticks.ToString()));
+                    stream = Http.Resultxml((PublicData.Instance.serverurl + "/GongJi6.aspx" + "?id=" + PublicData.siteid + "&Type=Ajax&kind=Kinds_BC&T1=" + DateTime.Now.Ticks.ToString()));
                 }
                 else if (qg2ABqsHki == "2")
                 {
@@ -97,7 +97,7 @@ namespace SolteTro.LR.feydj
                     Http.AddPostKey("S", strAray[5]);
                     Http.AddPostKey("Z", strAray[6]);
                     Http.AddPostKey("v_xml", strAray[7]);
-                    stream = Http.Resultxml((PublicData.serverurl + "/GongJi6.aspx" + "?id=" + PublicData.siteid + "&Type=Ajax&kind=Kinds_HTML&T1=" + DateTime.Now.Ticks.ToString()));
+                    stream = Http.Resultxml((PublicData.Instance.serverurl + "/GongJi6.aspx" + "?id=" + PublicData.siteid + "&Type=Ajax&kind=Kinds_HTML&T1=" + DateTime.Now.Ticks.ToString()));
                 }
                 else if (qg2ABqsHki == "3")
                 {
@@ -115,7 +115,7 @@ namespace SolteTro.LR.feydj
                         Http.AddPostKey("K", strAray[1]);
                     }
 
-                    stream = Http.Resultxml((PublicData.serverurl + "/GongJi6.aspx" + "?id=" + PublicData.siteid + "&Type=Ajax&kind=Kinds_BC_List&T1=" + DateTime.Now.Ticks.ToString()));
+                    stream = Http.Resultxml((PublicData.Instance.serverurl + "/GongJi6.aspx" + "?id=" + PublicData.siteid + "&Type=Ajax&kind=Kinds_BC_List&T1=" + DateTime.Now.Ticks.ToString()));
                 }
 
                 if (CancelTest(SenderWorker))

@@ -9,7 +9,7 @@ namespace SolteTro.LR.feydj
     /// <summary>
     /// Modal dialog that collects a site name and address and returns them through UrlName and Url.
     /// </summary>
-    public class Frm_SetSearchSite : Form
+    public partial class Frm_SetSearchSite : Form
     {
         private IContainer components = null;
         private Button caClear;

@@ -9,7 +9,6 @@ using System.Text.RegularExpressions;
 using System.Timers;
 using System.Windows.Forms;
 using Newtonsoft.Json.Linq;
-using HTW;
 using System.Linq;
 namespace SolteTro.LR.feydj
 {

@@ -1,5 +1,3 @@
-using Dejavu.CoreClass.DAL;
-using LiveUtility;
 using System;
 using System.Collections.Specialized;
 using System.ComponentModel;

@@ -2,10 +2,7 @@ namespace SolteTro.LR.feydj
 {
     using SolteTro.LR;
     using SolteTro.LR.feydj;
-    using SolteTro.LR.htl;
-    using SolteTro.LR.hzc;
     using SolteTro.LR.Properties;
-    using SolteTro.LR.wlr;
     using System;
     using System.Drawing;
     using System.Runtime.CompilerServices;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Text.RegularExpressions;
 using CRM.Manage.DataManage;
 using CRM.Models;
-using CSkin;
 using System.Windows.Forms;
 
 namespace CRM.Manage.UC.Module

@@ -1,8 +1,4 @@
 using CRM.Manage.DataManage;
-using CRM.Manage.Log;
-using CRM.Manage.Manage;
-using CRM.Manage.Manage.WF;
-using CRM.Manage.UC.WF;
 using CRM.Models;
 using System;
 using System.Collections.Generic;

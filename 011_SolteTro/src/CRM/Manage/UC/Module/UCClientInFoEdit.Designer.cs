@@ -1,6 +1,3 @@
-using CRM.Manage.UC.Base;
-using CSkin;
-using LiveReception;
 using System;
 using System.Collections;
 using System.Collections.Generic;

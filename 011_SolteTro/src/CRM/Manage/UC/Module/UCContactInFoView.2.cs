@@ -1,5 +1,3 @@
-using CRM.Manage.Object;
-using CRM.Manage.UC.ModuleForm;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,7 +1,4 @@
-using CRM.Manage.Models.Client.ClientOpenLog;
 using CRM.Models;
-using FileAttach;
-using FWLib;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Windows.Forms;

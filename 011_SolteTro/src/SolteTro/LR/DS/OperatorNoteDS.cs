@@ -1,0 +1,39 @@
+// Typed dataset of the operators' notes, written from its callers: DataTable1.
+using System;
+using System.Data;
+
+namespace SolteTro.LR.DS
+{
+    public partial class OperatorNoteDS : DataSet
+    {
+        public DataTable1DataTable DataTable1 { get; private set; }
+
+        public OperatorNoteDS()
+        {
+            DataSetName = "OperatorNoteDS";
+            Tables.Add(DataTable1 = new DataTable1DataTable());
+        }
+
+        public partial class DataTable1DataTable : DataTable, System.Collections.IEnumerable
+        {
+            public DataTable1DataTable()
+            {
+                TableName = "DataTable1";
+                Columns.Add("id", typeof(string));
+            }
+            public System.Collections.IEnumerator GetEnumerator() => Rows.GetEnumerator();
+            protected override DataTable CreateInstance() => new DataTable1DataTable();
+            protected override Type GetRowType() => typeof(DataTable1Row);
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new DataTable1Row(builder);
+            public DataTable1Row this[int index] => (DataTable1Row)Rows[index];
+            public DataTable1Row NewDataTable1Row() => (DataTable1Row)NewRow();
+            public void AddDataTable1Row(DataTable1Row row) => Rows.Add(row);
+        }
+
+        public partial class DataTable1Row : DataRow
+        {
+            internal DataTable1Row(DataRowBuilder builder) : base(builder) { }
+            public string id { get => this["id"] as string; set => this["id"] = value; }
+        }
+    }
+}

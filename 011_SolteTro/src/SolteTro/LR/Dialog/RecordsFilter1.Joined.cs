@@ -1,0 +1,16 @@
+// RecordsFilter1's helper that its constructor calls and no piece holds: the dialog font applied to it and its boxes.
+using System.Drawing;
+using System.Windows.Forms;
+using SolteTro.LR.Common;
+
+namespace SolteTro.LR.Dialog
+{
+    public partial class RecordsFilter1
+    {
+        private static class GUI
+        {
+            internal static Font DefaultFont => AppFont.DefaultFont;
+            internal static void Decorate(Control control) => control.Font = AppFont.DefaultFont;
+        }
+    }
+}
