@@ -44,6 +44,7 @@ namespace Access
 		public static double ServerVersion;
 		public static double SiteVersion;
 		public static double BrowserVersion;
+		public static double VersionNumber => BrowserVersion;
 		public static int NotFoundIndex = -1;
 		public const char SeparatorChar = '|';
 

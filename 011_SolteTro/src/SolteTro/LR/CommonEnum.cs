@@ -27,11 +27,13 @@ namespace SolteTro.LR
     }
     public static class TXAdvertTGCommonEnum { public enum TXAdvertTGMsgKindEnum { SystemAutoAnswerMsg } }
     public static class ByteDanceCommonEnum { public enum EnumByteDanceMsgKind { SystemAutoAnswerMsg } }
-    /// <summary>A request queued for the background HTTP workers: command, session id and the command's data.</summary>
+    /// <summary>A request queued for the background HTTP workers: command, session and chat ids, message kind and the command's data.</summary>
     internal struct HttpRequestPM
     {
         public string cmd;
         public string sid;
+        public string cid;
+        public string msgkind;
         public object otherdata;
     }
 }

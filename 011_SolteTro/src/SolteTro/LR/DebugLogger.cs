@@ -14,5 +14,6 @@ namespace SolteTro.LR
     public static class DebugLogger
     {
         public static void debug(string msg) { System.Diagnostics.Trace.WriteLine(msg); }
+        public static void debug(System.Exception ex) { debug(ex.ToString()); }
     }
 }

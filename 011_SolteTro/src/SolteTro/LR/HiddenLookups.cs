@@ -29,6 +29,7 @@ namespace SolteTro.LR
     {
         internal static string DecodeString(int id) => "[str:" + id + "]";
         internal static string GetText(int id) => "[str:" + id + "]";
+        internal static string GetResourceString(int id) => "[str:" + id + "]";
     }
     public partial class UCTGManager
     {

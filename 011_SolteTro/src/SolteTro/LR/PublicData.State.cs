@@ -83,6 +83,14 @@ namespace SolteTro.LR
         public int wxmode;
         public string ydlserver;
         public string ydlcid;
+        public string ydltoken;
+        /// <summary>A YDL token check is under way (the telephony service's token request is hidden, so none arrives).</summary>
+        public static bool YDLCheck;
+        public void StartYDLCheck() => YDLCheck = true;
+        public string strAudioFailToIdentify;
+        /// <summary>The speech keys the server gives at sign-in; the session uses the first.</summary>
+        public static List<BaiDuAppKey> baiDuAppKeyList = new List<BaiDuAppKey>();
+        public BaiDuAppKey baiduAppKey => baiDuAppKeyList.Count > 0 ? baiDuAppKeyList[0] : new BaiDuAppKey();
         public static string currentusername;
         public static string logingroup;
         public static string loginuser;
@@ -175,6 +183,29 @@ namespace SolteTro.LR
         {
             public bool IsHasAuthFlag_Robot;
             public bool IsHasAuthFlag_Audio;
+        }
+
+        public static readonly CSAnswerTimeOutTask csAnswerTimeOutTask = new CSAnswerTimeOutTask();
+
+        /// <summary>Kinds of record the history window searches.</summary>
+        public enum RecordKind { 客户咨询消息 }
+
+        // ---- chat kinds (DSChatKind) and operators (ods.Operatortb) ----
+        /// <summary>Image name of a chat kind ("" when the kind is unknown).</summary>
+        public string ChatKindImageName(string kind) => DSChatKind.chatkindtb.FindByid(CheckData.Check_Int(kind)) == null ? "" : "chatkind" + CheckData.Check_Int(kind);
+        /// <summary>Text of the chat kind an image name stands for.</summary>
+        public string CheckChatKindText(string imageName) => GetChatKindText((imageName ?? "").Replace("chatkind", ""));
+        /// <summary>Icon of a chat kind: the first letter of its text.</summary>
+        public static Image drawchatkind(string imageName)
+        {
+            string text = Instance.CheckChatKindText(imageName);
+            return draw(text.Length > 0 ? text.Substring(0, 1) : "");
+        }
+        public int GetOperatorState(string name) => ods.Operatortb.FindByOperator(name) is DS.OperatorDS.OperatortbRow row && !(row["State"] is DBNull) ? (int)row["State"] : 0;
+        public void SetOperatorName(string oldName, string newName)
+        {
+            var row = ods.Operatortb.FindByOperator(oldName);
+            if (row != null) row.Operator = newName;
         }
 
         /// <summary>Site settings by numeric key (see LRSettingsCache).</summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using PublicDataForC;
 using Zoos_Http;
 
 namespace SolteTro.LR

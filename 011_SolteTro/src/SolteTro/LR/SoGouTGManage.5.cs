@@ -8,7 +8,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Windows.Forms;
-using Briretro_Http;
+using Zoos_Http;
 
 namespace SolteTro.LR
 {

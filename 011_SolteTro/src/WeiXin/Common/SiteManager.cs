@@ -10,6 +10,8 @@ namespace WeiXin.Common
         /// <summary>The accounts the site has bound.</summary>
         public static readonly List<WeiXinGlobal> WeiXinGlobals = new List<WeiXinGlobal>();
 
+        public static List<WeiXinGlobal> GetWeiXinGloabls() => WeiXinGlobals;
+
         public static WeiXinGlobal GetWeiXinGlobalByCode(string code) => WeiXinGlobals.FirstOrDefault(g => g.WeiXinCode == code);
     }
 }

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using SolteTro.LR.Bussiness;
-using SolteTro.LR.Bussiness.LeadQuery;
 
 namespace SolteTro.LR.Dialog
 {

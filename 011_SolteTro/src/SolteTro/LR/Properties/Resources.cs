@@ -16,6 +16,11 @@ namespace SolteTro.LR.Properties
         internal static Bitmap kSW1xklVgy() => (Bitmap)ResourceManager.GetObject("kSW1xklVgy", Culture);
         internal static Bitmap HAX1T14NdC() => (Bitmap)ResourceManager.GetObject("HAX1T14NdC", Culture);
         internal static Bitmap lld1kZv0XD() => (Bitmap)ResourceManager.GetObject("lld1kZv0XD", Culture);
+        internal static Bitmap oh5zpSyDK7() => (Bitmap)ResourceManager.GetObject("oh5zpSyDK7", Culture);
+        internal static Bitmap ATfzJpFy3v() => (Bitmap)ResourceManager.GetObject("ATfzJpFy3v", Culture);
+        internal static Bitmap TYVH8ohXcu() => (Bitmap)ResourceManager.GetObject("TYVH8ohXcu", Culture);
+        internal static object LoadResource() => ResourceManager.GetObject("LoadResource", Culture);
+        internal static object pYMH5wsEEn() => ResourceManager.GetObject("pYMH5wsEEn", Culture);
         internal static string sxppNwxC8bhpE(int id) => "[str:" + id + "]";
 
         internal static string EmptyInputTip => ResourceManager.GetString("EmptyInputTip", Culture);

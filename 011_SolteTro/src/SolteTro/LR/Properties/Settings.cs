@@ -437,6 +437,8 @@ namespace SolteTro.LR.Properties
         public bool TaskCheckOff { get => (bool)this["TaskCheckOff"]; set => this["TaskCheckOff"] = value; }
         [UserScopedSetting, DefaultSettingValue("")]
         public string timeout_Sound { get => (string)this["timeout_Sound"]; set => this["timeout_Sound"] = value; }
+        [UserScopedSetting, DefaultSettingValue("")]
+        public string WeChatVisitorsIdentity_string { get => (string)this["WeChatVisitorsIdentity_string"]; set => this["WeChatVisitorsIdentity_string"] = value; }
         [UserScopedSetting, DefaultSettingValue("False")]
         public bool transfer_AutoOpen { get => (bool)this["transfer_AutoOpen"]; set => this["transfer_AutoOpen"] = value; }
         [UserScopedSetting, DefaultSettingValue("False")]
