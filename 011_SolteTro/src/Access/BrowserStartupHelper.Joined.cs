@@ -26,7 +26,7 @@ namespace Access
 			DisplayedSecretPrice = 1L << 9, Replay = 1L << 10, OperatorEditLocked = 1L << 11, OperatorAddLocked = 1L << 12,
 			Bit14 = 1L << 14, Module14 = Bit14, Bit16 = 1L << 16, Module16 = Bit16, Bit17 = 1L << 17, Module17 = Bit17,
 			Bit18 = 1L << 18, Module18 = Bit18, Module21 = 1L << 21, Bit21 = Module21, Bit24 = 1L << 24, Module24 = Bit24,
-			Bit27 = 1L << 27,
+			Bit27 = 1L << 27, AllowConnect = 1L << 13, VisitorSourceLink = 1L << 15, ChatFeature = 1L << 19,
 		}
 
 		/// <summary>Marks of a visitor's source shown in the list; their names are in no file.</summary>
@@ -106,6 +106,14 @@ namespace Access
 		public static object ReadConfigValue() => "[str:BrowserStartupHelper.ReadConfigValue]";
 		public static object GetDefaultText() => "[str:BrowserStartupHelper.GetDefaultText]";
 		public static bool TryExecute() => false;
+
+		/// <summary>Splits a chat text at its first separator: the text before it is returned, the rest goes to suffix.</summary>
+		public static string ParseParameters(string text, ref string suffix)
+		{
+			int i = (text ?? "").IndexOf(SeparatorChar);
+			suffix = i < 0 ? "" : text.Substring(i + 1);
+			return i < 0 ? text : text.Substring(0, i);
+		}
 
 		// Helpers of BrowserStartupHelper.cs.
 		static string GetResourceString(int id) => "[str:" + id + "]";

@@ -9,12 +9,10 @@ using System.Collections;
 using System.Text.RegularExpressions;
 using System.Data;
 using SolteTro.LR;
-using SolteTro.LR.DBSqlite;
 using System.Threading;
 using SolteTro.LR.HistoryData;
 using SolteTro.LR.Dialog;
 using SolteTro.LR.CustomMade;
-using SolteTro.LR.FileIO;
 using SolteTro.LR.Properties;
 
 namespace HistoryReports

@@ -41,6 +41,16 @@ namespace SolteTro
 
         public enum DateTimeFormatKind { longtime, shorttime, date }
 
+        /// <summary>This machine's disk id: a hash of the machine and user names (the volume serial has no portable source).</summary>
+        public static string DISKID
+        {
+            get
+            {
+                using (var md5 = System.Security.Cryptography.MD5.Create())
+                    return BitConverter.ToString(md5.ComputeHash(System.Text.Encoding.UTF8.GetBytes(Environment.MachineName + "/" + Environment.UserName)), 0, 4).Replace("-", "");
+            }
+        }
+
         public static string Check_String(object value) => value == null || value is DBNull ? "" : value.ToString();
         public static bool IsEmpty(string text) => string.IsNullOrEmpty(text);
         public static bool IsNull(string text) => string.IsNullOrWhiteSpace(text);
@@ -68,11 +78,21 @@ namespace SolteTro
         public static DateTime Check_DateTimeNew(object value) => Check_DateTime(value);
         /// <summary>A date clamped to the range SQL dates take (from 1753).</summary>
         public static DateTime CN_DateTime(DateTime value) => value < new DateTime(1753, 1, 1) ? new DateTime(1753, 1, 1) : value;
+        /// <summary>Local time of a Unix time stamp (seconds, or milliseconds when it is that large); an empty or
+        /// invalid stamp gives now when usecurtime is set, else DateTime.MinValue.</summary>
+        public static DateTime UnixTicksToWindowTime(object ticks, bool usecurtime)
+        {
+            long t = Check_Long(ticks);
+            if (t <= 0) return usecurtime ? DateTime.Now : DateTime.MinValue;
+            var epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+            return (t > 100000000000L ? epoch.AddMilliseconds(t) : epoch.AddSeconds(t)).ToLocalTime();
+        }
         public static DateTime local_DateTime(DateTime value) => value.Kind == DateTimeKind.Utc ? value.ToLocalTime() : value;
 
-        public static string DateTime_ToString(DateTime value, string format) => value.ToString(format);
-        public static string DateTime_ToString(DateTime value, Enum kind)
+        public static string DateTime_ToString(object value, string format) => Check_DateTime(value).ToString(format);
+        public static string DateTime_ToString(object time, Enum kind)
         {
+            DateTime value = Check_DateTime(time);
             switch (kind.ToString())
             {
                 case "longtime": return value.ToString("yyyy-MM-dd HH:mm:ss");

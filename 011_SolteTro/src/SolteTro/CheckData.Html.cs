@@ -40,10 +40,10 @@ namespace SolteTro
             string.Concat((text ?? "").Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries).Select(l => "<li>" + Enc(l) + "</li>"));
         public static string MakeInfoHtml(string title, string source, string url, string forSimple) =>
             "<div class=\"info\"><b>" + Enc(title) + "</b> " + Enc(source) + (string.IsNullOrEmpty(url) ? "" : " <a href=\"" + Enc(url) + "\" target=\"_blank\">" + Enc(forSimple ?? url) + "</a>") + "</div>";
-        public static string MakeSessionInfoHtml(string ctid, string start, string ip, string client) =>
+        public static string MakeSessionInfoHtml(string ctid, string start, string ip, string client = "") =>
             "<ul class=\"session\"><li>" + Enc(ctid) + "</li><li>" + Enc(start) + "</li><li>" + Enc(ip) + "</li><li>" + Enc(client) + "</li></ul>";
         public static string MakeYiAiTaoInfoHtml(string text) => "<ul class=\"yat\">" + ConvertToLi(text) + "</ul>";
-        public static string MakeYKTInfoHtml(string text, bool timepm, string extra) => "<ul class=\"ykt\">" + ConvertToLi(text) + "</ul>" + Enc(extra);
+        public static string MakeYKTInfoHtml(string text, bool timepm, string extra = "") => "<ul class=\"ykt\">" + ConvertToLi(text) + "</ul>" + Enc(extra);
         public static string MakeYuYue(string text) => "<div class=\"yuyue\">" + Enc(text) + "</div>";
         static string FieldsHtml(object info) => info == null ? "" :
             "<ul>" + string.Concat(info.GetType().GetFields().Select(f => "<li>" + f.Name + ": " + Enc(f.GetValue(info)) + "</li>")) + "</ul>";
@@ -91,7 +91,9 @@ namespace SolteTro
         public static string ReplaceHtmlOnerror(string html) => Regex.Replace(html ?? "", "\\s+onerror\\s*=\\s*(\"[^\"]*\"|'[^']*'|[^\\s>]+)", "", RegexOptions.IgnoreCase);
         public static string CleanHtmlFormat(string html) => Regex.Replace(html ?? "", "\\s+(style|class)\\s*=\\s*(\"[^\"]*\"|'[^']*')", "", RegexOptions.IgnoreCase);
         public static string CleanMsgHtmlOnlyLeftContent(string html) => RemoveHtml(html);
+        // WeChat's face and symbol codes map to images in a table no file holds: the text stays as it is.
         public static string ReplaceWXFace(string text) => text;
+        public static string ReplaceWXSymbol(string text) => text;
         public static string ReplacePhoneNumber(string text, string replacement) => Regex.Replace(text ?? "", "1\\d{10}", replacement ?? "");
         public static string CheckFaceUrl(string url) => url ?? "";
         public static bool CheckIsVoiceMsg(string message) => message != null && message.IndexOf("<audio", StringComparison.OrdinalIgnoreCase) >= 0;
@@ -106,5 +108,24 @@ namespace SolteTro
         public static bool CheckUserID(string userId) => !string.IsNullOrEmpty(userId) && Regex.IsMatch(userId, "^[\\w-]+$");
         public static string CheckUserDataTxt(string text) => RemoveHtml(text).Trim();
         public static bool CheckIsThirdMiniApp(DataRow row) => false;
+
+        // The forms the history reports and the other windows call.
+        public static string MakeChatHtml(int kind, object time, object msg, object name, object guest, bool offlinemsg) =>
+            MakeChatHtml(kind, time, msg, name, guest) + (offlinemsg ? "<div class=\"offline\"></div>" : "");
+        public static string MakeSessionInfoHtml(string[] items, bool timepm, string a, string b, string c) =>
+            "<ul class=\"session\">" + string.Concat((items ?? new string[0]).Select(i => "<li>" + Enc(i) + "</li>")) + "</ul>" + Enc(a) + Enc(b) + Enc(c);
+        public static string MakeTrackHtml(string[] items, DateTime thetime, DateTime thetime0, string text) =>
+            MakeTrackHtml(string.Join("\n", items ?? new string[0]), thetime, thetime0, text);
+        public static string MakeInfoHtml(string[] items, string title, string source, string url) =>
+            MakeInfoHtml(title, source, url, null) + "<ul>" + string.Concat((items ?? new string[0]).Select(i => "<li>" + Enc(i) + "</li>")) + "</ul>";
+        public static string MakeServiceAudioHtml(string url, string name, DateTime time, Enum audioType, bool isPopStyle) =>
+            isPopStyle ? "<div class=\"pop\">" + MakeServiceAudioHtml(url, name, time, audioType) + "</div>" : MakeServiceAudioHtml(url, name, time, audioType);
+        public static string MakeVisitorAudioHtml(string url, string name, string guest, Enum audioType, DateTime time, string text, bool isPopStyle, string extra) =>
+            (isPopStyle ? "<div class=\"pop\">" : "<div>") + MakeVisitorAudioHtml(url, name, guest, audioType, time, text) + Enc(extra) + "</div>";
+        /// <summary>The text holds a character above U+FFF0 (the specials block), which the local database does not keep.</summary>
+        public static bool above65520(string text) => text != null && text.Any(ch => ch > 65520);
+        /// <summary>Drops line breaks and list-item tags left at the end of the text.</summary>
+        public static string ClearEndLIBR(string text) => Regex.Replace(text ?? "", "(\\s|<br\\s*/?>|</?li>)+$", "", RegexOptions.IgnoreCase);
+        public static string CheckUserData(string text) => CheckUserDataTxt(text);
     }
 }

@@ -1,6 +1,5 @@
 namespace SolteTro.LR
 {
-    using CommData;
     using System;
     using System.Runtime.CompilerServices;
     using Zoos_Http;
@@ -8,8 +7,6 @@ namespace SolteTro.LR
 
     public partial class ByteDanceTGManage
     {
-        private static string RequestSecret;
-        private static string RequestSecretAlt;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string BuildSignedRequest(object value1, object value2, object value3, object value4, object value5, object value6, object value7, object value8, object value9, object value10, object value11)

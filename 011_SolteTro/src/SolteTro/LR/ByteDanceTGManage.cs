@@ -1,5 +1,4 @@
 using System.Management;
-using CSkin;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Collections;
@@ -11,7 +10,6 @@ using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using WMPLib;
 using System.Data.SQLite;
-using AxWMPLib;
 using Newtonsoft.Json;
 using NPOI.HSSF.Util;
 using Microsoft.Reporting.WinForms;
@@ -34,7 +32,7 @@ namespace SolteTro.LR
   /// Shared static settings for linking to the platform's live rooms; every member is static, so
   /// values are process-wide and any change is seen by all callers.
   /// </summary>
-  public class ByteDanceTGManage
+  public partial class ByteDanceTGManage
   {
         #region 1. 核心变量
         /// <summary>

@@ -3,11 +3,15 @@ namespace SolteTro.LR
 {
     public static class CommonEnum
     {
-        public enum RobotSettingParamKeyEnum { }
-        public enum AudioType { }
-        public enum EnumMsgSource { }
-        public enum EnumMsgType { }
-        public enum EnumTuoGuanRobotAutoMsgKind { }
+        public enum RobotSettingParamKeyEnum { firstmsg, keywordfirstmsg, tocustomerfirstmsg, noanswerrecv, totrusteeship, totrusteeshipkefunoanswer, fenzhicount, domainstrtime }
+        public enum AudioType { voicePackageVisitor, voicePackageService }
+        public enum EnumMsgSource { Visitor, Operator, LeaveMsg, LeaveTelephone }
+        public enum EnumMsgType { None, Text }
+        public enum EnumTuoGuanRobotAutoMsgKind { KaiChangBaiResponse, HuaShuJuBenResponse, KnowledgeResponse, ChatGPTKnowledgeResponse, NoAnswerResponse }
+        public enum EnumSendTGRobotStepType { KaiChangBai, GetPhone, PhoneObtained, XinXiCaiJi }
+        public enum EnumTGRobotHuaShuJuBenType { DefaultHuaShu, FenZhiHuaShu }
+        public enum CheckBroadcastCommandParamKind { SwtSettingParam_Normal, SwtSettingParam_Contact, SwtSettingParam_CustomerRecvDomainData_Update }
+        public enum UpdateVisitorCachePropertyCumulativeIncreaseTypeEnum { Int, Long, Decimal, Double, String }
     }
     public static class SoGouCommonEnum
     {

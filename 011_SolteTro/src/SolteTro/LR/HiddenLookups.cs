@@ -31,6 +31,10 @@ namespace SolteTro.LR
         internal static string GetText(int id) => "[str:" + id + "]";
         internal static string GetResourceString(int id) => "[str:" + id + "]";
     }
+    public partial class ByteDanceTGManage
+    {
+        internal static string GetText(int id) => "[str:" + id + "]";
+    }
     public partial class UCTGManager
     {
         internal static string LoadString(int id) => "[str:" + id + "]";

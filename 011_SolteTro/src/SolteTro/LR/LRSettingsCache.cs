@@ -34,6 +34,7 @@ namespace SolteTro.LR
         }
 
         public object GetPara(int key) => Get(key.ToString());
+        public object this[int key] => GetPara(key);
         public object GetPara(LrSettings_Key key) => GetPara((int)key);
         public object GetLRSettings(int key) => GetPara(key);
         public object GetMobilePrice(string key) => Get(key);

@@ -148,22 +148,22 @@ namespace SolteTro.LR
                 #region 电话接听框
                 SolteTro.LR.Dialog.TelphoneFrm outPhoneShowFrm = new SolteTro.LR.Dialog.TelphoneFrm();
                 // If this returns true, the new window is not filled or shown.
-                if (this.IsHelperReady(outPhoneShowFrm))
+                if (IsHelperReady(outPhoneShowFrm))
                     return;
 
-                this.SetCurrentTelPhone(outPhoneShowFrm, phone);
-                this.SetTelSid(outPhoneShowFrm, sessionId);
-                this.SetTelCid(outPhoneShowFrm, CheckStringValue(GetRowValue(dataRow, LookupById(16372))));
-                this.SetTelChatHtml(outPhoneShowFrm, CheckStringValue(GetRowValue(dataRow, LookupById(16260))));
+                SetCurrentTelPhone(outPhoneShowFrm, phone);
+                SetTelSid(outPhoneShowFrm, sessionId);
+                SetTelCid(outPhoneShowFrm, CheckStringValue(GetRowValue(dataRow, LookupById(16372))));
+                SetTelChatHtml(outPhoneShowFrm, CheckStringValue(GetRowValue(dataRow, LookupById(16260))));
                 // The window is shown before the page URL and referrer are set. Those values and
                 // the detail are applied to a window that is already visible.
-                this.ShowWithOwner(outPhoneShowFrm, this);
+                ShowWithOwner(outPhoneShowFrm, this);
 
                 string address = (string)CheckStringValue(GetRowValue(dataRow, LookupById(16282)));
                 // Referrer and URL are reset before parsing, so the window shows empty values when
                 // the address is empty, has no parts, or does not match.
-                this.SetTelPageReferrer(outPhoneShowFrm, string.Empty);
-                this.SetTelPageUrl(outPhoneShowFrm, string.Empty);
+                SetTelPageReferrer(outPhoneShowFrm, string.Empty);
+                SetTelPageUrl(outPhoneShowFrm, string.Empty);
 
                 if (!IsNullOrEmptyString(address))
                 {
@@ -200,18 +200,18 @@ namespace SolteTro.LR
                             // the first is the referrer.
                             if (IsNullOrEmptyString(dizhi) || IsNullOrEmptyString(xingming))
                             {
-                                this.SetTelPageUrl(outPhoneShowFrm, dizhi);
+                                SetTelPageUrl(outPhoneShowFrm, dizhi);
                             }
                             else
                             {
-                                this.SetTelPageUrl(outPhoneShowFrm, xingming);
-                                this.SetTelPageReferrer(outPhoneShowFrm, dizhi);
+                                SetTelPageUrl(outPhoneShowFrm, xingming);
+                                SetTelPageReferrer(outPhoneShowFrm, dizhi);
                             }
                         }
                     }
                 }
 
-                this.ShowTelDetail(outPhoneShowFrm, phone);
+                ShowTelDetail(outPhoneShowFrm, phone);
                 #endregion
             }
             catch (Exception excepetion)

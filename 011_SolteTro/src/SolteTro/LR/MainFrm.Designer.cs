@@ -172,9 +172,9 @@ namespace SolteTro.LR
         private System.Windows.Forms.Label StatusLabel2;
         private System.Windows.Forms.ToolTip hoverTip;
         private System.Windows.Forms.TextBox SearchBox;
-        private System.Windows.Forms.ComboBox comboBox1;
-        private System.Windows.Forms.ComboBox comboBox2;
-        private System.Windows.Forms.ComboBox comboBox3;
+        internal System.Windows.Forms.ComboBox comboBox1;
+        internal System.Windows.Forms.ComboBox comboBox2;
+        internal System.Windows.Forms.ComboBox comboBox3;
         private System.Windows.Forms.SplitContainer splitContainer;
         private System.Windows.Forms.Panel contentPanel;
         private System.Windows.Forms.Panel headerBox;

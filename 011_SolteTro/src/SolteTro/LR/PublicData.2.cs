@@ -10,6 +10,7 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using SolteTro.LR.DS;
+using SolteTro.LR.Dialog;
 using SolteTro.LR.Properties;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -131,7 +132,7 @@ namespace SolteTro.LR
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetDefaultResource()
 		{
-			return Resources.S5jZlE0jxM;
+			return Properties.Resources.S5jZlE0jxM;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -24,8 +24,6 @@ namespace SolteTro.LR
         public static PublicData staPubData => Instance;
         public static PublicData instanceCommInc => Instance;
         public static object[] lr_cfgs => new object[] { Instance };
-        // PublicData.cs holds GetInstance as well (returning object); this one goes when PublicData.cs joins the build.
-        public static PublicData GetInstance() => Instance;
         public static PublicData getInstance() => Instance;
         public static PublicData Getinstance() => Instance;
         public static PublicData instance() => Instance;
@@ -48,6 +46,7 @@ namespace SolteTro.LR
         public string serverurl1;
         public string historyurl;
         public string sn;
+        public string cookie;
         public string webapp;
         public string ClientId;
         public int operatorid;
@@ -59,6 +58,8 @@ namespace SolteTro.LR
         public string[] ownerdomains;
         public string[] colorkinds0;
         public string[] colorkinds1;
+        /// <summary>The colours the chat-kind icons may take, '|'-separated (fenleiForm0).</summary>
+        public string colorSourceDatas;
         public string fonts;
         public string[] guestfilters;
         public string SWT_NEWFILESERVER_HOST;
@@ -101,6 +102,8 @@ namespace SolteTro.LR
         public static string UrlParam;
         public static string lastloadtime = "";
         public static string MachineCode;
+        /// <summary>Log switches for reads of the visitor-info cache (hits and misses); off unless set.</summary>
+        public static bool IsOpenGetVisitorInfoFromCacheLog, IsOpenNotGetVisitorInfoFromCacheLog;
         public static string CurrentMachineMacAddress;
 
         // ---- the session's data ----
@@ -116,6 +119,9 @@ namespace SolteTro.LR
             return row == null ? "" : row.name;
         }
         public DataTable LngTb;
+        /// <summary>City relocations: the city shown for a visitor instead of the one the IP gives.</summary>
+        public DS.CityRelocationDS DSCityRelocation = new DS.CityRelocationDS();
+        public string FindCityRelocation(string city) => DSCityRelocation.CityRelocation.FindBycityname(city)?.relocation ?? "";
         public static DataTable ServiceTypeTable;
         public static DataTable LevelTable;
         public static DataTable CategoryTable;
@@ -185,6 +191,9 @@ namespace SolteTro.LR
             public bool IsHasAuthFlag_Audio;
         }
 
+        /// <summary>Names and remarks edited in the history window, by company id.</summary>
+        public Dictionary<string, HistoryItem> HistoryItemCache = new Dictionary<string, HistoryItem>();
+
         public static readonly CSAnswerTimeOutTask csAnswerTimeOutTask = new CSAnswerTimeOutTask();
 
         /// <summary>Kinds of record the history window searches.</summary>
@@ -209,7 +218,7 @@ namespace SolteTro.LR
         }
 
         /// <summary>Site settings by numeric key (see LRSettingsCache).</summary>
-        public static readonly LRSettingsCache LRSettings_cache = new LRSettingsCache();
+        public static LRSettingsCache LRSettings_cache = new LRSettingsCache();
 
         /// <summary>The operator's rights masked by one right: 0 when the operator lacks it.</summary>
         public static long CheckPurview(Enum kind) => Instance.quanxianint & Convert.ToInt64(kind);

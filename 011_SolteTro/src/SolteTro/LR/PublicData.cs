@@ -96,7 +96,7 @@ namespace SolteTro.LR
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetInstance()
+        internal static PublicData GetInstance()
         {
             return Instance;
         }
@@ -753,7 +753,7 @@ namespace SolteTro.LR
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetTexts(object dataSet)
         {
-            return ((LR.DS.TextDS)dataSet).texts;
+            return ((TextDS)dataSet).texts;
         }
     }
 }

@@ -167,7 +167,7 @@ namespace SolteTro.LR
                 catch (Exception ex)
                 {
                     result = false;
-                    MyDebug.debug(string.Format(GetResourceString(1063014), initType, ex.ToString()));
+                    MyDeBug.debug(string.Format(GetResourceString(1063014), initType, ex.ToString()));
                 }
             }
             finally
@@ -226,7 +226,7 @@ namespace SolteTro.LR
                     catch (Exception ex)
                     {
                         result = false;
-                        MyDebug.debug(string.Format(GetResourceString(1063190), JsonConvert.SerializeObject(configData), ex.ToString()));
+                        MyDeBug.debug(string.Format(GetResourceString(1063190), JsonConvert.SerializeObject(configData), ex.ToString()));
                     }
                     finally
                     {
@@ -261,7 +261,7 @@ namespace SolteTro.LR
                 }
                 catch (Exception ex)
                 {
-                    MyDebug.debug(string.Format(GetResourceString(1063348), id, ex.ToString()));
+                    MyDeBug.debug(string.Format(GetResourceString(1063348), id, ex.ToString()));
                 }
                 finally
                 {
@@ -304,7 +304,7 @@ namespace SolteTro.LR
                 catch (Exception ex)
                 {
                     result = false;
-                    MyDebug.debug(string.Format(GetResourceString(1063498), id, ex.ToString()));
+                    MyDeBug.debug(string.Format(GetResourceString(1063498), id, ex.ToString()));
                 }
                 finally
                 {
@@ -337,7 +337,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 result = false;
-                MyDebug.debug(string.Format(GetResourceString(1063646), ex.ToString()));
+                MyDeBug.debug(string.Format(GetResourceString(1063646), ex.ToString()));
             }
             finally
             {
@@ -370,7 +370,7 @@ namespace SolteTro.LR
                 }
                 catch (Exception ex)
                 {
-                    MyDebug.debug(string.Format(GetResourceString(1063798), ex.ToString()));
+                    MyDeBug.debug(string.Format(GetResourceString(1063798), ex.ToString()));
                 }
                 finally
                 {

@@ -7,16 +7,7 @@ using System.Windows.Forms;
 using CCWin.SkinControl;
 using C1.Win.C1FlexGrid;
 
-using SolteTro.Model;
 using SolteTro.LR;
-using SolteTro.DB;
-using SolteTro.SupplyChain;
-using SolteTro.HuaShu;
-using SolteTro.BQSAccount;
-using SolteTro.SupportingProject;
-using HttpTaskAsync;
-using CommonEnum;
-using DBModel;
 
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;

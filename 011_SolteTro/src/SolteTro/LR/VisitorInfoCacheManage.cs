@@ -43,7 +43,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 f = false;
-                MyDebug.debug(string.Format("1Row:$:$:Set:$:value:$,$e:$", CheckData.Check_String(row["areaname"]), CheckData.Check_String(row["sessionid"]), columnName, CheckData.Check_String(value), ex.ToString()));
+                MyDeBug.debug(string.Format("1Row:$:$:Set:$:value:$,$e:$", CheckData.Check_String(row["areaname"]), CheckData.Check_String(row["sessionid"]), columnName, CheckData.Check_String(value), ex.ToString()));
             }
             return f;
         }
@@ -96,7 +96,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 f = false;
-                MyDebug.debug(string.Format("2Row:$:$:$:$:$,$e:$", CheckData.Check_String(row["areaname"]), CheckData.Check_String(row["sessionid"]), columnName, CheckData.Check_String(value), dataType, ex.ToString()));
+                MyDeBug.debug(string.Format("2Row:$:$:$:$:$,$e:$", CheckData.Check_String(row["areaname"]), CheckData.Check_String(row["sessionid"]), columnName, CheckData.Check_String(value), dataType, ex.ToString()));
             }
             return f;
         }
@@ -135,7 +135,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 result = false;
-                MyDebug.debug(string.Format("3Row:$", ex.ToString()));
+                MyDeBug.debug(string.Format("3Row:$", ex.ToString()));
             }
             finally
             {
@@ -177,7 +177,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 result = false;
-                MyDebug.debug(string.Format("4Row:$", ex.ToString()));
+                MyDeBug.debug(string.Format("4Row:$", ex.ToString()));
             }
             finally
             {
@@ -258,7 +258,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 blTemp = false;
-                MyDebug.debug(string.Format("5Row:$,6e:$", visitorSID, ex.ToString()));
+                MyDeBug.debug(string.Format("5Row:$,6e:$", visitorSID, ex.ToString()));
             }
             finally
             {
@@ -317,7 +317,7 @@ namespace SolteTro.LR
                 catch (Exception ex)
                 {
                     result = false;
-                    MyDebug.debug(string.Format("7Row:$,Row:$,8e:$", areaName, visitorSID, ex.ToString()));
+                    MyDeBug.debug(string.Format("7Row:$,Row:$,8e:$", areaName, visitorSID, ex.ToString()));
                 }
                 return result;
             }
@@ -353,7 +353,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 result = false;
-                MyDebug.debug(string.Format("DeleteDataByRow:{0},{1},e:{2}", areaName, visitorSid, ex.ToString()));
+                MyDeBug.debug(string.Format("DeleteDataByRow:{0},{1},e:{2}", areaName, visitorSid, ex.ToString()));
             }
             finally
             {
@@ -403,7 +403,7 @@ namespace SolteTro.LR
                 catch (Exception ex)
                 {
                     result = false;
-                    MyDebug.debug(string.Format("UpdateDataByPropertyBySid:{0},e:{1}", visitorSID, ex.ToString()));
+                    MyDeBug.debug(string.Format("UpdateDataByPropertyBySid:{0},e:{1}", visitorSID, ex.ToString()));
                 }
                 return result;
             }
@@ -455,7 +455,7 @@ namespace SolteTro.LR
                     result = false;
                     // Both logs read row columns in the catch. If the row has been removed, these
                     // reads can throw out of the method.
-                    MyDebug.debug(string.Format("9Row:$,Row:$,i e:$", CheckData.Check_String(drData["areaname"]), CheckData.Check_String(drData["sessionid"]),ex.ToString()));
+                    MyDeBug.debug(string.Format("9Row:$,Row:$,i e:$", CheckData.Check_String(drData["areaname"]), CheckData.Check_String(drData["sessionid"]),ex.ToString()));
                 }
                 finally
                 {
@@ -508,7 +508,7 @@ namespace SolteTro.LR
                 catch (Exception ex)
                 {
                     result = false;
-                    MyDebug.debug(string.Format("a Row:$,Row:$,Row,i e:$",visitorSID,propertyName,CheckData.Check_String(propertyValue),ex.ToString()));
+                    MyDeBug.debug(string.Format("a Row:$,Row:$,Row,i e:$",visitorSID,propertyName,CheckData.Check_String(propertyValue),ex.ToString()));
                 }
                 return result;
             }
@@ -545,7 +545,7 @@ namespace SolteTro.LR
                 catch (Exception ex)
                 {
                     result = false;
-                    MyDebug.debug(string.Format("UpdateDataByOnePropertyByRow:{0},{1},{2},{3},e:{4}", CheckData.Check_String(drData["areaname"]), CheckData.Check_String(drData["sessionid"]), propertyName, CheckData.Check_String(propertyValue), ex.ToString()));
+                    MyDeBug.debug(string.Format("UpdateDataByOnePropertyByRow:{0},{1},{2},{3},e:{4}", CheckData.Check_String(drData["areaname"]), CheckData.Check_String(drData["sessionid"]), propertyName, CheckData.Check_String(propertyValue), ex.ToString()));
                 }
                 finally
                 {
@@ -597,7 +597,7 @@ namespace SolteTro.LR
                 catch (Exception ex)
                 {
                     result = false;
-                    MyDebug.debug(string.Format("b Row:$,Row:$,Row:$,Row:$,Row:$,e:$",CheckData.Check_String(drData["areaname"]),CheckData.Check_String(drData["sessionid"]),propertyName,CheckData.Check_String(propertyValueIncrease),dataType,ex.ToString()));
+                    MyDeBug.debug(string.Format("b Row:$,Row:$,Row:$,Row:$,Row:$,e:$",CheckData.Check_String(drData["areaname"]),CheckData.Check_String(drData["sessionid"]),propertyName,CheckData.Check_String(propertyValueIncrease),dataType,ex.ToString()));
                 }
                 finally
                 {
@@ -656,7 +656,7 @@ namespace SolteTro.LR
                 catch (Exception ex)
                 {
                     result = false;
-                    MyDebug.debug(string.Format("c Row:$,Row:$,Row:$,Row:$,Row:$,e:$",visitorSID, propertyName, CheckData.Check_String(propertyValueIncrease), dataType, ex.ToString()));
+                    MyDeBug.debug(string.Format("c Row:$,Row:$,Row:$,Row:$,Row:$,e:$",visitorSID, propertyName, CheckData.Check_String(propertyValueIncrease), dataType, ex.ToString()));
                 }
                 return result;
             }
@@ -692,7 +692,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 result = false;
-                MyDebug.debug(string.Format("HasRowChangesData:{0},{1},e:{2}", areaName, visitorSid, ex.ToString()));
+                MyDeBug.debug(string.Format("HasRowChangesData:{0},{1},e:{2}", areaName, visitorSid, ex.ToString()));
             }
             finally
             {
@@ -736,7 +736,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 result = false;
-                MyDebug.debug(string.Format("f Row:$,Row:$,Row:$", areaName, visitorSid, ex.ToString()));
+                MyDeBug.debug(string.Format("f Row:$,Row:$,Row:$", areaName, visitorSid, ex.ToString()));
             }
             finally
             {
@@ -769,7 +769,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 result = false;
-                MyDebug.debug(string.Format("Row:$",ex.ToString()));
+                MyDeBug.debug(string.Format("Row:$",ex.ToString()));
             }
             finally
             {
@@ -810,7 +810,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 result = false;
-                MyDebug.debug(string.Format("Row:$",ex.ToString()));
+                MyDeBug.debug(string.Format("Row:$",ex.ToString()));
             }
             finally
             {
@@ -853,7 +853,7 @@ namespace SolteTro.LR
                     catch (Exception ex)
                     {
                         drVisitor = null;
-                        MyDebug.debug(string.Format("d Row:$,Row:Row:$,e:$",visitorSID,ex.ToString()));
+                        MyDeBug.debug(string.Format("d Row:$,Row:Row:$,e:$",visitorSID,ex.ToString()));
                     }
                     finally
                     {
@@ -900,7 +900,7 @@ namespace SolteTro.LR
                                 // that a logging failure never changes the returned row.
                                 if (PublicData.IsOpenGetVisitorInfoFromCacheLog || PublicData.IsOpenNotGetVisitorInfoFromCacheLog)
                                 {
-                                    MyDebug.debug(string.Format("27Row:$,Row:$,e:$",sid,ex.ToString()));
+                                    MyDeBug.debug(string.Format("27Row:$,Row:$,e:$",sid,ex.ToString()));
                                 }
                             }
                             catch
@@ -930,7 +930,7 @@ namespace SolteTro.LR
                             {
                                 if (PublicData.IsOpenGetVisitorInfoFromCacheLog || PublicData.IsOpenNotGetVisitorInfoFromCacheLog)
                                 {
-                                    MyDebug.debug(string.Format("30Row:$,Row:$,e:$",sid,ex.ToString()));
+                                    MyDeBug.debug(string.Format("30Row:$,Row:$,e:$",sid,ex.ToString()));
                                 }
                             }
                             catch
@@ -943,11 +943,11 @@ namespace SolteTro.LR
                             {
                                 if ((null != drVisitor))
                                 {
-                                    MyDebug.debug(string.Format("35Row:$,Row:$",sid, CheckData.Check_String(drVisitor["sessionid"])));
+                                    MyDeBug.debug(string.Format("35Row:$,Row:$",sid, CheckData.Check_String(drVisitor["sessionid"])));
                                 }
                                 else
                                 {
-                                    MyDebug.debug(string.Format("36Row:$",sid));
+                                    MyDeBug.debug(string.Format("36Row:$",sid));
                                 }
                             }
                         }
@@ -987,7 +987,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 result = false;
-                MyDebug.debug(string.Format("Row:$,Row:$,e:$",sid, ex.ToString()));
+                MyDeBug.debug(string.Format("Row:$,Row:$,e:$",sid, ex.ToString()));
             }
             return result;
         }
@@ -1014,7 +1014,7 @@ namespace SolteTro.LR
                 catch (Exception ex)
                 {
                     drList = null;
-                    MyDebug.debug(string.Format("Row:$,Row:$,e:$",condition,sort,ex.ToString()));
+                    MyDeBug.debug(string.Format("Row:$,Row:$,e:$",condition,sort,ex.ToString()));
                 }
                 finally
                 {
@@ -1049,7 +1049,7 @@ namespace SolteTro.LR
                 catch (Exception ex)
                 {
                     drList = null;
-                    MyDebug.debug(string.Format("Row:$,Row:$,Row:$,e:$",condition,sort,rowState,ex.ToString()));
+                    MyDeBug.debug(string.Format("Row:$,Row:$,Row:$,e:$",condition,sort,rowState,ex.ToString()));
                 }
                 finally
                 {
@@ -1091,7 +1091,7 @@ namespace SolteTro.LR
                 catch (Exception ex)
                 {
                     result = false;
-                    MyDebug.debug(string.Format("Row:$,Row:$,e:$",computeExpression, filterCondition, ex.ToString()));
+                    MyDeBug.debug(string.Format("Row:$,Row:$,e:$",computeExpression, filterCondition, ex.ToString()));
                 }
                 finally
                 {
@@ -1131,7 +1131,7 @@ namespace SolteTro.LR
                 catch (Exception ex)
                 {
                     drc = null;
-                    MyDebug.debug(string.Format("Row:$",ex.ToString()));
+                    MyDeBug.debug(string.Format("Row:$",ex.ToString()));
                 }
                 finally
                 {
@@ -1195,7 +1195,7 @@ namespace SolteTro.LR
                 catch (Exception ex)
                 {
                     dt = null;
-                    MyDebug.debug(string.Format("Row:$,Row:$,e:$",condition,sort,ex.ToString()));
+                    MyDeBug.debug(string.Format("Row:$,Row:$,e:$",condition,sort,ex.ToString()));
                 }
                 finally
                 {
@@ -1273,7 +1273,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 blTemp = false;
-                MyDebug.debug(string.Format("e:$",ex.ToString()));
+                MyDeBug.debug(string.Format("e:$",ex.ToString()));
             }
             finally
             {

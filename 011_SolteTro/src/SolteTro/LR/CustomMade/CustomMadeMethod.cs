@@ -5,7 +5,6 @@ using System.IO;
 using System.Web.Security;
 using System.Data;
 using System.Data.SQLite;
-using CSkin;
 using SolteTro.LR;
 using SolteTro.LR.Dialog;
 using System.Text.RegularExpressions;

@@ -1,4 +1,4 @@
-// Typed dataset of the chat kinds, written from its callers: chatkindtb keyed by id.
+// Typed dataset of the chat kinds, written from its callers: chatkindtb keyed by id (numbered on add), name, icon index (its third column).
 using System;
 using System.Data;
 
@@ -19,8 +19,11 @@ namespace SolteTro.LR.DS
             public chatkindtbDataTable()
             {
                 TableName = "chatkindtb";
-                Columns.Add("id", typeof(int));
+                DataColumn id = Columns.Add("id", typeof(int));
+                id.AutoIncrement = true;
+                id.AutoIncrementSeed = 1;
                 Columns.Add("name", typeof(string));
+                Columns.Add("iconindex", typeof(string));
                 PrimaryKey = new[] { Columns["id"] };
             }
             public System.Collections.IEnumerator GetEnumerator() => Rows.GetEnumerator();
@@ -38,6 +41,7 @@ namespace SolteTro.LR.DS
             internal chatkindtbRow(DataRowBuilder builder) : base(builder) { }
             public int id { get => (int)this["id"]; set => this["id"] = value; }
             public string name { get => this["name"] as string; set => this["name"] = value; }
+            public string iconindex { get => this["iconindex"] as string; set => this["iconindex"] = value; }
         }
     }
 }

@@ -7,6 +7,7 @@ namespace SolteTro.LR.DS
     public partial class HistoryCacheDS : DataSet
     {
         public DataTable1DataTable DataTable1 { get; private set; }
+        public DataTable1DataTable HistoryCache => DataTable1;
 
         public HistoryCacheDS()
         {

@@ -483,13 +483,10 @@ namespace SolteTro.LR.DS {
             
             private global::System.Data.DataColumn columnHomeEmail;
             
-            private global::System.Data.DataColumn columnHomeAddress;
             
             private global::System.Data.DataColumn columnCompanyName;
             
-            private global::System.Data.DataColumn columnFirstName;
             
-            private global::System.Data.DataColumn columnLastName;
             
             private global::System.Data.DataColumn columnCategory;
             
@@ -533,9 +530,7 @@ namespace SolteTro.LR.DS {
             
             private global::System.Data.DataColumn columnTime;
             
-            private global::System.Data.DataColumn columnWorkAddress;
             
-            private global::System.Data.DataColumn columnJobTitle;
 
             private DataTable1RowChangeEventHandler DataTable1RowChanging;
             

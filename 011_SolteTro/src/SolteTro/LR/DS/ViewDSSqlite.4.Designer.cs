@@ -6,15 +6,7 @@ namespace SolteTro.LR.DS {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-    [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
-    [global::System.Xml.Serialization.XmlRootAttribute("ViewDSSqlite")]
-    [global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.DataSet")]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
     public partial class ViewDSSqlite : global::System.Data.DataSet {
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class Chat_ALLRow : global::System.Data.DataRow {
             internal static object GetConsumeLevelColumn(object table) => ((ViewDSSqlite.Chat_ALLDataTable)table).xst_consumeleveColumn;
             internal static object GetConscalmenexryColumn(object table) => ((ViewDSSqlite.Chat_ALLDataTable)table).xst_conscalmenexryColumn;

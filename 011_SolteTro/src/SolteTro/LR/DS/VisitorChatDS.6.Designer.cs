@@ -4,18 +4,10 @@ namespace SolteTro.LR.DS {
     /// <summary>
     ///Represents a strongly typed in-memory cache of data.
     ///</summary>
-    [global::System.Serializable()]
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-    [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.Xml.Serialization.XmlSchemaProviderAttribute("GetTypedDataSetSchema")]
-    [global::System.Xml.Serialization.XmlRootAttribute("VisitorChatDS")]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-    [global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.DataSet")]
     public partial class VisitorChatDS : global::System.Data.DataSet {
         /// <summary>
         ///Represents strongly named DataRow class.
         ///</summary>
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
         public partial class ChattbRow : global::System.Data.DataRow {
 
             [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -25,7 +17,7 @@ namespace SolteTro.LR.DS {
                     try {
                         return ((global::System.DateTime)(this[this.tableChattb.TimeForAutoTransferColumn]));
                     } catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(((string)(global::SolteTro.Resources.getString("ERR_00_00_006"))), e);
+                        throw new global::System.Data.StrongTypingException(((string)(global::SolteTro.LR.Properties.Resources.ResourceManager.GetString("ERR_00_00_006"))), e);
                     }
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -41,7 +33,7 @@ namespace SolteTro.LR.DS {
                     try {
                         return ((int)(this[this.tableChattb.AutoTransferCountColumn]));
                     } catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(((string)(global::SolteTro.Resources.getString("ERR_00_00_007"))), e);
+                        throw new global::System.Data.StrongTypingException(((string)(global::SolteTro.LR.Properties.Resources.ResourceManager.GetString("ERR_00_00_007"))), e);
                     }
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -57,7 +49,7 @@ namespace SolteTro.LR.DS {
                     try {
                         return ((string)(this[this.tableChattb.TracksListColumn]));
                     } catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(((string)(global::SolteTro.Resources.getString("ERR_00_00_008"))), e);
+                        throw new global::System.Data.StrongTypingException(((string)(global::SolteTro.LR.Properties.Resources.ResourceManager.GetString("ERR_00_00_008"))), e);
                     }
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -73,7 +65,7 @@ namespace SolteTro.LR.DS {
                     try {
                         return ((int)(this[this.tableChattb.HuaShuStateColumn]));
                     } catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(((string)(global::SolteTro.Resources.getString("ERR_00_00_009"))), e);
+                        throw new global::System.Data.StrongTypingException(((string)(global::SolteTro.LR.Properties.Resources.ResourceManager.GetString("ERR_00_00_009"))), e);
                     }
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -89,7 +81,7 @@ namespace SolteTro.LR.DS {
                     try {
                         return ((global::System.DateTime)(this[this.tableChattb.LastServerCleanDataTimeColumn]));
                     } catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(((string)(global::SolteTro.Resources.getString("ERR_00_00_00a"))), e);
+                        throw new global::System.Data.StrongTypingException(((string)(global::SolteTro.LR.Properties.Resources.ResourceManager.GetString("ERR_00_00_00a"))), e);
                     }
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -105,7 +97,7 @@ namespace SolteTro.LR.DS {
                     try {
                         return ((int)(this[this.tableChattb.TuoGuanRobotTypeColumn]));
                     } catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(((string)(global::SolteTro.Resources.getString("ERR_00_00_00c"))), e);
+                        throw new global::System.Data.StrongTypingException(((string)(global::SolteTro.LR.Properties.Resources.ResourceManager.GetString("ERR_00_00_00c"))), e);
                     }
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -121,7 +113,7 @@ namespace SolteTro.LR.DS {
                     try {
                         return ((string)(this[this.tableChattb.qudaoaccountnameColumn]));
                     } catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(((string)(global::SolteTro.Resources.getString("ERR_00_00_00d"))), e);
+                        throw new global::System.Data.StrongTypingException(((string)(global::SolteTro.LR.Properties.Resources.ResourceManager.GetString("ERR_00_00_00d"))), e);
                     }
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -137,7 +129,7 @@ namespace SolteTro.LR.DS {
                     try {
                         return ((string)(this[this.tableChattb.qudaoagentnameColumn]));
                     } catch (global::System.InvalidCastException e) {
-                        throw new global::System.Data.StrongTypingException(((string)(global::SolteTro.Resources.getString("ERR_00_00_00e"))), e);
+                        throw new global::System.Data.StrongTypingException(((string)(global::SolteTro.LR.Properties.Resources.ResourceManager.GetString("ERR_00_00_00e"))), e);
                     }
                 }
                 [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -7,7 +7,7 @@ using SolteTro.LR.Properties;
 namespace SolteTro.LR.Dialog
 {
 
-	public class BlockGuestFrm : Form
+	public partial class BlockGuestFrm : Form
 	{
 		private System.ComponentModel.IContainer components = null;
 		private ListBox lb_SessionList;
@@ -214,7 +214,7 @@ namespace SolteTro.LR.Dialog
 			{
 				return;
 			}
-			MainForm2 mf = (MainForm2)this.Owner;
+			MainFrm mf = (MainFrm)this.Owner;
 			DataRow session = PublicData.Instance.ods.Chattb.FindBysessionid(lb_SessionList.SelectedValue.ToString());
 			if (session == null)
 			{

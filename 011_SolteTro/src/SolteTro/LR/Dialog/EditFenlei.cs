@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace SolteTro.LR.Dialog
 {
-    public class EditFenlei : Form
+    public partial class EditFenlei : Form
     {
         IContainer components = null;
 
@@ -21,7 +21,7 @@ namespace SolteTro.LR.Dialog
 
         global::System.Windows.Forms.ImageList  ImageCombo0;
 
-        public global::System.Windows.Forms.ImageCombo  imageCombo1;
+        public ImageCombo  imageCombo1;
 
         public global::System.Windows.Forms.TextBox  textBox1;
 
@@ -45,7 +45,7 @@ namespace SolteTro.LR.Dialog
             this.bt_EditOk = new System.Windows.Forms.Button();
             this.bt_EditCancel = new System.Windows.Forms.Button();
             this.ImageCombo0 = new System.Windows.Forms.ImageList(this.components);
-            this.imageCombo1 = new System.Windows.Forms.ImageCombo();
+            this.imageCombo1 = new ImageCombo();
             this.textBox1 = new System.Windows.Forms.TextBox();
             this.label1 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();

@@ -28,8 +28,8 @@ namespace SolteTro.LR.Dialog
             return control;
         }
 
-        /// <summary>Adds OK and Cancel under the rows; OK closes with DialogResult.OK.</summary>
-        protected void AddButtons()
+        /// <summary>Adds OK and Cancel under the rows; OK closes with DialogResult.OK. Returns OK.</summary>
+        protected Button AddButtons()
         {
             Button ok = new Button { Text = "确定", DialogResult = DialogResult.OK, Location = new Point(254, top + 4) };
             Button cancel = new Button { Text = "取消", DialogResult = DialogResult.Cancel, Location = new Point(335, top + 4) };
@@ -38,6 +38,7 @@ namespace SolteTro.LR.Dialog
             AcceptButton = ok;
             CancelButton = cancel;
             ClientSize = new Size(422, top + 40);
+            return ok;
         }
     }
 }

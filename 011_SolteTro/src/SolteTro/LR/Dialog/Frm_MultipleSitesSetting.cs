@@ -14,7 +14,7 @@ namespace SolteTro.LR.Dialog
     /// the server on a BackgroundWorker, with a timer-driven progress bar running until the worker
     /// completes.
     /// </summary>
-    public class MultipleSitesSettingFrm : Form
+    public partial class MultipleSitesSettingFrm : Form
     {
         /// <summary>
         /// Selects what bgWorker_DoWork sends and how bgWorker_RunWorkerCompleted reads the result:

@@ -121,7 +121,7 @@ namespace SolteTro.LR.Dialog
 				{
 					H7tFQRVjVscIDPTMjdHK(progressBar, 0);
 					iZMvPHVj2wnYtWM4dymy(progressBar, true);
-					YSWSksVjA8g7UyFiOEGh(iu43sslCoFl, true);
+					YSWSksVjA8g7UyFiOEGh(delayTimer, true);
 					OCBH7QVjucM3OR2yRjZn(statusLabel, tFcv8DVQ4J0N295KJnPP());
 					NSy7gMVj5rVDCLZheToW(this.sendButton, false);
 					NSy7gMVj5rVDCLZheToW(this.cancelButton, false);

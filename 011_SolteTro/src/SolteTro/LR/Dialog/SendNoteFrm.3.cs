@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Runtime.CompilerServices;
 using C1.Win.C1FlexGrid;
-using SolteTro.LR.CONTROL;
 namespace SolteTro.LR.Dialog
 {
 	public partial class SendNoteFrm : System.Windows.Forms.Form

@@ -196,9 +196,9 @@ namespace SolteTro.LR.Dialog
             try
             {
                 SetStatusText(this.statusLabel, GetCompletedStatusText());
-                if (IsTimerEnabled(this.iu43sslCoFl))
+                if (IsTimerEnabled(this.delayTimer))
                 {
-                    SetTimerEnabled(this.iu43sslCoFl, false);
+                    SetTimerEnabled(this.delayTimer, false);
                 }
                 SetControlEnabled(this.cancelButton, true);
                 SetProgressVisible(this.progressBar, false);

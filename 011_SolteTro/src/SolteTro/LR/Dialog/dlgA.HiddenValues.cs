@@ -56,3 +56,17 @@ namespace lIgTqw9YD7OigPGcNpG
         internal static void qmvmUo1zU6X8l() { }
     }
 }
+namespace DataHelpers
+{
+    internal static partial class AccountDataHelper
+    {
+        internal static object LocalizedString423888() => "[str:AccountDataHelper.LocalizedString423888]";
+    }
+}
+namespace NavigationStore
+{
+    internal static partial class ConfigProvider
+    {
+        internal static object GetSession() => "[str:ConfigProvider.GetSession]";
+    }
+}

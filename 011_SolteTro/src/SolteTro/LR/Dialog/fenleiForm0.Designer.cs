@@ -44,7 +44,7 @@ namespace SolteTro.LR.Dialog
             this.statusStrip1 = new System.Windows.Forms.StatusStrip();
             this.toolStripStatusLabel1 = new System.Windows.Forms.ToolStripStatusLabel();
             this.toolStripProgressBar1 = new System.Windows.Forms.ToolStripProgressBar();
-            this.imageCombo1 = new System.Windows.Forms.ImageCombo();
+            this.imageCombo1 = new ImageCombo();
             this.statusStrip1.SuspendLayout();
             this.SuspendLayout();
             // 

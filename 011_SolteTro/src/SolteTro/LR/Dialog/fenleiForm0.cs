@@ -41,7 +41,7 @@ namespace SolteTro.LR.Dialog
 
             this.imageCombo1.Enabled = (this.button1.Enabled = (this.button2.Enabled = (this.button4.Enabled = (this.button3.Enabled = false))));
 
-            toolStripStatusLabel1.Text = Resources.LoadingText;
+            toolStripStatusLabel1.Text = Properties.Resources.LoadingText;
             toolStripProgressBar1.Visible = true;
             toolStripProgressBar1.Value = 0;
             postdataA0 = "getColorKind";
@@ -52,14 +52,14 @@ namespace SolteTro.LR.Dialog
         private void button1_Click(object sender, EventArgs e)
         {
             EditFenlei edit = new EditFenlei(false);
-            edit.Text = Resources.AddKindTitle;
+            edit.Text = Properties.Resources.AddKindTitle;
             edit.Owner = this;
             if (edit.ShowDialog(this) != DialogResult.OK)
             {
                 return;
             }
 
-            System.Windows.Forms.ImageComboItem imageComboItem = new System.Windows.Forms.ImageComboItem(edit.textBox1.Text.Trim(), ((System.Windows.Forms.ImageComboItem)edit.imageCombo1.SelectedItem).ImageIndex, false);
+            ImageComboItem imageComboItem = new ImageComboItem(edit.textBox1.Text.Trim(), ((ImageComboItem)edit.imageCombo1.SelectedItem).ImageIndex, false);
             // Picking an icon above 34 means the operator wants a drawn letter icon. The first
             // character of the name is rendered and appended, and the item takes the new last
             // index. For example, with 36 built-in and 2 drawn images, the new item gets index 38.
@@ -78,7 +78,7 @@ namespace SolteTro.LR.Dialog
 
             for (int i = 0; i < this.imageCombo1.Items.Count; i++)
             {
-                System.Windows.Forms.ImageComboItem item = (System.Windows.Forms.ImageComboItem)this.imageCombo1.Items[i];
+                ImageComboItem item = (ImageComboItem)this.imageCombo1.Items[i];
                 PublicData.Instance.colorkinds0[i] = item.ImageIndex.ToString();
                 // The name is sent empty when it matches the default label for its icon, ignoring
                 // case. Indexes past the end of colorArr are compared against entry 35.
@@ -90,8 +90,8 @@ namespace SolteTro.LR.Dialog
         private void button2_Click(object sender, EventArgs e)
         {
             EditFenlei edit = new EditFenlei(true);
-            edit.Text = Resources.EditKindTitle;
-            System.Windows.Forms.ImageComboItem imageComboItem = this.imageCombo1.SelectedItem as System.Windows.Forms.ImageComboItem;
+            edit.Text = Properties.Resources.EditKindTitle;
+            ImageComboItem imageComboItem = this.imageCombo1.SelectedItem as ImageComboItem;
             if (imageComboItem == null)
             {
                 return;
@@ -119,7 +119,7 @@ namespace SolteTro.LR.Dialog
         private void button3_Click(object sender, EventArgs e)
         {
             this.imageCombo1.Enabled = (this.button1.Enabled = (this.button2.Enabled = (this.button4.Enabled = (this.button3.Enabled = false))));
-            toolStripStatusLabel1.Text = Resources.SavingText;
+            toolStripStatusLabel1.Text = Properties.Resources.SavingText;
             toolStripProgressBar1.Visible = true;
             toolStripProgressBar1.Value = 0;
             postdataA0 = "setColorKind";
@@ -131,7 +131,7 @@ namespace SolteTro.LR.Dialog
             string bb = "";
             for (int i = 0; i < this.imageCombo1.Items.Count; i++)
             {
-                System.Windows.Forms.ImageComboItem item = (System.Windows.Forms.ImageComboItem)this.imageCombo1.Items[i];
+                ImageComboItem item = (ImageComboItem)this.imageCombo1.Items[i];
                 PublicData.Instance.colorkinds0[i] = item.ImageIndex.ToString();
                 s += item.ImageIndex.ToString() + ",";
                 // Unlike the add and delete paths, a name is blanked only when it also exactly
@@ -170,7 +170,7 @@ namespace SolteTro.LR.Dialog
                 ReindexItems();
                 return;
             }
-            System.Windows.Forms.ImageComboItem selected = (System.Windows.Forms.ImageComboItem)this.imageCombo1.SelectedItem;
+            ImageComboItem selected = (ImageComboItem)this.imageCombo1.SelectedItem;
             if (selected.ImageIndex > 35)
             {
                 // The image is removed before the item, and ReindexItems runs afterwards. Without
@@ -185,7 +185,7 @@ namespace SolteTro.LR.Dialog
 
             for (int j = 0; j < this.imageCombo1.Items.Count; j++)
             {
-                System.Windows.Forms.ImageComboItem imageComboItem1 = (System.Windows.Forms.ImageComboItem)this.imageCombo1.Items[j];
+                ImageComboItem imageComboItem1 = (ImageComboItem)this.imageCombo1.Items[j];
                 PublicData.Instance.colorkinds0[j] = imageComboItem1.ImageIndex.ToString();
                 PublicData.Instance.colorkinds1[j] = string.Compare(imageComboItem1.Text, imageComboItem1.ImageIndex > colorArr.Length - 1 ? colorArr[35] : colorArr[imageComboItem1.ImageIndex], true) == 0 ? "" : System.Web.HttpUtility.UrlEncode(imageComboItem1.Text);
             }
@@ -199,7 +199,7 @@ namespace SolteTro.LR.Dialog
             // order so each points at its own slot again after a removal shifts the later images
             // down by one.
             int index = 35;
-            foreach (System.Windows.Forms.ImageComboItem item in this.imageCombo1.Items)
+            foreach (ImageComboItem item in this.imageCombo1.Items)
             {
                 if (item.ImageIndex <= 35)
                 {
@@ -224,7 +224,7 @@ namespace SolteTro.LR.Dialog
                 }
                 // The action comes from postdataA0, either getColorKind or setColorKind. The
                 // current postdata keys are posted, along with sn.
-                http.GetUrl(PublicData.Instance.serverurl + "/" + Resources.ApiPage + "?siteid=" + PublicData.siteid + "&action=" + postdataA0);
+                http.GetUrl(PublicData.Instance.serverurl + "/" + Properties.Resources.ApiPage + "?siteid=" + PublicData.siteid + "&action=" + postdataA0);
                 if (http.Error)
                 {
                     e.Result = http.ErrorMsg;
@@ -263,7 +263,7 @@ namespace SolteTro.LR.Dialog
             }
             try
             {
-                toolStripStatusLabel1.Text = Resources.DoneText;
+                toolStripStatusLabel1.Text = Properties.Resources.DoneText;
                 timerupdate.Enabled = false;
                 toolStripProgressBar1.Value = 100;
                 toolStripProgressBarValue = 0d;
@@ -280,7 +280,7 @@ namespace SolteTro.LR.Dialog
                 else if (e.Result.ToString() == "fail")
                 {
                     this.imageCombo1.Enabled = (this.button1.Enabled = (this.button2.Enabled = (this.button4.Enabled = (this.button3.Enabled = true))));
-                    MessageBox.Show(Resources.FailText);
+                    MessageBox.Show(Properties.Resources.FailText);
                 }
                 else
                 {
@@ -290,8 +290,8 @@ namespace SolteTro.LR.Dialog
                     {
                         this.imageCombo1.Enabled = (this.button1.Enabled = (this.button2.Enabled = (this.button4.Enabled = (this.button3.Enabled = true))));
                     }
-                    MyDeBug.debug(e.Result);
-                    MessageBox.Show(Resources.ErrorText);
+                    MyDeBug.debug(Convert.ToString(e.Result));
+                    MessageBox.Show(Properties.Resources.ErrorText);
                 }
             }
             catch (Exception ex)
@@ -339,7 +339,7 @@ namespace SolteTro.LR.Dialog
                     }
                     // An empty name falls back to the default label at colorArr[index]. That
                     // requires index to lie within colorArr.
-                    this.imageCombo1.Items.Add(new System.Windows.Forms.ImageComboItem(string.IsNullOrEmpty(text) ? colorArr[index] : System.Web.HttpUtility.UrlDecode(PublicData.Instance.colorkinds1[k]), index, false));
+                    this.imageCombo1.Items.Add(new ImageComboItem(string.IsNullOrEmpty(text) ? colorArr[index] : System.Web.HttpUtility.UrlDecode(PublicData.Instance.colorkinds1[k]), index, false));
                 }
             }
             if (this.imageCombo1.Items.Count > 0)

@@ -175,7 +175,7 @@ namespace SolteTro.LR.Dialog
                 }
                 else if (ele.name != null && ele.name.StartsWith("hidemsg"))
                 {
-                    frmHideAutoMsg msgForm = new frmHideAutoMsg();
+                    HideAutoMsgFrm msgForm = new HideAutoMsgFrm();
                     msgForm.ShowDialog(this);
                 }
                 // "about:blank#" anchors never navigate, even when their name matches no command.

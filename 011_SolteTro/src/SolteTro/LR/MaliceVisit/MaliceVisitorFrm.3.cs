@@ -12,21 +12,21 @@ namespace SolteTro.LR.MaliceVisit
             try
             {
                 string condition = "";
-                if (string.Equals(filterstr, this.FetchHelperValueA()))
+                if (string.Equals(filterstr, FetchHelperValueA()))
                 {
                     filterstr = (string)this.LookupString(10860);
                 }
-                else if (string.Equals(filterstr, this.FetchHelperValueD()))
+                else if (string.Equals(filterstr, FetchHelperValueD()))
                 {
                     filterstr = (string)this.LookupString(49816);
                     condition = (string)this.LookupString(234690);
                 }
-                else if (string.Equals(filterstr, this.FetchHelperValueE()))
+                else if (string.Equals(filterstr, FetchHelperValueE()))
                 {
                     filterstr = (string)this.LookupString(49934);
                     condition = (string)this.LookupString(234690);
                 }
-                else if (string.Equals(filterstr, this.FetchHelperValueC()))
+                else if (string.Equals(filterstr, FetchHelperValueC()))
                 {
                     filterstr = (string)this.LookupString(49816);
                     condition = (string)this.LookupString(234736);
@@ -82,7 +82,7 @@ namespace SolteTro.LR.MaliceVisit
                 this.ProgressBar.Value = 0;
                 this.ProgressBar.Visible = true;
                 this.PollTimer.Enabled = true;
-                this.StatusLabel.Text = (string)this.FetchSharedValue();
+                this.StatusLabel.Text = (string)FetchSharedValue();
                 this.CurrentCommand = (string)this.LookupString(63506);
                 this.UseWaitCursor = true;
                 this.Worker.RunWorkerAsync(commandText);
@@ -130,11 +130,11 @@ namespace SolteTro.LR.MaliceVisit
             SeaarchAttackFrm form = new SeaarchAttackFrm();
             if (this.FilterComboBox.SelectedIndex != 1)
             {
-                form.label1.Text = (string)this.FetchHelperValueJ();
+                form.label1.Text = (string)FetchHelperValueJ();
             }
             else
             {
-                form.label1.Text = (string)this.FetchHelperValueI();
+                form.label1.Text = (string)FetchHelperValueI();
             }
             if (form.ShowDialog() != DialogResult.OK)
             {
@@ -157,11 +157,11 @@ namespace SolteTro.LR.MaliceVisit
             }
             DataRowView current = (DataRowView)expression;
             AttackFrm form = new AttackFrm();
-            this.SetAttackKind(form, current[(string)this.LookupString(101948)].ToString());
-            this.SetAttackUrl(form, current[(string)this.LookupString(34556)].ToString());
-            this.SetAttackAlert(form, current[(string)this.LookupString(101960)].ToString());
-            this.EditAttackInfo(form);
-            this.SetAttackTypeDisplay(form, false);
+            SetAttackKind(form, current[(string)this.LookupString(101948)].ToString());
+            SetAttackUrl(form, current[(string)this.LookupString(34556)].ToString());
+            SetAttackAlert(form, current[(string)this.LookupString(101960)].ToString());
+            EditAttackInfo(form);
+            SetAttackTypeDisplay(form, false);
             string str = "";
             string str2 = "";
             string str3 = current[(string)this.LookupString(14698)].ToString();
@@ -177,7 +177,7 @@ namespace SolteTro.LR.MaliceVisit
             {
                 return;
             }
-            this.updategongji(str, str2, (string)this.GetAttackAlert(form), (string)this.GetAttackUrl(form), (string)this.GetAttackKind(form), str3);
+            this.updategongji(str, str2, (string)GetAttackAlert(form), (string)GetAttackUrl(form), (string)GetAttackKind(form), str3);
         }
     }
 }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using CSkin;
 using System.IO;
 using SolteTro.LR.DS;
 using System.Data.SQLite;

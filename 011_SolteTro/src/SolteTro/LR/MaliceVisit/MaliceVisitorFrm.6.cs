@@ -1,6 +1,4 @@
 using SolteTro.LR.Common;
-using SolteTro.LR.Common.Helper;
-using SolteTro.LR.Common.Util;
 using SolteTro.LR.Dialog;
 using mshtml;
 using System;

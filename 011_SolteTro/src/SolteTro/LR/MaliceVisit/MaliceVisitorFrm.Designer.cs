@@ -394,7 +394,7 @@ namespace SolteTro.LR.MaliceVisit
             this.Browser.AllowNavigation = false;
             this.Browser.AllowWebBrowserDrop = false;
             resources.ApplyResources( this.Browser, "webBrowserList" );
-            this.Browser.CheckBlockEnter = null;
+            this.Browser.FnCheckBlockEnter = null;
             this.Browser.IsWebBrowserContextMenuEnabled = false;
             this.Browser.MinimumSize = new System.Drawing.Size( 23, 25 );
             this.Browser.Name = "webBrowserList";

@@ -21,6 +21,8 @@ namespace SolteTro.LR.Properties
         internal static Bitmap TYVH8ohXcu() => (Bitmap)ResourceManager.GetObject("TYVH8ohXcu", Culture);
         internal static object LoadResource() => ResourceManager.GetObject("LoadResource", Culture);
         internal static object pYMH5wsEEn() => ResourceManager.GetObject("pYMH5wsEEn", Culture);
+        internal static ResourceManager S5jZlE0jxM => ResourceManager;
+        internal static string GetResourceText() => ResourceManager.GetString("GetResourceText", Culture);
         internal static string sxppNwxC8bhpE(int id) => "[str:" + id + "]";
 
         internal static string EmptyInputTip => ResourceManager.GetString("EmptyInputTip", Culture);
@@ -70,10 +72,21 @@ namespace SolteTro.LR.Properties
 
         internal static Bitmap document_refresh => (Bitmap)ResourceManager.GetObject("document_refresh", Culture);
 
+        internal static string AddKindTitle => ResourceManager.GetString("AddKindTitle", Culture);
+        internal static string ApiPage => ResourceManager.GetString("ApiPage", Culture);
+        internal static string DoneText => ResourceManager.GetString("DoneText", Culture);
+        internal static string EditKindTitle => ResourceManager.GetString("EditKindTitle", Culture);
+        internal static string ErrorText => ResourceManager.GetString("ErrorText", Culture);
+        internal static string FailText => ResourceManager.GetString("FailText", Culture);
+        internal static string LoadingText => ResourceManager.GetString("LoadingText", Culture);
+        internal static string SavingText => ResourceManager.GetString("SavingText", Culture);
+
         private sealed class MissingResources : ResourceManager
         {
             public override object GetObject(string name, CultureInfo culture) => new Bitmap(16, 16);
             public override string GetString(string name, CultureInfo culture) => "[res:" + name + "]";
+            public override object GetObject(string name) => GetObject(name, null);
+            public override string GetString(string name) => GetString(name, null);
         }
     }
 }

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Collections;
 using System.Drawing;
 using System.Web;
-using SolteTro.LR.dhi;
 
 
 namespace SolteTro.LR.feydj

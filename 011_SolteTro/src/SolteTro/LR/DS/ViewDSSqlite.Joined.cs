@@ -1,0 +1,280 @@
+// The typed-dataset plumbing ViewDSSqlite's pieces use and no piece holds (written from those pieces): each table's column
+// fields and column properties, a constructor that builds its columns, the row types and the set's tables.
+using System;
+using System.Data;
+
+namespace SolteTro.LR.DS
+{
+    public partial class ViewDSSqlite
+    {
+        public Chat_ALLDataTable Chat_ALL { get; private set; }
+
+        public ViewDSSqlite()
+        {
+            DataSetName = "ViewDSSqlite";
+            Tables.Add(Chat_ALL = new Chat_ALLDataTable());
+        }
+
+        public partial class Chat_ALLDataTable
+        {
+            private global::System.Data.DataColumn columnABO_BLOODBZH, columnABO_DIBAN, columnABO_ZHONGXI, columnABO_ZHUBAN, columnAddress, columnBlDiv, columnCreatedID, columnDCBA_JLBH, columnDCBA_ZYH, columnDiagnose, columnDoctor_Advise, columnEMRPati_Flag, columnFreeCount, columnFrom_Reg, columnGm_id, columnGroupID, columnHaibao, columnHandleCount, columnHave_Doctor, columnIMEI, columnISVIP, columnId, columnInHos_flag, columnJKBZSH, columnJLBHFK, columnJZLSH, columnLeadName, columnLx_Info, columnMatchingCode, columnMenPiao, columnMonthCard, columnName, columnPackageID, columnPackageName, columnPatientAge_M, columnPatientAge_Y, columnPatientName, columnPatientSex, columnPatientType, columnPatient_Id, columnPatient_Id_Foreign, columnPatient_Id_Home, columnPatient_Id_Nation, columnPatient_Key, columnPayID, columnPayIndex, columnPayWay, columnPerpetual, columnPictures, columnPrize, columnPrizeCount, columnQemr_Pid, columnQemr_Sid, columnQita_Info, columnReg_AdminDocName, columnReg_BedNo, columnReg_DeptFullName, columnReg_DeptId, columnReg_DeptName, columnReg_Flag, columnReg_InDate, columnReg_NurseCell, columnReg_OutDate, columnRegno, columnResidue, columnRxcf_CD, columnRxcf_RJ, columnSchedule_EndTime, columnSchedule_StartTime, columnSend_Date, columnSender_Name, columnSici_pi_flag, columnSici_pi_issuccess, columnSource_Key, columnSponsor_Name, columnTask_Doc, columnTask_To, columnUpdate_ID, columnVIP_Class, columnWinAddress, columnWinDateTime, columnWinDateTime2, columnWinEquipID, columnWinFirstprize, columnWinFreeCount, columnWinKindID, columnWinMenPiao, columnWinMessage, columnWinMessage2, columnWinMoneyPay, columnWinOrderID, columnWinPayCode, columnWinPayId, columnWinPrizeCount, columnWinRemark, columnWinSecondprize, columnWinStatus, columnWinStatus2, columnWinStatusButton, columnWinUrl, columnWinValue, columnWinWetchat, columnWinWetchatFreeCount, columnWork, columnWork_Doc, columnWork_Flag, columnWork_Nurse, columnWork_Type, columnWxbz, columnWxid, columnXPanel, columnYXBB, columnZLNo, columnZYHFK, columnch1, columncol1, columncol2, columncol3, columncol4, columncol5, columnextendfield1, columnextendfield10, columnextendfield11, columnextendfield12, columnextendfield13, columnextendfield14, columnextendfield15, columnextendfield16, columnextendfield17, columnextendfield18, columnextendfield19, columnextendfield2, columnextendfield20, columnextendfield21, columnextendfield22, columnextendfield23, columnextendfield24, columnextendfield25, columnextendfield26, columnextendfield27, columnextendfield28, columnextendfield29, columnextendfield3, columnextendfield30, columnextendfield31, columnextendfield32, columnextendfield33, columnextendfield34, columnextendfield35, columnextendfield36, columnextendfield37, columnextendfield38, columnextendfield39, columnextendfield4, columnextendfield40, columnextendfield41, columnextendfield42, columnextendfield43, columnextendfield44, columnextendfield45, columnextendfield46, columnextendfield47, columnextendfield48, columnextendfield49, columnextendfield5, columnextendfield50, columnextendfield51, columnextendfield52, columnextendfield53, columnextendfield54, columnextendfield55, columnextendfield56, columnextendfield57, columnextendfield58, columnextendfield59, columnextendfield6, columnextendfield60, columnextendfield7, columnextendfield8, columnextendfield9, columngUserId, columngp_time, columnhttp_wetchat_pid, columnipv6, columnis_r_green_version, columnmhash, columnmid, columnmobilephoneWithdrawal, columnpFrom, columnpFromCount, columnpFromPrize, columnpFromPrize2, columnpShipping, columnpShipping2, columnpTitle, columnpType, columnpYqr, columnpid, columnpname, columnpname2, columnppid, columnrename, columnuid, columnwetchatFreeCount, columnxst_conscalmenexry, columnxst_consumeleve, columnxst_education, columnxst_extendfield1, columnxst_extendfield10, columnxst_extendfield2, columnxst_extendfield3, columnxst_extendfield4, columnxst_extendfield5, columnxst_extendfield6, columnxst_extendfield7, columnxst_extendfield8, columnxst_extendfield9, columnxst_followcontent, columnxst_hobby, columnxst_intentionality, columnxst_jobposition, columnxst_keywordid, columnxst_source, columnyqrid;
+            public global::System.Data.DataColumn col1Column => columncol1;
+            public global::System.Data.DataColumn col2Column => columncol2;
+            public global::System.Data.DataColumn col3Column => columncol3;
+            public global::System.Data.DataColumn col4Column => columncol4;
+            public global::System.Data.DataColumn col5Column => columncol5;
+            public global::System.Data.DataColumn extendfield1Column => columnextendfield1;
+            public global::System.Data.DataColumn extendfield10Column => columnextendfield10;
+            public global::System.Data.DataColumn extendfield11Column => columnextendfield11;
+            public global::System.Data.DataColumn extendfield12Column => columnextendfield12;
+            public global::System.Data.DataColumn extendfield13Column => columnextendfield13;
+            public global::System.Data.DataColumn extendfield14Column => columnextendfield14;
+            public global::System.Data.DataColumn extendfield15Column => columnextendfield15;
+            public global::System.Data.DataColumn extendfield16Column => columnextendfield16;
+            public global::System.Data.DataColumn extendfield17Column => columnextendfield17;
+            public global::System.Data.DataColumn extendfield18Column => columnextendfield18;
+            public global::System.Data.DataColumn extendfield19Column => columnextendfield19;
+            public global::System.Data.DataColumn extendfield2Column => columnextendfield2;
+            public global::System.Data.DataColumn extendfield20Column => columnextendfield20;
+            public global::System.Data.DataColumn extendfield21Column => columnextendfield21;
+            public global::System.Data.DataColumn extendfield22Column => columnextendfield22;
+            public global::System.Data.DataColumn extendfield23Column => columnextendfield23;
+            public global::System.Data.DataColumn extendfield24Column => columnextendfield24;
+            public global::System.Data.DataColumn extendfield25Column => columnextendfield25;
+            public global::System.Data.DataColumn extendfield26Column => columnextendfield26;
+            public global::System.Data.DataColumn extendfield27Column => columnextendfield27;
+            public global::System.Data.DataColumn extendfield28Column => columnextendfield28;
+            public global::System.Data.DataColumn extendfield29Column => columnextendfield29;
+            public global::System.Data.DataColumn extendfield3Column => columnextendfield3;
+            public global::System.Data.DataColumn extendfield30Column => columnextendfield30;
+            public global::System.Data.DataColumn extendfield31Column => columnextendfield31;
+            public global::System.Data.DataColumn extendfield32Column => columnextendfield32;
+            public global::System.Data.DataColumn extendfield33Column => columnextendfield33;
+            public global::System.Data.DataColumn extendfield34Column => columnextendfield34;
+            public global::System.Data.DataColumn extendfield35Column => columnextendfield35;
+            public global::System.Data.DataColumn extendfield36Column => columnextendfield36;
+            public global::System.Data.DataColumn extendfield37Column => columnextendfield37;
+            public global::System.Data.DataColumn extendfield38Column => columnextendfield38;
+            public global::System.Data.DataColumn extendfield39Column => columnextendfield39;
+            public global::System.Data.DataColumn extendfield4Column => columnextendfield4;
+            public global::System.Data.DataColumn extendfield40Column => columnextendfield40;
+            public global::System.Data.DataColumn extendfield41Column => columnextendfield41;
+            public global::System.Data.DataColumn extendfield42Column => columnextendfield42;
+            public global::System.Data.DataColumn extendfield43Column => columnextendfield43;
+            public global::System.Data.DataColumn extendfield44Column => columnextendfield44;
+            public global::System.Data.DataColumn extendfield45Column => columnextendfield45;
+            public global::System.Data.DataColumn extendfield46Column => columnextendfield46;
+            public global::System.Data.DataColumn extendfield47Column => columnextendfield47;
+            public global::System.Data.DataColumn extendfield48Column => columnextendfield48;
+            public global::System.Data.DataColumn extendfield49Column => columnextendfield49;
+            public global::System.Data.DataColumn extendfield5Column => columnextendfield5;
+            public global::System.Data.DataColumn extendfield50Column => columnextendfield50;
+            public global::System.Data.DataColumn extendfield51Column => columnextendfield51;
+            public global::System.Data.DataColumn extendfield52Column => columnextendfield52;
+            public global::System.Data.DataColumn extendfield53Column => columnextendfield53;
+            public global::System.Data.DataColumn extendfield54Column => columnextendfield54;
+            public global::System.Data.DataColumn extendfield55Column => columnextendfield55;
+            public global::System.Data.DataColumn extendfield56Column => columnextendfield56;
+            public global::System.Data.DataColumn extendfield57Column => columnextendfield57;
+            public global::System.Data.DataColumn extendfield58Column => columnextendfield58;
+            public global::System.Data.DataColumn extendfield59Column => columnextendfield59;
+            public global::System.Data.DataColumn extendfield6Column => columnextendfield6;
+            public global::System.Data.DataColumn extendfield60Column => columnextendfield60;
+            public global::System.Data.DataColumn extendfield7Column => columnextendfield7;
+            public global::System.Data.DataColumn extendfield8Column => columnextendfield8;
+            public global::System.Data.DataColumn extendfield9Column => columnextendfield9;
+            public global::System.Data.DataColumn ipv6Column => columnipv6;
+            public global::System.Data.DataColumn xst_conscalmenexryColumn => columnxst_conscalmenexry;
+            public global::System.Data.DataColumn xst_consumeleveColumn => columnxst_consumeleve;
+            public global::System.Data.DataColumn xst_educationColumn => columnxst_education;
+            public global::System.Data.DataColumn xst_extendfield1Column => columnxst_extendfield1;
+            public global::System.Data.DataColumn xst_extendfield10Column => columnxst_extendfield10;
+            public global::System.Data.DataColumn xst_extendfield2Column => columnxst_extendfield2;
+            public global::System.Data.DataColumn xst_extendfield3Column => columnxst_extendfield3;
+            public global::System.Data.DataColumn xst_extendfield4Column => columnxst_extendfield4;
+            public global::System.Data.DataColumn xst_extendfield5Column => columnxst_extendfield5;
+            public global::System.Data.DataColumn xst_extendfield6Column => columnxst_extendfield6;
+            public global::System.Data.DataColumn xst_extendfield7Column => columnxst_extendfield7;
+            public global::System.Data.DataColumn xst_extendfield8Column => columnxst_extendfield8;
+            public global::System.Data.DataColumn xst_extendfield9Column => columnxst_extendfield9;
+            public global::System.Data.DataColumn xst_followcontentColumn => columnxst_followcontent;
+            public global::System.Data.DataColumn xst_hobbyColumn => columnxst_hobby;
+            public global::System.Data.DataColumn xst_intentionalityColumn => columnxst_intentionality;
+            public global::System.Data.DataColumn xst_jobpositionColumn => columnxst_jobposition;
+            public global::System.Data.DataColumn xst_keywordidColumn => columnxst_keywordid;
+            public global::System.Data.DataColumn xst_sourceColumn => columnxst_source;
+
+            public Chat_ALLDataTable()
+            {
+                TableName = "Chat_ALL";
+                InitializeColumns2();
+                Columns.Add(columnAddress = new global::System.Data.DataColumn("Address", typeof(string)));
+                Columns.Add(columnFreeCount = new global::System.Data.DataColumn("FreeCount", typeof(string)));
+                Columns.Add(columnGm_id = new global::System.Data.DataColumn("Gm_id", typeof(string)));
+                Columns.Add(columnGroupID = new global::System.Data.DataColumn("GroupID", typeof(string)));
+                Columns.Add(columnHaibao = new global::System.Data.DataColumn("Haibao", typeof(string)));
+                Columns.Add(columnIMEI = new global::System.Data.DataColumn("IMEI", typeof(string)));
+                Columns.Add(columnId = new global::System.Data.DataColumn("Id", typeof(string)));
+                Columns.Add(columnJLBHFK = new global::System.Data.DataColumn("JLBHFK", typeof(string)));
+                Columns.Add(columnLeadName = new global::System.Data.DataColumn("LeadName", typeof(string)));
+                Columns.Add(columnMatchingCode = new global::System.Data.DataColumn("MatchingCode", typeof(string)));
+                Columns.Add(columnMenPiao = new global::System.Data.DataColumn("MenPiao", typeof(string)));
+                Columns.Add(columnMonthCard = new global::System.Data.DataColumn("MonthCard", typeof(string)));
+                Columns.Add(columnPackageID = new global::System.Data.DataColumn("PackageID", typeof(string)));
+                Columns.Add(columnPackageName = new global::System.Data.DataColumn("PackageName", typeof(string)));
+                Columns.Add(columnPayID = new global::System.Data.DataColumn("PayID", typeof(string)));
+                Columns.Add(columnPayIndex = new global::System.Data.DataColumn("PayIndex", typeof(string)));
+                Columns.Add(columnPerpetual = new global::System.Data.DataColumn("Perpetual", typeof(string)));
+                Columns.Add(columnPictures = new global::System.Data.DataColumn("Pictures", typeof(string)));
+                Columns.Add(columnPrize = new global::System.Data.DataColumn("Prize", typeof(string)));
+                Columns.Add(columnPrizeCount = new global::System.Data.DataColumn("PrizeCount", typeof(string)));
+                Columns.Add(columnResidue = new global::System.Data.DataColumn("Residue", typeof(string)));
+                Columns.Add(columnWinAddress = new global::System.Data.DataColumn("WinAddress", typeof(string)));
+                Columns.Add(columnWinDateTime = new global::System.Data.DataColumn("WinDateTime", typeof(string)));
+                Columns.Add(columnWinDateTime2 = new global::System.Data.DataColumn("WinDateTime2", typeof(string)));
+                Columns.Add(columnWinEquipID = new global::System.Data.DataColumn("WinEquipID", typeof(string)));
+                Columns.Add(columnWinFirstprize = new global::System.Data.DataColumn("WinFirstprize", typeof(string)));
+                Columns.Add(columnWinFreeCount = new global::System.Data.DataColumn("WinFreeCount", typeof(string)));
+                Columns.Add(columnWinKindID = new global::System.Data.DataColumn("WinKindID", typeof(string)));
+                Columns.Add(columnWinMenPiao = new global::System.Data.DataColumn("WinMenPiao", typeof(string)));
+                Columns.Add(columnWinMessage = new global::System.Data.DataColumn("WinMessage", typeof(string)));
+                Columns.Add(columnWinMessage2 = new global::System.Data.DataColumn("WinMessage2", typeof(string)));
+                Columns.Add(columnWinMoneyPay = new global::System.Data.DataColumn("WinMoneyPay", typeof(string)));
+                Columns.Add(columnWinOrderID = new global::System.Data.DataColumn("WinOrderID", typeof(string)));
+                Columns.Add(columnWinPayCode = new global::System.Data.DataColumn("WinPayCode", typeof(string)));
+                Columns.Add(columnWinPayId = new global::System.Data.DataColumn("WinPayId", typeof(string)));
+                Columns.Add(columnWinPrizeCount = new global::System.Data.DataColumn("WinPrizeCount", typeof(string)));
+                Columns.Add(columnWinRemark = new global::System.Data.DataColumn("WinRemark", typeof(string)));
+                Columns.Add(columnWinSecondprize = new global::System.Data.DataColumn("WinSecondprize", typeof(string)));
+                Columns.Add(columnWinStatus = new global::System.Data.DataColumn("WinStatus", typeof(string)));
+                Columns.Add(columnWinStatus2 = new global::System.Data.DataColumn("WinStatus2", typeof(string)));
+                Columns.Add(columnWinStatusButton = new global::System.Data.DataColumn("WinStatusButton", typeof(string)));
+                Columns.Add(columnWinUrl = new global::System.Data.DataColumn("WinUrl", typeof(string)));
+                Columns.Add(columnWinValue = new global::System.Data.DataColumn("WinValue", typeof(string)));
+                Columns.Add(columnWinWetchat = new global::System.Data.DataColumn("WinWetchat", typeof(string)));
+                Columns.Add(columnWinWetchatFreeCount = new global::System.Data.DataColumn("WinWetchatFreeCount", typeof(string)));
+                Columns.Add(columnWxbz = new global::System.Data.DataColumn("Wxbz", typeof(string)));
+                Columns.Add(columnWxid = new global::System.Data.DataColumn("Wxid", typeof(string)));
+                Columns.Add(columnZYHFK = new global::System.Data.DataColumn("ZYHFK", typeof(string)));
+                Columns.Add(columncol1 = new global::System.Data.DataColumn("col1", typeof(string)));
+                Columns.Add(columncol2 = new global::System.Data.DataColumn("col2", typeof(string)));
+                Columns.Add(columncol3 = new global::System.Data.DataColumn("col3", typeof(string)));
+                Columns.Add(columncol4 = new global::System.Data.DataColumn("col4", typeof(string)));
+                Columns.Add(columncol5 = new global::System.Data.DataColumn("col5", typeof(string)));
+                Columns.Add(columnextendfield1 = new global::System.Data.DataColumn("extendfield1", typeof(string)));
+                Columns.Add(columnextendfield10 = new global::System.Data.DataColumn("extendfield10", typeof(string)));
+                Columns.Add(columnextendfield11 = new global::System.Data.DataColumn("extendfield11", typeof(string)));
+                Columns.Add(columnextendfield12 = new global::System.Data.DataColumn("extendfield12", typeof(string)));
+                Columns.Add(columnextendfield13 = new global::System.Data.DataColumn("extendfield13", typeof(string)));
+                Columns.Add(columnextendfield14 = new global::System.Data.DataColumn("extendfield14", typeof(string)));
+                Columns.Add(columnextendfield15 = new global::System.Data.DataColumn("extendfield15", typeof(string)));
+                Columns.Add(columnextendfield16 = new global::System.Data.DataColumn("extendfield16", typeof(string)));
+                Columns.Add(columnextendfield17 = new global::System.Data.DataColumn("extendfield17", typeof(string)));
+                Columns.Add(columnextendfield18 = new global::System.Data.DataColumn("extendfield18", typeof(string)));
+                Columns.Add(columnextendfield19 = new global::System.Data.DataColumn("extendfield19", typeof(string)));
+                Columns.Add(columnextendfield2 = new global::System.Data.DataColumn("extendfield2", typeof(string)));
+                Columns.Add(columnextendfield20 = new global::System.Data.DataColumn("extendfield20", typeof(string)));
+                Columns.Add(columnextendfield21 = new global::System.Data.DataColumn("extendfield21", typeof(string)));
+                Columns.Add(columnextendfield22 = new global::System.Data.DataColumn("extendfield22", typeof(string)));
+                Columns.Add(columnextendfield23 = new global::System.Data.DataColumn("extendfield23", typeof(string)));
+                Columns.Add(columnextendfield24 = new global::System.Data.DataColumn("extendfield24", typeof(string)));
+                Columns.Add(columnextendfield25 = new global::System.Data.DataColumn("extendfield25", typeof(string)));
+                Columns.Add(columnextendfield26 = new global::System.Data.DataColumn("extendfield26", typeof(string)));
+                Columns.Add(columnextendfield27 = new global::System.Data.DataColumn("extendfield27", typeof(string)));
+                Columns.Add(columnextendfield28 = new global::System.Data.DataColumn("extendfield28", typeof(string)));
+                Columns.Add(columnextendfield29 = new global::System.Data.DataColumn("extendfield29", typeof(string)));
+                Columns.Add(columnextendfield3 = new global::System.Data.DataColumn("extendfield3", typeof(string)));
+                Columns.Add(columnextendfield30 = new global::System.Data.DataColumn("extendfield30", typeof(string)));
+                Columns.Add(columnextendfield31 = new global::System.Data.DataColumn("extendfield31", typeof(string)));
+                Columns.Add(columnextendfield32 = new global::System.Data.DataColumn("extendfield32", typeof(string)));
+                Columns.Add(columnextendfield33 = new global::System.Data.DataColumn("extendfield33", typeof(string)));
+                Columns.Add(columnextendfield34 = new global::System.Data.DataColumn("extendfield34", typeof(string)));
+                Columns.Add(columnextendfield35 = new global::System.Data.DataColumn("extendfield35", typeof(string)));
+                Columns.Add(columnextendfield36 = new global::System.Data.DataColumn("extendfield36", typeof(string)));
+                Columns.Add(columnextendfield37 = new global::System.Data.DataColumn("extendfield37", typeof(string)));
+                Columns.Add(columnextendfield38 = new global::System.Data.DataColumn("extendfield38", typeof(string)));
+                Columns.Add(columnextendfield39 = new global::System.Data.DataColumn("extendfield39", typeof(string)));
+                Columns.Add(columnextendfield4 = new global::System.Data.DataColumn("extendfield4", typeof(string)));
+                Columns.Add(columnextendfield40 = new global::System.Data.DataColumn("extendfield40", typeof(string)));
+                Columns.Add(columnextendfield41 = new global::System.Data.DataColumn("extendfield41", typeof(string)));
+                Columns.Add(columnextendfield42 = new global::System.Data.DataColumn("extendfield42", typeof(string)));
+                Columns.Add(columnextendfield43 = new global::System.Data.DataColumn("extendfield43", typeof(string)));
+                Columns.Add(columnextendfield44 = new global::System.Data.DataColumn("extendfield44", typeof(string)));
+                Columns.Add(columnextendfield45 = new global::System.Data.DataColumn("extendfield45", typeof(string)));
+                Columns.Add(columnextendfield46 = new global::System.Data.DataColumn("extendfield46", typeof(string)));
+                Columns.Add(columnextendfield47 = new global::System.Data.DataColumn("extendfield47", typeof(string)));
+                Columns.Add(columnextendfield48 = new global::System.Data.DataColumn("extendfield48", typeof(string)));
+                Columns.Add(columnextendfield49 = new global::System.Data.DataColumn("extendfield49", typeof(string)));
+                Columns.Add(columnextendfield5 = new global::System.Data.DataColumn("extendfield5", typeof(string)));
+                Columns.Add(columnextendfield50 = new global::System.Data.DataColumn("extendfield50", typeof(string)));
+                Columns.Add(columnextendfield51 = new global::System.Data.DataColumn("extendfield51", typeof(string)));
+                Columns.Add(columnextendfield52 = new global::System.Data.DataColumn("extendfield52", typeof(string)));
+                Columns.Add(columnextendfield53 = new global::System.Data.DataColumn("extendfield53", typeof(string)));
+                Columns.Add(columnextendfield54 = new global::System.Data.DataColumn("extendfield54", typeof(string)));
+                Columns.Add(columnextendfield55 = new global::System.Data.DataColumn("extendfield55", typeof(string)));
+                Columns.Add(columnextendfield56 = new global::System.Data.DataColumn("extendfield56", typeof(string)));
+                Columns.Add(columnextendfield57 = new global::System.Data.DataColumn("extendfield57", typeof(string)));
+                Columns.Add(columnextendfield58 = new global::System.Data.DataColumn("extendfield58", typeof(string)));
+                Columns.Add(columnextendfield59 = new global::System.Data.DataColumn("extendfield59", typeof(string)));
+                Columns.Add(columnextendfield6 = new global::System.Data.DataColumn("extendfield6", typeof(string)));
+                Columns.Add(columnextendfield60 = new global::System.Data.DataColumn("extendfield60", typeof(string)));
+                Columns.Add(columnextendfield7 = new global::System.Data.DataColumn("extendfield7", typeof(string)));
+                Columns.Add(columnextendfield8 = new global::System.Data.DataColumn("extendfield8", typeof(string)));
+                Columns.Add(columnextendfield9 = new global::System.Data.DataColumn("extendfield9", typeof(string)));
+                Columns.Add(columngUserId = new global::System.Data.DataColumn("gUserId", typeof(string)));
+                Columns.Add(columnhttp_wetchat_pid = new global::System.Data.DataColumn("http_wetchat_pid", typeof(string)));
+                Columns.Add(columnipv6 = new global::System.Data.DataColumn("ipv6", typeof(string)));
+                Columns.Add(columnis_r_green_version = new global::System.Data.DataColumn("is_r_green_version", typeof(string)));
+                Columns.Add(columnmhash = new global::System.Data.DataColumn("mhash", typeof(string)));
+                Columns.Add(columnmid = new global::System.Data.DataColumn("mid", typeof(string)));
+                Columns.Add(columnmobilephoneWithdrawal = new global::System.Data.DataColumn("mobilephoneWithdrawal", typeof(string)));
+                Columns.Add(columnpFrom = new global::System.Data.DataColumn("pFrom", typeof(string)));
+                Columns.Add(columnpFromCount = new global::System.Data.DataColumn("pFromCount", typeof(string)));
+                Columns.Add(columnpFromPrize = new global::System.Data.DataColumn("pFromPrize", typeof(string)));
+                Columns.Add(columnpFromPrize2 = new global::System.Data.DataColumn("pFromPrize2", typeof(string)));
+                Columns.Add(columnpShipping = new global::System.Data.DataColumn("pShipping", typeof(string)));
+                Columns.Add(columnpShipping2 = new global::System.Data.DataColumn("pShipping2", typeof(string)));
+                Columns.Add(columnpTitle = new global::System.Data.DataColumn("pTitle", typeof(string)));
+                Columns.Add(columnpType = new global::System.Data.DataColumn("pType", typeof(string)));
+                Columns.Add(columnpYqr = new global::System.Data.DataColumn("pYqr", typeof(string)));
+                Columns.Add(columnpid = new global::System.Data.DataColumn("pid", typeof(string)));
+                Columns.Add(columnpname = new global::System.Data.DataColumn("pname", typeof(string)));
+                Columns.Add(columnpname2 = new global::System.Data.DataColumn("pname2", typeof(string)));
+                Columns.Add(columnppid = new global::System.Data.DataColumn("ppid", typeof(string)));
+                Columns.Add(columnrename = new global::System.Data.DataColumn("rename", typeof(string)));
+                Columns.Add(columnuid = new global::System.Data.DataColumn("uid", typeof(string)));
+                Columns.Add(columnwetchatFreeCount = new global::System.Data.DataColumn("wetchatFreeCount", typeof(string)));
+                Columns.Add(columnxst_conscalmenexry = new global::System.Data.DataColumn("xst_conscalmenexry", typeof(string)));
+                Columns.Add(columnxst_consumeleve = new global::System.Data.DataColumn("xst_consumeleve", typeof(string)));
+                Columns.Add(columnxst_education = new global::System.Data.DataColumn("xst_education", typeof(string)));
+                Columns.Add(columnxst_extendfield1 = new global::System.Data.DataColumn("xst_extendfield1", typeof(string)));
+                Columns.Add(columnxst_extendfield10 = new global::System.Data.DataColumn("xst_extendfield10", typeof(string)));
+                Columns.Add(columnxst_extendfield2 = new global::System.Data.DataColumn("xst_extendfield2", typeof(string)));
+                Columns.Add(columnxst_extendfield3 = new global::System.Data.DataColumn("xst_extendfield3", typeof(string)));
+                Columns.Add(columnxst_extendfield4 = new global::System.Data.DataColumn("xst_extendfield4", typeof(string)));
+                Columns.Add(columnxst_extendfield5 = new global::System.Data.DataColumn("xst_extendfield5", typeof(string)));
+                Columns.Add(columnxst_extendfield6 = new global::System.Data.DataColumn("xst_extendfield6", typeof(string)));
+                Columns.Add(columnxst_extendfield7 = new global::System.Data.DataColumn("xst_extendfield7", typeof(string)));
+                Columns.Add(columnxst_extendfield8 = new global::System.Data.DataColumn("xst_extendfield8", typeof(string)));
+                Columns.Add(columnxst_extendfield9 = new global::System.Data.DataColumn("xst_extendfield9", typeof(string)));
+                Columns.Add(columnxst_followcontent = new global::System.Data.DataColumn("xst_followcontent", typeof(string)));
+                Columns.Add(columnxst_hobby = new global::System.Data.DataColumn("xst_hobby", typeof(string)));
+                Columns.Add(columnxst_intentionality = new global::System.Data.DataColumn("xst_intentionality", typeof(string)));
+                Columns.Add(columnxst_jobposition = new global::System.Data.DataColumn("xst_jobposition", typeof(string)));
+                Columns.Add(columnxst_keywordid = new global::System.Data.DataColumn("xst_keywordid", typeof(string)));
+                Columns.Add(columnxst_source = new global::System.Data.DataColumn("xst_source", typeof(string)));
+                Columns.Add(columnyqrid = new global::System.Data.DataColumn("yqrid", typeof(string)));
+            }
+            public System.Collections.IEnumerator GetEnumerator() => Rows.GetEnumerator();
+            protected override DataTable CreateInstance() => new Chat_ALLDataTable();
+            protected override Type GetRowType() => typeof(Chat_ALLRow);
+            protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new Chat_ALLRow(builder);
+        }
+
+        public partial class Chat_ALLRow
+        {
+            private readonly Chat_ALLDataTable tableChat_ALL;
+            internal Chat_ALLRow(DataRowBuilder builder) : base(builder) { tableChat_ALL = (Chat_ALLDataTable)Table; }
+        }
+    }
+}

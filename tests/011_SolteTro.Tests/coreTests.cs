@@ -1,0 +1,80 @@
+using System;
+using System.Reflection;
+using SolteTro;
+using SolteTro.LR;
+using SolteTro.LR.Dialog;
+using Xunit;
+
+// core: the shared state (PublicData), the site rights (Access.BrowserStartupHelper) and CheckData's checks.
+public class coreTests
+{
+    // Signing out sets the instance to null (MainFrm.16); the next sign-in reads a fresh session with its datasets.
+    [Fact]
+    public void SignOutLeavesAFreshSessionForTheNextSignIn()
+    {
+        PublicData.Instance.currentsessionid = "s1";
+        PublicData.Instance = null;
+        Assert.Null(PublicData.Current.currentsessionid);
+        Assert.NotNull(PublicData.Default.ods.Chattb);
+        Assert.Same(PublicData.Instance, PublicData.thisMainFrm);
+    }
+
+    [Fact]
+    public void OperatorRightsAreTheMaskedBitsOfTheSignedInOperator()
+    {
+        PublicData.Instance.quanxianint = (long)(SetOperatorFrm.operatorkind.k3 | SetOperatorFrm.operatorkind.k5);
+        Assert.NotEqual(0L, PublicData.CheckPurview(SetOperatorFrm.operatorkind.k5));
+        Assert.Equal(0L, PublicData.CheckRight(SetOperator1.operatorkind.k4));
+    }
+
+    // An unset site mask (0) takes the default mask first; any bit of a flag is enough.
+    [Fact]
+    public void SiteRightsUseTheDefaultMaskWhenTheServerSentNone()
+    {
+        MethodInfo has = typeof(PublicData).Assembly.GetType("Access.BrowserStartupHelper").GetMethod("HasSiteFlag");
+        Type flags = has.GetParameters()[0].ParameterType;
+        PublicData.Instance.sitepv = 0;
+        Assert.True((bool)has.Invoke(null, new[] { Enum.ToObject(flags, 1L) }));
+        Assert.Equal(65467L, PublicData.Instance.sitepv);
+        PublicData.Instance.sitepv = 4;
+        Assert.False((bool)has.Invoke(null, new[] { Enum.ToObject(flags, 1L) }));
+        Assert.True((bool)has.Invoke(null, new[] { Enum.ToObject(flags, 5L) }));
+    }
+
+    [Fact]
+    public void ChatKindsAreLookedUpByIdAndByImageName()
+    {
+        var kinds = PublicData.Instance.DSChatKind.chatkindtb;
+        kinds.Rows.Add(1005, "Baidu");
+        Assert.Equal("chatkind1005", PublicData.Instance.ChatKindImageName("1005"));
+        Assert.Equal("Baidu", PublicData.Instance.CheckChatKindText("chatkind1005"));
+        Assert.Equal("", PublicData.Instance.ChatKindImageName("7"));
+    }
+
+    [Fact]
+    public void ReferrersGiveTheirSearchEngineAndWords()
+    {
+        Assert.Equal("baidu", CheckData.GetSearchEngine("https://www.baidu.com/s?ie=utf-8&wd=%E4%BD%A0%E5%A5%BD"));
+        Assert.Equal("你好", CheckData.GetSearchKey("https://www.baidu.com/s?ie=utf-8&wd=%E4%BD%A0%E5%A5%BD"));
+        Assert.Equal("", CheckData.GetSearchKey("https://example.com/?wd=x"));
+    }
+
+    [Fact]
+    public void ValuesFromTheServerAreCheckedBeforeUse()
+    {
+        Assert.Equal(DateTime.MinValue, CheckData.Check_DateTime("not a date"));
+        Assert.Equal(16909060L, CheckData.IpToInt("1.2.3.4"));
+        Assert.Equal(0L, CheckData.IpToInt("1.2.3.400"));
+        Assert.True(CheckData.IsVisitorMsgContainsContactInfo("call 13800138000"));
+        Assert.Equal("a<br>b", CheckData.ClearEndLIBR("a<br>b<br/></li> "));
+    }
+
+    [Fact]
+    public void SettingsCacheKeysNameTheirNumbers()
+    {
+        var cache = new LRSettingsCache();
+        cache.Add(10031, "30");
+        Assert.Equal("30", cache.GetPara(LrSettings_Key.AutoTransfer_ChatNoReplyAutoTransferedTime));
+        Assert.Null(cache.GetLRSettings(10032));
+    }
+}
