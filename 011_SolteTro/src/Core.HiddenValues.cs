@@ -3,6 +3,11 @@
 // and return a marker made from their name, so the jobs that need these values do not work (see README).
 namespace AgentHost
 {
+    internal static partial class HostBridge
+    {
+        internal static object GetProviderBeta() => "[str:HostBridge.GetProviderBeta]";
+        internal static object GetProviderEta() => "[str:HostBridge.GetProviderEta]";
+    }
     internal static partial class AgentSession
     {
         internal static object GetValueK() => "[str:AgentSession.GetValueK]";
@@ -225,7 +230,7 @@ namespace Ixwyuc9BQLLLjGqu1pG
 {
     internal static partial class Cs6hEn9t10iKUKWKpxw
     {
-        internal static object YXBmUoWJTsErI(object a0) => "[str:Cs6hEn9t10iKUKWKpxw.YXBmUoWJTsErI]";
+        internal static System.RuntimeTypeHandle YXBmUoWJTsErI(int token) => ResourceTypes.Handle;
     }
 }
 namespace LrHBcn1LPxySF2pTVQ2
@@ -240,7 +245,7 @@ namespace ModuleHandleAccess
 {
     internal static partial class YalbfmdOoir1F5KHySG
     {
-        internal static object dAyKnZuDUy9o6(object a0) => "[str:YalbfmdOoir1F5KHySG.dAyKnZuDUy9o6]";
+        internal static System.RuntimeTypeHandle dAyKnZuDUy9o6(int token) => ResourceTypes.Handle;
     }
 }
 namespace NavigationStore
@@ -255,5 +260,125 @@ namespace ResourceInitializer
     internal static partial class wl5PiidmyvrPa7vEW2R
     {
         internal static object URqKnZbzvaLKh() => "[str:wl5PiidmyvrPa7vEW2R.URqKnZbzvaLKh]";
+    }
+}
+
+/// <summary>Type-token resolvers of the resource classes: the tokens name types of the original assembly, so every
+/// token gives a type of this one (whose embedded resources hold none of the hidden tables).</summary>
+internal static class ResourceTypes
+{
+    internal static readonly System.RuntimeTypeHandle Handle = typeof(ResourceTypes).TypeHandle;
+}
+namespace TypeHost
+{
+    internal static partial class TypeHandles
+    {
+        internal static System.RuntimeTypeHandle SA6yR6NFIeKdR(int token) => ResourceTypes.Handle;
+    }
+}
+namespace KeyLookup
+{
+    internal static partial class ResourceLookup
+    {
+        internal static string huNoyAPPqiV(int id) => "[str:" + id + "]";
+    }
+}
+/// <summary>Hidden-string key loader of the localization classes: a marker per id.</summary>
+internal sealed class ResourceKeyLoader
+{
+    internal static readonly ResourceKeyLoader Instance = new ResourceKeyLoader();
+    internal object uZYYw2Qo9nb(int id) => "[str:" + id + "]";
+}
+namespace aPgO9pjFUqSTDurerGs
+{
+    internal static class ConstantLoader
+    {
+        internal static object GetString(int id) => "[str:" + id + "]";
+    }
+}
+namespace Resources
+{
+    /// <summary>Start-up hook of the obfuscated original; nothing to prepare.</summary>
+    internal static class Bootstrap
+    {
+        internal static void Preload() { }
+    }
+    internal partial class StringResources
+    {
+        static void InitializeInstance(object a) { }
+    }
+}
+namespace ayTbvMTnlAWL7GSOcR
+{
+    internal partial class R0pjwfseweC6ZWSOTU
+    {
+        static void aPgudgnjWdMC2gZgCxw(object a) { }
+    }
+}
+namespace DW15E020rVtQ6G7BeE
+{
+    internal partial class qWbqM5foMrfDdmmRNq
+    {
+        static void CmAjgpnFjOKS1rPKdqB(object a) { }
+    }
+}
+internal partial class ResourceStrings
+{
+    static void FxOZMXJgqG9Gp0YrpK23(object a) { }
+}
+namespace LiveReception
+{
+    partial class EntryHistory
+    {
+        static void JLvhaFD6eMqIjioLYGrE(object a) { }
+    }
+}
+namespace HistoryDownloader
+{
+    internal static class AppInfo2
+    {
+        internal static class OnlineState
+        {
+            internal static object GetStringNineteen() => "[str:AppInfo2.OnlineState.GetStringNineteen]";
+        }
+    }
+}
+namespace ServiceBridge
+{
+    internal static partial class BridgeFactory
+    {
+        internal static object GetCurrentState() => "[str:BridgeFactory.GetCurrentState]";
+        internal static object wicJGoh8ojK() => "[str:BridgeFactory.wicJGoh8ojK]";
+        internal static object djHJGX86r43() => "[str:BridgeFactory.djHJGX86r43]";
+        internal static object bVGJGLAKAlT() => "[str:BridgeFactory.bVGJGLAKAlT]";
+        internal static object oH3JGjN5IfJ() => "[str:BridgeFactory.oH3JGjN5IfJ]";
+        internal static object EZ1JRh2nnFS() => "[str:BridgeFactory.EZ1JRh2nnFS]";
+        internal static object Jc3JlmmIlof() => "[str:BridgeFactory.Jc3JlmmIlof]";
+    }
+}
+namespace AppLabels
+{
+    internal static partial class ClientInfoProvider
+    {
+        internal static object GetRemoteConfig() => "[str:ClientInfoProvider.GetRemoteConfig]";
+        internal static object GetRemoteStatus() => "[str:ClientInfoProvider.GetRemoteStatus]";
+    }
+}
+namespace LocalizedText
+{
+    internal static partial class DialogMessages
+    {
+        internal static object dD4xxwae9NN() => "[str:DialogMessages.dD4xxwae9NN]";
+        internal static object mvuxxdIo7Kq() => "[str:DialogMessages.mvuxxdIo7Kq]";
+    }
+}
+namespace VisitDataAccess
+{
+    internal static class pHtcjKbMHGXW884ZlN
+    {
+        internal static class TrackingProvider
+        {
+            internal static object trGQAbsT8p2() => "[str:TrackingProvider.trGQAbsT8p2]";
+        }
     }
 }

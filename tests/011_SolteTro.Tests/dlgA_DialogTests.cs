@@ -115,4 +115,23 @@ public class dlgA_DialogTests
             Assert.Equal("2", f.chatkindStr);
         }
     }
+
+    // RecordsSqliteFrm.6 (column chooser): the saved statistic columns are listed and written back on close; a saved
+    // "name,value" entry comes back with "CC" added to its value.
+    [Fact]
+    public void RecordsColumnKeepsTheSavedColumns()
+    {
+        string site = NewSite(out _);
+        Settings.Default.StatCols = new System.Collections.Specialized.StringCollection { "Sales,Text1", "Owner,Text2,3" };
+        try
+        {
+            using (var f = new RecordsColumnFrm())
+            {
+                f.Show();
+                f.Close();
+            }
+            Assert.Equal(new[] { "Sales,Text1CC", "Owner,Text2,3" }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<string>(Settings.Default.StatCols)));
+        }
+        finally { Cleanup(site); }
+    }
 }

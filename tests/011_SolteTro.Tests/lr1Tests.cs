@@ -1,9 +1,11 @@
 using System.Linq;
+using System.Windows.Forms;
 using SolteTro.LR;
 using Xunit;
 
 // The LR root's jobs (lr1): a reply to a Weibo fan is cut into the texts and images Weibo sends separately; a
-// ByteDance lead's awake notice fills the visitor's model.
+// ByteDance lead's awake notice fills the visitor's model; the About window opens as MainFrm opens it;
+// the site-settings calls answer an error without the server.
 public class lr1Tests
 {
     [Fact]
@@ -23,5 +25,27 @@ public class lr1Tests
         Assert.Equal("c1", info.SWTCID);
         Assert.False(new ModByteDanceTGInfo().ParseDataToModelFromAwakeParam("{\"AwakeFlag\":0}"));
         Assert.False(new ModByteDanceTGInfo().ParseDataToModelFromAwakeParam("not json"));
+    }
+
+    [Fact]
+    public void AboutWindowOpens()
+    {
+        using (var about = new AboutFrm())
+        {
+            about.Show();
+            Application.DoEvents();
+            Assert.True(about.Visible);
+            Assert.Equal(2, about.Controls.Count);
+        }
+    }
+
+    // Without the site server the settings calls answer an error the callers read (AppHelper counts no domains).
+    [Fact]
+    public void SettingsCallsAnswerAnErrorWithoutTheServer()
+    {
+        var settings = new SettingsManage();
+        Assert.Equal(-1, (int)settings.GetSettings(new System.Collections.Generic.List<string> { "CustomerRecvDomainCount" })["ErrorCode"]);
+        Assert.False(settings.UpdateBindNames(new System.Collections.Generic.List<string> { "a" }));
+        Assert.Equal("", SettingsManage.GetHistoryURL());
     }
 }

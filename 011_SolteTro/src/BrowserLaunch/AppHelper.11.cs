@@ -238,7 +238,7 @@ namespace BrowserLaunch
             }
             catch (Exception ex)
             {
-                SolteTro.LR.MyDeBug.debug(string.Format("!!" + "GetOperListNews" + ":{0}", (object)ex.ToString()));
+                SolteTro.MyDeBug.debug(string.Format("!!" + "GetOperListNews" + ":{0}", (object)ex.ToString()));
             }
             return result;
         }
@@ -271,7 +271,7 @@ namespace BrowserLaunch
             }
             catch (Exception ex)
             {
-                SolteTro.LR.MyDeBug.debug(string.Format("!!" + "GetOperNewsList" + ":{0}", (object)ex.ToString()));
+                SolteTro.MyDeBug.debug(string.Format("!!" + "GetOperNewsList" + ":{0}", (object)ex.ToString()));
             }
             return result;
         }
@@ -305,7 +305,7 @@ namespace BrowserLaunch
             }
             catch (Exception ex)
             {
-                SolteTro.LR.MyDeBug.debug(string.Format("!!" + "GetOldOperList" + ":{0}", (object)ex.ToString()));
+                SolteTro.MyDeBug.debug(string.Format("!!" + "GetOldOperList" + ":{0}", (object)ex.ToString()));
             }
             return result;
         }

@@ -3,7 +3,6 @@ using System.Web.UI;
 using SolteTro.LR;
 using System.Windows.Forms;
 using System.Web;
-using ExtendFun;
 using LiveReception;
 
 namespace BrowserLaunch

@@ -66,7 +66,7 @@ namespace BrowserLaunch
 
                 try
                 {
-                    RegistryKey openKey = Registry.LocalMachine.OpenSubKey(ResolveString(340398), false);
+                    RegistryKey openKey = Registry.LocalMachine.OpenSubKey((string)ResolveString(340398), false);
                     try
                     {
                         if (openKey != null)
@@ -160,7 +160,7 @@ namespace BrowserLaunch
 
                 try
                 {
-                    RegistryKey regKey = Registry.LocalMachine.OpenSubKey(ResolveString(354918), false);
+                    RegistryKey regKey = Registry.LocalMachine.OpenSubKey((string)ResolveString(354918), false);
                     try
                     {
                         // The registry key only gates this step; the two absolute file paths are

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.IO;
-using ZoosRunApp.RfblKo1TfU5UP7hp3Ddb;
 using System.Runtime.CompilerServices;
 using SolteTro.LR;
 
@@ -94,9 +93,9 @@ namespace BrowserLaunch
                                     }
                                     replacementInfos.Add(new ReplacementInfo
                                     {
-                                        Index = item.Index,
-                                        OldValue = item.Value,
-                                        Replacement = text2
+                                        StartIndex = item.Index,
+                                        OriginalTag = item.Value,
+                                        NewTag = text2
                                     });
                                 }
                                 if (replacementInfos != null && replacementInfos.Count > 0)
@@ -108,10 +107,10 @@ namespace BrowserLaunch
                                     for (int i = replacementInfos.Count - 1; i >= 0; i--)
                                     {
                                         var r = replacementInfos[i];
-                                        if (r != null && r.Index > -1 && !string.IsNullOrEmpty(r.Replacement) && !string.IsNullOrEmpty(r.OldValue))
+                                        if (r != null && r.StartIndex > -1 && !string.IsNullOrEmpty(r.NewTag) && !string.IsNullOrEmpty(r.OriginalTag))
                                         {
-                                            strBuilder.Remove(r.Index, r.OldValue.Length);
-                                            strBuilder.Insert(r.Index, r.Replacement);
+                                            strBuilder.Remove(r.StartIndex, r.OriginalTag.Length);
+                                            strBuilder.Insert(r.StartIndex, r.NewTag);
                                         }
                                     }
                                 }
@@ -171,7 +170,7 @@ namespace BrowserLaunch
                         // and the caller gets four nulls.
                         if (httpHandler.HasError)
                         {
-                            throw new Exception(httpHandler.Error);
+                            throw new Exception(httpHandler.ErrorMsg);
                         }
                         // A reply without the host is only logged. The slots are still filled
                         // below, with slot 0 holding the raw reply.

@@ -3,9 +3,7 @@ namespace BrowserLaunch
     using System.Collections.Generic;
     using Newtonsoft.Json;
     using SolteTro.LR.Model;
-    using SolteTro.Utility;
-    using SolteTro.LR.CommonEnum;
-    internal partial class AppHelper
+            internal partial class AppHelper
     {
         /// <summary>
         /// Adds one visitor message to the current channel's count in the row's JSON list and

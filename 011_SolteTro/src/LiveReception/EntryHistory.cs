@@ -8,7 +8,7 @@ namespace LiveReception
     partial class EntryHistory : IDisposable
     {
         private static readonly int MaxEntries;
-        private List<B2yPA6G3LgSLeHdMLjL.TKOGbDGcjNeWDmlIcjH> entries;
+        private List<App.Records.ColoredRecord> entries;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         static EntryHistory()
@@ -38,12 +38,12 @@ namespace LiveReception
 
         [SpecialName]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public List<B2yPA6G3LgSLeHdMLjL.TKOGbDGcjNeWDmlIcjH> GetEntries()
+        public List<App.Records.ColoredRecord> GetEntries()
         {
             // The list is created on first use, so any call after Dispose quietly starts a new,
             // empty list.
             if (entries == null)
-                entries = new List<B2yPA6G3LgSLeHdMLjL.TKOGbDGcjNeWDmlIcjH>(100);
+                entries = new List<App.Records.ColoredRecord>(100);
             return entries;
         }
 
@@ -52,9 +52,9 @@ namespace LiveReception
         public int GetCount() => GetEntries().Count;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Add(IkDZZvzvKQNluAeOg4.hBc3kBWSbeuOoqOAk0 kind, Color color, object data)
+        public void Add(Accounts.Account kind, Color color, object data)
         {
-            B2yPA6G3LgSLeHdMLjL.TKOGbDGcjNeWDmlIcjH entry = new B2yPA6G3LgSLeHdMLjL.TKOGbDGcjNeWDmlIcjH(kind, color, data);
+            App.Records.ColoredRecord entry = new App.Records.ColoredRecord(kind, color, data);
 
             // The check runs before the add and uses ">", so the list settles at MaxEntries + 1
             // entries. With 1000 held, nothing is removed and the list grows to 1001. From then

@@ -73,7 +73,7 @@ namespace RecordSync
 
         private string FormatProgressText()
         {
-            return string.Format((string) DataHelpers.dTCvELXGJ1U9y7JjTQ3.LocalizedString424808(), new object[] { GetSettings().taow30j5UI8 + 3, GetSettings().CompletedCount, Convert.ToInt32(this.progress), GetSettings().DateText });
+            return string.Format((string) DataHelpers.dTCvELXGJ1U9y7JjTQ3.LocalizedString424808(), new object[] { GetSettings().TotalCount + 3, GetSettings().CompletedCount, Convert.ToInt32(this.progress), GetSettings().DateText });
         }
 
         private void UpdateProgress()
@@ -129,11 +129,11 @@ namespace RecordSync
                     {
                         // When the main registration window cannot be found by its title, the
                         // download state is reset instead of sending.
-                        GetSettings().xa8w3XqCINV();
+                        GetSettings().CancelWorker();
                     }
                     else
                     {
-                        string text = string.Concat(new object[] { GetResourceString(152978), GetSettings().taow30j5UI8 + 3, GetResourceString(40784), GetSettings().CompletedCount, GetResourceString(40784), GetSettings().DateText });
+                        string text = string.Concat(new object[] { GetResourceString(152978), GetSettings().TotalCount + 3, GetResourceString(40784), GetSettings().CompletedCount, GetResourceString(40784), GetSettings().DateText });
                         byte[] bytes = Encoding.Default.GetBytes(text);
                         // The byte count comes from Encoding.Default, so it matches the ANSI
                         // marshalling of lpData only if the struct marshals as ANSI. The extra 1
@@ -155,7 +155,7 @@ namespace RecordSync
                     int hWnd = SolteTro.LR.MainFrm.FindWindow(null, string.Concat(GetResourceString(152902), (string) SolteTro.LR.Properties.Settings.Default.websiteid, GetResourceString(62676), (string) SolteTro.LR.Properties.Settings.Default.loginname));
                     if (hWnd == 0)
                     {
-                        GetSettings().xa8w3XqCINV();
+                        GetSettings().CancelWorker();
                     }
                     else
                     {

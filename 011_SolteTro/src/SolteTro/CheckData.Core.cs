@@ -87,6 +87,8 @@ namespace SolteTro
             var epoch = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
             return (t > 100000000000L ? epoch.AddMilliseconds(t) : epoch.AddSeconds(t)).ToLocalTime();
         }
+        public static DateTime Date_ToLocalTime(string text) => local_DateTime(Check_DateTime(text));
+        public static string DecodeURL2(string text) => System.Web.HttpUtility.UrlDecode(text ?? "");
         public static DateTime local_DateTime(DateTime value) => value.Kind == DateTimeKind.Utc ? value.ToLocalTime() : value;
 
         public static string DateTime_ToString(object value, string format) => Check_DateTime(value).ToString(format);

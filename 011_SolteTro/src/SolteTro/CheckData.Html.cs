@@ -112,6 +112,8 @@ namespace SolteTro
         // The forms the history reports and the other windows call.
         public static string MakeChatHtml(int kind, object time, object msg, object name, object guest, bool offlinemsg) =>
             MakeChatHtml(kind, time, msg, name, guest) + (offlinemsg ? "<div class=\"offline\"></div>" : "");
+        public static string MakeChatHtml(int kind, object time, object msg, object name, object guest, bool isHistory, object a, object b, object c, object d) =>
+            MakeChatHtml(kind, time, msg, name, guest);
         public static string MakeSessionInfoHtml(string[] items, bool timepm, string a, string b, string c) =>
             "<ul class=\"session\">" + string.Concat((items ?? new string[0]).Select(i => "<li>" + Enc(i) + "</li>")) + "</ul>" + Enc(a) + Enc(b) + Enc(c);
         public static string MakeTrackHtml(string[] items, DateTime thetime, DateTime thetime0, string text) =>
@@ -127,5 +129,29 @@ namespace SolteTro
         /// <summary>Drops line breaks and list-item tags left at the end of the text.</summary>
         public static string ClearEndLIBR(string text) => Regex.Replace(text ?? "", "(\\s|<br\\s*/?>|</?li>)+$", "", RegexOptions.IgnoreCase);
         public static string CheckUserData(string text) => CheckUserDataTxt(text);
+
+        // The remaining pieces the wrappers of CheckData.cs/.2.cs call.
+        public static string MakePopStyleTrackHtml(string[] items, DateTime thetime, DateTime thetime0, string text) =>
+            "<div class=\"pop\">" + MakeTrackHtml(items, thetime, thetime0, text) + "</div>";
+        public static string BuildNotice(string text) => "<div class=\"notice\">" + text + "</div>";
+        /// <summary>The URL a link really points to: decoded, with http:// when it names no scheme.</summary>
+        public static string Acturl(string url)
+        {
+            string u = HttpUtility.UrlDecode(url ?? "").Trim();
+            return u == "" || u.Contains("://") ? u : "http://" + u;
+        }
+        /// <summary>The info items whose text contains the filter (all of them when the filter is empty), as list items.</summary>
+        static string MakeInfoFilterStr(string[] items, string filter, string separator) =>
+            string.Join(separator ?? "", (items ?? new string[0]).Where(i => string.IsNullOrEmpty(filter) || (i ?? "").Contains(filter)));
+        static string GetConnType(string text) => (text ?? "").Trim();
+        static string colorDepthTostring(int colorDepth) => colorDepth + " bit";
+        /// <summary>A time-zone offset in minutes as GMT+h:mm.</summary>
+        static string TimeZonetoString(object minutes)
+        {
+            int m = Check_Int(minutes);
+            return "GMT" + (m < 0 ? "-" : "+") + (Math.Abs(m) / 60) + (Math.Abs(m) % 60 == 0 ? "" : ":" + (Math.Abs(m) % 60).ToString("00"));
+        }
+        static string GetTuoGuanRobotSystemMsgText(string text) => RemoveHtml(text);
+        static string FormatMargin(string text) => (text ?? "").Trim();
     }
 }

@@ -7,7 +7,7 @@ namespace VisitDataAccess
     /// two rule lists to defaults, and thin wrappers over settings, strings, data access and other
     /// program parts. Every member is marked NoInlining, so each wrapper stays a separate call.
     /// </summary>
-    internal class VisitDataHelper
+    internal partial class VisitDataHelper
     {
         /// <summary>
         /// Returns the suspicious visits between a and b that match the site and keyword rules and
@@ -1267,7 +1267,7 @@ namespace VisitDataAccess
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object MakeEydjInfo(object a, bool CID_Checked)
         {
-            return SolteTro.LR.MaliceVisit.MaliciousVisitorsFrm.MakeEydjInfo((string)(a), CID_Checked);
+            return SolteTro.LR.MaliceVisit.MaliceVisitorFrm.MakeEydjInfo((string)(a), CID_Checked);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

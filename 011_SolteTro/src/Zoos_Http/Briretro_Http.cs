@@ -6,6 +6,5 @@ namespace Briretro_Http
     {
         public void AddValue(string key, string value) => AddPostKey(key, value);
         public bool IsSucceed() => !Error;
-        public string ErrorMessage => ErrorMsg;
     }
 }

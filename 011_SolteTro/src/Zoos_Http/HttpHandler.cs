@@ -25,6 +25,23 @@ namespace Zoos_Http
         public bool Error;
         public string ErrorMsg = "";
         public int HttpStatusCodeNum;
+        public string HttpStatusCodeInfo => HttpStatusCodeNum.ToString();
+        // The same client under the member names other callers use.
+        public bool IsFailed => Error;
+        public bool HasError => Error;
+        public string ErrorMessage => ErrorMsg;
+        public WebHeaderCollection ResponseHeaders => Headers;
+        public HttpParseMode ParseMode;
+        public int NetType;
+        public bool AllowRedirect = true;
+        /// <summary>When set, AddPara adds the named file as a file part.</summary>
+        public bool IsUpload;
+        private readonly WebHeaderCollection requestHeaders = new WebHeaderCollection();
+        public void AddHeader(string name, string value) => requestHeaders[name] = value;
+        public void AddPara(string key, object value) { if (IsUpload) AddPostFile(key, (string)value); else AddPostKey(key, (string)value); }
+        public string GetStr(string url) => GetUrl(url);
+        public StreamReader GetResponseReader(string url) => GetUrlStream(url);
+        public MemoryStream ReadToMemory(StreamReader reader, bool noZip) => jieya_Stream(reader, noZip);
         public HttpWebResponse WebResponse;
         public string ResponseXml = "";
         public WebHeaderCollection Headers => WebResponse?.Headers ?? new WebHeaderCollection();
@@ -70,6 +87,9 @@ namespace Zoos_Http
                 var req = (HttpWebRequest)WebRequest.Create(url);
                 req.Timeout = Timeout * 1000;
                 req.KeepAlive = KeepAlive;
+                req.AllowAutoRedirect = AllowRedirect;
+                foreach (string h in requestHeaders.AllKeys)
+                    if (h == "User-Agent") req.UserAgent = requestHeaders[h]; else req.Headers[h] = requestHeaders[h];
                 if (!IsUseGlobalDefaultWebProxy) req.Proxy = null;
                 if (HandleCookies) req.CookieContainer = cookies ?? (cookies = new CookieContainer());
                 if (postKeys.Count > 0 || postFiles.Count > 0)
@@ -148,6 +168,9 @@ namespace Zoos_Http
             return ms.ToArray();
         }
     }
+
+    /// <summary>How a reply is read (kept for the callers that set it).</summary>
+    public enum HttpParseMode { Normal, Ahead }
 
     /// <summary>The client's other name; its callers also read IsError, GetError() and GetStream().</summary>
     public class wwHttp : HttpHandler

@@ -550,7 +550,7 @@ namespace App.Import
             return BrowserLaunch.AppHelper.ResolveBackupAddress();
         }
 
-        internal static object GetResourceString(int a)
+        internal static string GetResourceString(int a)
         {
             return Resources2.StringTable.GetString(a);
         }

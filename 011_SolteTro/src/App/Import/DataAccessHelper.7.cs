@@ -78,7 +78,7 @@ namespace App.Import
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ConvertWithFlag(object a, bool b)
         {
-            return AppHelper.RewriteUrl(a, b);
+            return AppHelper.ApplyReplacementRules(a, b);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

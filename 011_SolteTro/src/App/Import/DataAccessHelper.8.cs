@@ -118,7 +118,7 @@ namespace App.Import
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetWaitCleanHistoryDbFile()
+        internal static string GetWaitCleanHistoryDbFile()
         {
             return DBFileClean.GetWaitCleanHistoryDBFile();
         }
@@ -213,7 +213,7 @@ namespace App.Import
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static object ConvertToText(int a)
             {
-                return StringTable.tT7Og0ed8MU(a);
+                return Resources2.StringTable.tT7Og0ed8MU(a);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

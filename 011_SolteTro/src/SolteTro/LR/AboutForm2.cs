@@ -7,7 +7,7 @@ namespace SolteTro.LR
     /// <summary>
     /// A frameless window that closes when the form or the label is clicked.
     /// </summary>
-    public class AboutForm2 : Form
+    public partial class AboutFrm : Form
     {
         private System.Collections.Hashtable boxs;
         private System.ComponentModel.IContainer components = null;
@@ -15,7 +15,7 @@ namespace SolteTro.LR
         private System.Windows.Forms.Label label;
         private System.ComponentModel.BackgroundWorker backgroundWorker1;
 
-        public AboutForm2()
+        public AboutFrm()
         {
             InitializeComponent();
 
@@ -228,7 +228,7 @@ namespace SolteTro.LR
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AboutForm2));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AboutFrm));
             this.bkLink = new System.Windows.Forms.LinkLabel();
             this.label = new System.Windows.Forms.Label();
             this.backgroundWorker1 = new System.ComponentModel.BackgroundWorker();

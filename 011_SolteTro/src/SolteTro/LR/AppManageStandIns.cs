@@ -4,11 +4,13 @@ namespace SolteTro.LR
 {
     public static class WkbtinyAppManage
     {
+        public static object SendMessage(WkbtinyAppSendMsgRequest request) => "";
         public static void SendTuoGuanRobotMsg(object request) { }
     }
 
     public static class BdAppManage
     {
+        public static object SendMessage(bdAppSendMsgRequest request) => "";
         public static void SendTuoGuanRobotMsg(object request) { }
     }
 }

@@ -7,7 +7,6 @@ using System.Text.RegularExpressions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Web;
-using CSkin;
 
 namespace SolteTro.LR
 {
@@ -89,7 +88,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug(LookupStringById(530568) + ex.Message.ToString());
+                MyDeBug.debug(LookupStringById(530568) + ex.Message.ToString());
 
             }
             return result;
@@ -125,7 +124,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug(LookupStringById(530682) + ex.Message.ToString());
+                MyDeBug.debug(LookupStringById(530682) + ex.Message.ToString());
             }
         }
 
@@ -155,7 +154,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug(LookupStringById(530812) + ex.Message.ToString());
+                MyDeBug.debug(LookupStringById(530812) + ex.Message.ToString());
             }
         }
 
@@ -189,7 +188,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug(LookupStringById(530948) + ex.Message.ToString());
+                MyDeBug.debug(LookupStringById(530948) + ex.Message.ToString());
 
             }
             return result;
@@ -220,7 +219,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug(LookupStringById(531054) + ex.Message.ToString());
+                MyDeBug.debug(LookupStringById(531054) + ex.Message.ToString());
             }
             return result;
         }
@@ -252,7 +251,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug(LookupStringById(531196) + ex.Message.ToString());
+                MyDeBug.debug(LookupStringById(531196) + ex.Message.ToString());
             }
             return result;
         }
@@ -282,7 +281,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug(LookupStringById(531320) + ex.Message.ToString());
+                MyDeBug.debug(LookupStringById(531320) + ex.Message.ToString());
             }
             return result;
         }
@@ -314,7 +313,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug(LookupStringById(531450) + ex.Message.ToString());
+                MyDeBug.debug(LookupStringById(531450) + ex.Message.ToString());
             }
             return result;
         }
@@ -345,7 +344,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug(LookupStringById(531574) + ex.Message.ToString());
+                MyDeBug.debug(LookupStringById(531574) + ex.Message.ToString());
             }
             return result;
         }
@@ -413,13 +412,13 @@ namespace SolteTro.LR
                 {
                     // Only the response from the final attempt is logged, and only when both
                     // attempts failed.
-                    MyDebug.debug(string.Format(LookupStringById(531882), resultData));
+                    MyDeBug.debug(string.Format(LookupStringById(531882), resultData));
 
                 }
             }
             catch (Exception ex)
             {
-                MyDebug.debug(LookupStringById(531998) + ex.Message.ToString());
+                MyDeBug.debug(LookupStringById(531998) + ex.Message.ToString());
             }
             return result;
         }
@@ -467,13 +466,13 @@ namespace SolteTro.LR
                 }
                 if (!result)
                 {
-                    MyDebug.debug(string.Format(LookupStringById(532270), resultData));
+                    MyDeBug.debug(string.Format(LookupStringById(532270), resultData));
 
                 }
             }
             catch (Exception ex)
             {
-                MyDebug.debug(LookupStringById(532378) + ex.Message.ToString());
+                MyDeBug.debug(LookupStringById(532378) + ex.Message.ToString());
             }
             return result;
         }
@@ -524,13 +523,13 @@ namespace SolteTro.LR
                 }
                 if (!result)
                 {
-                    MyDebug.debug(string.Format(LookupStringById(532678), resultData));
+                    MyDeBug.debug(string.Format(LookupStringById(532678), resultData));
 
                 }
             }
             catch (Exception ex)
             {
-                MyDebug.debug(LookupStringById(532822) + ex.Message.ToString());
+                MyDeBug.debug(LookupStringById(532822) + ex.Message.ToString());
             }
             return result;
         }
@@ -579,13 +578,13 @@ namespace SolteTro.LR
                 }
                 if (!result)
                 {
-                    MyDebug.debug(string.Format(LookupStringById(533138), resultData));
+                    MyDeBug.debug(string.Format(LookupStringById(533138), resultData));
 
                 }
             }
             catch (Exception ex)
             {
-                MyDebug.debug(LookupStringById(533264) + ex.Message.ToString());
+                MyDeBug.debug(LookupStringById(533264) + ex.Message.ToString());
             }
             return result;
         }
@@ -630,13 +629,13 @@ namespace SolteTro.LR
                 }
                 if (!result)
                 {
-                    MyDebug.debug(string.Format(LookupStringById(533576), resultData));
+                    MyDeBug.debug(string.Format(LookupStringById(533576), resultData));
 
                 }
             }
             catch (Exception ex)
             {
-                MyDebug.debug(LookupStringById(533708) + ex.Message.ToString());
+                MyDeBug.debug(LookupStringById(533708) + ex.Message.ToString());
             }
             return result;
         }
@@ -687,13 +686,13 @@ namespace SolteTro.LR
                 }
                 if (!result)
                 {
-                    MyDebug.debug(string.Format(LookupStringById(534026), resultData));
+                    MyDeBug.debug(string.Format(LookupStringById(534026), resultData));
 
                 }
             }
             catch (Exception ex)
             {
-                MyDebug.debug(LookupStringById(534152) + ex.Message.ToString());
+                MyDeBug.debug(LookupStringById(534152) + ex.Message.ToString());
             }
             return result;
         }
@@ -739,13 +738,13 @@ namespace SolteTro.LR
                 }
                 if (!result)
                 {
-                    MyDebug.debug(string.Format(LookupStringById(534452), resultData));
+                    MyDeBug.debug(string.Format(LookupStringById(534452), resultData));
 
                 }
             }
             catch (Exception ex)
             {
-                MyDebug.debug(LookupStringById(534586) + ex.Message.ToString());
+                MyDeBug.debug(LookupStringById(534586) + ex.Message.ToString());
             }
             return result;
         }

@@ -27,6 +27,15 @@ namespace SolteTro.LR
         public static void SendMtKcMessage(object info) { }
         public static void HandleItem(object data) { }
         public static void PostSendWebMsgRobot(object param) { }
+        public static string GetTGVisitorSourceName(string value, bool isLandingPage) => "";
+        public static object ResolveTg(object value) => "";
+        public static object ResolveTgQuery(object value) => "";
+        public static object ResolveVisitor(object value) => "";
+        public static object ResolveTarget(object value) => "";
+        public static object ResolveValue(object value) => "";
+        public static object GetValue(object value) => "";
+        public static object eV9c9Zf1ebK(object value) => "";
+        public static object gBmc9H4sZON(object value) => "";
 
         private static bool IsBlank(object value) => string.IsNullOrEmpty(Convert.ToString(value));
         private static void EnableHandlerOption(object handler, bool keepAlive) => ((HttpHandler)handler).KeepAlive = keepAlive;

@@ -5,6 +5,7 @@ namespace SolteTro.LR
     {
         public enum RobotSettingParamKeyEnum { firstmsg, keywordfirstmsg, tocustomerfirstmsg, noanswerrecv, totrusteeship, totrusteeshipkefunoanswer, fenzhicount, domainstrtime }
         public enum AudioType { voicePackageVisitor, voicePackageService }
+        public enum EnumDateTimeFormat { DateTime, Date, Time, ShortDate, ShortTime, DateXie, DateTimeXie, MonthAndDayAndTime, MonthAndDayAndTimeNoSecond }
         public enum EnumMsgSource { Visitor, Operator, LeaveMsg, LeaveTelephone }
         public enum EnumMsgType { None, Text }
         public enum EnumTuoGuanRobotAutoMsgKind { KaiChangBaiResponse, HuaShuJuBenResponse, KnowledgeResponse, ChatGPTKnowledgeResponse, NoAnswerResponse }
@@ -30,7 +31,7 @@ namespace SolteTro.LR
         public enum BaiduInviteKindEnum { }
     }
     public static class TXAdvertTGCommonEnum { public enum TXAdvertTGMsgKindEnum { SystemAutoAnswerMsg } }
-    public static class ByteDanceCommonEnum { public enum EnumByteDanceMsgKind { SystemAutoAnswerMsg } }
+    public static class ByteDanceCommonEnum { public enum EnumByteDanceMsgKind { SystemAutoAnswerMsg } public enum EnumByteDanceSourceType { } }
     /// <summary>A request queued for the background HTTP workers: command, session and chat ids, message kind and the command's data.</summary>
     internal struct HttpRequestPM
     {

@@ -60,7 +60,7 @@ namespace SolteTro.LR
             }
             catch(Exception ex)
             {
-                MyDebug.debug("发送系统自动回复消息出现异常:" + ex.ToString());
+                MyDeBug.debug("发送系统自动回复消息出现异常:" + ex.ToString());
             }
         }
         #endregion
@@ -90,7 +90,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug("发送系统消息出现异常:" + ex.ToString());
+                MyDeBug.debug("发送系统消息出现异常:" + ex.ToString());
             }
         }
         #endregion
@@ -115,7 +115,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug("发送转接访客消息出现异常:" + ex.ToString());
+                MyDeBug.debug("发送转接访客消息出现异常:" + ex.ToString());
             }
             return jObject;
         }
@@ -145,7 +145,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug("抖音用户的粉丝信息更新失败:" + ex.ToString());
+                MyDeBug.debug("抖音用户的粉丝信息更新失败:" + ex.ToString());
             }
         }
         #endregion

@@ -47,7 +47,7 @@ namespace SolteTro.LR
 			}
 			catch (Exception ex)
 			{
-				MyDebug.debug("SendSystemAutoReplyMsg exception:" + ex);
+				MyDeBug.debug("SendSystemAutoReplyMsg exception:" + ex);
 			}
 		}
 
@@ -66,7 +66,7 @@ namespace SolteTro.LR
 			}
 			catch (Exception ex)
 			{
-				MyDebug.debug("JuLiangAppsendTransferVisitorToCSMessage exception:" + ex);
+				MyDeBug.debug("JuLiangAppsendTransferVisitorToCSMessage exception:" + ex);
 				jobject = new JObject();
 			}
 			return jobject;

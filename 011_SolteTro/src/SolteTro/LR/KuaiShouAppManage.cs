@@ -51,7 +51,7 @@ namespace SolteTro.LR
             }
             catch(Exception ex)
             {
-                MyDebug.debug("SendSystemAutoReplyMsg" + ex);
+                MyDeBug.debug("SendSystemAutoReplyMsg" + ex);
             }
         }
 
@@ -72,7 +72,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug("KuaiShouAppsendTransferVisitorToCSMessage:" + ex);
+                MyDeBug.debug("KuaiShouAppsendTransferVisitorToCSMessage:" + ex);
             }
             return jsonO;
         }
@@ -87,7 +87,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug("SendSystemAutoReplyMsg" + ex);
+                MyDeBug.debug("SendSystemAutoReplyMsg" + ex);
             }
         }
         /// <summary>

@@ -13,6 +13,7 @@ namespace SolteTro.LR
         public string ShortId { get; set; }
         public string TenantKey { get; set; }
         public string Creator { get; set; }
+        public ByteDanceCommonEnum.EnumByteDanceSourceType SourceType { get; set; }
         public string ByteDanceCID { get; set; }
         public string ByteDanceSID { get; set; }
         public string ByteDanceUserName { get; set; }

@@ -102,6 +102,9 @@ namespace SolteTro.LR
         public static string UrlParam;
         public static string lastloadtime = "";
         public static string MachineCode;
+        /// <summary>The live platforms' web-service base address (not in the repo: empty) and the protocol their open APIs are called with.</summary>
+        public static string PublicWebServicesUrl = "";
+        public static string LiveProtocol = "https";
         /// <summary>Log switches for reads of the visitor-info cache (hits and misses); off unless set.</summary>
         public static bool IsOpenGetVisitorInfoFromCacheLog, IsOpenNotGetVisitorInfoFromCacheLog;
         public static string CurrentMachineMacAddress;
@@ -136,6 +139,7 @@ namespace SolteTro.LR
         public static Hashtable htInviteCount;
         public static Hashtable htManualReceiveRobotChatCount;
         public static Dictionary<string, string> dicKeHuOwnBaiduTranslateData;
+        public static FunctionGroupDomainCache funGroupDomain = new FunctionGroupDomainCache();
         public static JObject customerRecvDomainInfo;
         public static int customerRecvDomainCount;
         public static List<KeyValuePair<string, string>> BaiduNMDataInfo;
@@ -146,7 +150,21 @@ namespace SolteTro.LR
         public int NoticeSound;
         public int NoticePopmain;
         public int NoticeVisitorTimeout;
-        public bool CanAutoDownHistory;
+        /// <summary>History is downloaded on its own when the operator's setting asks for it.</summary>
+        public bool CanAutoDownHistory() => Properties.Settings.Default.autodownhistory;
+        /// <summary>The operator's online state (the server's state code).</summary>
+        public int currentstate;
+        /// <summary>The newest word, online-tick and temporary-message ids synced so far (-1: none yet).</summary>
+        public long maxwordid = -1, maxotick = -1, maxtmpid = -1;
+        public string pollurl;
+        /// <summary>Operators listed as online (a positive state) in the session's operator table.</summary>
+        public int GetOnlineOperatorCount()
+        {
+            int n = 0;
+            foreach (DS.OperatorDS.OperatortbRow row in ods.Operatortb.Rows)
+                if (!(row["State"] is DBNull) && (int)row["State"] > 0) n++;
+            return n;
+        }
         public bool syncrm;
         public DateTime lastsyncrm;
         public bool isRefresh;
@@ -154,6 +172,8 @@ namespace SolteTro.LR
         public System.Media.SoundPlayer player = new System.Media.SoundPlayer();
         public System.Windows.Forms.Timer updatechat = new System.Windows.Forms.Timer();
         public static readonly object TimerTaskTickTaskLock = new object();
+        /// <summary>Held while the local history database is read or written (one writer at a time).</summary>
+        public static readonly object HistoryDbLock = new object();
         public static bool TimerTaskTickTaskState;
 
         // ---- switches the server and the broadcast commands set ----

@@ -89,7 +89,7 @@ namespace SolteTro.LR
                 flag = false;
                 // The item is serialized into the log so the failing card can be seen; this only
                 // happens after the id check has passed.
-                MyDebug.debug(string.Format("QuDaoCardsCache_AddDataCards_Error:{0}【{1}】", JsonConvert.SerializeObject(configData), exception.ToString()));
+                MyDeBug.debug(string.Format("QuDaoCardsCache_AddDataCards_Error:{0}【{1}】", JsonConvert.SerializeObject(configData), exception.ToString()));
             }
             finally
             {
@@ -137,7 +137,7 @@ namespace SolteTro.LR
             catch (Exception exception)
             {
                 flag = false;
-                MyDebug.debug(string.Format("QuDaoCardsCache_AddDataJyk_Error:{0}【{1}】", JsonConvert.SerializeObject(configData), exception.ToString()));
+                MyDeBug.debug(string.Format("QuDaoCardsCache_AddDataJyk_Error:{0}【{1}】", JsonConvert.SerializeObject(configData), exception.ToString()));
             }
             finally
             {
@@ -183,7 +183,7 @@ namespace SolteTro.LR
             catch (Exception exception)
             {
                 flag = false;
-                MyDebug.debug(string.Format("QuDaoCardsCache_AddDataKuaiShouCards_Error:{0}【{1}】", JsonConvert.SerializeObject(configData), exception.ToString()));
+                MyDeBug.debug(string.Format("QuDaoCardsCache_AddDataKuaiShouCards_Error:{0}【{1}】", JsonConvert.SerializeObject(configData), exception.ToString()));
             }
             finally
             {
@@ -229,7 +229,7 @@ namespace SolteTro.LR
             catch (Exception exception)
             {
                 flag = false;
-                MyDebug.debug(string.Format("QuDaoCardsCache_AddDataLiuZi_Error:{0}【{1}】", JsonConvert.SerializeObject(configData), exception.ToString()));
+                MyDeBug.debug(string.Format("QuDaoCardsCache_AddDataLiuZi_Error:{0}【{1}】", JsonConvert.SerializeObject(configData), exception.ToString()));
             }
             finally
             {
@@ -263,7 +263,7 @@ namespace SolteTro.LR
                 }
                 catch (Exception exception)
                 {
-                    MyDebug.debug(string.Format("卡片—【quDaoCache_GetDataAllByCard_Error】错误信息：【{0}】", exception.ToString()));
+                    MyDeBug.debug(string.Format("卡片—【quDaoCache_GetDataAllByCard_Error】错误信息：【{0}】", exception.ToString()));
                 }
                 finally
                 {
@@ -296,7 +296,7 @@ namespace SolteTro.LR
                 }
                 catch (Exception exception)
                 {
-                    MyDebug.debug(string.Format("精英课—【quDaoCache_GetDataAllByJyk_Error】错误信息：【{0}】", exception.ToString()));
+                    MyDeBug.debug(string.Format("精英课—【quDaoCache_GetDataAllByJyk_Error】错误信息：【{0}】", exception.ToString()));
                 }
                 finally
                 {
@@ -327,7 +327,7 @@ namespace SolteTro.LR
                 }
                 catch (Exception exception)
                 {
-                    MyDebug.debug(string.Format("获取卡片—【quDaoCache_GetDataAllByCard_Error】错误信息：【{0}】", exception.ToString()));
+                    MyDeBug.debug(string.Format("获取卡片—【quDaoCache_GetDataAllByCard_Error】错误信息：【{0}】", exception.ToString()));
                 }
                 finally
                 {
@@ -358,7 +358,7 @@ namespace SolteTro.LR
                 }
                 catch (Exception exception)
                 {
-                    MyDebug.debug(string.Format("卡片—【quDaoCache_GetDataAllByLiuZi_Error】错误信息：【{0}】", exception.ToString()));
+                    MyDeBug.debug(string.Format("卡片—【quDaoCache_GetDataAllByLiuZi_Error】错误信息：【{0}】", exception.ToString()));
                 }
                 finally
                 {
@@ -438,7 +438,7 @@ namespace SolteTro.LR
                 }
                 catch (Exception exxxk)
                 {
-                    MyDebug.debug("小胡子卡片—获取配置数据有误，错误信息：" + exxxk.ToString());
+                    MyDeBug.debug("小胡子卡片—获取配置数据有误，错误信息：" + exxxk.ToString());
                 }
                 try
                 {
@@ -470,7 +470,7 @@ namespace SolteTro.LR
                 }
                 catch (Exception exxxk)
                 {
-                    MyDebug.debug("小胡子卡片升级—获取配置数据有误，错误信息：" + exxxk.ToString());
+                    MyDeBug.debug("小胡子卡片升级—获取配置数据有误，错误信息：" + exxxk.ToString());
                 }
                 try
                 {
@@ -516,7 +516,7 @@ namespace SolteTro.LR
                 }
                 catch (Exception exxxk)
                 {
-                    MyDebug.debug("小胡子精英课—获取配置数据有误，错误信息：" + exxxk.ToString());
+                    MyDeBug.debug("小胡子精英课—获取配置数据有误，错误信息：" + exxxk.ToString());
                 }
                 try
                 {
@@ -556,12 +556,12 @@ namespace SolteTro.LR
                 }
                 catch (Exception exxxk)
                 {
-                    MyDebug.debug("快手客服卡片—获取配置数据有误，错误信息：" + exxxk.ToString());
+                    MyDeBug.debug("快手客服卡片—获取配置数据有误，错误信息：" + exxxk.ToString());
                 }
             }
             catch (Exception ex)
             {
-                MyDebug.debug("QuDaoCardsCache_InitQuDaoCardsCache_Error:" + ex.ToString());
+                MyDeBug.debug("QuDaoCardsCache_InitQuDaoCardsCache_Error:" + ex.ToString());
             }
             finally
             {

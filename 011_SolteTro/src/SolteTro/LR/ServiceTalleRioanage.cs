@@ -90,7 +90,7 @@ namespace SolteTro.LR
                 List<string> nidList = GetNIDDataList();
                 if (nidList == null || nidList.Count == 0)
                 {
-                    MyDebug.debug(string.Format("【远程推送消息】(getDataKind={0}）函数处理失败，参数nidList无效", getDataKind));
+                    MyDeBug.debug(string.Format("【远程推送消息】(getDataKind={0}）函数处理失败，参数nidList无效", getDataKind));
                     return result;
                 }
                 // The IDs are sent in list order as one comma-separated string, for example
@@ -102,7 +102,7 @@ namespace SolteTro.LR
                 string postData = postDataItem.ToString(Newtonsoft.Json.Formatting.None);
                 if (string.IsNullOrEmpty(postData))
                 {
-                    MyDebug.debug(string.Format("【远程推送消息】(getDataKind={0}）函数处理失败，请求数据postData无效", getDataKind));
+                    MyDeBug.debug(string.Format("【远程推送消息】(getDataKind={0}）函数处理失败，请求数据postData无效", getDataKind));
                     return result;
                 }
 
@@ -238,12 +238,12 @@ namespace SolteTro.LR
 
                 // This is reached only after both attempts failed. It logs the status details of
                 // the last attempt.
-                MyDebug.debug(string.Format("【远程推送消息】(getDataKind={0}）函数执行结果,typeResult={1}，errMsg={2}，statusErrorMsg={3}，resultMsg={4}",
+                MyDeBug.debug(string.Format("【远程推送消息】(getDataKind={0}）函数执行结果,typeResult={1}，errMsg={2}，statusErrorMsg={3}，resultMsg={4}",
                     getDataKind, result_ref_isReqSuccess, result_ref_statusCode, result_ref_statsErrorMsg, result_ref_sendUrl));
             }
             catch (Exception ex)
             {
-                MyDebug.debug(string.Format("【远程推送消息】(getDataKind={0}）函数错误,ex={1}", getDataKind, ex.ToString()));
+                MyDeBug.debug(string.Format("【远程推送消息】(getDataKind={0}）函数错误,ex={1}", getDataKind, ex.ToString()));
             }
             return result;
         }
@@ -270,12 +270,12 @@ namespace SolteTro.LR
 
                 if (string.IsNullOrEmpty(nid))
                 {
-                    MyDebug.debug(string.Format("{0}，函数处理失败，nid参数没有传入。", log));
+                    MyDeBug.debug(string.Format("{0}，函数处理失败，nid参数没有传入。", log));
                     return result;
                 }
                 if (string.IsNullOrEmpty(data))
                 {
-                    MyDebug.debug(string.Format("{0}，函数处理失败，data参数没有传入。", log));
+                    MyDeBug.debug(string.Format("{0}，函数处理失败，data参数没有传入。", log));
                     return result;
                 }
                 // Any value other than 0 or 1 is quietly treated as 0. For example, 5 becomes 0.
@@ -296,7 +296,7 @@ namespace SolteTro.LR
                 string postData = postDataItem.ToString(Newtonsoft.Json.Formatting.None);
                 if (string.IsNullOrEmpty(postData))
                 {
-                    MyDebug.debug(string.Format("{0}，函数处理失败，请求数据postData无效", log));
+                    MyDeBug.debug(string.Format("{0}，函数处理失败，请求数据postData无效", log));
                     return result;
                 }
 
@@ -349,12 +349,12 @@ namespace SolteTro.LR
                     }
                 }
 
-                MyDebug.debug(string.Format("{5}，函数执行结果,postData={0},typeResult={1}，errMsg={2}，statusErrorMsg={3}，resultMsg={4}",
+                MyDeBug.debug(string.Format("{5}，函数执行结果,postData={0},typeResult={1}，errMsg={2}，statusErrorMsg={3}，resultMsg={4}",
                     postData, result_ref_isReqSuccess, result_ref_statusCode, result_ref_statsErrorMsg, result_ref_sendUrl, log));
             }
             catch (Exception ex)
             {
-                MyDebug.debug(string.Format("{0}，函数错误,ex={1}", log, ex.ToString()));
+                MyDeBug.debug(string.Format("{0}，函数错误,ex={1}", log, ex.ToString()));
             }
             return result;
         }
@@ -379,12 +379,12 @@ namespace SolteTro.LR
 
                 if (string.IsNullOrEmpty(nid))
                 {
-                    MyDebug.debug(string.Format("{0}，函数处理失败，nid参数没有传入。", log));
+                    MyDeBug.debug(string.Format("{0}，函数处理失败，nid参数没有传入。", log));
                     return result;
                 }
                 if (string.IsNullOrEmpty(data))
                 {
-                    MyDebug.debug(string.Format("{0}，函数处理失败，data参数没有传入。", log));
+                    MyDeBug.debug(string.Format("{0}，函数处理失败，data参数没有传入。", log));
                     return result;
                 }
                 if (sendType != 0 && sendType != 1)
@@ -418,7 +418,7 @@ namespace SolteTro.LR
                 string postData = postDataItem.ToString(Newtonsoft.Json.Formatting.None);
                 if (string.IsNullOrEmpty(postData))
                 {
-                    MyDebug.debug(string.Format("{0}，函数处理失败，请求数据postData无效", log));
+                    MyDeBug.debug(string.Format("{0}，函数处理失败，请求数据postData无效", log));
                     return result;
                 }
 
@@ -470,12 +470,12 @@ namespace SolteTro.LR
                     }
                 }
 
-                MyDebug.debug(string.Format("{5}，函数执行结果,postData={0},typeResult={1}，errMsg={2}，statusErrorMsg={3}，resultMsg={4}",
+                MyDeBug.debug(string.Format("{5}，函数执行结果,postData={0},typeResult={1}，errMsg={2}，statusErrorMsg={3}，resultMsg={4}",
                     postData, result_ref_isReqSuccess, result_ref_statusCode, result_ref_statsErrorMsg, result_ref_sendUrl, log));
             }
             catch (Exception ex)
             {
-                MyDebug.debug(string.Format("{0}，函数错误,ex={1}", log, ex.ToString()));
+                MyDeBug.debug(string.Format("{0}，函数错误,ex={1}", log, ex.ToString()));
             }
             return result;
         }
@@ -781,7 +781,7 @@ namespace SolteTro.LR
             catch (System.Exception exp)
             {
                 // The argument is serialized into the log so the failing input can be inspected.
-                MyDebug.debug(string.Format("【掉线-00006_异常掉线数据推送提醒】未知参数数据=(objParam={0})，异常消息={1}", 
+                MyDeBug.debug(string.Format("【掉线-00006_异常掉线数据推送提醒】未知参数数据=(objParam={0})，异常消息={1}", 
                     CheckData.Check_String(Newtonsoft.Json.JsonConvert.SerializeObject(objParam)), exp.ToString()));
             }
         }

@@ -32,6 +32,17 @@ namespace SolteTro.LR
         public static void HandleRecord(object data) { }
         public static void PostRichTextMsg(object param) { }
         public static void InformCallbackFAQ(object param) { }
+        public static string GetTGVisitorSourceName(string value, bool isLandingPage) => "";
+        public static string GetChannelNameByChannelType(string channelType) => "";
+        public static bool CheckIsHasSoGouJianZhanDomain(string domain) => false;
+        public static string SoGouVisitorExplanInfo(bool encodeType, string a, string b, string c, string d, string e, string g, string h,
+            bool isLandingPage) => "";
+        public static string SoGouVisitorExplanInfoForHistory(bool encodeType, string a, string b, string c, string d, string e, string g,
+            string h, bool isLandingPage) => "";
+        public static bool IsMatch(object a, object b) => false;
+        public static object GetTgValue(object value) => "";
+        public static object GetValue(object value) => "";
+        public static object ResolveValue(object value) => "";
         private static object BuildSignedQuery(object a, object b, object c, object d) => "";
 
         public static string GetMd5Value(string text)

@@ -17,6 +17,15 @@ namespace SolteTro.LR
         public static bool IsOpenSyncInputStateToTXAdvert;
         public static string AlreadyDealKeyWordInfo = "";
         public static char CurrentTXAdvertTGInfoSplit = '|';
+        public static bool TecentOpenPlatformIsEnabled;
+        public static DateTime TecentOpenPlatformAuthConfigData_LastRefreshTime = DateTime.MinValue;
+
+        /// <summary>The Tencent open-platform authorisations of the site (the platform answers none here).</summary>
+        public static bool GetTecentOpenPlatformAuthConfigData(string initType, out System.Collections.Generic.List<TecentOpenPlatformAuthConfigItem> list)
+        {
+            list = null;
+            return false;
+        }
 
         public static bool IsTXAdvertVisitor_ZNZX(DataRow row) => false;
         public static bool IsTXAdvertVisitor_SWTChat(DataRow row) => false;
@@ -27,6 +36,9 @@ namespace SolteTro.LR
         public static object L7YyLmWvDo1(object value) => "";
         public static object WCwyLx03kv6(object value) => "";
         public static void Post(object param) { }
+        public static string GetTGVisitorSourceName(string value, bool isLandingPage) => "";
+        public static bool IsMatch(object a, object b) => false;
+        public static object ResolveValue(object value) => "";
 
         private static bool HandleBasicAdvert(string tgDate, string id, string ver, string ch, string deleteCh, string initDate, string time) => false;
         private static bool HandleAdvertDetails(string tgDate, string id, string ver, string ch, string deleteCh, string initDate, string time,

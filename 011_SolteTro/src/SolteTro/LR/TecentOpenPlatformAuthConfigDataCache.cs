@@ -191,7 +191,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 bOk = false;
-                MyDebug.debug(string.Format("initType:{0},InitDataDictionary error：{1}", initType, ex.ToString()));
+                MyDeBug.debug(string.Format("initType:{0},InitDataDictionary error：{1}", initType, ex.ToString()));
             }
             finally
             {
@@ -282,7 +282,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 bOk = false;
-                MyDebug.debug(string.Format("AddData error,data[{0}_{1}]：{2}", configData.Swt_ID, configData.Account_ID, ex.ToString()));
+                MyDeBug.debug(string.Format("AddData error,data[{0}_{1}]：{2}", configData.Swt_ID, configData.Account_ID, ex.ToString()));
             }
             finally
             {
@@ -337,7 +337,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug(string.Format("GetDataByID error.swtid：{0},accountid：{1},{2}", swtid, accountid, ex.ToString()));
+                MyDeBug.debug(string.Format("GetDataByID error.swtid：{0},accountid：{1},{2}", swtid, accountid, ex.ToString()));
             }
             finally
             {
@@ -395,7 +395,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug(string.Format("CheckIsHasTecentOpenPlatformAuthConfigData error.swtid：{0},accountid：{1},{2}", swtid, accountid, ex.ToString()));
+                MyDeBug.debug(string.Format("CheckIsHasTecentOpenPlatformAuthConfigData error.swtid：{0},accountid：{1},{2}", swtid, accountid, ex.ToString()));
             }
             finally
             {
@@ -453,7 +453,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 bOk = false;
-                MyDebug.debug(string.Format("DeleteDataByID error.swtid：{0},accountid：{1},{2}", swtid, accountid, ex.ToString()));
+                MyDeBug.debug(string.Format("DeleteDataByID error.swtid：{0},accountid：{1},{2}", swtid, accountid, ex.ToString()));
             }
             finally
             {
@@ -505,7 +505,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 bOk = false;
-                MyDebug.debug(string.Format("DeleteDataByKey error.keyData：{0},：{1}", keyData, ex.ToString()));
+                MyDeBug.debug(string.Format("DeleteDataByKey error.keyData：{0},：{1}", keyData, ex.ToString()));
             }
             finally
             {
@@ -544,7 +544,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 bOk = false;
-                MyDebug.debug("ClearDataDictionary error：" + ex.ToString());
+                MyDeBug.debug("ClearDataDictionary error：" + ex.ToString());
             }
             finally
             {
@@ -591,7 +591,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug(string.Format("GetDataAll error：{0}", ex.ToString()));
+                MyDeBug.debug(string.Format("GetDataAll error：{0}", ex.ToString()));
             }
             finally
             {

@@ -28,6 +28,12 @@ namespace SolteTro.LR
         public static void ResetSession(object info) { }
         public static void CloseSession(object info) { }
         public static void Post(object param) { }
+        public static string GetTGVisitorSourceName(string value, bool isLandingPage) => "";
+        public static string GetChannelNameByChannelType(string channelType) => "";
+        public static bool CheckIsNeedDealKeyWordByUCInfo(string info) => false;
+        public static bool IsMatch(object a, object b) => false;
+        public static object GetValue(object value) => "";
+        public static object ResolveValue(object value) => "";
 
         /// <summary>The reply-to-six-fields request is SendRequest; the five-field one is SendSignedRequest.</summary>
         private static object SendAlternateRequest(object a, object b, object c, object d, object e, object g) => SendRequest(a, b, c, d, e, g);

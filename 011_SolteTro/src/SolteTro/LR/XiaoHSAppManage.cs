@@ -43,7 +43,7 @@ namespace SolteTro.LR
             }
             catch (Exception E)
             {
-                MyDebug.debug("发送系统默认欢迎语 XiaoHSAppSendMsgRequest 遇到错误 " + E);
+                MyDeBug.debug("发送系统默认欢迎语 XiaoHSAppSendMsgRequest 遇到错误 " + E);
             }
         }
 
@@ -58,7 +58,7 @@ namespace SolteTro.LR
             }
             catch (Exception E)
             {
-                MyDebug.debug("转移访客时遇到错误 " + E);
+                MyDeBug.debug("转移访客时遇到错误 " + E);
             }
             // Any failure yields an empty JObject, so callers cannot tell it apart from an empty
             // reply by its content.

@@ -48,6 +48,17 @@ namespace SolteTro.LR
             string i, string k, bool isLandingPage) => "";
         public static object MK6y7bfvLPV(object value) => "";
         public static object BDIy7n6LbKg(object value) => "";
+        public static string GetXstVisitorSourceName(string value, bool isLandingPage) => "";
+        public static string GetXstVisitorAwakeInfo(string value) => "";
+        public static string GetBaiduTGSourceKindName(string kind) => "";
+        public static string GetBaiduTGProductKindName(string kind, string product) => "";
+        public static string CreateBaiduNMDataForDB(bool isContainNMProduct, int nmProductCount, bool isContainNMCoupon, int nmCouponCount,
+            bool isContainNMAnLi, int nmAnLiCount) => "";
+        public static object GetManagerValue(object value) => "";
+        public static object GetValue(object a, object b) => "";
+        public static object ResolveValue(object value) => "";
+        public static object cEgy7CxvKSR(object value, bool flag) => "";
+        public static object zVky7vj4bQi(object value) => "";
 
         internal static object SendKfMsg(HttpRequestPM pm) => "";
         internal static object SendKFInfo(HttpRequestPM pm) => "";

@@ -14,7 +14,7 @@ namespace SolteTro.LR.CustomMade {
         ///Represents strongly named DataRow class.
         ///</summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Design.TypedDataSetGenerator", "2.0.0.0")]
-        public class Chat_ALLRow : global::System.Data.DataRow {
+        public partial class Chat_ALLRow : global::System.Data.DataRow {
             
             internal Chat_ALLRow(global::System.Data.DataRowBuilder rb) : 
                     base(rb) {

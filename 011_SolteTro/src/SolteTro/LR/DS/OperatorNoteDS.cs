@@ -1,4 +1,5 @@
-// Typed dataset of the operators' notes, written from its callers: DataTable1.
+// Typed dataset of the operators' notes, written from its caller SendNoteFrm: table OperatorNote with the seven fields
+// of a note line as its grid binds them (Field1..Field7; Field6 is the note's time).
 using System;
 using System.Data;
 
@@ -18,8 +19,8 @@ namespace SolteTro.LR.DS
         {
             public DataTable1DataTable()
             {
-                TableName = "DataTable1";
-                Columns.Add("id", typeof(string));
+                TableName = "OperatorNote";
+                for (int i = 1; i <= 7; i++) Columns.Add("Field" + i, i == 6 ? typeof(DateTime) : typeof(string));
             }
             public System.Collections.IEnumerator GetEnumerator() => Rows.GetEnumerator();
             protected override DataTable CreateInstance() => new DataTable1DataTable();
@@ -33,7 +34,6 @@ namespace SolteTro.LR.DS
         public partial class DataTable1Row : DataRow
         {
             internal DataTable1Row(DataRowBuilder builder) : base(builder) { }
-            public string id { get => this["id"] as string; set => this["id"] = value; }
         }
     }
 }

@@ -12,7 +12,7 @@ namespace SolteTro.LR.Dialog
 	/// <summary>
 	/// Summary description for AddStatName.
 	/// </summary>
-	public class AddStatName : System.Windows.Forms.Form
+	public partial class AddStatName : System.Windows.Forms.Form
 	{
 		private System.ComponentModel.IContainer components = null;
 		private System.Windows.Forms.Label label1;
@@ -309,12 +309,12 @@ namespace SolteTro.LR.Dialog
 		}
 
 		/// <summary>
-		/// Expects the owner to be a RecordsColumn, since its allcols table supplies the column
+		/// Expects the owner to be a RecordsColumnFrm, since its allcols table supplies the column
 		/// names.
 		/// </summary>
 		private void AddStatName_Load(object sender, System.EventArgs e)
 		{
-			RecordsColumn cols = this.Owner as RecordsColumn;
+			RecordsColumnFrm cols = this.Owner as RecordsColumnFrm;
 			this.txtName.Text = statname;
 			// Converts the stored kind number to a combo index using the order built in the
 			// constructor. If an optional kind's entry is not present, the first entry is selected
@@ -417,7 +417,7 @@ namespace SolteTro.LR.Dialog
                 this.txtName.Focus();
                 return;
             }
-            RecordsColumn cols = this.Owner as RecordsColumn;
+            RecordsColumnFrm cols = this.Owner as RecordsColumnFrm;
             // The result is built in list order. For example, checked columns with values a and b
             // give "|a|b|".
             string sValue = "|";

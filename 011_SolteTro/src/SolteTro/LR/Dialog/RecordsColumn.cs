@@ -8,7 +8,7 @@ using SolteTro.LR.Properties;
 
 namespace SolteTro.LR.Dialog
 {
-	public class RecordsColumn : Form
+	public partial class RecordsColumnFrm : Form
 	{
 		private IContainer components;
 		private Panel panel1;
@@ -23,7 +23,7 @@ namespace SolteTro.LR.Dialog
 		public bool issetcol;
 		public TextDS textDS1;
 		private BindingSource textBindingSource;
-		public RecordsColumn()
+		public RecordsColumnFrm()
 		{
 			this.InitializeComponent();
 			this.Font = SystemConfig.DefaultFont();
@@ -133,7 +133,7 @@ namespace SolteTro.LR.Dialog
 		private void InitializeComponent()
 		{
 			this.components = new Container();
-			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(RecordsColumn));
+			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(RecordsColumnFrm));
 			this.panel1 = new Panel();
 			this.button5 = new Button();
 			this.button1 = new Button();

@@ -1,11 +1,11 @@
-// RecordsFilter1's helper that its constructor calls and no piece holds: the dialog font applied to it and its boxes.
+// RecordsFilterFrm_Ext's helper that its constructor calls and no piece holds: the dialog font applied to it and its boxes.
 using System.Drawing;
 using System.Windows.Forms;
 using SolteTro.LR.Common;
 
 namespace SolteTro.LR.Dialog
 {
-    public partial class RecordsFilter1
+    public partial class RecordsFilterFrm_Ext
     {
         private static class GUI
         {

@@ -7,7 +7,7 @@ namespace SolteTro.LR.Dialog
 	/// <summary>
 	/// A class for setting filter parameters (keywords and source address)
 	/// </summary>
-	public partial class RecordsFilter1 : Form
+	public partial class RecordsFilterFrm_Ext : Form
 	{
 		/// <summary>
 		/// Required designer variable
@@ -27,7 +27,7 @@ namespace SolteTro.LR.Dialog
 		/// A constructor for the RecordsFilter1 class
 		/// </summary>
 		/// <param name="filters">filtering parameters</param>
-		public RecordsFilter1(RecordsFilters filters)
+		public RecordsFilterFrm_Ext(RecordsFilters filters)
 		{
 			// Controls must exist before the font, decoration and items below can be applied to
 			// them, so this call stays first.
@@ -97,7 +97,7 @@ namespace SolteTro.LR.Dialog
 		/// </summary>
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RecordsFilter1));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RecordsFilterFrm_Ext));
 			this.comboBox_ip = new System.Windows.Forms.ComboBox();
 			this.label_from = new System.Windows.Forms.Label();
 			this.textBox_words = new System.Windows.Forms.TextBox();

@@ -193,9 +193,6 @@ namespace SolteTro.LR.Dialog
             // dataGridViewBindingSource1
             // 
             this.dataGridViewBindingSource1.AllowNew = false;
-            this.dataGridViewBindingSource1.DataMember = "data";
-            this.dataGridViewBindingSource1.DataSource = this.dataSet1;
-            this.dataGridViewBindingSource1.Sort = "filename";
             this.dataGridViewBindingSource1.CurrentChanged += new System.EventHandler(this.dataGridViewBindingSource1_CurrentChanged);
             // 
             // dataSet1
@@ -364,6 +361,10 @@ namespace SolteTro.LR.Dialog
             ((System.ComponentModel.ISupportInitialize)(this.dataGridViewBindingSource1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSet1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataTable1)).EndInit();
+            // Bound once the table is complete: Mono's binding source reads the list and checks the sort column at once.
+            this.dataGridViewBindingSource1.DataMember = "data";
+            this.dataGridViewBindingSource1.DataSource = this.dataSet1;
+            this.dataGridViewBindingSource1.Sort = "name";
             this.groupBox2.ResumeLayout(false);
             this.statusStrip1.ResumeLayout(false);
             this.statusStrip1.PerformLayout();
@@ -962,8 +963,7 @@ namespace SolteTro.LR.Dialog
 
         private void SendFile_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)
         {
-            // Clears the sort before closing. The binding source sorts on "filename", a column
-            // that is not in the table.
+            // Clears the sort before closing.
             this.dataGridViewBindingSource1.Sort = "";
         }
 

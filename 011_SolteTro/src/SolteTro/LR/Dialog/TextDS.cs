@@ -1,5 +1,6 @@
 // TextDS's table, which its designer part leaves out, written from its callers: texts, named links (name, hotdegree)
-// keyed by name.
+// keyed by name. CannUrlFrm binds the second column as hotdegree, CannUrlFrm_Ext as value and RecordsColumnFrm filters
+// it as websiteid: value and websiteid read hotdegree.
 using System;
 using System.Data;
 using System.Runtime.Serialization;
@@ -20,6 +21,8 @@ namespace SolteTro.LR.Dialog
             {
                 Columns.Add("name", typeof(string));
                 Columns.Add("hotdegree", typeof(string));
+                Columns.Add("value", typeof(string), "hotdegree");
+                Columns.Add("websiteid", typeof(string), "hotdegree");
                 PrimaryKey = new[] { Columns["name"] };
             }
 

@@ -22,6 +22,7 @@ namespace SolteTro.LR.Properties
         internal static object LoadResource() => ResourceManager.GetObject("LoadResource", Culture);
         internal static object pYMH5wsEEn() => ResourceManager.GetObject("pYMH5wsEEn", Culture);
         internal static ResourceManager S5jZlE0jxM => ResourceManager;
+        internal static ResourceManager GetResourceManager() => ResourceManager;
         internal static string GetResourceText() => ResourceManager.GetString("GetResourceText", Culture);
         internal static string sxppNwxC8bhpE(int id) => "[str:" + id + "]";
 
@@ -57,6 +58,9 @@ namespace SolteTro.LR.Properties
         internal static Bitmap msg_btn => (Bitmap)ResourceManager.GetObject("msg_btn", Culture);
         internal static Bitmap msg_notice_bg => (Bitmap)ResourceManager.GetObject("msg_notice_bg", Culture);
         internal static Bitmap ReDao => (Bitmap)ResourceManager.GetObject("ReDao", Culture);
+        internal static Bitmap AboutBackground => (Bitmap)ResourceManager.GetObject("AboutBackground", Culture);
+        internal static string AboutBody => ResourceManager.GetString("AboutBody", Culture);
+        internal static string YouWebsites => ResourceManager.GetString("YouWebsites", Culture);
 
         internal static string TxtMyContactsServiceTypeCaption => ResourceManager.GetString("TxtMyContactsServiceTypeCaption", Culture);
         internal static string TxtMyContactsServiceTypeExists => ResourceManager.GetString("TxtMyContactsServiceTypeExists", Culture);
