@@ -382,3 +382,74 @@ namespace VisitDataAccess
         }
     }
 }
+namespace DataHub
+{
+    internal static partial class DataProvider
+    {
+        internal static object BvlwGn1Ib8x() => "[str:DataProvider.BvlwGn1Ib8x]";
+        internal static object C1Fw4pmKuCT() => "[str:DataProvider.C1Fw4pmKuCT]";
+        internal static object E0CwGznSYQu() => "[str:DataProvider.E0CwGznSYQu]";
+        internal static object J9RwrOWoedW() => "[str:DataProvider.J9RwrOWoedW]";
+        internal static object K6jwN7HMnnG() => "[str:DataProvider.K6jwN7HMnnG]";
+        internal static object L91wNyKfDiJ() => "[str:DataProvider.L91wNyKfDiJ]";
+        internal static object LfYwrKCRDHM() => "[str:DataProvider.LfYwrKCRDHM]";
+        internal static object LrFw4rT6xOR() => "[str:DataProvider.LrFw4rT6xOR]";
+        internal static object MNGwGJD8BoZ() => "[str:DataProvider.MNGwGJD8BoZ]";
+        internal static object MtAwGEDBGp5() => "[str:DataProvider.MtAwGEDBGp5]";
+        internal static object Mw2w4QY2gxM() => "[str:DataProvider.Mw2w4QY2gxM]";
+        internal static object NyCwGYShfYX() => "[str:DataProvider.NyCwGYShfYX]";
+        internal static object PfuwNX5WtFZ() => "[str:DataProvider.PfuwNX5WtFZ]";
+        internal static object QVJwNQmrOtk() => "[str:DataProvider.QVJwNQmrOtk]";
+        internal static object S0ZwrGGl89R() => "[str:DataProvider.S0ZwrGGl89R]";
+        internal static object Sy7wrMWQDG0() => "[str:DataProvider.Sy7wrMWQDG0]";
+        internal static object WN1w4al4OIP() => "[str:DataProvider.WN1w4al4OIP]";
+        internal static object WVBw4JWXo83() => "[str:DataProvider.WVBw4JWXo83]";
+        internal static object XpIw4c3jt18() => "[str:DataProvider.XpIw4c3jt18]";
+        internal static object YO6w4Gtd8fG() => "[str:DataProvider.YO6w4Gtd8fG]";
+        internal static object YTywrYvMGuj() => "[str:DataProvider.YTywrYvMGuj]";
+        internal static object aEmw4KyYOuY() => "[str:DataProvider.aEmw4KyYOuY]";
+        internal static object atcw4q5mDf8() => "[str:DataProvider.atcw4q5mDf8]";
+        internal static object bQswNgNpOCl() => "[str:DataProvider.bQswNgNpOCl]";
+        internal static object bf7wN2dWAOD() => "[str:DataProvider.bf7wN2dWAOD]";
+        internal static object d3nwrj00MFl() => "[str:DataProvider.d3nwrj00MFl]";
+        internal static object dFfw4oM2fGO() => "[str:DataProvider.dFfw4oM2fGO]";
+        internal static object eUrwrqrIDci() => "[str:DataProvider.eUrwrqrIDci]";
+        internal static object fbjw4WZn36w() => "[str:DataProvider.fbjw4WZn36w]";
+        internal static object hUEwGpa1Uy5() => "[str:DataProvider.hUEwGpa1Uy5]";
+        internal static object hv1wNKEicAL() => "[str:DataProvider.hv1wNKEicAL]";
+        internal static object iKRwNv2XCKC() => "[str:DataProvider.iKRwNv2XCKC]";
+        internal static object iiHwGx4joPy() => "[str:DataProvider.iiHwGx4joPy]";
+        internal static object jS3wNJgb2Du() => "[str:DataProvider.jS3wNJgb2Du]";
+        internal static object jrdwNuaB2JN() => "[str:DataProvider.jrdwNuaB2JN]";
+        internal static object kmWw4X4PTqR() => "[str:DataProvider.kmWw4X4PTqR]";
+        internal static object mjqwrmuSKSn() => "[str:DataProvider.mjqwrmuSKSn]";
+        internal static object mqrw4MjVUHG() => "[str:DataProvider.mqrw4MjVUHG]";
+        internal static object ndXw4EAO1T5() => "[str:DataProvider.ndXw4EAO1T5]";
+        internal static object nx0wNAV9smv() => "[str:DataProvider.nx0wNAV9smv]";
+        internal static object oTkwNawmgZP() => "[str:DataProvider.oTkwNawmgZP]";
+        internal static object odcwrDils2d() => "[str:DataProvider.odcwrDils2d]";
+        internal static object p3DwroOOg1m() => "[str:DataProvider.p3DwroOOg1m]";
+        internal static object qXswNWTiFQ3() => "[str:DataProvider.qXswNWTiFQ3]";
+        internal static object qcfwrz1GKXQ() => "[str:DataProvider.qcfwrz1GKXQ]";
+        internal static object qiiwrr7V5dx() => "[str:DataProvider.qiiwrr7V5dx]";
+        internal static object rENw4udmc41() => "[str:DataProvider.rENw4udmc41]";
+        internal static object uxYw4ySYvrR() => "[str:DataProvider.uxYw4ySYvrR]";
+        internal static object vBQw4YoWkiO() => "[str:DataProvider.vBQw4YoWkiO]";
+        internal static object vW3w4OEYqdt() => "[str:DataProvider.vW3w4OEYqdt]";
+        internal static object w6Xw4gEjUPh() => "[str:DataProvider.w6Xw4gEjUPh]";
+        internal static object wi5w4DSPkLq() => "[str:DataProvider.wi5w4DSPkLq]";
+        internal static object yOCwrEq0N1d() => "[str:DataProvider.yOCwrEq0N1d]";
+        internal static object yQmwNnqj5HY() => "[str:DataProvider.yQmwNnqj5HY]";
+        internal static object z1BwNpNksM3() => "[str:DataProvider.z1BwNpNksM3]";
+    }
+    internal static partial class Current2
+    {
+        internal static object GetKeywordChanges() => "[str:Current2.GetKeywordChanges]";
+        internal static object GetKeywordData() => "[str:Current2.GetKeywordData]";
+        internal static object GetKeywordLookup() => "[str:Current2.GetKeywordLookup]";
+        internal static object GetKeywordRecords() => "[str:Current2.GetKeywordRecords]";
+        internal static object GetKeywordRowSet() => "[str:Current2.GetKeywordRowSet]";
+        internal static object GetKeywordSource() => "[str:Current2.GetKeywordSource]";
+        internal static object okG3ULwLQcJ() => "[str:Current2.okG3ULwLQcJ]";
+    }
+}

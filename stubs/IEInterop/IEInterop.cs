@@ -13,6 +13,7 @@ namespace mshtml
         string innerText { get; set; }
         string outerHTML { get; set; }
         string tagName { get; }
+        string id { get; set; }
         object getAttribute(string name, int flags = 0);
         void setAttribute(string name, object value, int flags = 0);
     }
@@ -70,6 +71,7 @@ namespace mshtml
         public string tagName { get; }
         public string href { get => getAttribute("href") as string; set => setAttribute("href", value); }
         public string name { get => getAttribute("name") as string; set => setAttribute("name", value); }
+        public string id { get => getAttribute("id") as string; set => setAttribute("id", value); }
         public object getAttribute(string name, int flags = 0) => attributes.TryGetValue(name, out var v) ? v : null;
         public void setAttribute(string name, object value, int flags = 0) => attributes[name] = value;
     }

@@ -50,7 +50,11 @@ public class dlgB_DialogTests
             Assert.Equal(1, Settings.Default.GuestFilter_kind);
             Assert.True(File.Exists(Path.Combine(folder, "usersets.xml")));
         }
-        finally { if (Directory.Exists(folder)) Directory.Delete(folder, true); }
+        finally
+        {
+            PublicData.Instance.IsAdmin = false;
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+        }
     }
 
     // MainFrm.27: edits go to the chosen event's settings; reset gives every event its default sound again.
@@ -99,6 +103,7 @@ public class dlgB_DialogTests
             Assert.Equal("VIP", ((ImageComboItem)items[2]).Text);
             Assert.Equal(37, f.imageCombo1.ImageList.Images.Count);
         }
+        PublicData.Instance.colorkinds0 = PublicData.Instance.colorkinds1 = null;
     }
 
     // MainFrm.8: the caller's categories come back from the lookup; a category marked shown takes one child only,

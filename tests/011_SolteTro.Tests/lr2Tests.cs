@@ -108,4 +108,24 @@ public class lr2Tests : IDisposable
             Assert.Equal(DialogResult.OK, form.DialogResult);
         }
     }
+
+    // The main window's malicious-visit panel: its attack button hands the visitor id typed in to the main window.
+    // (Its constructor's default search-site list is a hidden resource: the error box it shows is closed when idle.)
+    [Fact]
+    public void MaliceVisitPanelRaisesAttackForTheTypedVisitor()
+    {
+        EventHandler idle = (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) f.Close(); };
+        Application.Idle += idle;
+        try
+        {
+            MaliceVisitAnalysis panel = new MaliceVisitAnalysis();
+            string cid = null;
+            panel.OnGongJj += (sender, e) => cid = e.strCID;
+            panel.rbCIDChecked = true;
+            panel.txbCIDOrIPText = "visitor-7";
+            Click((Control)typeof(SolteTro.LR.feydj.Realtimefeydj).GetField("btnCommand4", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(panel));
+            Assert.Equal("visitor-7", cid);
+        }
+        finally { Application.Idle -= idle; }
+    }
 }

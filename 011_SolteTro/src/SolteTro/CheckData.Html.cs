@@ -130,6 +130,13 @@ namespace SolteTro
         public static string ClearEndLIBR(string text) => Regex.Replace(text ?? "", "(\\s|<br\\s*/?>|</?li>)+$", "", RegexOptions.IgnoreCase);
         public static string CheckUserData(string text) => CheckUserDataTxt(text);
 
+        static readonly Regex ImgSrc = new Regex("<img[^>]*\\ssrc\\s*=\\s*[\"']?([^\"'\\s>]+)", RegexOptions.IgnoreCase);
+        /// <summary>The first image address in the HTML ("" when it has none).</summary>
+        public static string GetHtmlImageUrl(string html) { Match m = ImgSrc.Match(html ?? ""); return m.Success ? m.Groups[1].Value : ""; }
+        /// <summary>The image addresses in the HTML, without the chat faces (smileys).</summary>
+        public static System.Collections.Generic.List<string> GetHtmlImageUrlListNoFaceUrl(string html) =>
+            ImgSrc.Matches(html ?? "").Cast<Match>().Select(m => m.Groups[1].Value).Where(u => u.IndexOf("face", StringComparison.OrdinalIgnoreCase) < 0).ToList();
+
         // The remaining pieces the wrappers of CheckData.cs/.2.cs call.
         public static string MakePopStyleTrackHtml(string[] items, DateTime thetime, DateTime thetime0, string text) =>
             "<div class=\"pop\">" + MakeTrackHtml(items, thetime, thetime0, text) + "</div>";

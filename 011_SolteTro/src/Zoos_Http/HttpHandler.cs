@@ -42,6 +42,25 @@ namespace Zoos_Http
         public string GetStr(string url) => GetUrl(url);
         public StreamReader GetResponseReader(string url) => GetUrlStream(url);
         public MemoryStream ReadToMemory(StreamReader reader, bool noZip) => jieya_Stream(reader, noZip);
+        public int RequestType { get => PostMode; set => PostMode = value; }
+        public StreamReader HttpReadFile(string url) => GetUrlStream(url);
+        /// <summary>Posts the added parts; the reply is kept in ResponseXml and returned.</summary>
+        public string HttpUploadFile(string url)
+        {
+            StreamReader reader = GetUrlStream(url);
+            if (reader == null) return ResponseXml = "";
+            using (reader) return ResponseXml = reader.ReadToEnd();
+        }
+        public bool HttpIsError() => Error;
+        public string HttpErrorMessage() => ErrorMsg;
+        public MemoryStream SaveBytetoXml(StreamReader reader, bool noZip) => jieya_Stream(reader, noZip);
+        /// <summary>Adds the stream's bytes as a file part named key.</summary>
+        public void AddFile(string key, Stream stream)
+        {
+            var ms = new MemoryStream();
+            stream.CopyTo(ms);
+            postFiles.Add(Tuple.Create(key, key, ms.ToArray()));
+        }
         public HttpWebResponse WebResponse;
         public string ResponseXml = "";
         public WebHeaderCollection Headers => WebResponse?.Headers ?? new WebHeaderCollection();

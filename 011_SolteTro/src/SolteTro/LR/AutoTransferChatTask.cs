@@ -75,7 +75,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug(string.Format("获取当前客户端设置的是否需要自动转接处理的状态报错，传入参数：state={0}，错误信息：{1}", state, ex.ToString()));
+                MyDeBug.debug(string.Format("获取当前客户端设置的是否需要自动转接处理的状态报错，传入参数：state={0}，错误信息：{1}", state, ex.ToString()));
             }
         }
 
@@ -166,7 +166,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 retValue = false;
-                MyDebug.debug(string.Format("检查当前客户端是否需要处理会话节点CHAT消息弹出提醒逻辑报错，传入参数：isCheckInitConfigState={0}，错误信息：{1}", isCheckInitConfigState, ex.ToString()));
+                MyDeBug.debug(string.Format("检查当前客户端是否需要处理会话节点CHAT消息弹出提醒逻辑报错，传入参数：isCheckInitConfigState={0}，错误信息：{1}", isCheckInitConfigState, ex.ToString()));
             }
 
             return retValue;
@@ -194,7 +194,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 retValue = false;
-                MyDebug.debug(string.Format("检查当前客户端是否需要处理会话节点CHAT消息弹出提醒逻辑报错，错误信息：{0}", ex.ToString()));
+                MyDeBug.debug(string.Format("检查当前客户端是否需要处理会话节点CHAT消息弹出提醒逻辑报错，错误信息：{0}", ex.ToString()));
             }
 
             return retValue;
@@ -231,7 +231,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 retValue = false;
-                MyDebug.debug(string.Format("检查是否当前会话节点访客属于自动转接逻辑中监视的内容报错，传入参数：visitSessionId={0}，sid={1}，错误信息：{2}", visitSessionId, visitorSid, ex.ToString()));
+                MyDeBug.debug(string.Format("检查是否当前会话节点访客属于自动转接逻辑中监视的内容报错，传入参数：visitSessionId={0}，sid={1}，错误信息：{2}", visitSessionId, visitorSid, ex.ToString()));
             }
 
             return retValue;
@@ -275,7 +275,7 @@ namespace SolteTro.LR
             catch (Exception ex)
             {
                 retValue = false;
-                MyDebug.debug(string.Format("检查当前会话节点进行转接信息相关处理是否全局启用报错，错误信息：{0}", ex.ToString()));
+                MyDeBug.debug(string.Format("检查当前会话节点进行转接信息相关处理是否全局启用报错，错误信息：{0}", ex.ToString()));
             }
 
             return retValue;
@@ -301,7 +301,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug(string.Format("初始化弹出消息相关处理逻辑报错，错误信息：{0}", ex.ToString()));
+                MyDeBug.debug(string.Format("初始化弹出消息相关处理逻辑报错，错误信息：{0}", ex.ToString()));
             }
         }
 
@@ -519,7 +519,7 @@ namespace SolteTro.LR
                         }
                         catch (Exception ex)
                         {
-                            MyDebug.debug(string.Format("自动转接逻辑单轮处理报错，错误信息：{0}", ex.ToString()));
+                            MyDeBug.debug(string.Format("自动转接逻辑单轮处理报错，错误信息：{0}", ex.ToString()));
                         }
                     }
                     finally
@@ -570,7 +570,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug(string.Format("弹出消息逻辑外层循环报错，错误信息：{0}", ex.ToString()));
+                MyDeBug.debug(string.Format("弹出消息逻辑外层循环报错，错误信息：{0}", ex.ToString()));
             }
             finally
             {
@@ -844,7 +844,7 @@ namespace SolteTro.LR
                 }
                 catch (Exception ex)
                 {
-                    MyDebug.debug(string.Format("进行聊天节点相关处理逻辑报错，错误信息：{0}，访客SID【{1}】,访客信息【{2}】", ex.ToString(), visitSessionId, strVisitor));
+                    MyDeBug.debug(string.Format("进行聊天节点相关处理逻辑报错，错误信息：{0}，访客SID【{1}】,访客信息【{2}】", ex.ToString(), visitSessionId, strVisitor));
                 }
             }
             finally
@@ -903,7 +903,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                MyDebug.debug(string.Format("发送自动转接通知消息报错，错误信息：{0}，sessionid={1}，sid={2}，kefu={3}", ex.ToString(), visitSessionId, visitorSid, kefuAccount));
+                MyDeBug.debug(string.Format("发送自动转接通知消息报错，错误信息：{0}，sessionid={1}，sid={2}，kefu={3}", ex.ToString(), visitSessionId, visitorSid, kefuAccount));
             }
 
             return retValue;
@@ -954,7 +954,7 @@ namespace SolteTro.LR
                 {
                     // A format error in a log message is swallowed so logging never stops visitor
                     // processing.
-                    MyDebug.debug(string.Format(format, args));
+                    MyDeBug.debug(string.Format(format, args));
                 }
             }
             catch

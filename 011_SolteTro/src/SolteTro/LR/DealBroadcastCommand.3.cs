@@ -29,7 +29,7 @@ namespace SolteTro.LR
                 {
                     if (IsOpenDealBroadcastCommandMsgLog_Error)
                     {
-                        MyDebug.debug(string.Format("傳輸數據：{0}", "【無參數不發送】"));
+                        MyDeBug.debug(string.Format("傳輸數據：{0}", "【無參數不發送】"));
                     }
                     return;
                 }
@@ -49,7 +49,7 @@ namespace SolteTro.LR
                 {
                     if (IsOpenDealBroadcastCommandMsgLog_Error)
                     {
-                        MyDebug.debug(string.Format("傳輸數據：{0}", "【無要傳輸的數據】"));
+                        MyDeBug.debug(string.Format("傳輸數據：{0}", "【無要傳輸的數據】"));
                     }
                     return;
                 }
@@ -82,7 +82,7 @@ namespace SolteTro.LR
                     //監聽接收得到指令數據 發生錯誤，無法處理所有數據<br/>
                     //接收得到指令數據：{0}<br/>
                     //錯誤信息：{1}
-                    MyDebug.debug(string.Format("監聽接收得到指令數據 發生錯誤，無法處理所有數據\r\n接收得到指令數據：{0}\r\n錯誤信息：{1}",
+                    MyDeBug.debug(string.Format("監聽接收得到指令數據 發生錯誤，無法處理所有數據\r\n接收得到指令數據：{0}\r\n錯誤信息：{1}",
                         stateString,
                         ex.ToString()));
                 }
@@ -120,7 +120,7 @@ namespace SolteTro.LR
                 {
                     if (DealBroadcastCommand.IsOpenDealBroadcastCommandMsgLog_Error)
                     {
-                        MyDebug.debug(string.Format("執行數據指令：{0} {1}",
+                        MyDeBug.debug(string.Format("執行數據指令：{0} {1}",
                             action,
                             "處理指令逻辑 【無要處理指令】"));
                     }
@@ -130,7 +130,7 @@ namespace SolteTro.LR
                 {
                     if (DealBroadcastCommand.IsOpenDealBroadcastCommandMsgLog_Error)
                     {
-                        MyDebug.debug(string.Format("執行數據指令：{0} {1}",
+                        MyDeBug.debug(string.Format("執行數據指令：{0} {1}",
                             action,
                             "【無參數不發送】"));
                     }
@@ -160,7 +160,7 @@ namespace SolteTro.LR
                         if (DealBroadcastCommand.IsOpenDealBroadcastCommandMsgLog_Exception)
                         {
                             //執行指令【{0}】內容數據發生錯誤 【Key={1}】【Value={2}】
-                            MyDebug.debug(string.Format("執行指令【{0}】內容數據發生錯誤 【Key={1}】【Value={2}】",
+                            MyDeBug.debug(string.Format("執行指令【{0}】內容數據發生錯誤 【Key={1}】【Value={2}】",
                                 ex.Message,
                                 Key,
                                 Value));
@@ -171,7 +171,7 @@ namespace SolteTro.LR
                 {
                     if (DealBroadcastCommand.IsOpenDealBroadcastCommandMsgLog_Error)
                     {
-                        MyDebug.debug(string.Format("執行數據指令：{0} {1}",
+                        MyDeBug.debug(string.Format("執行數據指令：{0} {1}",
                             action,
                             "行數據轉為JSON對象為空 【無要處理指令】"));
                     }
@@ -209,7 +209,7 @@ namespace SolteTro.LR
                     { }
                     // If an exception happens after jObject was created, its partial content is
                     // included in the log. The method still returns that partial jObject.
-                    MyDebug.debug(string.Format("發生錯誤\r\n指令action={0}\r\n廣播數據htHeold:{1}\r\nJsonConvert:{2}\r\nSend:{3}",
+                    MyDeBug.debug(string.Format("發生錯誤\r\n指令action={0}\r\n廣播數據htHeold:{1}\r\nJsonConvert:{2}\r\nSend:{3}",
 
                         action,
                         HtHeold,
@@ -298,7 +298,7 @@ namespace SolteTro.LR
                             //錯誤信息：【{0}】<br/>
                             //Key=【{1}】<br/>
                             //Value=【{2}】
-                            MyDebug.debug(string.Format("解析參數數據發生錯誤\r\n錯誤信息：【{0}】\r\nKey=【{1}】\r\nValue=【{2}】",
+                            MyDeBug.debug(string.Format("解析參數數據發生錯誤\r\n錯誤信息：【{0}】\r\nKey=【{1}】\r\nValue=【{2}】",
                             ex.Message,
                             Key,
                             Value));
@@ -315,7 +315,7 @@ namespace SolteTro.LR
                 {
                     //解析參數數據發生錯誤<br/>
                     //錯誤信息：【{0}】
-                    MyDebug.debug(string.Format("解析參數數據發生錯誤\r\n錯誤信息：【{0}】",
+                    MyDeBug.debug(string.Format("解析參數數據發生錯誤\r\n錯誤信息：【{0}】",
                         ex.Message));
                 }
             }
@@ -442,13 +442,13 @@ namespace SolteTro.LR
                         BroadcastData);
                     if (DealBroadcastCommand.IsOpenSettingCompareDataLog)
                     {
-                        MyDebug.debug(string.Format("RunOwnerDomainCheck 資料比對\r\n{0}", TextMsg));
+                        MyDeBug.debug(string.Format("RunOwnerDomainCheck 資料比對\r\n{0}", TextMsg));
                     }
                 }
             }
             catch (Exception ex)
             {
-                MyDebug.debug(string.Concat("RunOwnerDomainCheck 發生錯誤\r\n", ex.ToString()));
+                MyDeBug.debug(string.Concat("RunOwnerDomainCheck 發生錯誤\r\n", ex.ToString()));
             }
         }
 
@@ -568,13 +568,13 @@ namespace SolteTro.LR
                         broadcast);
                     if (DealBroadcastCommand.IsOpenSettingCompareDataLog)
                     {
-                        MyDebug.debug(string.Format("RunInviteCountCheck 資料比對\r\n{0}", TextMsg));
+                        MyDeBug.debug(string.Format("RunInviteCountCheck 資料比對\r\n{0}", TextMsg));
                     }
                 }
             }
             catch (Exception ex)
             {
-                MyDebug.debug(string.Concat("RunInviteCountCheck 發生錯誤\r\n", ex.ToString()));
+                MyDeBug.debug(string.Concat("RunInviteCountCheck 發生錯誤\r\n", ex.ToString()));
             }
         }
 
@@ -689,13 +689,13 @@ namespace SolteTro.LR
                         broadcast);
                     if (DealBroadcastCommand.IsOpenSettingCompareDataLog)
                     {
-                        MyDebug.debug(string.Format("RunManualReceiveRobotChatCountCheck 資料比對\r\n{0}", TextMsg));
+                        MyDeBug.debug(string.Format("RunManualReceiveRobotChatCountCheck 資料比對\r\n{0}", TextMsg));
                     }
                 }
             }
             catch (Exception ex)
             {
-                MyDebug.debug(string.Concat("RunManualReceiveRobotChatCountCheck 發生錯誤\r\n", ex.ToString()));
+                MyDeBug.debug(string.Concat("RunManualReceiveRobotChatCountCheck 發生錯誤\r\n", ex.ToString()));
             }
         }
     }

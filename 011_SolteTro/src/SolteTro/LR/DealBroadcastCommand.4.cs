@@ -170,7 +170,7 @@ namespace SolteTro.LR
                     // Both switches must be on for the before/after counts to be written.
                     if (IsOpenSettingCompareDataLog)
                     {
-                        MyDebug.debug(cmdMsgInfo);
+                        MyDeBug.debug(cmdMsgInfo);
                     }
                 }
             }
@@ -178,7 +178,7 @@ namespace SolteTro.LR
             {
                 // This only reports the exception. The gate flag has already been reset in the
                 // inner finally block.
-                MyDebug.debug(string.Format("保存配置项时的后续处理功能异常:{0}", ex.Message.ToString()));
+                MyDeBug.debug(string.Format("保存配置项时的后续处理功能异常:{0}", ex.Message.ToString()));
             }
         }
 
@@ -252,7 +252,7 @@ namespace SolteTro.LR
                         // rest.
                         if (IsOpenDealBroadcastCommandMsgLog_Exception)
                         {
-                            MyDebug.debug(string.Format("获取配置广播值中的一条成员时异常，原因:{0};Key:{1},Value:{2}", ex.Message, keyData, valueData));
+                            MyDeBug.debug(string.Format("获取配置广播值中的一条成员时异常，原因:{0};Key:{1},Value:{2}", ex.Message, keyData, valueData));
                         }
                     }
                 }
@@ -261,7 +261,7 @@ namespace SolteTro.LR
             {
                 if (IsOpenDealBroadcastCommandMsgLog_Exception)
                 {
-                    MyDebug.debug(string.Format("获取配置广播值中时异常，原因:{0}", ex.Message));
+                    MyDeBug.debug(string.Format("获取配置广播值中时异常，原因:{0}", ex.Message));
                 }
             }
 
@@ -340,7 +340,7 @@ namespace SolteTro.LR
                     {
                         if (IsOpenDealBroadcastCommandMsgLog_Exception)
                         {
-                            MyDebug.debug(string.Format("获取配置广播值中的一条成员时异常，原因:{0};Key:{1},Value:{2}", ex.Message, keyData, valueData));
+                            MyDeBug.debug(string.Format("获取配置广播值中的一条成员时异常，原因:{0};Key:{1},Value:{2}", ex.Message, keyData, valueData));
                         }
                     }
                 }
@@ -349,7 +349,7 @@ namespace SolteTro.LR
             {
                 if (IsOpenDealBroadcastCommandMsgLog_Exception)
                 {
-                    MyDebug.debug(string.Format("获取配置广播值中时异常，原因:{0}", ex.Message));
+                    MyDeBug.debug(string.Format("获取配置广播值中时异常，原因:{0}", ex.Message));
                 }
             }
 
@@ -691,7 +691,7 @@ namespace SolteTro.LR
                 // check still lets the broadcast be processed.
                 if (IsOpenDealBroadcastCommandMsgLog_Exception)
                 {
-                    MyDebug.debug(string.Format("CheckWaitSendBroadcastCommandMsgDataChangedForSwtSettingsByDictionary,检测配置广播命令是否有相应的配置项数据发生变化的功能时异常!!指定的广播指令类型：{0},异常:{1}", commandKind.ToString(), ex.Message));
+                    MyDeBug.debug(string.Format("CheckWaitSendBroadcastCommandMsgDataChangedForSwtSettingsByDictionary,检测配置广播命令是否有相应的配置项数据发生变化的功能时异常!!指定的广播指令类型：{0},异常:{1}", commandKind.ToString(), ex.Message));
                 }
             }
 
@@ -794,7 +794,7 @@ namespace SolteTro.LR
             {
                 if (IsOpenDealBroadcastCommandMsgLog_Exception)
                 {
-                    MyDebug.debug(string.Format("CheckWaitSendBroadcastCommandMsgDataChangedByDictionary,检测配置广播命令是否有相应的配置项数据发生变化的功能时异常!!原因：{0}", ex.Message));
+                    MyDeBug.debug(string.Format("CheckWaitSendBroadcastCommandMsgDataChangedByDictionary,检测配置广播命令是否有相应的配置项数据发生变化的功能时异常!!原因：{0}", ex.Message));
                 }
             }
 
@@ -823,7 +823,7 @@ namespace SolteTro.LR
                     //记录日志
                     if (IsOpenDealBroadcastCommandMsgLog_Error)
                     {
-                        MyDebug.debug(string.Format("DealSendBroadcastCommandMsgForSwtSettingsUseThread,开启线程处理配置变化时的后续业务处理功能  -  通过字典处理 出现异常!原因:{0}", "要处理的配置广播数据为null或空"));
+                        MyDeBug.debug(string.Format("DealSendBroadcastCommandMsgForSwtSettingsUseThread,开启线程处理配置变化时的后续业务处理功能  -  通过字典处理 出现异常!原因:{0}", "要处理的配置广播数据为null或空"));
                     }
                     return result;
                 }
@@ -854,7 +854,7 @@ namespace SolteTro.LR
                     }
                     #endregion
 
-                    MyDebug.debug(string.Format("DealSendBroadcastCommandMsgForSwtSettingsUseThread,开启线程处理配置变化时的后续业务处理功能  -  通过字典处理 出现异常!广播的数据:{0},原因：{1}", strMsg, ex.Message));
+                    MyDeBug.debug(string.Format("DealSendBroadcastCommandMsgForSwtSettingsUseThread,开启线程处理配置变化时的后续业务处理功能  -  通过字典处理 出现异常!广播的数据:{0},原因：{1}", strMsg, ex.Message));
                 }
             }
 

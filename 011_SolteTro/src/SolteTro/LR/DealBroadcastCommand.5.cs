@@ -38,7 +38,7 @@ namespace SolteTro.LR
                     //命令类型不能为空时，直接返回
                     if (IsOpenDealBroadcastCommandMsgLog_Error)
                     {
-                        MyDebug.debug(string.Format("发送广播命令(BroadcastCommand)不成功！命令类型为 {0}，广播命令为 {1}，原因为：{2}", commandType, broadcastCommandContent, "命令类型不能为空"));
+                        MyDeBug.debug(string.Format("发送广播命令(BroadcastCommand)不成功！命令类型为 {0}，广播命令为 {1}，原因为：{2}", commandType, broadcastCommandContent, "命令类型不能为空"));
 
                     }
                     return isSendBroadcastCommand;
@@ -49,7 +49,7 @@ namespace SolteTro.LR
                 {
                     if (IsOpenDealBroadcastCommandMsgLog_Error)
                     {
-                        MyDebug.debug(string.Format("发送广播命令(BroadcastCommand)不成功！命令类型为 {0}，广播命令为 {1}，原因为：{2}", commandType, broadcastCommandContent, "命令参数字典不存在"));
+                        MyDeBug.debug(string.Format("发送广播命令(BroadcastCommand)不成功！命令类型为 {0}，广播命令为 {1}，原因为：{2}", commandType, broadcastCommandContent, "命令参数字典不存在"));
                     }
 
                     return isSendBroadcastCommand;
@@ -66,7 +66,7 @@ namespace SolteTro.LR
                 {
                     if (IsOpenDealBroadcastCommandMsgLog_Error)
                     {
-                        MyDebug.debug(string.Format("发送广播命令(BroadcastCommand)不成功！命令类型为 {0}，广播命令为 {1}，原因为：{2}", commandType, broadcastCommandContent, "命令参数字典转换为Josn失败"));
+                        MyDeBug.debug(string.Format("发送广播命令(BroadcastCommand)不成功！命令类型为 {0}，广播命令为 {1}，原因为：{2}", commandType, broadcastCommandContent, "命令参数字典转换为Josn失败"));
                     }
                     return isSendBroadcastCommand;
                 }
@@ -82,7 +82,7 @@ namespace SolteTro.LR
                 {
                     if (IsOpenDealBroadcastCommandMsgLog_Error)
                     {
-                        MyDebug.debug(string.Format("发送广播命令(BroadcastCommand)不成功！命令类型为 {0}，广播命令为 {1}，原因为：{2}", commandType, broadcastCommandContent, "广播命令为空"));
+                        MyDeBug.debug(string.Format("发送广播命令(BroadcastCommand)不成功！命令类型为 {0}，广播命令为 {1}，原因为：{2}", commandType, broadcastCommandContent, "广播命令为空"));
 
                     }
                     return isSendBroadcastCommand;
@@ -96,14 +96,14 @@ namespace SolteTro.LR
                 {
                     if (IsOpenDealBroadcastCommandMsgLog_Success)
                     {
-                        MyDebug.debug(string.Format("发送广播命令(BroadcastCommand)【成功】！命令类型为 {0}，广播命令为 {1}，结果为 {2}", commandType, broadcastCommandContent, isSendBroadcastCommand));
+                        MyDeBug.debug(string.Format("发送广播命令(BroadcastCommand)【成功】！命令类型为 {0}，广播命令为 {1}，结果为 {2}", commandType, broadcastCommandContent, isSendBroadcastCommand));
                     }
                 }
                 else
                 {
                     if (IsOpenDealBroadcastCommandMsgLog_Error)
                     {
-                        MyDebug.debug(string.Format("发送广播命令(BroadcastCommand)【失败】！命令类型为 {0}，广播命令为 {1}，结果为 {2}", commandType, broadcastCommandContent, isSendBroadcastCommand));
+                        MyDeBug.debug(string.Format("发送广播命令(BroadcastCommand)【失败】！命令类型为 {0}，广播命令为 {1}，结果为 {2}", commandType, broadcastCommandContent, isSendBroadcastCommand));
                     }
                 }
 
@@ -132,7 +132,7 @@ namespace SolteTro.LR
                     }
 
 
-                    MyDebug.debug(string.Format("发送广播命令(BroadcastCommand)【异常】！命令类型为 {0}，广播命令为 {1}，原因为 {2}", commandType, broadcastCommandContent, ex.Message));
+                    MyDeBug.debug(string.Format("发送广播命令(BroadcastCommand)【异常】！命令类型为 {0}，广播命令为 {1}，原因为 {2}", commandType, broadcastCommandContent, ex.Message));
 
                 }
             }
@@ -178,7 +178,7 @@ namespace SolteTro.LR
                     //命令类型不能为空时，直接返回
                     if (IsOpenDealBroadcastCommandMsgLog_Error)
                     {
-                        MyDebug.debug(string.Format("本地处理广播命令(BroadcastCommand)不成功！命令类型为 {0}，广播命令为 {1}，原因为：{2}", commandType, broadcastCommandContent, "命令类型不能为空"));
+                        MyDeBug.debug(string.Format("本地处理广播命令(BroadcastCommand)不成功！命令类型为 {0}，广播命令为 {1}，原因为：{2}", commandType, broadcastCommandContent, "命令类型不能为空"));
 
                     }
                     return isDealSuccess;
@@ -189,7 +189,7 @@ namespace SolteTro.LR
                 {
                     if (IsOpenDealBroadcastCommandMsgLog_Error)
                     {
-                        MyDebug.debug(string.Format("本地处理广播命令(BroadcastCommand)不成功！命令类型为 {0}，广播命令为 {1}，原因为：{2}", commandType, broadcastCommandContent, "命令参数字典不存在"));
+                        MyDeBug.debug(string.Format("本地处理广播命令(BroadcastCommand)不成功！命令类型为 {0}，广播命令为 {1}，原因为：{2}", commandType, broadcastCommandContent, "命令参数字典不存在"));
                     }
 
                     return isDealSuccess;
@@ -206,7 +206,7 @@ namespace SolteTro.LR
                 {
                     if (IsOpenDealBroadcastCommandMsgLog_Error)
                     {
-                        MyDebug.debug(string.Format("本地处理广播命令(BroadcastCommand)不成功！命令类型为 {0}，广播命令为 {1}，原因为：{2}", commandType, broadcastCommandContent, "命令参数字典转换为Josn失败"));
+                        MyDeBug.debug(string.Format("本地处理广播命令(BroadcastCommand)不成功！命令类型为 {0}，广播命令为 {1}，原因为：{2}", commandType, broadcastCommandContent, "命令参数字典转换为Josn失败"));
                     }
                     return isDealSuccess;
                 }
@@ -222,7 +222,7 @@ namespace SolteTro.LR
                 {
                     if (IsOpenDealBroadcastCommandMsgLog_Error)
                     {
-                        MyDebug.debug(string.Format("本地处理广播命令(BroadcastCommand)不成功！命令类型为 {0}，广播命令为 {1}，原因为：{2}", commandType, broadcastCommandContent, "广播命令为空"));
+                        MyDeBug.debug(string.Format("本地处理广播命令(BroadcastCommand)不成功！命令类型为 {0}，广播命令为 {1}，原因为：{2}", commandType, broadcastCommandContent, "广播命令为空"));
 
                     }
                     return isDealSuccess;
@@ -242,14 +242,14 @@ namespace SolteTro.LR
                 {
                     if (IsOpenDealBroadcastCommandMsgLog_Success)
                     {
-                        MyDebug.debug(string.Format("本地处理广播命令(BroadcastCommand)【成功】！命令类型为 {0}，广播命令为 {1}，结果为 {2}", commandType, broadcastCommandContent, isDealSuccess));
+                        MyDeBug.debug(string.Format("本地处理广播命令(BroadcastCommand)【成功】！命令类型为 {0}，广播命令为 {1}，结果为 {2}", commandType, broadcastCommandContent, isDealSuccess));
                     }
                 }
                 else
                 {
                     if (IsOpenDealBroadcastCommandMsgLog_Error)
                     {
-                        MyDebug.debug(string.Format("本地处理广播命令(BroadcastCommand)【失败】！命令类型为 {0}，广播命令为 {1}，结果为 {2}", commandType, broadcastCommandContent, isDealSuccess));
+                        MyDeBug.debug(string.Format("本地处理广播命令(BroadcastCommand)【失败】！命令类型为 {0}，广播命令为 {1}，结果为 {2}", commandType, broadcastCommandContent, isDealSuccess));
                     }
                 }
 
@@ -278,7 +278,7 @@ namespace SolteTro.LR
                     }
 
 
-                    MyDebug.debug(string.Format("本地处理广播命令(BroadcastCommand)【异常】！命令类型为 {0}，广播命令为 {1}，原因为 {2}", commandType, broadcastCommandContent, ex.Message));
+                    MyDeBug.debug(string.Format("本地处理广播命令(BroadcastCommand)【异常】！命令类型为 {0}，广播命令为 {1}，原因为 {2}", commandType, broadcastCommandContent, ex.Message));
 
                 }
             }

@@ -162,7 +162,7 @@ namespace SolteTro.LR
 					}
 					// The settings default's chat style is set from tempChatStyle after the
 					// command is queued.
-					SetSettingsChartStyle(GetSettingsDefault(), GetPublicData().tempChatStyle);
+					SetSettingsChartStyle(GetSettingsDefault(), ((PublicData)GetPublicData()).tempChatStyle);
 				}
 			}
 			catch (Exception ex)

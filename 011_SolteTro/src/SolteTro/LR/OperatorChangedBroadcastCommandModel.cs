@@ -12,6 +12,12 @@ namespace SolteTro.LR
 
         public string Friends { get; set; }
 
+        // The broadcast handler (DealBroadcastCommand.6) reads the same values under these names.
+        public string OperatorId { get => OperatorName; set => OperatorName = value; }
+        public long QuanXian { get => Purview; set => Purview = value; }
+        public string ServerKinds { get => ServerKind; set => ServerKind = value; }
+        public int UploadFileMaxSize { get => UploadSize; set => UploadSize = value; }
+
         /// <summary>
         /// Every string starts empty and both numbers at zero, so a broadcast that sets only some
         /// fields still carries no nulls.

@@ -23,9 +23,9 @@ namespace SolteTro.LR
             string folder = SiteFolder(siteid);
             Directory.CreateDirectory(folder);
             var root = new XElement("usersets");
-            foreach (System.Configuration.SettingsProperty p in Settings.Default.Properties)
+            foreach (System.Configuration.SettingsProperty p in Properties.Settings.Default.Properties)
             {
-                object v = Settings.Default[p.Name];
+                object v = Properties.Settings.Default[p.Name];
                 if (v != null) root.Add(new XElement(p.Name, TypeDescriptor.GetConverter(p.PropertyType).ConvertToInvariantString(v)));
             }
             new XDocument(root).Save(Path.Combine(folder, UserSetsFileName));
@@ -38,9 +38,9 @@ namespace SolteTro.LR
             if (!File.Exists(file)) return;
             foreach (XElement e in XDocument.Load(file).Root.Elements())
             {
-                var p = Settings.Default.Properties[e.Name.LocalName];
+                var p = Properties.Settings.Default.Properties[e.Name.LocalName];
                 if (p == null) continue;
-                try { Settings.Default[p.Name] = TypeDescriptor.GetConverter(p.PropertyType).ConvertFromInvariantString(e.Value); }
+                try { Properties.Settings.Default[p.Name] = TypeDescriptor.GetConverter(p.PropertyType).ConvertFromInvariantString(e.Value); }
                 catch (Exception ex) { DebugLogger.debug(ex.ToString()); }
             }
         }

@@ -47,6 +47,9 @@ namespace SolteTro.LR
         public string historyurl;
         public string sn;
         public string cookie;
+        /// <summary>The WeChat authorisation pages' base address (the verify, bind and history-authorisation dialogs).</summary>
+        public string oauth_url;
+        public static string userkey;
         public string webapp;
         public string ClientId;
         public int operatorid;
@@ -235,6 +238,23 @@ namespace SolteTro.LR
         {
             var row = ods.Operatortb.FindByOperator(oldName);
             if (row != null) row.Operator = newName;
+        }
+
+        /// <summary>Settings by name (PublicData.Settings["name"]): a program setting of that name, else a value set here
+        /// (null when none).</summary>
+        public static readonly NamedSettings Settings = new NamedSettings();
+        public class NamedSettings
+        {
+            readonly Dictionary<string, string> values = new Dictionary<string, string>();
+            public string this[string name]
+            {
+                get
+                {
+                    if (Properties.Settings.Default.Properties[name] != null) return Convert.ToString(Properties.Settings.Default[name]);
+                    lock (values) return values.TryGetValue(name, out string v) ? v : null;
+                }
+                set { lock (values) values[name] = value; }
+            }
         }
 
         /// <summary>Site settings by numeric key (see LRSettingsCache).</summary>

@@ -21,5 +21,11 @@ namespace SolteTro.LR
         public string DataOperatorName { get; set; }
 
         public string OperatorName { get; set; }
+
+        // The broadcast handler (DealBroadcastCommand.6) reads the same values under these names: the list's kind, its
+        // owner and the operator who changed it.
+        public string Type { get => QuickReplyDataType; set => QuickReplyDataType = value; }
+        public string OperatorId { get => DataOperatorName; set => DataOperatorName = value; }
+        public string ModifyOperatorId { get => OperatorName; set => OperatorName = value; }
     }
 }

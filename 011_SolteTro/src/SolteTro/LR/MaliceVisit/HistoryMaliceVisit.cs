@@ -1,0 +1,9 @@
+// The malicious-visit panel of the history records (RecordsSqliteFrm's maliceVisit): the feydj panel Realtimefeydj under
+// the name the records screen uses (its members, events and delegate types are Realtimefeydj's). feydj/Historyfeydj, the
+// history variant with the same members, has no designer part or controls in any piece and stays out.
+namespace SolteTro.LR.MaliceVisit
+{
+    public class HistoryMaliceVisit : feydj.Realtimefeydj
+    {
+    }
+}
