@@ -362,6 +362,7 @@ namespace AppLabels
     {
         internal static object GetRemoteConfig() => "[str:ClientInfoProvider.GetRemoteConfig]";
         internal static object GetRemoteStatus() => "[str:ClientInfoProvider.GetRemoteStatus]";
+        internal static object GetErrorLabel() => "[str:ClientInfoProvider.GetErrorLabel]";
     }
 }
 namespace LocalizedText
@@ -370,6 +371,20 @@ namespace LocalizedText
     {
         internal static object dD4xxwae9NN() => "[str:DialogMessages.dD4xxwae9NN]";
         internal static object mvuxxdIo7Kq() => "[str:DialogMessages.mvuxxdIo7Kq]";
+        internal static object GetCloseLabel() => "[str:DialogMessages.GetCloseLabel]";
+        internal static object GetErrorCaption() => "[str:DialogMessages.GetErrorCaption]";
+        internal static object GetInfoTitle() => "[str:DialogMessages.GetInfoTitle]";
+        internal static object GetLocalizedComplete() => "[str:DialogMessages.GetLocalizedComplete]";
+        internal static object GetLocalizedDetail() => "[str:DialogMessages.GetLocalizedDetail]";
+        internal static object GetLocalizedMessage() => "[str:DialogMessages.GetLocalizedMessage]";
+        internal static object GetLocalizedStatus() => "[str:DialogMessages.GetLocalizedStatus]";
+        internal static object GetLocalizedStep() => "[str:DialogMessages.GetLocalizedStep]";
+        internal static object GetLocalizedSuffix() => "[str:DialogMessages.GetLocalizedSuffix]";
+        internal static object GetLocalizedTime() => "[str:DialogMessages.GetLocalizedTime]";
+        internal static object GetLocalizedTitle() => "[str:DialogMessages.GetLocalizedTitle]";
+        internal static object GetMessageCaption() => "[str:DialogMessages.GetMessageCaption]";
+        internal static object GetStartLabel() => "[str:DialogMessages.GetStartLabel]";
+        internal static object GetWarningTitle() => "[str:DialogMessages.GetWarningTitle]";
     }
 }
 namespace VisitDataAccess
@@ -451,5 +466,16 @@ namespace DataHub
         internal static object GetKeywordRowSet() => "[str:Current2.GetKeywordRowSet]";
         internal static object GetKeywordSource() => "[str:Current2.GetKeywordSource]";
         internal static object okG3ULwLQcJ() => "[str:Current2.okG3ULwLQcJ]";
+    }
+}
+namespace ContextProvider
+{
+    // Access.BrowserStartupHelper under the namespace name some callers give it (PriteTra/ReportFormSqlite,
+    // Dialog/LoginFrm.4): the calls go to the real helper.
+    internal static partial class BrowserStartupHelper
+    {
+        internal static bool MinimizeMatchingForms(object form) => Access.BrowserStartupHelper.MinimizeMatchingForms(form);
+        internal static void SaveReportConfig(object version, object link, object info, object other) =>
+            Access.BrowserStartupHelper.SaveReportConfig(version, link, info, other);
     }
 }

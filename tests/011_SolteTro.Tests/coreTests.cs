@@ -69,6 +69,19 @@ public class coreTests
         Assert.Equal("a<br>b", CheckData.ClearEndLIBR("a<br>b<br/></li> "));
     }
 
+    // The chat window's HTML: a visitor's track lists its pages, and scripts hidden in onerror attributes are dropped.
+    [Fact]
+    public void TrackAndMessageHtmlAreBuiltFromTheVisitorsData()
+    {
+        string track = "2024-01-01 https://a.example/x.html|Home\nhttps://b.example/y.html|Prices";
+        string html = CheckData.MakeTrackHtml(track, new DateTime(2024, 1, 1, 10, 5, 0), new DateTime(2024, 1, 1, 10, 0, 0), "stay");
+        Assert.Contains("https://a.example/x.html", html);
+        Assert.Contains("00:05:00", html);
+        Assert.Equal("Prices", CheckData.GetLastTrackTitle(track));
+        Assert.Equal("<img src=\"x.png\">", CheckData.ReplaceHtmlOnerror("<img src=\"x.png\" onerror=\"alert(1)\">"));
+        Assert.Contains("&lt;b&gt;", CheckData.MakeChatHtml(1, DateTime.Now, "hi", "<b>", null));
+    }
+
     [Fact]
     public void SettingsCacheKeysNameTheirNumbers()
     {

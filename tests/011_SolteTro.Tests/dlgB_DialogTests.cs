@@ -167,4 +167,36 @@ public class dlgB_DialogTests
             Assert.Equal("", list.Items[1].SubItems[1].Text);
         }
     }
+
+    // FrmMain.HtmlEdit/HtmlContentEdit: the face picker (the mshtml window, issue 4) lists the site's own .gif/.jpg
+    // faces; a click picks one (OK, own face, its file); deleting the last one removes its file and its tab.
+    [Fact]
+    public void SmilePicksAndDeletesOwnFaces()
+    {
+        string folder = NewSiteFolder();
+        Directory.CreateDirectory(folder);
+        string face = Path.Combine(folder, "1.gif");
+        using (var bmp = new System.Drawing.Bitmap(4, 4)) bmp.Save(face, System.Drawing.Imaging.ImageFormat.Gif);
+        File.WriteAllText(Path.Combine(folder, "2.txt"), "");
+        try
+        {
+            using (var f = new SmileFrm(true, false))
+            {
+                f.Show();
+                var boxes = Field<FlowLayoutPanel>(f, "flowLayoutPanel1").Controls;
+                Assert.Equal(1, boxes.Count);
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(boxes[0], new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+                Assert.Equal(DialogResult.OK, f.DialogResult);
+                Assert.Equal(SmileFrm.FaceType.Own, f.CurrentFaceType);
+                Assert.Equal(face, f.OwnFaceFile);
+                boxes[0].ContextMenuStrip.Items[1].PerformClick();
+                Assert.False(File.Exists(face));
+                Assert.Equal(1, Field<TabControl>(f, "tabControl1").TabPages.Count);
+            }
+        }
+        finally
+        {
+            Directory.Delete(folder, true);
+        }
+    }
 }

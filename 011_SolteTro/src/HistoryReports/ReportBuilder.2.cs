@@ -13,14 +13,14 @@ namespace HistoryReports
         /// the caller always gets a struct whose six lists are non-null, possibly partly filled.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static SolteTro.LR.Dialog.RecordsFilters LoadRecordsFilters(DateTime a, DateTime b)
+        public static SolteTro.LR.RecordsFilters LoadRecordsFilters(DateTime a, DateTime b)
         {
             a = NormalizeDate(a);
             b = NormalizeDate(b);
 
             // Every list is created before the try so that a failure while opening or reading
             // still returns usable empty lists.
-            SolteTro.LR.Dialog.RecordsFilters ipCondition = default(SolteTro.LR.Dialog.RecordsFilters);
+            SolteTro.LR.RecordsFilters ipCondition = default(SolteTro.LR.RecordsFilters);
             ipCondition.friendlink = new ArrayList();
             ipCondition.searchlink = new ArrayList();
             ipCondition.searchkey = new ArrayList();

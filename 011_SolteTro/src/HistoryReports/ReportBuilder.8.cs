@@ -34,6 +34,7 @@ Thread.CurrentThread.CurrentUICulture = cul;
 e = new StringBuilder();
 g = (string)GetDatabasePath(true);
 
+// Its list table is Vid_cid (named LR_HistoryDSData here; the other report versions read Vid_cid).
 h = new HistoryDS();
 try
 {
@@ -58,15 +59,15 @@ using (SQLiteDataReader reader3 = com.ExecuteReader())
 {
 while (reader3.Read())
 {
-DataRow view = (DataRow)h.LR_HistoryDSData.NewRow();
+DataRow view = (DataRow)h.Vid_cid.NewRow();
 view[(string)GetResourceString(14698)] = reader3[(string)GetResourceString(14698)];
 view[(string)GetResourceString(15272)] = reader3[(string)GetResourceString(15272)];
-h.LR_HistoryDSData.Rows.Add(view);
+h.Vid_cid.Rows.Add(view);
 }
 }
 // The list of records is read completely and its reader closed before the per-record detail query
 // runs on the same connection.
-h.LR_HistoryDSData.AcceptChanges();
+h.Vid_cid.AcceptChanges();
 }
 
 using (SQLiteCommand com = new SQLiteCommand(conn))
@@ -76,7 +77,7 @@ string strSql3 = (string)GetResourceString(47478);
 // loop.
 SQLiteParameter sqlPS3 = new SQLiteParameter((string)GetResourceString(44578), DbType.Int32);com.Parameters.Add(sqlPS3);
 com.CommandText = strSql3;com.Connection = conn;
-foreach (DataRow YWRow in h.LR_HistoryDSData.Rows)
+foreach (DataRow YWRow in h.Vid_cid.Rows)
 {
 string 明细 = "";StringBuilder str=new StringBuilder();
 sqlPS3.Value=CheckString(YWRow[(string)GetResourceString(14698)]);
@@ -134,12 +135,13 @@ return e.ToString();
 
 
  
+// The view dataset is DS.ViewDSSqlite (named ViewDS with a ViewDSData table here; no such class stands) and its Chat_ALL table.
 [MethodImpl(MethodImplOptions.NoInlining)]
-public static ViewDS LoadViewData(DateTime a, DateTime b, object c)
+public static ViewDSSqlite LoadViewData(DateTime a, DateTime b, object c)
 {
 // Both bounds are normalized before being bound as DateTime parameters.
 a = NormalizeDate(a);b = NormalizeDate(b);
-ViewDS D = new ViewDS();
+ViewDSSqlite D = new ViewDSSqlite();
 string path = (string)GetDatabasePath(true);
 try
 {
@@ -158,12 +160,12 @@ using (SQLiteDataReader reader = com.ExecuteReader())
 {
 while (reader.Read())
 {
-DataRow row2 = (DataRow)D.ViewDSData.NewRow();
-for (int i = 0; i < D.ViewDSData.Columns.Count; i++)
+DataRow row2 = (DataRow)D.Chat_ALL.NewRow();
+for (int i = 0; i < D.Chat_ALL.Columns.Count; i++)
 {
 row2[i] = reader[i];
 }
-D.ViewDSData.Rows.Add(row2);
+D.Chat_ALL.Rows.Add(row2);
 }
 }
 }

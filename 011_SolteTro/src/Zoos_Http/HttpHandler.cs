@@ -61,6 +61,16 @@ namespace Zoos_Http
             stream.CopyTo(ms);
             postFiles.Add(Tuple.Create(key, key, ms.ToArray()));
         }
+        // Under the names Dialog/SetContactFrm uses: its status and read-back values come in the reply's headers.
+        public void TimeOut(int seconds) => Timeout = seconds;
+        /// <summary>Replies are always read through a stream here; kept for the callers that ask for it.</summary>
+        public void UseStreamResponse(bool on) { }
+        public StreamReader GetStreamReader(string url) => GetUrlStream(url);
+        public bool SendMPData(string key, string fileName) { PostMode = (int)PostModes.MultiPart; return AddPostFile(key, fileName); }
+        public void SendPost(string key, string value) => AddPostKey(key, value);
+        public string SendPost(string url) => GetUrl(url);
+        public System.Collections.Specialized.NameValueCollection ResponseData => Headers;
+        public MemoryStream GetStream(StreamReader reader, bool noZip) => jieya_Stream(reader, noZip);
         public HttpWebResponse WebResponse;
         public string ResponseXml = "";
         public WebHeaderCollection Headers => WebResponse?.Headers ?? new WebHeaderCollection();
@@ -191,11 +201,51 @@ namespace Zoos_Http
     /// <summary>How a reply is read (kept for the callers that set it).</summary>
     public enum HttpParseMode { Normal, Ahead }
 
-    /// <summary>The client's other name; its callers also read IsError, GetError() and GetStream().</summary>
+    public enum HttpMode { GET, POST }
+    public enum UrlEncoding { UTF8 }
+
+    /// <summary>The client's other name; its callers also read IsError, GetError() and GetStream(), and (Dialog/ChangeCname)
+    /// fill Url, Data and files, send with SendWait/SendAndGet/getStreamContent and read the XML reply with Get(path).</summary>
     public class wwHttp : HttpHandler
     {
         public bool IsError => Error;
         public string GetError() => ErrorMsg;
-        public MemoryStream GetStream(StreamReader reader, bool noZip) => jieya_Stream(reader, noZip);
+        public HttpMode HttpMode = HttpMode.GET;
+        public UrlEncoding UrlEncoding = UrlEncoding.UTF8;
+        public System.Collections.Specialized.NameValueCollection Data = new System.Collections.Specialized.NameValueCollection();
+        public string Url = "";
+
+        public void AddPostFileBytes(string key, MemoryStream data) => AddFile(key, new MemoryStream(data.ToArray()));
+        public StreamReader getStreamContent() => GetUrlStream(Target());
+        public string SendAndGet() => ResponseXml = GetUrl(Target());
+        /// <summary>Sends; true when the request failed (ErrorMsg tells why).</summary>
+        public bool SendWait() { SendAndGet(); return Error; }
+        public MemoryStream ReadStream(StreamReader reader, bool noZip) => jieya_Stream(reader, noZip);
+
+        /// <summary>Text of the node at that path in the XML reply, or "".</summary>
+        public string Get(string path)
+        {
+            try
+            {
+                var doc = new System.Xml.XmlDocument { XmlResolver = null };
+                doc.LoadXml(ResponseXml);
+                return doc.SelectSingleNode(path)?.InnerText ?? "";
+            }
+            catch { return ""; }
+        }
+
+        // Data goes in the body for POST, in the query for GET.
+        private string Target()
+        {
+            if (HttpMode == HttpMode.POST)
+            {
+                foreach (string k in Data) AddPostKey(k, Data[k]);
+                return Url;
+            }
+            if (Data.Count == 0) return Url;
+            var q = HttpUtility.ParseQueryString("");
+            q.Add(Data);
+            return Url + (Url.Contains("?") ? "&" : "?") + q;
+        }
     }
 }

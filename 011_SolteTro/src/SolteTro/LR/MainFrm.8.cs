@@ -25,13 +25,13 @@ namespace SolteTro.LR
                 MyWebBrowser htmlBox = (MyWebBrowser)GetControlAt(GetChildControls(GetSelectedTabPage(MainTabs)), 0);
 
                 //文档未载入时不处理
-                if (this.AreSameHtmlElement(this.GetDocumentBody(GetBrowserDocument(htmlBox)), null))
+                if (this.AreSameHtmlElement(GetDocumentBody(GetBrowserDocument(htmlBox)), null))
                 {
                     return;
                 }
 
                 //获取当前html文档
-                mshtml.IHTMLDocument2 ihtmlDocument = this.GetDomDocument(GetBrowserDocument(htmlBox)) as mshtml.IHTMLDocument2;
+                mshtml.IHTMLDocument2 ihtmlDocument = GetDomDocument(GetBrowserDocument(htmlBox)) as mshtml.IHTMLDocument2;
 
                 //获取当前点击的超链接
                 mshtml.IHTMLAnchorElement hrefElement = GetActiveElement(ihtmlDocument) as mshtml.IHTMLAnchorElement;

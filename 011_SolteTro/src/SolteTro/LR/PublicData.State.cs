@@ -49,6 +49,8 @@ namespace SolteTro.LR
         public string cookie;
         /// <summary>The WeChat authorisation pages' base address (the verify, bind and history-authorisation dialogs).</summary>
         public string oauth_url;
+        /// <summary>Which sign-in window the session came from (0: the main sign-in); the history authorisation shows its second page only for others.</summary>
+        public int loginwinkind;
         public static string userkey;
         public string webapp;
         public string ClientId;
@@ -128,6 +130,35 @@ namespace SolteTro.LR
         /// <summary>City relocations: the city shown for a visitor instead of the one the IP gives.</summary>
         public DS.CityRelocationDS DSCityRelocation = new DS.CityRelocationDS();
         public string FindCityRelocation(string city) => DSCityRelocation.CityRelocation.FindBycityname(city)?.relocation ?? "";
+        /// <summary>The site's chat kinds as the server and the chat-kind dialog send them: "id,name,icon|..." (sign-in).</summary>
+        public void ReloadChatKind(string list)
+        {
+            DSChatKind.chatkindtb.Clear();
+            foreach (string item in (list ?? "").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] f = item.Split(',');
+                if (f.Length >= 2) DSChatKind.chatkindtb.Rows.Add(CheckData.Check_Int(f[0]), f[1], f.Length > 2 ? f[2] : "");
+            }
+        }
+        /// <summary>City relocations as the server sends them at sign-in: "city,relocation|...".</summary>
+        public void ReloadCityRelocation(string list)
+        {
+            DSCityRelocation.CityRelocation.Clear();
+            foreach (string item in (list ?? "").Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] f = item.Split(',');
+                if (f.Length >= 2) DSCityRelocation.CityRelocation.Rows.Add(f[0], f[1]);
+            }
+        }
+        /// <summary>The notice settings the server sends at sign-in: "visitor timeout|sound|pop main window".</summary>
+        public void SetNoticeSetting(string value)
+        {
+            string[] f = (value ?? "").Split('|');
+            if (f.Length < 3) return;
+            NoticeVisitorTimeout = CheckData.Check_Int(f[0]);
+            NoticeSound = CheckData.Check_Int(f[1]);
+            NoticePopmain = CheckData.Check_Int(f[2]);
+        }
         public static DataTable ServiceTypeTable;
         public static DataTable LevelTable;
         public static DataTable CategoryTable;

@@ -166,10 +166,10 @@ namespace SolteTro.LR.Dialog
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetVerifySiteId(object a, object b) => ((frmWXVerify)a).SiteID = (string)b;
+        internal static void SetVerifySiteId(object a, object b) => ((WeChatVerifyFrm)a).SiteID = (string)b;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetVerifyOName(object a, object b) => ((frmWXVerify)a).OName = (string)b;
+        internal static void SetVerifyOName(object a, object b) => ((WeChatVerifyFrm)a).OName = (string)b;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetResourceValue16()
@@ -178,25 +178,25 @@ namespace SolteTro.LR.Dialog
 		}
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetSmsSiteId(object a, object b) => ((frmWXSMS)a).SiteID = (string)b;
+        internal static void SetSmsSiteId(object a, object b) => ((WeChatSMSFrm)a).SiteID = (string)b;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetSmsOName(object a, object b) => ((frmWXSMS)a).OName = (string)b;
+        internal static void SetSmsOName(object a, object b) => ((WeChatSMSFrm)a).OName = (string)b;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void ShowControl(object a) => ((Control)a).Show();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetSmsOAuthToken(object a) => ((frmWXSMS)a).OAuthToken;
+        internal static object GetSmsOAuthToken(object a) => ((WeChatSMSFrm)a).OAuthToken;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetSmsNickName(object a) => ((frmWXSMS)a).NickName;
+        internal static object GetSmsNickName(object a) => ((WeChatSMSFrm)a).NickName;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetVerifyOAuthToken(object a) => ((frmWXVerify)a).OAuthToken;
+        internal static object GetVerifyOAuthToken(object a) => ((WeChatVerifyFrm)a).OAuthToken;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetVerifyNickName(object a) => ((frmWXVerify)a).NickName;
+        internal static object GetVerifyNickName(object a) => ((WeChatVerifyFrm)a).NickName;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetResourceValue17()

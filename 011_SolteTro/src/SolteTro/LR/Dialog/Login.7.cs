@@ -326,7 +326,7 @@ namespace SolteTro.LR.Dialog
                             case "416":
                             case "417":
                                 {
-                                    var frm = new frmWXVerify();
+                                    var frm = new WeChatVerifyFrm();
 
                                     frm.SetMchId(P_Function.G_Setting.WxMainRegister);
                                     frm.SetPhone(r4UqEqkdWvU.Text);
@@ -335,7 +335,7 @@ namespace SolteTro.LR.Dialog
 
                                     if (frm.ShowDialog(this) == DialogResult.OK)
                                     {
-                                        // TrySms false means the code was entered in frmWXVerify
+                                        // TrySms false means the code was entered in WeChatVerifyFrm
                                         // itself. True falls through to the SMS form, and only
                                         // when an admin mobile number is known.
                                         if (frm.TrySms == false)
@@ -354,7 +354,7 @@ namespace SolteTro.LR.Dialog
                                             }
                                             else
                                             {
-                                                var frm2 = new frmWXSMS();
+                                                var frm2 = new WeChatSMSFrm();
 
                                                 frm2.SetMchId(P_Function.G_Setting.WxMainRegister);
                                                 frm2.SetPhone(r4UqEqkdWvU.Text);
@@ -380,7 +380,7 @@ namespace SolteTro.LR.Dialog
 
                             case "418":
                                 {
-                                    var frm = new frmWXBind();
+                                    var frm = new WeChatBindFrm();
                                     frm.ForceBind = true;
                                     frm.ForceBindName = Convert.ToString(r4UqEqkdWvU.Text);
 

@@ -399,7 +399,7 @@ namespace SolteTro.LR.Dialog
         /// form again does nothing.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void DisposeSkinMain(object a, bool b) => ((CCSkinMain)a).Dispose(b);
+        internal static void DisposeSkinMain(object a, bool b) => ((LoginFrm_New)a).Dispose(b);
 
         /// <summary>
         /// Each SuspendLayout needs a matching ResumeLayout, or layout stays suspended and anchored

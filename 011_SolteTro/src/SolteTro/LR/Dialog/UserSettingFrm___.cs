@@ -7,9 +7,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using SolteTro.LR;
 using System.Collections;
-using CSkin;
 using SolteTro.LR.Properties;
-using SolteTro.LR.CodeHelper;
 
 namespace SolteTro.LR.Dialog
 {
@@ -20,7 +18,7 @@ namespace SolteTro.LR.Dialog
         /// All helpers in this region take object and cast inside. A value of the wrong type fails
         /// at run time with InvalidCastException, not at compile time.
         /// </summary>
-        internal static object LoadSettingByIndex(int index){return ResourceHost.ResourceLookup.GetValue(index);}
+        internal static string LoadSettingByIndex(int index){return (string)ResourceHost.ResourceLookup.GetValue(index);}
         /// <summary>
         /// OpenSubKey returns null when the subkey does not exist, so check the result before
         /// passing it to GetRegistryValue, SetRegistryValue or DeleteRegistryValue. Those casts
@@ -127,7 +125,7 @@ namespace SolteTro.LR.Dialog
         internal static bool GetAnswerTimeOutEnabledByteDance(object settings){return ((SolteTro.LR.Properties.Settings)settings).LocalOpenCSAnswerTimeOut_ByteDanceTGZNZX;}
         internal static bool GetAnswerTimeOutEnabledSoGou(object settings){return ((SolteTro.LR.Properties.Settings)settings).LocalOpenCSAnswerTimeOut_SoGouTGZNZX;}
         internal static bool GetAnswerTimeOutEnabledShenMa(object settings){return ((SolteTro.LR.Properties.Settings)settings).LocalOpenCSAnswerTimeOut_ShenMaTGZNZX;}
-        internal static bool GetAnswerTimeOutEnabledTecent(object settings){return ((SolteTro.LR.Properties.Settings)settings).LocalOpenCSAnswerTimeOut_TecentTGZNZX;}
+        internal static bool GetAnswerTimeOutEnabledTencent(object settings){return ((SolteTro.LR.Properties.Settings)settings).LocalOpenCSAnswerTimeOut_TecentTGZNZX;}
         internal static bool GetAnswerTimeOutEnabled360(object settings){return ((SolteTro.LR.Properties.Settings)settings).LocalOpenCSAnswerTimeOut_360TGZNZX;}
         internal static bool GetAnswerTimeOutEnabledWeiBo(object settings){return ((SolteTro.LR.Properties.Settings)settings).LocalOpenCSAnswerTimeOut_WeiBo;}
         internal static bool GetAnswerTimeOutEnabledLiuKeBao(object settings){return ((SolteTro.LR.Properties.Settings)settings).LocalOpenCSAnswerTimeOut_LiuKeBao;}

@@ -19,7 +19,7 @@ namespace SolteTro.LR.Dialog
     /// </summary>
     [ComVisible(true)]
     [PermissionSet(SecurityAction.Demand, Name = "FullTrust")]
-    public class frmWXBind : Form
+    public partial class WeChatBindFrm : Form
     {
         private const string ModeNormal = "normal";
         private const string ModeForce = "force";
@@ -92,7 +92,7 @@ namespace SolteTro.LR.Dialog
         }
 
 
-        public frmWXBind()
+        public WeChatBindFrm()
         {        
             InitializeComponent();
             this.Font = UIHelper.GetDefaultFont();

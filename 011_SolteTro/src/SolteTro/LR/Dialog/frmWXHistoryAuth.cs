@@ -18,7 +18,7 @@ namespace SolteTro.LR.Dialog
     using FontProvider = hul4eVQ6XcE1Hgiqx58.cqhitEQiZo21CKuelwN;
     using LangText = KZK18UQeJseKtpCT9Fk.VWL2u5QuV8dWFeFiTkP;
 
-    public class frmWXHistoryAuth : Form
+    public partial class WeChatHistoryAuthFrm : Form
     {
         private ShowImageDel m_showImage;
         private ShowStateDel m_showState;
@@ -45,7 +45,7 @@ namespace SolteTro.LR.Dialog
         private Label lbid;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public frmWXHistoryAuth()
+        public WeChatHistoryAuthFrm()
         {
             this.InitializeComponent();
             this.m_CanClose = false;
@@ -594,7 +594,7 @@ namespace SolteTro.LR.Dialog
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager manager = new System.ComponentModel.ComponentResourceManager(typeof(frmWXHistoryAuth));
+            System.ComponentModel.ComponentResourceManager manager = new System.ComponentModel.ComponentResourceManager(typeof(WeChatHistoryAuthFrm));
             this.tabControl1 = new TabControl();
             this.tabPage1 = new TabPage();
             this.panel1 = new Panel();

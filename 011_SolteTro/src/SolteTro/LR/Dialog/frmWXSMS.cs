@@ -15,7 +15,7 @@ namespace SolteTro.LR.Dialog
     /// <summary>
     /// 手机验证码绑定对话框
     /// </summary>
-    public class frmWXSMS : Form
+    public partial class WeChatSMSFrm : Form
     {
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Label labTitle;
@@ -33,7 +33,7 @@ namespace SolteTro.LR.Dialog
 
         /* 获取验证码时倒计时所用 */
         int LastTimes = 0;
-        public frmWXSMS()
+        public WeChatSMSFrm()
         {
             InitializeComponent();
             Req = null;

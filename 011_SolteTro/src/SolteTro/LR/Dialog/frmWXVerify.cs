@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SolteTro.LR.Controller;
 using Zoos_Http;
 using Newtonsoft.Json.Linq;
 
@@ -11,7 +10,7 @@ namespace SolteTro.LR.Dialog
 {
     [System.Runtime.InteropServices.ComVisible(true)]
     [System.Security.Permissions.PermissionSet(System.Security.Permissions.SecurityAction.Demand, Name = "FullTrust")]
-    public class frmWXVerify : Form
+    public partial class WeChatVerifyFrm : Form
     {
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.WebBrowser webBrowser;
@@ -40,7 +39,7 @@ namespace SolteTro.LR.Dialog
 
         public bool TrySms = false;
 
-        public frmWXVerify()
+        public WeChatVerifyFrm()
         {
             this.InitializeComponent();
             this.Font = CommonHelper.DefaultFont();

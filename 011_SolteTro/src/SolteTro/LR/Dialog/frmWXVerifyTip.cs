@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace SolteTro.LR.Dialog
 {
-  public class frmWXVerifyTip : Form
+  public partial class frmWXVerifyTip : Form
   {
     private const string FadeInState = "FadeIn";
     private const string FadeOutState = "FadeOut";
