@@ -151,4 +151,27 @@ public class crmwxTests
         using (var db = new SQLiteCRMDbContext())
             Assert.Equal(new[] { "new" }, db.ClientLabelInFoModel.Get().Select(l => l.LabelID));
     }
+
+    // The quick client search (API.ShowClientInFoSelectQuick) lists the clients whose name, phone or QQ holds the typed text.
+    [Fact]
+    public void QuickSearchListsMatchingClients()
+    {
+        Clear(db => db.ClientInFoModel);
+        using (var db = new SQLiteCRMDbContext())
+        {
+            db.ClientInFoModel.Add(new ClientInFo { ID = "a", Name = "Li Lei", Phone = "139" });
+            db.ClientInFoModel.Add(new ClientInFo { ID = "b", Name = "Han Mei", QQ = "8139" });
+            db.ClientInFoModel.Add(new ClientInFo { ID = "c", Name = "Wang" });
+            db.SaveChanges();
+        }
+        API.ShowClientInFoSelectQuick();
+        var search = Application.OpenForms.OfType<ClientInFoSelectQuick>().Single();
+        try
+        {
+            search.Controls.OfType<TextBox>().Single().Text = "139";
+            var grid = search.Controls.OfType<DataGridView>().Single();
+            Assert.Equal(new[] { "a", "b" }, grid.Rows.Cast<DataGridViewRow>().Select(r => ((ClientInFo)r.DataBoundItem).ID).OrderBy(i => i));
+        }
+        finally { search.Close(); }
+    }
 }

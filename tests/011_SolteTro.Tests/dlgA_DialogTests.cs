@@ -49,7 +49,11 @@ public class dlgA_DialogTests
             Assert.True(Settings.Default.hideautomsg);
             Assert.Contains("<hideautomsg>True</hideautomsg>", File.ReadAllText(Path.Combine(folder, "usersets.xml")));
         }
-        finally { if (Directory.Exists(folder)) Directory.Delete(folder, true); }
+        finally
+        {
+            Settings.Default.hideautomsg = false;
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+        }
     }
 
     // MainFrm.27 (URL settings): with the plain-address option the chosen row's address is returned; the list is
@@ -132,6 +136,6 @@ public class dlgA_DialogTests
             }
             Assert.Equal(new[] { "Sales,Text1CC", "Owner,Text2,3" }, System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<string>(Settings.Default.StatCols)));
         }
-        finally { Cleanup(site); }
+        finally { Settings.Default.StatCols = null; Cleanup(site); }
     }
 }

@@ -199,4 +199,46 @@ public class dlgB_DialogTests
             Directory.Delete(folder, true);
         }
     }
+
+    // CustomMadeMethod: the order form opens on the province and city the visitor's location starts with; submitting
+    // posts the order as JSON (the names the .2 piece sets) to the placeorder_url_one setting and reads the reply.
+    [Fact]
+    public void PlaceOrderPreselectsTheLocationAndPostsTheOrder()
+    {
+        string url = "http://localhost:" + new Random().Next(20000, 40000) + "/order/";
+        var listener = new System.Net.HttpListener();
+        listener.Prefixes.Add(url);
+        listener.Start();
+        Settings.Default.placeorder_url_one = url;
+        try
+        {
+            using (var f = new LANRENEX_PlaceOrderFrm { IpLocation = "[str:155460][str:155812]" })
+            {
+                f.Show();
+                Assert.Equal("[str:155460]", Field<ComboBox>(f, "provinceCombo").SelectedItem.ToString());
+                Assert.Equal("[str:155812]", Field<ComboBox>(f, "cityCombo").SelectedItem.ToString());
+                var worker = Field<BackgroundWorker>(f, "saveWorker");
+                worker.RunWorkerCompleted -= (RunWorkerCompletedEventHandler)Delegate.CreateDelegate(typeof(RunWorkerCompletedEventHandler), f, "OnSaveCompleted");
+                RunWorkerCompletedEventArgs done = null;
+                worker.RunWorkerCompleted += (s, e) => done = e;
+                Field<TextBox>(f, "firstName").Text = "Zhang";
+                Field<TextBox>(f, "address").Text = "Road 1";
+                Field<Button>(f, "submitButton").PerformClick();
+                var ctx = listener.GetContext();
+                string body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
+                byte[] reply = System.Text.Encoding.UTF8.GetBytes("{\"result\":true,\"info\":\"ok\"}");
+                ctx.Response.OutputStream.Write(reply, 0, reply.Length);
+                ctx.Response.Close();
+                while (done == null) Application.DoEvents();
+                Assert.Contains("\"name\":\"Zhang\"", body);
+                Assert.Contains("\"phone\":\"Road 1\"", body);
+                Assert.Contains("\"city\":\"[str:155812]\"", body);
+                Assert.True(((LANRENEX_PlaceOrderFrm.ResponseEntity)done.Result).result);
+            }
+        }
+        finally
+        {
+            listener.Stop();
+        }
+    }
 }

@@ -59,15 +59,15 @@ namespace CRM.SQLiteDataHelper
         }
 
         /// <summary>
-        /// A whole SELECT, a clause starting with WHERE, or else a device code: the rows this device changed and
-        /// the sync has not yet sent (TokenTime 0 or less).
+        /// All rows; for the device code (MSSQLHelper's "DeviceCode"), the rows this device changed and the sync has not
+        /// yet sent (TokenTime 0 or less); else the text is SQL: a clause starting with WHERE, or a whole statement.
         /// </summary>
         public List<T> Get(string text = null)
         {
-            string t = (text ?? "").Trim();
-            if (t.StartsWith("select", StringComparison.OrdinalIgnoreCase)) return Query(t);
-            if (t.StartsWith("where", StringComparison.OrdinalIgnoreCase)) return Query("SELECT * FROM [" + TableName + "] " + t);
-            return Query("SELECT * FROM [" + TableName + "]" + (text == null ? "" : " WHERE TokenTime <= 0"));
+            if (text == null) return Query("SELECT * FROM [" + TableName + "]");
+            if (text == MSSQLHelper.GetConfigValue("DeviceCode")) return Query("SELECT * FROM [" + TableName + "] WHERE TokenTime <= 0");
+            string t = text.Trim();
+            return Query(t.StartsWith("where", StringComparison.OrdinalIgnoreCase) ? "SELECT * FROM [" + TableName + "] " + t : t);
         }
 
         /// <summary>Runs the SQL and returns the rows it reads.</summary>

@@ -21,7 +21,7 @@ namespace SolteTro.LR
     {
         public const int WM_COPYDATA = 0x4a;
         private string pendingLog;
-        public System.Collections.ArrayList TaskList;
+        public System.Collections.ArrayList TaskList = new System.Collections.ArrayList();
 
         /// <summary>
         /// Builds the status text for one visitor row and returns it. Any exception is swallowed,

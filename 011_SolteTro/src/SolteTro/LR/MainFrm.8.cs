@@ -25,7 +25,7 @@ namespace SolteTro.LR
                 MyWebBrowser htmlBox = (MyWebBrowser)GetControlAt(GetChildControls(GetSelectedTabPage(MainTabs)), 0);
 
                 //文档未载入时不处理
-                if (this.AreSameHtmlElement(GetDocumentBody(GetBrowserDocument(htmlBox)), null))
+                if (AreSameHtmlElement(GetDocumentBody(GetBrowserDocument(htmlBox)), null))
                 {
                     return;
                 }

@@ -19,6 +19,7 @@ namespace SolteTro.LR
 
         public static bool IsUCTGVisitorSwtChat(DataRow row) => false;
         public static bool IsUCTGVisitorZNZX(DataRow row) => false;
+        public static bool IsAllowKFAutoMsgCheck(DataRow row) => false;
         public static object KcxyGg4cTJj(object value) => "";
         public static object PuyyG6m2lyB(object value) => "";
         public static void SendMessage(object info) { }

@@ -29,6 +29,7 @@ namespace SolteTro.LR
 
         public static bool IsXSTVisitor(DataRow row) => false;
         public static bool IsXSTAwakeVisitor(DataRow row) => false;
+        public static bool IsAllowKFAutoMsgCheck(DataRow row) => false;
         public static bool IsXSTVisitor_SWT(DataRow row) => false;
         public static bool IsXSTVisitor_ZNZX(DataRow row) => false;
         public static bool IsXSTVisitor_ZNZX_New(DataRow row) => false;

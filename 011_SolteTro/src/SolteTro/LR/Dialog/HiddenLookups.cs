@@ -82,3 +82,17 @@ namespace SolteTro.LR.Dialog
         internal static string GetText(int id) => "[str:" + id + "]";
     }
 }
+namespace ConfigHost2
+{
+    internal static partial class OnlineState
+    {
+        internal static object online => "[str:ConfigHost2.OnlineState.online]";
+    }
+}
+namespace ApiFacade
+{
+    internal static partial class SessionProvider
+    {
+        internal static object GetCurrent() => "[str:SessionProvider.GetCurrent]";
+    }
+}

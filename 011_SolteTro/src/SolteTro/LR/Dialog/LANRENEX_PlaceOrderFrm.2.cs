@@ -40,7 +40,7 @@ namespace SolteTro.LR.Dialog
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static object ResolveByIndex(int a)
+		internal static string ResolveByIndex(int a)
 		{
 			return ResourceHost.ResourceLookup.Lookup(a);
 		}

@@ -1,16 +1,6 @@
 namespace SolteTro.LR.Dialog
 {
     using C1.Win.C1FlexGrid;
-    using SolteTro.C;
-    using SolteTro.C.DAL;
-    using SolteTro.C.Ent;
-    using SolteTro.C.Ent.PopTicket;
-    using SolteTro.C.Logic;
-    using SolteTro.I;
-    using SolteTro.LR.Asn;
-    using SolteTro.LR.Ent.Customer;
-    using SolteTro.LR.Main;
-    using SolteTro.Utility;
     using Newtonsoft.Json;
     using System;
     using System.Collections;
@@ -201,7 +191,7 @@ namespace SolteTro.LR.Dialog
             entity.FirstSource = this.company.Text;
             entity.Level = this.deliveryNote.Text;
             entity.FamilyCode = this.reference.Text;
-            entity.FamilyTel = this.w9G2iniwGG.Text;
+            entity.FamilyTel = this.additionalInfo.Text;
             entity.InfoSource = this.note.Text;
             entity.LineTel = this.remark.Text;
             entity.Name = this.firstName.Text;

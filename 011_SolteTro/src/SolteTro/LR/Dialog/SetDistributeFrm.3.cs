@@ -5,10 +5,6 @@ using System.Data;
 using System.Drawing.Drawing2D;
 using Newtonsoft.Json.Linq;
 using SolteTro.LR.DS;
-using SolteTro.LR.DD;
-using SolteTro.LR.View;
-using SolteTro.LR.Networks;
-using SolteTro.LR.BC;
 
 namespace SolteTro.LR.Dialog
 {

@@ -5,8 +5,6 @@ using System.IO;
 using SolteTro.LR;
 using System.Data;
 using SolteTro.LR.DS;
-using SolteTro.LR.Control;
-using SolteTro.LR.DA;
 namespace SolteTro.LR.Dialog
 {
     public partial class SetDistributeFrm : Form

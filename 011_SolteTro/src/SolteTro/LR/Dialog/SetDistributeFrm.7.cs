@@ -13,7 +13,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Web;
 using System.Windows.Forms;
-using CSkin;
 using System.Linq;
 
 public partial class SetDistributeFrm : Form

@@ -263,7 +263,7 @@ namespace CRM.Manage.UC.Module
         internal static object GetParamClientSid(object a) => ((ClientInFoParam)a).ClientSid;
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsTxAdvertMatch(object a, object b) {
-            return SolteTro.LR.TXAdvertTGManager.IsAdvertMatch(a, b);
+            return SolteTro.LR.TXAdvertTGManager.IsMatch(a, b);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetChattbTable(object a) => ((SolteTro.LR.DS.OperatorDS)a).Chattb;
