@@ -15,6 +15,8 @@ public class StartTests
     {
         Settings.Default.loginname = "operator1"; // a saved sign-in name: no site folder is searched
         Settings.Default.GuestFilter_kind = -1;
+        Settings.Default.ChatlistFilter_infos = null; // no saved filter lists (another test may have saved some)
+        Settings.Default.ChatlistFilter_tracks = null;
         Form shown = null;
         EventHandler idle = (s, e) =>
         {

@@ -90,4 +90,43 @@ public class coreTests
         Assert.Equal("30", cache.GetPara(LrSettings_Key.AutoTransfer_ChatNoReplyAutoTransferedTime));
         Assert.Null(cache.GetLRSettings(10032));
     }
+
+    // The HTTP client posts its keys with the added headers and returns the reply; a server error is told in Error.
+    [Fact]
+    public void HttpClientPostsKeysAndHeadersAndTellsOfServerErrors()
+    {
+        string url = "http://localhost:" + new Random().Next(20000, 60000) + "/";
+        var listener = new System.Net.HttpListener();
+        listener.Prefixes.Add(url);
+        listener.Start();
+        string posted = null, header = null;
+        var server = new System.Threading.Thread(() =>
+        {
+            for (int i = 0; i < 2; i++)
+            {
+                var ctx = listener.GetContext();
+                posted = new System.IO.StreamReader(ctx.Request.InputStream).ReadToEnd();
+                header = ctx.Request.Headers["X-Site"];
+                ctx.Response.StatusCode = i == 0 ? 200 : 500;
+                byte[] body = System.Text.Encoding.UTF8.GetBytes(i == 0 ? "<r>ok</r>" : "down");
+                ctx.Response.OutputStream.Write(body, 0, body.Length);
+                ctx.Response.Close();
+            }
+        }) { IsBackground = true };
+        server.Start();
+        try
+        {
+            var http = new Zoos_Http.HttpHandler();
+            http.AddHeader("X-Site", "101");
+            http.AddPostKey("name", "a b");
+            Assert.Equal("<r>ok</r>", http.GetUrl(url));
+            Assert.False(http.Error);
+            Assert.Equal("name=a+b", posted);
+            Assert.Equal("101", header);
+            Assert.Equal("down", http.GetUrl(url));
+            Assert.True(http.Error);
+            Assert.Equal(500, http.HttpStatusCodeNum);
+        }
+        finally { listener.Stop(); }
+    }
 }

@@ -128,4 +128,16 @@ public class lr2Tests : IDisposable
         }
         finally { Application.Idle -= idle; }
     }
+
+    // A rule set on a visitor (MaliceVisitorFrm's local rules database) is found by its id and shown, then lifted.
+    [Fact]
+    public void VisitorRuleIsKeptFoundAndLiftedInTheLocalDatabase()
+    {
+        Assert.Equal("", MaliceVisitorFrm.InsertDatesToLocalDB("cid9", "", "2", "go away", "http://b.example/"));
+        string[] rule = MaliceVisitorFrm.GuestIsExistcid("cid9");
+        Assert.Equal(new[] { "cid9", "", "2", "go away", "http://b.example/" }, rule.Skip(1).Take(5));
+        Assert.Contains("go away", MaliceVisitorFrm.MakeEydjInfo("cid9", true));
+        MaliceVisitorFrm.DeleteCid("cid9");
+        Assert.Null(MaliceVisitorFrm.GuestIsExistcid("cid9"));
+    }
 }

@@ -84,6 +84,8 @@ namespace CommonClass
     {
         /// <summary>Decrypts an encoded literal with a key that is itself hidden: returns a marker instead.</summary>
         internal static string Decrypt(string text, string key) => "[dec:" + text + "]";
+        internal static string Encrypt(string text, string key) => HistoryRecord.Common.LREncrypt.Encrypt(text, key);
+        internal static string SetMD5(string text) => HistoryRecord.Common.LREncrypt.SetMD5(text);
     }
 }
 

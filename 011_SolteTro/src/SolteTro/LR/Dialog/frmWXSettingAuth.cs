@@ -5,7 +5,7 @@ using System.IO;
 
 namespace SolteTro.LR.Dialog
 {
-    public class frmWXSettingAuth : Form
+    public partial class frmWXSettingAuth : Form
     {
         private System.ComponentModel.IContainer components = null;
         MyWebBrowser wxweb;

@@ -16,7 +16,7 @@ namespace SolteTro.LR.Dialog
 {
     [ComVisibleAttribute(true)]
     [PermissionSet(SecurityAction.Demand, Name = "FullTrust")]
-    public class frmWXVerifyHistory : Form
+    public partial class frmWXVerifyHistory : Form
     {
         public bool TrySms = false;
 
