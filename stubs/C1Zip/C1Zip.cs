@@ -57,7 +57,7 @@ namespace C1.C1Zip
     }
 
     /// <summary>A zip file on disk, created or opened, whose entries are added and extracted by file.</summary>
-    public class C1ZipFile
+    public class C1ZipFile : IDisposable
     {
         ZipArchive archive;
         public C1ZipEntryCollection Entries { get; } = new C1ZipEntryCollection();
@@ -70,6 +70,7 @@ namespace C1.C1Zip
             archive = null;
             Entries.Archive = null;
         }
+        public void Dispose() => Close();
         void Attach(ZipArchive zip)
         {
             Close();

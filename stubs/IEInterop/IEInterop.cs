@@ -22,6 +22,7 @@ namespace mshtml
     {
         string href { get; set; }
         string name { get; set; }
+        string target { get; set; }
     }
 
     public interface IHTMLTableCell { }
@@ -33,6 +34,9 @@ namespace mshtml
         void pasteHTML(string html);
         bool execCommand(string command, bool showUI = false, object value = null);
         void select();
+        object queryCommandValue(string command);
+        bool queryCommandState(string command);
+        void collapse(bool start = true);
     }
 
     public interface IHTMLSelectionObject
@@ -72,6 +76,7 @@ namespace mshtml
         public string href { get => getAttribute("href") as string; set => setAttribute("href", value); }
         public string name { get => getAttribute("name") as string; set => setAttribute("name", value); }
         public string id { get => getAttribute("id") as string; set => setAttribute("id", value); }
+        public string target { get => getAttribute("target") as string; set => setAttribute("target", value); }
         public object getAttribute(string name, int flags = 0) => attributes.TryGetValue(name, out var v) ? v : null;
         public void setAttribute(string name, object value, int flags = 0) => attributes[name] = value;
     }

@@ -53,4 +53,24 @@ public class login_DialogTests
         Assert.Equal("secret9", SolteTro.Public.jiami.Decrypt(saved, "abc"));
         Assert.NotEqual("secret9", SolteTro.Public.jiami.Decrypt(saved, "xyz"));
     }
+    // MainFrm's distribution settings: the search lists the operators whose name holds the text, in their order,
+    // and a quote in the text stays part of the search.
+    [Fact]
+    public void DistributionSearchListsMatchingOperatorsInOrder()
+    {
+        using (var f = new SetDistributeFrm())
+        {
+            var data = Field<SolteTro.LR.DS.OperatorsDS_Ext>(f, "operatorsData");
+            data.sauA.Rows.Add("anna", 2);
+            data.sauA.Rows.Add("hans", 1);
+            data.sauA.Rows.Add("o'neil", 3);
+            Field<TextBox>(f, "FolderTextBox").Text = "an";
+            Call(f, "FilterItems", f, System.EventArgs.Empty);
+            var items = Field<ListBox>(f, "ItemList").Items;
+            Assert.Equal(new object[] { "hans", "anna" }, new System.Collections.ArrayList(items).ToArray());
+            Field<TextBox>(f, "FolderTextBox").Text = "o'n";
+            Call(f, "FilterItems", f, System.EventArgs.Empty);
+            Assert.Equal("o'neil", Field<ListBox>(f, "ItemList").Items[0]);
+        }
+    }
 }

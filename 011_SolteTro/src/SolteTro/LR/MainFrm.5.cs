@@ -337,9 +337,9 @@ namespace SolteTro.LR
 
             try
             {
-                var captureform = (MouseCaptureForm)r;
+                var captureform = (CaptureImageTool)r;
 
-                if (captureform.img != null)
+                if (captureform.Image != null)
                 {
                     path = string.Concat(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), LookupById(37790), GetRemoteServiceInfo(), LookupById(969724));
 
@@ -365,7 +365,7 @@ namespace SolteTro.LR
 
                     path = string.Concat(path, DateTime.Now.Ticks, LookupById(59204));
 
-                    captureform.img.Save(path, ImageFormat.Jpeg);
+                    captureform.Image.Save(path, ImageFormat.Jpeg);
 
                     ConvertEditorToHtml(htmlEditor);
                     InsertPictureIntoEditor(htmlEditor, path);

@@ -41,6 +41,7 @@ namespace SolteTro.LR
 
         // ---- the signed-in site and operator (set by sign-in) ----
         public static string siteid;
+        public static string sep = System.IO.Path.DirectorySeparatorChar.ToString();
         public string currentsessionid;
         public string serverurl;
         public string serverurl1;

@@ -66,6 +66,7 @@ namespace SolteTro.LR.DS
                 TableName = "Operatortb";
                 Columns.Add("Operator", typeof(string));
                 Columns.Add("State", typeof(int));
+                Columns.Add("Name", typeof(string));
                 PrimaryKey = new[] { Columns["Operator"] };
             }
             public System.Collections.IEnumerator GetEnumerator() => Rows.GetEnumerator();
@@ -75,7 +76,7 @@ namespace SolteTro.LR.DS
             public OperatortbRow this[int index] => (OperatortbRow)Rows[index];
             public OperatortbRow NewOperatortbRow() => (OperatortbRow)NewRow();
             public void AddOperatortbRow(OperatortbRow row) => Rows.Add(row);
-            public OperatortbRow AddOperatortbRow(string Operator, int State) => (OperatortbRow)Rows.Add(Operator, State);
+            public OperatortbRow AddOperatortbRow(string Operator, int State) => (OperatortbRow)Rows.Add(Operator, State, Operator);
             public OperatortbRow FindByOperator(string Operator) => (OperatortbRow)Rows.Find(new object[] { Operator });
         }
 
@@ -84,6 +85,7 @@ namespace SolteTro.LR.DS
             internal OperatortbRow(DataRowBuilder builder) : base(builder) { }
             public string Operator { get => this["Operator"] as string; set => this["Operator"] = value; }
             public int State { get => (int)this["State"]; set => this["State"] = value; }
+            public string Name { get => this["Name"] as string; set => this["Name"] = value; }
         }
     }
 }

@@ -13,7 +13,6 @@ using System.Data.SQLite;
 using C1.Win.C1FlexGrid;
 using Microsoft.Reporting.WinForms;
 using System.Windows;
-using AxWMPLib;
 using System.Runtime.InteropServices.ComTypes;
 using mshtml;
 using SHDocVw;
@@ -21,7 +20,7 @@ using System.Management;
 
 namespace SolteTro.LR.Dialog
 {
-    public partial class Frm_MyContacts : Form
+    public partial class ContactsFrm : Form
     {
 
         #region 可複用的業務邏輯 (for PDF Viewer)

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace SolteTro.LR.Dialog
 {
-  public partial class Frm_MyContacts : Form
+  public partial class ContactsFrm : Form
   {
     /// <summary>
     /// Runs one parameterized non-query with withLog bound as an Int32 parameter, and reports true

@@ -1,47 +1,19 @@
-using SolteTro.LR.Plugins;
 using LiveReception;
-using SolteTro.Edit.DginBase;
-using SolteTro.LR.Ent.EntBase;
-using SolteTro.LR.Ent.EntBook;
-using SolteTro.LR.Ent.EntClient;
-using SolteTro.LR.Ent.EntComm;
-using SolteTro.LR.Ent.EntLocalSetting;
-using SolteTro.LR.Ent.EntOrder;
-using SolteTro.LR.Ent.EntReno;
-using SolteTro.LR.Ent.EntSys;
-using SolteTro.LR.Ent.EntView;
-using SolteTro.LR.Ent.EntWeb;
-using SolteTro.LR.Ent.EntWord;
-using SolteTro.LR.HR.EntHR;
-using SolteTro.LR.HrSys;
-using SolteTro.Lx.HttpApi;
-using SolteTro.Lx.UtilAPI;
-using SolteTro.LR.WebExtniee;
 using Microsoft.Reporting.WinForms;
-using SolteTro.Lx.Util;
 using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Data.SQLite;
-using SolteTro.LR.Param.ParamSys;
-using SolteTro.Edit.UControl;
-using SolteTro.Lib.Extent;
-using Lib.Sys;
-using MsgBox;
 using C1.Win.C1FlexGrid;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Security.Principal;
-using SolteTro.Netsql.Sys;
-using shiflexLib;
-using SolteTro.LR.Compnet;
-using static SolteTro.LR.BaseProc.RESOURECEs;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
 namespace SolteTro.LR.Dialog
 {
-    public partial class Frm_MyContacts : Form
+    public partial class ContactsFrm : Form
     {
         /// <summary>
         /// 客户信息写会

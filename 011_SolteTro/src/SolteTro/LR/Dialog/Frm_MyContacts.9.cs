@@ -9,17 +9,14 @@ using System.IO;
 using System.Media;
 using System.Security.Cryptography;
 using System.Data.SQLite;
-using static SolteTro.LR.MainModule;
-using SolteTro.LR.CLS;
 using Path = System.IO.Path;
-using SolteTro.LR.DATA;
 using SolteTro.LR.Dialog;
 using C1.Win.C1FlexGrid;
 using File = System.IO.File;
 
 namespace SolteTro.LR.Dialog
 {
-    public partial class Frm_MyContacts
+    public partial class ContactsFrm
         : System.Windows.Forms.Form
     {
         /// <summary>

@@ -722,7 +722,7 @@ namespace SolteTro.LR.MultiSite
                     }
                     else if (result == Str(23490))
                     {
-                        frmCheckLogin checkLogin = new frmCheckLogin();
+                        CheckLoginFrm checkLogin = new CheckLoginFrm();
                         checkLogin.id = this.cboSiteID.Text.Trim();
                         checkLogin.name = this.txtLoginName.Text.Trim();
                         if (checkLogin.ShowDialog(this) == DialogResult.OK)
@@ -735,7 +735,7 @@ namespace SolteTro.LR.MultiSite
                     }
                     else if (result == Str(195280))
                     {
-                        frmCheckLogin checkLogin = new frmCheckLogin();
+                        CheckLoginFrm checkLogin = new CheckLoginFrm();
                         checkLogin.id = this.cboSiteID.Text.Trim();
                         checkLogin.name = this.txtLoginName.Text.Trim();
                         // Same as the branch above, but the dialog is told the previous code was

@@ -373,7 +373,7 @@ namespace SolteTro.LR.Reserve
         //上传Excel文件
         private void linkBrowse_Click(object sender, EventArgs e)
         {
-            OpenFileDialog ofdFile = new OpenFileDialog();
+            System.Windows.Forms.OpenFileDialog ofdFile = new System.Windows.Forms.OpenFileDialog();
             ofdFile.Multiselect = false;
             ofdFile.Filter = "Excel文件(*.xls)|*.xls";
             // An oversized file shows a message and reopens the dialog. Only a cancel, or a file

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json;
 using Zoos_Http;
+using SolteTro.LR.Common;
 
 namespace SolteTro.LR.Reserve
 {
