@@ -66,6 +66,8 @@ namespace C1.Win.C1FlexGrid
     public class CellStyleCollection
     {
         readonly Dictionary<string, CellStyle> styles = new Dictionary<string, CellStyle>();
+        public CellStyleCollection() { }
+        public CellStyleCollection(string styles) { } // the style text is a designer resource: the grid starts with none
         public CellStyle this[string name] => styles.TryGetValue(name, out var s) ? s : null;
         public CellStyle this[CellStyleEnum style] => this[style.ToString()] ?? Add(style.ToString());
         public CellStyle Add(string name)
@@ -303,6 +305,7 @@ namespace C1.Win.C1FlexGrid
         public GridTree Tree { get; }
         public int Row { get => row; set => Select(value, col); }
         public int Col { get => col; set => Select(row, value); }
+        public int RowSel => row; // selections are single cells here
         public int MouseRow { get; private set; } = -1;
         public int MouseCol { get; private set; } = -1;
         public bool AllowEditing { get; set; } = true;
@@ -314,6 +317,7 @@ namespace C1.Win.C1FlexGrid
 
         public event RangeEventHandler BeforeRowColChange;
         public event RangeEventHandler AfterRowColChange;
+        public event EventHandler RowColChange;
         public event GridErrorEventHandler GridError;
 
         public object this[int row, int col] { get => GetData(row, col); set => SetData(row, col, value); }
@@ -333,6 +337,7 @@ namespace C1.Win.C1FlexGrid
             this.row = row;
             this.col = col;
             AfterRowColChange?.Invoke(this, new RangeEventArgs(oldRange, newRange));
+            RowColChange?.Invoke(this, EventArgs.Empty);
             Invalidate();
         }
 

@@ -5,7 +5,7 @@ using Xunit;
 
 // The LR root's jobs (lr1): a reply to a Weibo fan is cut into the texts and images Weibo sends separately; a
 // ByteDance lead's awake notice fills the visitor's model; the About window opens as MainFrm opens it;
-// the site-settings calls answer an error without the server.
+// the site-settings calls answer an error without the server; the chat editor holds and sends the reply.
 public class lr1Tests
 {
     [Fact]
@@ -47,5 +47,26 @@ public class lr1Tests
         Assert.Equal(-1, (int)settings.GetSettings(new System.Collections.Generic.List<string> { "CustomerRecvDomainCount" })["ErrorCode"]);
         Assert.False(settings.UpdateBindNames(new System.Collections.Generic.List<string> { "a" }));
         Assert.Equal("", SettingsManage.GetHistoryURL());
+    }
+
+    // The chat editor (MainFrm's reply box) keeps the reply, gives its text, hands it on at Send and clears.
+    [Fact]
+    public void ChatEditorHoldsTheReplyAndSendsIt()
+    {
+        using (var form = new Form())
+        {
+            var editor = new HtmlEdit2();
+            form.Controls.Add(editor);
+            form.Show();
+            Application.DoEvents();
+            int sent = 0;
+            editor.OnSend += (s, e) => sent++;
+            editor.Html = "<p>Hi <b>there</b></p>";
+            Assert.Equal("Hi there", editor.outerText);
+            editor.Send();
+            Assert.Equal(1, sent);
+            editor.ResetHtml();
+            Assert.Equal("", editor.Html);
+        }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using SolteTro.LR.Tool;
 using System.Text;
 using C1.Win.C1FlexGrid;
 using System.Data;

@@ -192,7 +192,7 @@ namespace SolteTro.LR.Dialog
 		{
 			// The arguments are positional and go straight through: 25 strings plus the two int
 			// category ids. A null cast to string passes as null; any non-string value throws.
-			Frm_MyContacts.AddContactToLocalDB(id, (string)a, (string)b, (string)c, (string)d, (string)e, (string)f, (string)g, (string)i, (string)k, (string)m, (string)o, (string)p, (string)r, (string)s, (string)t, (string)v, (string)x, categoryid, (string)y, (string)@as, category1id, (string)at, (string)av, (string)bm, (string)by, (string)cx);
+			ContactsFrm.AddContactToLocalDB(id, (string)a, (string)b, (string)c, (string)d, (string)e, (string)f, (string)g, (string)i, (string)k, (string)m, (string)o, (string)p, (string)r, (string)s, (string)t, (string)v, (string)x, categoryid, (string)y, (string)@as, category1id, (string)at, (string)av, (string)bm, (string)by, (string)cx);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -200,7 +200,7 @@ namespace SolteTro.LR.Dialog
 		{
 			// This takes one string fewer than the add call (there is no cx), so argument lists
 			// copied from the add call must drop the last one.
-			Frm_MyContacts.UpdteContactToLocalDB(id, (string)a, (string)b, (string)c, (string)d, (string)e, (string)f, (string)g, (string)i, (string)k, (string)m, (string)o, (string)p, (string)r, (string)s, (string)t, (string)v, (string)x, categoryid, (string)y, (string)@as, category1id, (string)at, (string)av, (string)bm, (string)by);
+			ContactsFrm.UpdteContactToLocalDB(id, (string)a, (string)b, (string)c, (string)d, (string)e, (string)f, (string)g, (string)i, (string)k, (string)m, (string)o, (string)p, (string)r, (string)s, (string)t, (string)v, (string)x, categoryid, (string)y, (string)@as, category1id, (string)at, (string)av, (string)bm, (string)by);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -212,7 +212,7 @@ namespace SolteTro.LR.Dialog
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static void DeleteContactFromLocalDB(int id)
 		{
-			Frm_MyContacts.DeleteContactToLocalDB(id);
+			ContactsFrm.DeleteContactToLocalDB(id);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -238,7 +238,7 @@ namespace SolteTro.LR.Dialog
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object SaveDatesToLocalDB(object a)
 		{
-			return Frm_MyContacts.SaveDatesToLocalDB((Stream)a);
+			return ContactsFrm.SaveDatesToLocalDB((Stream)a);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -251,7 +251,7 @@ namespace SolteTro.LR.Dialog
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object UpdateLoadTick(long updatetimetick)
 		{
-			return Frm_MyContacts.UpdateLoadTick(updatetimetick);
+			return ContactsFrm.UpdateLoadTick(updatetimetick);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -575,13 +575,13 @@ namespace SolteTro.LR.Dialog
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetContactInfoById(object a)
 		{
-			return Frm_MyContacts.ContactInfoid1((string)a);
+			return ContactsFrm.ContactInfoid1((string)a);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetContactInfoByCid(object a)
 		{
-			return Frm_MyContacts.ContactInfocid((string)a);
+			return ContactsFrm.ContactInfocid((string)a);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -711,7 +711,7 @@ namespace SolteTro.LR.Dialog
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetCategoryTable()
 		{
-			return Frm_MyContacts.CategoryTb;
+			return ContactsFrm.CategoryTb;
 		}
 	}
 }

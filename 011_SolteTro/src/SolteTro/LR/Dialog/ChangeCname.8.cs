@@ -20,7 +20,7 @@ namespace SolteTro.LR.Dialog
         static internal DateTime GetPickerValue(object picker) => ((DateTimePicker)picker).Value;
         static internal object GetServiceTypeTable()
         {
-            return Frm_MyContacts.ServiceTypeTb;
+            return ContactsFrm.ServiceTypeTb;
         }
 
         static internal object GetSharedValueA()

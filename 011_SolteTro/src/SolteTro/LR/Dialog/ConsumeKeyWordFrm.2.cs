@@ -1,6 +1,5 @@
 namespace SolteTro.LR.Dialog
 {
-    using CSkin;
     using SolteTro.LR.DS;
     using System;
     using System.Data;

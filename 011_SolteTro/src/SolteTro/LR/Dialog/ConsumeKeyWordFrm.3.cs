@@ -135,7 +135,7 @@ namespace SolteTro.LR.Dialog
 			// Moves the current cell to the clicked cell first, so menu actions act on the row
 			// under the cursor.
 			this.ResultsGrid.CurrentCell = this.ResultsGrid.Rows[hi.RowIndex].Cells[hi.ColumnIndex];
-			contextMenuStrip1.Show(ResultsGrid, new Point(e.X, e.Y));
+			GridContextMenu.Show(ResultsGrid, new Point(e.X, e.Y));
 		}
 
 		private void ConfirmFormClosing(object sender, FormClosingEventArgs e)

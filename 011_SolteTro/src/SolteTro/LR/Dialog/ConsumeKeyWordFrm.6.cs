@@ -1,5 +1,4 @@
 using C1.C1Zip;
-using CSkin;
 using SolteTro.LR;
 using SolteTro.LR.Dialog;
 using Newtonsoft.Json;

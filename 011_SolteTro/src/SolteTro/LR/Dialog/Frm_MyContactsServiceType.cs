@@ -17,7 +17,7 @@ namespace SolteTro.LR.Dialog
             this.Font = Common.AppFont;
             this.BtnEdit.Enabled = this.BtnDelete.Enabled = false;
             MC.Clear();
-            foreach (DataRow row in Frm_MyContacts.ServiceTypeTb.Rows)
+            foreach (DataRow row in ContactsFrm.ServiceTypeTb.Rows)
             {
                 DataRow dr = MC.DataTable3.NewRow();
                 dr["MyContactsServiceTypeMappingID"] = row["MyContactsServiceTypeMappingID"];
@@ -57,7 +57,7 @@ namespace SolteTro.LR.Dialog
                     return;
                 }
 
-                if (Frm_MyContacts.CategoryTb.Select("CategoryName = '" + From.textBox1.Text.Trim().Replace("'", "''") + "'").Length <= 0)
+                if (ContactsFrm.CategoryTb.Select("CategoryName = '" + From.textBox1.Text.Trim().Replace("'", "''") + "'").Length <= 0)
                 {
                     ServiceTypeAct = "Add";
                     CategoryName = From.textBox1.Text;
@@ -91,7 +91,7 @@ namespace SolteTro.LR.Dialog
                     return;
                 }
 
-                if (Frm_MyContacts.CategoryTb.Select("CategoryName = '" + From.textBox1.Text.Trim().Replace("'", "''") + "'").Length <= 0)
+                if (ContactsFrm.CategoryTb.Select("CategoryName = '" + From.textBox1.Text.Trim().Replace("'", "''") + "'").Length <= 0)
                 {
                     CategoryID = dr_Cur["MyContactsServiceTypeMappingID"].ToString();
                     ServiceTypeAct = "Edit";
