@@ -5,7 +5,7 @@ using Xunit;
 
 // The LR root's jobs (lr1): a reply to a Weibo fan is cut into the texts and images Weibo sends separately; a
 // ByteDance lead's awake notice fills the visitor's model; the About window opens as MainFrm opens it;
-// the site-settings calls answer an error without the server; the chat editor holds and sends the reply.
+// the site-settings calls answer an error without the server; the timed post reports a failed request instead of throwing; the chat editor holds and sends the reply.
 public class lr1Tests
 {
     [Fact]
@@ -68,5 +68,15 @@ public class lr1Tests
             editor.ResetHtml();
             Assert.Equal("", editor.Html);
         }
+    }
+
+    [Fact]
+    public void TimedPostAnswersFailureWithoutThrowing()
+    {
+        bool ok = true; string status = "x", error = "";
+        string answer = HttpUtil.SendHttpPost("http://127.0.0.1:1/notice", "{}", 2, "", false, true, ref ok, ref status, ref error);
+        Assert.Equal("", answer);
+        Assert.False(ok);
+        Assert.NotEqual("", error);
     }
 }

@@ -55,6 +55,7 @@ namespace SolteTro
         public static bool IsEmpty(string text) => string.IsNullOrEmpty(text);
         public static bool IsNull(string text) => string.IsNullOrWhiteSpace(text);
         public static string Trim(string text) => (text ?? "").Trim();
+        public static bool ChecK_siteSSL(string url) => (url ?? "").StartsWith("https://", StringComparison.OrdinalIgnoreCase);
         public static int ToInt(object value) => Check_Int(value);
         public static int Check_ToInt(object value) => Check_Int(value);
         public static int GetIntStr(object value) => Check_Int(value);

@@ -141,6 +141,9 @@ namespace SolteTro
         public static string MakePopStyleTrackHtml(string[] items, DateTime thetime, DateTime thetime0, string text) =>
             "<div class=\"pop\">" + MakeTrackHtml(items, thetime, thetime0, text) + "</div>";
         public static string BuildNotice(string text) => "<div class=\"notice\">" + text + "</div>";
+        /// <summary>The Baidu address the main window opens a visitor's link through (MainFrm.7): the rewrite rule is in no
+        /// file, so there is none ("" leaves the link as it is, as the caller allows).</summary>
+        public static string CreateBaiduURL(string url) => "";
         /// <summary>The URL a link really points to: decoded, with http:// when it names no scheme.</summary>
         public static string Acturl(string url)
         {

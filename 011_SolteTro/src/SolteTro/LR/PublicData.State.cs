@@ -77,6 +77,8 @@ namespace SolteTro.LR
         public string dingdan_url;
         public string robotname;
         public string yuyue_server;
+        /// <summary>The appeal server's address (frmWELDELIAShenSu uploads to it); no sign-in piece sets it.</summary>
+        public string brilador_server = "";
         public bool yiaitaouser;
         public string FaceDomainInfo;
         public string tel_id;
@@ -388,5 +390,23 @@ namespace SolteTro.LR
             System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(file));
             System.IO.File.WriteAllLines(file, instanceCommParameter.queryCondition);
         }
+
+        /// <summary>SetOperatorFrm: the features the sign-in reply switches on (off until a reply sets them), the shop and
+        /// the data flag its requests carry.</summary>
+        public static bool IsOpenForbiddenLoginTimeFunc, IsOpenChangeTopic, IsOpenWaitDataFunc, IsOpenOkNgSaveFunc, IsOpenMarkedFunc, IsOpenCheckMasterFunc;
+        public static string DateString = "";
+        public string currentShopID = "";
+
+        /// <summary>PermissionFrm: the signed-in operator (its code), the session key its upload carries, the system mode and
+        /// install command the sign-in reply would set (none here), the empty rights value and its status texts (hidden).</summary>
+        public static PublicData CurrentUser => Instance;
+        public string UserCode => Convert.ToString(operatorid);
+        public string SessionKey = "";
+        public static string SystemMode = "", InstallCommand = "", EmptyPurview = "";
+        public static string ReadyText => "[str:PublicData.ReadyText]";
+        public static string WaitingText => "[str:PublicData.WaitingText]";
+
+        /// <summary>Stand-in for the language table's keyed texts (not in the repo): a marker made from the key.</summary>
+        public static string GetKeyStrValue(string key) => "[str:" + key + "]";
     }
 }

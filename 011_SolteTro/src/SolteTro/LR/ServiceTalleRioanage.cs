@@ -399,7 +399,7 @@ namespace SolteTro.LR
 
                 // The key suffix comes from BrowserLaunch.AppHelper.DefaultSuffix. Changing that
                 // value changes every signature this method produces.
-                string strSign = CommonClass.LREncrypt.Encrypt(signData, BrowserLaunch.AppHelper.DefaultSuffix);
+                string strSign = CommonClass.LREncrypt.Encrypt(signData, (string)BrowserLaunch.AppHelper.DefaultSuffix);
 
                 // String.Empty stands in the SN position here, because this variant authenticates
                 // with the sign field instead.

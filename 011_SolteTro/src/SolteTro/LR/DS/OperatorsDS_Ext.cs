@@ -12,11 +12,17 @@ namespace SolteTro.LR.DS
         public DataTable V_DistObject { get; } = Keyed("V_DistObject", "OpeName", "PoliceNote", "DateInfo", "DetainGoAway", "DetainPoliceNote", "DetainReceiveMsg", "DetainTelCount", "DetainVehicleCheck");
         public DataTable sauA { get; } = Keyed("sauA", "OpeName", "SortNo", "task_state");
         public DataTable tblVite { get; } = Keyed("tblVite", "ProvinceVite_ID", "viteName", "viteSpeciesName", "limitMsgLength", "remark", "sendConfirmResult", "sendCount", "smsSetting");
+        public DataTable Operators_ServerKind { get; } = Keyed("Operators_ServerKind", "KEY_COLUMN", "SERVERKINDID", "MESSAGECLASS");
+        // SetOperatorFrm's pieces name the operator and server-kind tables so too.
+        public OperatorsDataTable Operator => Operators;
+        public OperatorsDataTable tbl_Operators => Operators;
+        public DataTable Serverkind => Operators_ServerKind;
 
         public OperatorsDS_Ext()
         {
             DataSetName = "OperatorsDS_Ext";
-            Tables.AddRange(new[] { Operators, V_DistObject, sauA, tblVite });
+            Tables.AddRange(new[] { Operators, V_DistObject, sauA, tblVite, Operators_ServerKind });
+            Operators_ServerKind.Columns["KEY_COLUMN"].AutoIncrement = true;
         }
 
         static DataTable Keyed(string name, string key, params string[] columns)
@@ -34,6 +40,7 @@ namespace SolteTro.LR.DS
             protected override System.Type GetRowType() => typeof(OperatorsRow);
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new OperatorsRow(builder);
             public OperatorsRow FindByname(string name) => (OperatorsRow)Rows.Find(name);
+            public OperatorsRow FindByOperIDAlias(string name) => FindByname(name);
         }
 
         public class OperatorsRow : DataRow

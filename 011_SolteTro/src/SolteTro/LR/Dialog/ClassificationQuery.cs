@@ -16,7 +16,7 @@ namespace SolteTro.LR.Dialog
     /// <summary>
     /// 统计查询界面
     /// </summary>
-    public class ClassificationQuery : Form 
+    public partial class ClassificationQueryFrm : Form 
     {
         private IContainer components = null;
      
@@ -99,7 +99,7 @@ namespace SolteTro.LR.Dialog
         /// 构造函数
         /// </summary>
         /// <param name="filters"></param>
-        public ClassificationQuery(RecordsFilters filters)
+        public ClassificationQueryFrm(RecordsFilters filters)
         {
             InitializeComponent();
 
@@ -276,11 +276,11 @@ namespace SolteTro.LR.Dialog
                     res.colorname = indexCombo.Text;
                 }
 
-                res.chatkind = RecordsSqlite.Chatkind_toInt(comboBox_chatkind.Text);
+                res.chatkind = RecordsSqliteFrm.Chatkind_toInt(comboBox_chatkind.Text);
                 res.ContactType = GetContactType();
 
-                res.startkind = RecordsSqlite.Startkind_toInt(comboBox_startkind.Text);
-                res.endkind = RecordsSqlite.Endkind_toInt(comboBox_endkind.Text);
+                res.startkind = RecordsSqliteFrm.Startkind_toInt(comboBox_startkind.Text);
+                res.endkind = RecordsSqliteFrm.Endkind_toInt(comboBox_endkind.Text);
                 res.pingjia = comboBox_pingjia.Text;
 
                 res.theoperator = comboBox_operator.Text;
@@ -345,7 +345,7 @@ namespace SolteTro.LR.Dialog
                     }
                 }
 
-                comboBox_chatkind.Text = RecordsSqlite.Chatkind_toString(value.chatkind);
+                comboBox_chatkind.Text = RecordsSqliteFrm.Chatkind_toString(value.chatkind);
                 // Decodes the sum built by GetContactType. Any value outside 1, 3, 4, 5, 6, 8 and
                 // 9 checks nothing, and the setter only ever checks boxes, never unchecks them.
                 // Each check raises Check_Changed, which also ticks ckbV3.
@@ -378,8 +378,8 @@ namespace SolteTro.LR.Dialog
                         ckbTranser.Checked = true;
                         break;
                 }
-                comboBox_startkind.Text = RecordsSqlite.Startkind_toString(value.startkind);
-                comboBox_endkind.Text = RecordsSqlite.Endkind_toString(value.endkind);
+                comboBox_startkind.Text = RecordsSqliteFrm.Startkind_toString(value.startkind);
+                comboBox_endkind.Text = RecordsSqliteFrm.Endkind_toString(value.endkind);
                 comboBox_pingjia.Text = value.pingjia;
                 // Setting empty text does not always clear an existing selection, so the index is
                 // reset as well.
@@ -530,7 +530,7 @@ namespace SolteTro.LR.Dialog
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ClassificationQuery));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ClassificationQueryFrm));
             this.comboBox_archives = new System.Windows.Forms.ComboBox();
             this.label17 = new System.Windows.Forms.Label();
             this.comboBox_sidkind = new System.Windows.Forms.ComboBox();
@@ -577,7 +577,7 @@ namespace SolteTro.LR.Dialog
             this.comboBox_ip = new System.Windows.Forms.ComboBox();
             this.label31 = new System.Windows.Forms.Label();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
-            this.comboBox_startkind1 = new System.Windows.Forms.ImageCombo();
+            this.comboBox_startkind1 = new SolteTro.LR.ImageCombo();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
             this.ckbTranser = new System.Windows.Forms.CheckBox();
             this.ckbV3 = new System.Windows.Forms.CheckBox();

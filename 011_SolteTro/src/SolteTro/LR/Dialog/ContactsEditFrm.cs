@@ -168,7 +168,7 @@ namespace SolteTro.LR.Dialog
 			SetupControl(btnCancel, null);
 			ApplyResources(componentResourceManager, btnCancel, GetString(36980));
 			RegisterControl(btnCancel, null);
-			SetDialogResult(btnCancel, DialogResult.Cancel);
+			SetButtonDialogResult(btnCancel, DialogResult.Cancel);
 			ConfigureControl(btnCancel, null);
 			SetName(btnCancel, GetString(36980));
 			SetUseVisualStyleBackColor(btnCancel, true);

@@ -96,3 +96,40 @@ namespace ApiFacade
         internal static object GetCurrent() => "[str:SessionProvider.GetCurrent]";
     }
 }
+namespace SecondaryResources
+{
+    internal static class MessageResources
+    {
+        internal static object LocalizedText1() => "[str:MessageResources.LocalizedText1]";
+        internal static object LocalizedText2() => "[str:MessageResources.LocalizedText2]";
+        internal static object LocalizedText3() => "[str:MessageResources.LocalizedText3]";
+        internal static object LocalizedText4() => "[str:MessageResources.LocalizedText4]";
+        internal static object LocalizedText5() => "[str:MessageResources.LocalizedText5]";
+        internal static object LocalizedText6() => "[str:MessageResources.LocalizedText6]";
+        internal static object LocalizedText7() => "[str:MessageResources.LocalizedText7]";
+        internal static object LocalizedText8() => "[str:MessageResources.LocalizedText8]";
+        internal static object LocalizedText9() => "[str:MessageResources.LocalizedText9]";
+        internal static object LocalizedText10() => "[str:MessageResources.LocalizedText10]";
+        internal static object LocalizedText11() => "[str:MessageResources.LocalizedText11]";
+        internal static object LocalizedText12() => "[str:MessageResources.LocalizedText12]";
+        internal static object LocalizedText13() => "[str:MessageResources.LocalizedText13]";
+        internal static object LocalizedText14() => "[str:MessageResources.LocalizedText14]";
+        internal static object LocalizedText15() => "[str:MessageResources.LocalizedText15]";
+    }
+}
+namespace SolteTro.LR.Dialog
+{
+    public partial class MakeCodeFrm
+    {
+        internal static object hfV1KhLFsGxEQTbojA4I(int id) => "[str:" + id + "]";
+    }
+    internal static class AppInfo2
+    {
+        internal static class OnlineState
+        {
+            internal static object GetStringFour() => "[str:AppInfo2.OnlineState.GetStringFour]";
+            internal static string GetStringFifteen() => "[str:AppInfo2.OnlineState.GetStringFifteen]";
+            internal static string GetStringTwenty() => "[str:AppInfo2.OnlineState.GetStringTwenty]";
+        }
+    }
+}

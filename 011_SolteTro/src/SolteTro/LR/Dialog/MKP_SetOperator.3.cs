@@ -5,7 +5,6 @@ using System.Data;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using SolteTro.LR.Configuration;
 using SolteTro.LR.DS;
 
 namespace SolteTro.LR.Dialog

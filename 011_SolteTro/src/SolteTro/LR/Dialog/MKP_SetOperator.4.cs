@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using KeyDistribute.LR.Interface;
 
 namespace SolteTro.LR.Dialog
 {
@@ -216,17 +215,17 @@ namespace SolteTro.LR.Dialog
 
         /// <summary>
         /// Adds a new operator after the dialog confirms. The loop keeps showing a fresh
-        /// OperatorEditFrm until the entered code matches no existing row or the user cancels.
+        /// OperatorEdit until the entered code matches no existing row or the user cancels.
         /// </summary>
         private void EditOperatorNode(object sender, System.EventArgs e)
         {
-            OperatorEditFrm operatorEditFrm;
+            OperatorEdit operatorEditFrm;
             System.Data.DataRow dataRow;
             System.Windows.Forms.TreeNode treeNode;
             bool flag;
             while (true)
             {
-                operatorEditFrm = new OperatorEditFrm();
+                operatorEditFrm = new OperatorEdit();
                 if (!IsTextEmpty(c7WfV4mfuHm0fqYyDsx1()))
                 {
                     NNngvfmelmBXxK18c5rT(operatorEditFrm, c7WfV4mfuHm0fqYyDsx1());

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
-using SolteTro.Forms;
 
 namespace SolteTro.LR.Dialog
 {
@@ -17,7 +16,7 @@ namespace SolteTro.LR.Dialog
             {
                 System.Data.DataRow[] rows;
                 System.Data.DataRow operatorRow;
-                operatorkind k;
+                SetOperatorFrm.operatorkind k;
                 bool hasKindRow;
                 bool changed;
                 long quanxian;
@@ -46,8 +45,8 @@ namespace SolteTro.LR.Dialog
                     {
                         // The kind code is a bit mask, so k2 is tested with a bitwise AND; a row
                         // holding other bits as well still counts.
-                        k = (operatorkind)(ulong)ToCheckedLong(r["运算类别码"]);
-                        if ((k & operatorkind.k2) != 0)
+                        k = (SetOperatorFrm.operatorkind)(ulong)ToCheckedLong(r["运算类别码"]);
+                        if ((k & SetOperatorFrm.operatorkind.k2) != 0)
                         {
                             hasKindRow = true;
                             break;

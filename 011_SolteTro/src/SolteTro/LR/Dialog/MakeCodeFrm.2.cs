@@ -1,5 +1,4 @@
 using CCWin.SkinControl;
-using LiveReception.Dialog;
 using SolteTro.LR.DS;
 using SolteTro.LR.Properties;
 using SHDocVw;

@@ -7,6 +7,9 @@ namespace SolteTro.LR.Dialog
 {
     public partial class OperatorEdit
     {
+        /// <summary>Set by SetOperatorFrm: the login name cannot be changed (read only); the password still can.</summary>
+        public bool IsForbiddenModifyUserName { get => textBox1.ReadOnly; set => textBox1.ReadOnly = value; }
+
         private static class FontManager
         {
             internal static Font DefaultFont() => Control.DefaultFont;

@@ -98,7 +98,7 @@ namespace SolteTro.LR.Dialog
 
             // Rows.Find needs the table to have a primary key, and the checked item's text is used
             // as that key.
-            DataRow row = operatorForm.operatorsDS1.Rows.Find(OperatorList.CheckedItems[0].ToString());
+            DataRow row = operatorForm.operatorsDS1.Operators.Rows.Find(OperatorList.CheckedItems[0].ToString());
             if (row == null)
             {
                 return;

@@ -1,11 +1,8 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using CYRELIO;
-using LWGController;
 
 using SolteTro.LR.Common;
-using DAO;
 
 namespace SolteTro.LR.Dialog
 {

@@ -152,7 +152,7 @@ namespace SolteTro.LR.Dialog
         {
             try
             {
-                Zoos_Http.HttpHandler handler = new Zoos_Http.HttpHandler(2, true);
+                HttpHandler handler = new HttpHandler(2, true);
                 handler.Request(@"Data/Interface/PowerConfig.aspx");
                 BackgroundWorker worker = sender as BackgroundWorker;
                 // Cancellation is checked once before the upload and once after it. A cancel that

@@ -2,11 +2,10 @@ namespace SolteTro.LR.Dialog
 {
     using Access;
     using App.Localization;
-    using AppInfo2;
+    using static SolteTro.LR.Dialog.AppInfo2;
     using SolteTro.LR;
     using SolteTro.LR.DS;
     using SolteTro.LR.Properties;
-    using Localization;
     using RuntimeSupport;
     using System;
     using System.Collections;
@@ -314,7 +313,7 @@ namespace SolteTro.LR.Dialog
 
         internal static object GetDataContext()
         {
-            return Strings2.LocalizedString13();
+            return Localization.Strings2.LocalizedString13();
         }
 
         internal static Color GetBlueColor()

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using System.Windows.Forms;
-using COMM;
 using System.Data;
 using SolteTro.LR.CustomMade;
 using SolteTro.LR.DS;

@@ -88,7 +88,7 @@ namespace SolteTro.LR.Dialog
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object InsertVisitRecord(object a, object b, object c, object d, object e)
         {
-            return MaliciousVisitorsFrm.InsertDatesToLocalDB((string)a, (string)b, (string)c, (string)d, (string)e);
+            return MaliceVisitorFrm.InsertDatesToLocalDB((string)a, (string)b, (string)c, (string)d, (string)e);
         }
         /// <summary>
         /// Removes a blacklist entry by visitor id only. An entry stored under the same visitor's
@@ -97,7 +97,7 @@ namespace SolteTro.LR.Dialog
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void DeleteVisitorByCid(object a)
         {
-            MaliciousVisitorsFrm.DeleteCid((string)a);
+            MaliceVisitorFrm.DeleteCid((string)a);
         }
         /// <summary>
         /// Removes a blacklist entry by IP only. Entries keyed by visitor id are untouched.
@@ -105,7 +105,7 @@ namespace SolteTro.LR.Dialog
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void DeleteVisitorByIp(object a)
         {
-            MaliciousVisitorsFrm.DeleteIP((string)a);
+            MaliceVisitorFrm.DeleteIP((string)a);
         }
         /// <summary>
         /// The argument order into LREncrypt.Encrypt is kept as (a, b).
@@ -493,12 +493,12 @@ namespace SolteTro.LR.Dialog
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object CheckGuestExistsByIp(object a)
         {
-            return MaliciousVisitorsFrm.GuestIsExistip((string)a);
+            return MaliceVisitorFrm.GuestIsExistip((string)a);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object CheckGuestExistsByCid(object a)
         {
-            return MaliciousVisitorsFrm.GuestIsExistcid((string)a);
+            return MaliceVisitorFrm.GuestIsExistcid((string)a);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object LoadPreviousList()

@@ -15,7 +15,7 @@ namespace SolteTro.LR.Dialog
 	/// <summary>
 	/// RecordsFilter 过滤器对话框
 	/// </summary>
-	public class RecordsFilter : System.Windows.Forms.Form
+	public partial class RecordsFilterFrm : System.Windows.Forms.Form
 	{
 		/// <summary>
 		/// Required designer variable.
@@ -55,7 +55,7 @@ namespace SolteTro.LR.Dialog
 		public System.Windows.Forms.ComboBox comboBox_searchkey;
 		private System.Windows.Forms.Label label_searchlink;
 		private System.Windows.Forms.Label label_color;
-		private System.Windows.Forms.ImageCombo comboBox_color;
+		private SolteTro.LR.ImageCombo comboBox_color;
 		private System.Windows.Forms.ImageList imageList_color;
 		public System.Windows.Forms.ComboBox comboBox_pingjia;
 		private System.Windows.Forms.Label label_pingjia;
@@ -86,7 +86,7 @@ namespace SolteTro.LR.Dialog
 		/// Builds the fixed lists, then fills the history lists from filters. The colour list is
 		/// filled last because that step may end the constructor early.
 		/// </summary>
-		public RecordsFilter(RecordsFilters filters)
+		public RecordsFilterFrm(RecordsFilters filters)
 		{
 			//
 			// Required for Windows Form Designer support
@@ -225,7 +225,7 @@ namespace SolteTro.LR.Dialog
 				if (index <= 35)
 				{
 					string text = string.IsNullOrEmpty(((PublicData)PublicData.Instance).colorkinds1[i]) ? names[index] : HttpUtility.UrlDecode(((PublicData)PublicData.Instance).colorkinds1[i]);
-					System.Windows.Forms.ImageComboItem item = new System.Windows.Forms.ImageComboItem(text, index, false);
+					SolteTro.LR.ImageComboItem item = new SolteTro.LR.ImageComboItem(text, index, false);
 					this.comboBox_color.Items.Add(item);
 				}
 				else
@@ -235,7 +235,7 @@ namespace SolteTro.LR.Dialog
 					this.comboBox_color.ImageList.Images.Add((System.Drawing.Image)PublicData.draw(draw));
 
 					string text = string.IsNullOrEmpty(((PublicData)PublicData.Instance).colorkinds1[i]) ? names[35] : HttpUtility.UrlDecode(((PublicData)PublicData.Instance).colorkinds1[i]);
-					System.Windows.Forms.ImageComboItem item = new System.Windows.Forms.ImageComboItem(text, index, false);
+					SolteTro.LR.ImageComboItem item = new SolteTro.LR.ImageComboItem(text, index, false);
 					this.comboBox_color.Items.Add(item);
 				}
 			}
@@ -250,9 +250,9 @@ namespace SolteTro.LR.Dialog
 			{
 				RecordsSearch s = new RecordsSearch();
 
-				s.chatkind = RecordsSqlite.Chatkind_toInt((string)comboBox_chatkind.Text);
-				s.startkind = RecordsSqlite.Startkind_toInt((string)comboBox_startkind.Text);
-				s.endkind = RecordsSqlite.Endkind_toInt((string)comboBox_endkind.Text);
+				s.chatkind = RecordsSqliteFrm.Chatkind_toInt((string)comboBox_chatkind.Text);
+				s.startkind = RecordsSqliteFrm.Startkind_toInt((string)comboBox_startkind.Text);
+				s.endkind = RecordsSqliteFrm.Endkind_toInt((string)comboBox_endkind.Text);
 				s.theoperator = (string)comboBox_operator.Text;
 				s.operators = (string)comboBox_operators.Text;
 				s.ioperators = (string)comboBox_ioperators.Text;
@@ -285,14 +285,14 @@ namespace SolteTro.LR.Dialog
 
 				// Item 0 is the plain "all colours" string, not an ImageComboItem, so choosing it
 				// or choosing nothing means no colour filter.
-				if (this.comboBox_color.SelectedItem == null || this.comboBox_color.SelectedItem.GetType() != typeof(System.Windows.Forms.ImageComboItem))
+				if (this.comboBox_color.SelectedItem == null || this.comboBox_color.SelectedItem.GetType() != typeof(SolteTro.LR.ImageComboItem))
 				{
 					s.color = "";
 					s.colorname = "";
 				}
 				else
 				{
-					System.Windows.Forms.ImageComboItem item = (System.Windows.Forms.ImageComboItem)this.comboBox_color.SelectedItem;
+					SolteTro.LR.ImageComboItem item = (SolteTro.LR.ImageComboItem)this.comboBox_color.SelectedItem;
 					if (item == null)
 					{
 						s.color = "";
@@ -317,9 +317,9 @@ namespace SolteTro.LR.Dialog
 			}
 			set
 			{
-				comboBox_chatkind.Text = RecordsSqlite.Chatkind_toString(value.chatkind);
-				comboBox_startkind.Text = RecordsSqlite.Startkind_toString(value.startkind);
-				comboBox_endkind.Text = RecordsSqlite.Endkind_toString(value.endkind);
+				comboBox_chatkind.Text = RecordsSqliteFrm.Chatkind_toString(value.chatkind);
+				comboBox_startkind.Text = RecordsSqliteFrm.Startkind_toString(value.startkind);
+				comboBox_endkind.Text = RecordsSqliteFrm.Endkind_toString(value.endkind);
 				comboBox_operator.Text = value.theoperator;
 				comboBox_operators.Text = value.operators;
 				comboBox_ioperators.Text = value.ioperators;
@@ -355,7 +355,7 @@ namespace SolteTro.LR.Dialog
 					int i = 1;
 					while (i < this.comboBox_color.Items.Count)
 					{
-						System.Windows.Forms.ImageComboItem item = (System.Windows.Forms.ImageComboItem)this.comboBox_color.Items[i];
+						SolteTro.LR.ImageComboItem item = (SolteTro.LR.ImageComboItem)this.comboBox_color.Items[i];
 						if (item.ImageIndex == CheckData.Check_Int(value.color))
 						{
 							this.comboBox_color.SelectedItem = item;
@@ -457,7 +457,7 @@ namespace SolteTro.LR.Dialog
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RecordsFilter));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RecordsFilterFrm));
 			this.button_cancel = new System.Windows.Forms.Button();
 			this.button_ok = new System.Windows.Forms.Button();
 			this.label_searchkey = new System.Windows.Forms.Label();
@@ -506,7 +506,7 @@ namespace SolteTro.LR.Dialog
 			this.label_sidkind = new System.Windows.Forms.Label();
 			this.comboBox_archives = new System.Windows.Forms.ComboBox();
 			this.label_archives = new System.Windows.Forms.Label();
-			this.comboBox_color = new System.Windows.Forms.ImageCombo();
+			this.comboBox_color = new SolteTro.LR.ImageCombo();
 			this.SuspendLayout();
 			// 
 			// button_cancel

@@ -5,15 +5,12 @@ using System.Windows.Forms;
 using System.Threading;
 using Microsoft.Win32;
 using SolteTro;
-using SolteTro.NetRequest2;
 using System.Media;
-using Lv = SolteTro.LvRecord.LvDataContract;
 
-using RichTextBoxLinks;
 
 namespace SolteTro.LR.Dialog
 {
-	public partial class RecordsSqlite : Form
+	public partial class RecordsSqliteFrm : Form
 	{
 		/// <summary>
 		/// Fills the two limits for chat kinds 7, 6 and 5 from settings stored as

@@ -447,7 +447,7 @@ namespace SolteTro.LR.Dialog
                         var t = 0; var becheckedii = new StringBuilder();
                         foreach (var item in opstr)
                         {
-                            if (!string.IsNullOrEmpty(TrimText(item)))
+                            if (!string.IsNullOrEmpty((string)TrimText(item)))
                             {
                                 if (t == 0)
                                 {
@@ -537,7 +537,7 @@ namespace SolteTro.LR.Dialog
                 }
                 if (!string.IsNullOrEmpty(search.cname))
                 {
-                    search.cname = TrimText(search.cname);
+                    search.cname = (string)TrimText(search.cname);
                     b = b + GetText(116696) + search.cname + GetText(116738) + search.cname + GetText(116788) + search.cname + GetText(116836) + search.cname + GetText(111492);
                     g++;
                     if (g <= 4)
@@ -628,7 +628,7 @@ namespace SolteTro.LR.Dialog
                 if (!string.IsNullOrEmpty(search.lng))
                 {
                     var kdTemp = "";
-                    DataRow[] rows = SelectDataRows(GetLngTb(GetPublicDataInstance()), GetText(117562) + search.lng + GetText(64904));
+                    DataRow[] rows = (DataRow[])SelectDataRows(GetLngTb(GetPublicDataInstance()), GetText(117562) + search.lng + GetText(64904));
                     if (rows.Length > 0 && rows[0] != null)
                     {
                         kdTemp = GetDataRowField(rows[0], GetText(36698)).ToString();
@@ -673,7 +673,7 @@ namespace SolteTro.LR.Dialog
                     g++;
                     if (g <= 4)
                     {
-                        e += GetOperatorList() + GetChatKind(GetPublicDataInstance(), search.sidkind) + GetText(113926);
+                        e += (string)GetOperatorList() + GetChatKind(GetPublicDataInstance(), search.sidkind) + GetText(113926);
                     }
                 }
                 if (g > 4)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Specialized;
 using System.Text;
 using System.Windows.Forms;
-using CSkin;
 using SolteTro.LR.CustomMade;
 using System.Data;
 

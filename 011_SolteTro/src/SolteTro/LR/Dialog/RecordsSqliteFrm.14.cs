@@ -1,4 +1,3 @@
-using ModelData;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -584,17 +583,17 @@ namespace SolteTro.LR.Dialog
 
 		internal static object InsertMaliciousVisit(object a, object b, object c, object d, object e)
 		{
-			return SolteTro.LR.MaliceVisit.MaliciousVisitorsFrm.InsertDatesToLocalDB((string)a, (string)b, (string)c, (string)d, (string)e);
+			return SolteTro.LR.MaliceVisit.MaliceVisitorFrm.InsertDatesToLocalDB((string)a, (string)b, (string)c, (string)d, (string)e);
 		}
 
 		internal static void RemoveVisitorCid(object a)
 		{
-			SolteTro.LR.MaliceVisit.MaliciousVisitorsFrm.DeleteCid((string)a);
+			SolteTro.LR.MaliceVisit.MaliceVisitorFrm.DeleteCid((string)a);
 		}
 
 		internal static void RemoveVisitorIp(object a)
 		{
-			SolteTro.LR.MaliceVisit.MaliciousVisitorsFrm.DeleteIP((string)a);
+			SolteTro.LR.MaliceVisit.MaliceVisitorFrm.DeleteIP((string)a);
 		}
 
 		internal static object EncryptText(object a, object b)

@@ -1,24 +1,12 @@
 using C1.Win.C1FlexGrid;
 using CCWin.SkinControl;
 using CRM.Manage.UC;
-using CsharpHttpHelper;
-using CsharpHttpHelper.Enum;
 using SolteTro.LR.Properties;
-using SolteTro.LR.WebSock;
 using ICSharpCode.SharpZipLib.Zip;
-using Common.Tools;
 using C1.C1Zip;
 using LiveReception;
-using CaiGou.UserOnline;
-using LiveEnum;
-using SolteTro.LR.Lib.Lib;
-using SolteTro.LR.Lib.Basic;
 using SolteTro.LR.CustomMade;
-using SolteTro.LR.Lib.Models;
-using SolteTro.LR.Lib.Tools;
-using SolteTro.LR.Lib.Dialog;
 using SolteTro.LR.Dialog;
-using XF.Common.Models;
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
@@ -35,8 +23,6 @@ using NPOI.SS.UserModel;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
 using NPOI.XSSF.UserModel;
-using CsharpHttpHelper.Helper;
-using XF.Common.Entitys;
 
 namespace SolteTro.LR.Dialog
 {

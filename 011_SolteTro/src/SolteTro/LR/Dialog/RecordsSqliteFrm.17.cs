@@ -4,17 +4,13 @@ using System.Windows.Forms;
 using System.Data;
 using System.Data.SQLite;
 using System.Runtime.CompilerServices;
-using SolteTro.LR.Core;
 using C1.Win.C1FlexGrid;
 using SolteTro.LR.CustomMade;
 using System.Drawing;
-using Taldenix.CRM.Helper;
 using CRM;
 using CRM.Manage.UC;
-using SolteTro.Core.Tool;
 using SolteTro.LR.MaliceVisit;
 using CRM.Manage;
-using Taldenix;
 
 
 namespace SolteTro.LR.Dialog

@@ -8,13 +8,8 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using Microsoft.Win32;
-using CSkin;
 using SolteTro;
-using SolteTro.SL;
-using SolteTro.ML;
 using SolteTro.LR;
-using SolteTro.SL.LgData;
-using SolteTro.ConstProject;
 using SolteTro.LR.DS;
 using SolteTro.LR.CustomMade;
 

@@ -1,4 +1,3 @@
-using CSkin;
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
@@ -203,7 +202,7 @@ namespace SolteTro.LR.Dialog
                     progressBar.Value = 0;
                     progressBar.Visible = true;
                     busyTimer.Enabled = true;
-                    statusLabel.Text = LoadRecordSource();
+                    statusLabel.Text = (string)LoadRecordSource();
                     currentQuery = DecryptString(100088);
                     this.UseWaitCursor = true;
                     PrepareRecordsLoad();

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using CSkin;
 using C1.Win.C1FlexGrid;
 using System.Data.SQLite;
 using Microsoft.Win32;

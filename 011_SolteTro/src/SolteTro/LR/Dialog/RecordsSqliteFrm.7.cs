@@ -1,4 +1,3 @@
-using SolteTro.BFL;
 using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Data;

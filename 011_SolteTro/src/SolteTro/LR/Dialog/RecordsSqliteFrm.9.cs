@@ -78,7 +78,7 @@ namespace SolteTro.LR.Dialog {
                 progressBar.Value = 0;
                 progressBar.Visible = true;
                 busyTimer.Enabled = true;
-                statusLabel.Text = GetSessionValue ();
+                statusLabel.Text = (string)GetSessionValue ();
                 PrepareQuery ();
                 currentQuery = "";
                 UseWaitCursor = true;
@@ -131,7 +131,7 @@ namespace SolteTro.LR.Dialog {
                 progressBar.Value = 0;
                 progressBar.Visible = true;
                 busyTimer.Enabled = true;
-                statusLabel.Text = GetSessionValue ();
+                statusLabel.Text = (string)GetSessionValue ();
                 PrepareQuery ();
                 currentQuery = "";
                 UseWaitCursor = true;

@@ -116,7 +116,7 @@ namespace SolteTro.LR.Dialog
                     }
                     this.maliceVisit.dateTimePicker2.Value = this.dateTimePicker2.Value;
                     this.maliceVisit.dateTimePicker3.Value = this.dateTimePicker3.Value;
-                    this.statusLabel.Text = GetHelperValue10();
+                    this.statusLabel.Text = (string)GetHelperValue10();
 
                     // Filters are cleared so the new query is not narrowed by an earlier
                     // selection.

@@ -1,8 +1,4 @@
-using SolteTro.Lib.Model;
-using SolteTro.Lib.Service;
 using SolteTro.LR.Model;
-using SolteTro.LR.View;
-using SolteTro.LR.Web;
 using mshtml;
 using Newtonsoft.Json;
 using SHDocVw;

@@ -4,11 +4,8 @@ using System.Windows.Forms;
 using System.IO;
 using System.Data;
 using SolteTro.LR.CustomMade;
-using SolteTro.LR.Classes;
-using SolteTro.Common;
 using System.Drawing;
 using Newtonsoft.Json.Linq;
-using SolteTro.Log;
 namespace SolteTro.LR.Dialog
 {
     public partial class SetOperatorFrm : Form

@@ -5,7 +5,6 @@ using System.ComponentModel;
 
 using System.Data.SQLite;
 using Newtonsoft.Json.Linq;
-using Zoos_ThirdLogin;
 
 namespace SolteTro.LR.Dialog
 {
@@ -20,7 +19,7 @@ namespace SolteTro.LR.Dialog
 			StreamReader reader = null;
 			try
 			{
-				Zoos_Http.HttpHandler http = new Zoos_Http.HttpHandler();
+				HttpHandler http = new HttpHandler();
 				http.TimeoutValue = 2;
 				http.TimeOut = true;
 

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using SolteTro.LR.DS;
-using SolteTro.Global;
-using SolteTro.Common;
 
 namespace SolteTro.LR.Dialog
 {
@@ -23,7 +21,7 @@ namespace SolteTro.LR.Dialog
                 // The tabs and buttons stay disabled while the worker loads, so nothing edits the
                 // dataset mid-load.
                 this.mainTabControl.Enabled = (this.buttonPanel.Enabled = (this.closeButton.Enabled = (this.saveButton.Enabled = false)));
-                this.statusLabel.Text = GetOperatorSource();
+                this.statusLabel.Text = (string)GetOperatorSource();
                 this.progressBar.Visible = true;
                 this.progressBar.Value = 0;
                 this.statusMessage = jsQX4QJMBqaX8DumI9hJ(36770);
@@ -71,7 +69,7 @@ namespace SolteTro.LR.Dialog
                     return;
                 }
                 this.addButton.Enabled = (this.removeButton.Enabled = false);
-                DataRow operatorRow = FindOperatorByName(GetOperatorsTable(this.operatorsDS1), this.tvOList.SelectedNode.Text);
+                DataRow operatorRow = (DataRow)FindOperatorByName(GetOperatorsTable(this.operatorsDS1), this.tvOList.SelectedNode.Text);
                 if (operatorRow == null) {
                     return;
                 }
@@ -94,7 +92,7 @@ namespace SolteTro.LR.Dialog
                     width = Math.Max(Convert.ToInt32(sizeF.Width), width);
                     // The filter is built by concatenating the selected group value into the
                     // select expression; only current rows are returned.
-                    DataRow[] rows = GetServerKind(this.operatorsDS1).Select(jsQX4QJMBqaX8DumI9hJ(164274) + this.filterComboBox.SelectedValue + jsQX4QJMBqaX8DumI9hJ(64904), "", DataViewRowState.CurrentRows);
+                    DataRow[] rows = ((DataTable)GetServerKind(this.operatorsDS1)).Select(jsQX4QJMBqaX8DumI9hJ(164274) + this.filterComboBox.SelectedValue + jsQX4QJMBqaX8DumI9hJ(64904), "", DataViewRowState.CurrentRows);
                     if (rows != null && rows.Length > 0) {
                         foreach (DataRow row in rows) {
                             item = row[jsQX4QJMBqaX8DumI9hJ(14698)] + jsQX4QJMBqaX8DumI9hJ(37796) + row[jsQX4QJMBqaX8DumI9hJ(29158)];
@@ -119,7 +117,7 @@ namespace SolteTro.LR.Dialog
         private void ResetView() {
             try {
                 this.mainTabControl.Enabled = (this.buttonPanel.Enabled = (this.closeButton.Enabled = (this.saveButton.Enabled = false)));
-                this.statusLabel.Text = GetOperatorFilter();
+                this.statusLabel.Text = (string)GetOperatorFilter();
                 this.progressBar.Visible = true;
                 this.progressBar.Value = 0;
                 this.statusMessage = jsQX4QJMBqaX8DumI9hJ(179550);
@@ -153,7 +151,7 @@ namespace SolteTro.LR.Dialog
                     this.okButton.Enabled = true;
                 }
                 else {
-                    string settings = GetOperatorSettings();
+                    string settings = (string)GetOperatorSettings();
                     this.okButton.Enabled = this.checkedListBox3.Items[0].ToString().IndexOf(settings) <= -1;
                 }
             }

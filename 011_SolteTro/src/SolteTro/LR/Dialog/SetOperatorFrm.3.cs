@@ -201,12 +201,12 @@ namespace SolteTro.LR.Dialog
 			SolteTro.LR.CustomMade.CustomMadeMethod.MrrSettingsModel settings = null;
 			try
 			{
-				OperatorEditFrm val;
+				OperatorEdit val;
 				// The edit dialog is shown again after each rejected name; Cancel leaves without
 				// adding anything.
 				while (true)
 				{
-					val = new OperatorEditFrm();
+					val = new OperatorEdit();
 					if (!IsTextEmpty(GetCachedSessionInfo()))
 					{
 						SetControlCaption(val, GetCachedSessionInfo());

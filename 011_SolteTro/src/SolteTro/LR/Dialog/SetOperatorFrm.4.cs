@@ -1,8 +1,5 @@
-using CSkin;
 using SolteTro.LR.CustomMade;
 using SolteTro.LR.DS;
-using SolteTro.LR.DS.OperatorsDSTableAdapters;
-using SolteTro.LR.Lich;
 using System;
 using System.Data;
 using System.Drawing;
@@ -11,22 +8,12 @@ using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Zip;
 using NPOI.HSSF.UserModel;
 using DALDELIO.Model;
-using LiveReception.LR.Modle;
 using LiveReception;
-using LiveReception.Entities;
 using System.Timers;
 using SolteTro.LR.Dialog;
 using System.Management;
 using System.Web.Services;
 using System.Xml.Serialization;
-using DMS;
-using LiveReception.LR.Service;
-using LiveReception.LR.Entities;
-using LiveReception.Entities.Main;
-using CommonPass;
-using LiveReception.LR.GenseeRespConf;
-using LiveReception.Dao;
-using LiveReception.LR.Dao;
 
 namespace SolteTro.LR.Dialog
 {
@@ -57,11 +44,11 @@ namespace SolteTro.LR.Dialog
                     }
                 }
 
-                OperatorEditFrm frm;
+                OperatorEdit frm;
                 bool nameChanged;
                 while (true)
                 {
-                    frm = new OperatorEditFrm();
+                    frm = new OperatorEdit();
                     // If either lock check is true, the edit dialog does not let the login name
                     // change, though the password stays editable.
                     frm.IsForbiddenModifyUserName = IsAdmin || IsAdmin2;

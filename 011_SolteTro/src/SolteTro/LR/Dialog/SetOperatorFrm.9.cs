@@ -7,7 +7,6 @@ using System.Text;
 using System.Web;
 using System.Windows.Forms;
 using Zoos_Http;
-using SolteTro.Class;
 
 namespace SolteTro.LR.Dialog
 {

@@ -4,13 +4,10 @@ using System.IO;
 using System.Resources;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using SolteTro.LR.UI;
 
 
 using SolteTro.LR;
-using SolteTro.LR.Entity;
 using Excel = NPOI.SS.UserModel;
-using LanguageHelper = SolteTro.LR.LanguageHelper;
 
 
 namespace SolteTro.LR.Dialog
@@ -46,7 +43,7 @@ namespace SolteTro.LR.Dialog
 				linkMenuItem.Enabled = linkFound;
 
 				bool hasText = !string.IsNullOrEmpty( browser.Document.Body.OuterText );
-				vt3BXEKset.Enabled = hasText;
+				reloadMenuItem.Enabled = hasText;
 				saveMenuItem.Enabled = hasText;
 
 				mshtml.IHTMLTxtRange iTxt = ((dwDoc.selection.createRange( )) as mshtml.IHTMLTxtRange);

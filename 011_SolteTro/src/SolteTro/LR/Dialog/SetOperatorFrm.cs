@@ -270,7 +270,7 @@ namespace SolteTro.LR.Dialog
             this.filterComboBox.FormattingEnabled = true;
             resources.ApplyResources(this.filterComboBox, "tW6TcW1qhU");
             this.filterComboBox.Name = "tW6TcW1qhU";
-            this.filterComboBox.SelectedIndexChanged += new System.EventHandler(this.OnFilterKindChanged);
+            this.filterComboBox.SelectedIndexChanged += new System.EventHandler(this.OnRefreshOperators);
             // 
             // domainTabPage
             // 
@@ -335,7 +335,7 @@ namespace SolteTro.LR.Dialog
             this.allValuesRadioButton.Name = "fKLTVhsTil";
             this.allValuesRadioButton.TabStop = true;
             this.allValuesRadioButton.UseVisualStyleBackColor = true;
-            this.allValuesRadioButton.CheckedChanged += new System.EventHandler(this.OnAllValuesChanged);
+            this.allValuesRadioButton.CheckedChanged += new System.EventHandler(this.UpdateOperatorListEnabled);
             // 
             // selectedOperatorsRadio
             // 
@@ -343,7 +343,7 @@ namespace SolteTro.LR.Dialog
             this.selectedOperatorsRadio.Name = "lYNTrfBt06";
             this.selectedOperatorsRadio.TabStop = true;
             this.selectedOperatorsRadio.UseVisualStyleBackColor = true;
-            this.selectedOperatorsRadio.CheckedChanged += new System.EventHandler(this.OnSelectedOperatorsChanged);
+            this.selectedOperatorsRadio.CheckedChanged += new System.EventHandler(this.UpdateOperatorListEnabled);
             // 
             // SearchTab
             // 
@@ -574,7 +574,7 @@ namespace SolteTro.LR.Dialog
             resources.ApplyResources(this.saveButton, "s2T8tSL69C");
             this.saveButton.Name = "s2T8tSL69C";
             this.saveButton.UseVisualStyleBackColor = true;
-            this.saveButton.Click += new System.EventHandler(this.OnSaveClick);
+            this.saveButton.Click += new System.EventHandler(this.LoadOperatorSettings);
             // 
             // closeButton
             // 
@@ -717,7 +717,7 @@ namespace SolteTro.LR.Dialog
             // 
             // refreshTimer
             // 
-            this.refreshTimer.Tick += new System.EventHandler(this.OnRefreshTimerTick);
+            this.refreshTimer.Tick += new System.EventHandler(this.refreshTimer_Tick);
             // 
             // operatorsDS1
             // 
@@ -727,8 +727,8 @@ namespace SolteTro.LR.Dialog
             // treeWorker
             // 
             this.treeWorker.WorkerReportsProgress = true;
-            this.treeWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.BuildOperatorTree);
-            this.treeWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.OnOperatorTreeBuilt);
+            this.treeWorker.DoWork += new System.ComponentModel.DoWorkEventHandler(this.backgroundWorker1_DoWork);
+            this.treeWorker.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.backgroundWorker1_RunWorkerCompleted);
             // 
             // SetOperatorFrm
             // 

@@ -1,0 +1,93 @@
+// DataHelpers.AppInfo: the named-string host the Dialog files (RecordsSqliteFrm, RENTEVAN_RecordsSqlite, ViewNoteFrm,
+// ContactsFrm, ConfigLogFrm) call. Stand-in: each member returns a marker made from its id; nothing is decoded.
+namespace DataHelpers
+{
+    internal static partial class AppInfo
+    {
+        internal static string LocalizedString11988() => "[str:11988]";
+        internal static string LocalizedString12006() => "[str:12006]";
+        internal static string LocalizedString12078() => "[str:12078]";
+        internal static string LocalizedString12096() => "[str:12096]";
+        internal static string LocalizedString12116() => "[str:12116]";
+        internal static string LocalizedString12136() => "[str:12136]";
+        internal static string LocalizedString12156() => "[str:12156]";
+        internal static string LocalizedString12176() => "[str:12176]";
+        internal static string LocalizedString12196() => "[str:12196]";
+        internal static string LocalizedString12216() => "[str:12216]";
+        internal static string LocalizedString12256() => "[str:12256]";
+        internal static string LocalizedString12276() => "[str:12276]";
+        internal static string LocalizedString12296() => "[str:12296]";
+        internal static string LocalizedString12316() => "[str:12316]";
+        internal static string LocalizedString12336() => "[str:12336]";
+        internal static string LocalizedString12356() => "[str:12356]";
+        internal static string LocalizedString12376() => "[str:12376]";
+        internal static string LocalizedString12396() => "[str:12396]";
+        internal static string LocalizedString12416() => "[str:12416]";
+        internal static string LocalizedString12436() => "[str:12436]";
+        internal static string LocalizedString12456() => "[str:12456]";
+        internal static string LocalizedString12496() => "[str:12496]";
+        internal static string LocalizedString421626() => "[str:421626]";
+        internal static string LocalizedString421648() => "[str:421648]";
+        internal static string LocalizedString421670() => "[str:421670]";
+        internal static string LocalizedString421780() => "[str:421780]";
+        internal static string LocalizedString421890() => "[str:421890]";
+        internal static string LocalizedString421912() => "[str:421912]";
+        internal static string LocalizedString421934() => "[str:421934]";
+        internal static string LocalizedString421956() => "[str:421956]";
+        internal static string LocalizedString421978() => "[str:421978]";
+        internal static string LocalizedString422044() => "[str:422044]";
+        internal static string LocalizedString422132() => "[str:422132]";
+        internal static string LocalizedString422198() => "[str:422198]";
+        internal static string LocalizedString422264() => "[str:422264]";
+        internal static string LocalizedString422286() => "[str:422286]";
+        internal static string LocalizedString422330() => "[str:422330]";
+        internal static string LocalizedString422352() => "[str:422352]";
+        internal static string LocalizedString422440() => "[str:422440]";
+        internal static string LocalizedString422550() => "[str:422550]";
+        internal static string LocalizedString422594() => "[str:422594]";
+        internal static string LocalizedString422726() => "[str:422726]";
+        internal static string LocalizedString422770() => "[str:422770]";
+        internal static string LocalizedString422792() => "[str:422792]";
+        internal static string LocalizedString422968() => "[str:422968]";
+        internal static string LocalizedString423034() => "[str:423034]";
+        internal static string LocalizedString423386() => "[str:423386]";
+        internal static string LocalizedString423648() => "[str:423648]";
+        internal static string LocalizedString423708() => "[str:423708]";
+        internal static string LocalizedString423788() => "[str:423788]";
+        internal static string LocalizedString423868() => "[str:423868]";
+        internal static string LocalizedString423888() => "[str:423888]";
+        internal static string LocalizedString423908() => "[str:423908]";
+        internal static string LocalizedString423928() => "[str:423928]";
+        internal static string LocalizedString423948() => "[str:423948]";
+        internal static string LocalizedString423968() => "[str:423968]";
+        internal static string LocalizedString423988() => "[str:423988]";
+        internal static string LocalizedString424008() => "[str:424008]";
+        internal static string LocalizedString424028() => "[str:424028]";
+        internal static string LocalizedString424068() => "[str:424068]";
+        internal static string LocalizedString424088() => "[str:424088]";
+        internal static string LocalizedString424108() => "[str:424108]";
+        internal static string LocalizedString424148() => "[str:424148]";
+        internal static string LocalizedString424168() => "[str:424168]";
+        internal static string LocalizedString424188() => "[str:424188]";
+        internal static string LocalizedString424428() => "[str:424428]";
+        internal static string LocalizedString424488() => "[str:424488]";
+        internal static string LocalizedString424508() => "[str:424508]";
+        internal static string LocalizedString424528() => "[str:424528]";
+        internal static string LocalizedString424548() => "[str:424548]";
+        internal static string LocalizedString424568() => "[str:424568]";
+        internal static string LocalizedString424628() => "[str:424628]";
+        internal static string LocalizedString424648() => "[str:424648]";
+        internal static string LocalizedString424668() => "[str:424668]";
+        internal static string LocalizedString424688() => "[str:424688]";
+        internal static string LocalizedString424728() => "[str:424728]";
+        internal static string LocalizedString424748() => "[str:424748]";
+        internal static string LocalizedString424828() => "[str:424828]";
+        internal static string LocalizedString424908() => "[str:424908]";
+        internal static string LocalizedString560236() => "[str:560236]";
+        internal static string LocalizedString560278() => "[str:560278]";
+        internal static string LocalizedString560304() => "[str:560304]";
+        internal static string LocalizedString560492() => "[str:560492]";
+        internal static string nCaFoasSbfU() => "[str:nCaFoasSbfU]";
+        internal static string ne0FMasf6ed() => "[str:ne0FMasf6ed]";
+    }
+}
