@@ -62,4 +62,51 @@ public class contacts_DialogTests
             listener.Stop();
         }
     }
+
+    // Opening the contact-info settings (as MainFrm.36 does) asks the server for the operator list: the signed-in
+    // operator is posted and names the request with the site; a cancelled load leaves the dialog as it was.
+    [Fact]
+    public void ContactSettingsAskTheServerForTheOperatorListOnOpen()
+    {
+        string url = "http://localhost:" + new Random().Next(20000, 40000) + "/";
+        var listener = new System.Net.HttpListener();
+        listener.Prefixes.Add(url);
+        listener.Start();
+        PublicData.Instance.serverurl = url;
+        PublicData.loginuser = "op7";
+        PublicData.siteid = "site9";
+        string request = null;
+        var reply = new System.Threading.ManualResetEvent(false);
+        var server = new System.Threading.Thread(() =>
+        {
+            var ctx = listener.GetContext();
+            request = ctx.Request.RawUrl + " " + new StreamReader(ctx.Request.InputStream).ReadToEnd();
+            reply.WaitOne();
+            ctx.Response.Close();
+        });
+        server.Start();
+        try
+        {
+            using (var f = new SetContactFrm())
+            {
+                f.Show();
+                Assert.False(f.Enabled);
+                var worker = Field<BackgroundWorker>(f, "LoadWorker");
+                for (var t = DateTime.Now; request == null && DateTime.Now - t < TimeSpan.FromSeconds(10);) Application.DoEvents();
+                Assert.NotNull(request);
+                worker.CancelAsync();
+                reply.Set();
+                while (worker.IsBusy) Application.DoEvents();
+                Assert.Contains("op7", request.Substring(request.IndexOf(' ')));
+                Assert.Contains("op7", request.Substring(0, request.IndexOf(' ')));
+                Assert.Contains("site9", request);
+                Assert.False(f.Enabled);
+            }
+        }
+        finally
+        {
+            reply.Set();
+            listener.Stop();
+        }
+    }
 }

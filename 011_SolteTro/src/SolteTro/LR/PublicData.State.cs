@@ -13,6 +13,7 @@ namespace SolteTro.LR
 {
     public partial class PublicData
     {
+        public static Font FormFont => FontHelper.GetDefaultFont();
         static PublicData theInstance;
 
         public static PublicData Instance { get => theInstance ?? (theInstance = new PublicData()); set => theInstance = value; }
@@ -103,6 +104,8 @@ namespace SolteTro.LR
         public static string currentusername;
         public static string logingroup;
         public static string loginuser;
+        /// <summary>The signed-in operator, as SetContactFrm's worker posts it.</summary>
+        public string user => loginuser;
         public static string purview;
         public static string OperatorId;
         public static string code;
@@ -401,7 +404,7 @@ namespace SolteTro.LR
         /// install command the sign-in reply would set (none here), the empty rights value and its status texts (hidden).</summary>
         public static PublicData CurrentUser => Instance;
         public string UserCode => Convert.ToString(operatorid);
-        public string SessionKey = "";
+        public string SessionKey = "", token = "";
         public static string SystemMode = "", InstallCommand = "", EmptyPurview = "";
         public static string ReadyText => "[str:PublicData.ReadyText]";
         public static string WaitingText => "[str:PublicData.WaitingText]";

@@ -4,17 +4,11 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using SolteTro.Common;
 using SolteTro.LR.DS;
-using SolteTro.Common.Biz;
-using SolteTro.LR.Biz;
 using C1.Win.C1FlexGrid;
 using System.Drawing.Imaging;
-using SolteTro.Common.DS;
-using SolteTro.Common.Import;
-using Excel;
 using System.Data.OleDb;
-using MissingSeniour.Properties;
+using SolteTro.LR.Properties;
 
 namespace SolteTro.LR.Dialog
 {

@@ -16,7 +16,7 @@ namespace SolteTro.LR.Dialog
             {
                 return;
             }
-            object current = QQ9NCNyDa30IuBDxa9Oo(contactsBindingSource);
+            object current = GetBindingCurrent(contactsBindingSource);
             // When nothing is selected in the binding source, the method returns before anything
             // visible changes.
             if (current == null)
@@ -44,7 +44,7 @@ namespace SolteTro.LR.Dialog
             currentStatus = (string)GetResourceString(242306);
             // The worker receives two strings taken from the selected row, keyed by resources
             // 14698 and 16222. A missing or null field fails at ToString here on the UI thread.
-            PnpC6Fy1Em0bTOC9mr0F(loadWorker, new string[] { GetDataRowValue(nILG22yDsZoH9FQXaSZY(rowView), GetResourceString(14698)).ToString(), GetDataRowValue(nILG22yDsZoH9FQXaSZY(rowView), GetResourceString(16222)).ToString() });
+            PnpC6Fy1Em0bTOC9mr0F(loadWorker, new string[] { GetDataRowValue(GetRowViewRow(rowView), GetResourceString(14698)).ToString(), GetDataRowValue(GetRowViewRow(rowView), GetResourceString(16222)).ToString() });
         }
 
         private void OnComposeClick(object sender, EventArgs e)
@@ -65,32 +65,32 @@ namespace SolteTro.LR.Dialog
                 // Attachments are collected as a single delimited string. Nothing later in this
                 // method reads it.
                 string attachments = "";
-                for (int rowIndex = 0; rowIndex < ldPEauyBwsIsUCX68O0J(yfEShsy4C0gFEqeTRRHg(contactsGrid)); rowIndex++)
+                for (int rowIndex = 0; rowIndex < GetRowCollectionCount(GetGridRows(contactsGrid)); rowIndex++)
                 {
-                    var cells = h4kqZqy4M4rOjkds52CZ(Oo3vgjy4hS02QLXgmWWR(yfEShsy4C0gFEqeTRRHg(contactsGrid), rowIndex));
+                    var cells = GetRowCells(GetRowAt(GetGridRows(contactsGrid), rowIndex));
                     // A row is skipped when the cell under resource key 238754 converts to an
                     // empty string. The same cell is re-read further down for the file check and
                     // the list entry, so all three steps must use the same key.
-                    if (IGbMLjyBTcHc6rTHhq81(n8aJfTy4irpn3C9d4rt8(Ny6P6syBIdiejlGchek9(cells, GetResourceString(238754))).ToString(), string.Empty))
+                    if (StringsEqual(GetCellValue(GetCellByName(cells, GetResourceString(238754))).ToString(), string.Empty))
                     {
                         continue;
                     }
                     // Only rows whose check cell (key 238088) passes this test are gathered, which
                     // is how unchecked rows are left out of the attachment list.
-                    if (!b3AGMFyBlXT2UDZUaAf8(n8aJfTy4irpn3C9d4rt8(Ny6P6syBIdiejlGchek9(cells, GetResourceString(238088)))))
+                    if (!ToBoolean(GetCellValue(GetCellByName(cells, GetResourceString(238088)))))
                     {
                         continue;
                     }
                     // Rows whose path does not pass the existence test are dropped without a
                     // message, so a missing file never reaches the composer.
-                    if (!k1lATPyBPUh78isqBLaI(xdB51ByD1NRiTO3ocgH9(n8aJfTy4irpn3C9d4rt8(Ny6P6syBIdiejlGchek9(cells, GetResourceString(238754))).ToString())))
+                    if (!k1lATPyBPUh78isqBLaI(xdB51ByD1NRiTO3ocgH9(GetCellValue(GetCellByName(cells, GetResourceString(238754))).ToString())))
                     {
                         continue;
                     }
                     // Each path is followed by the separator resource (key 102704), so the list
                     // ends with a trailing separator. With no qualifying rows, attachments stays
                     // empty.
-                    attachments = (string)ConcatThreeStrings(attachments, n8aJfTy4irpn3C9d4rt8(Ny6P6syBIdiejlGchek9(cells, GetResourceString(238754))).ToString(), GetResourceString(102704));
+                    attachments = (string)ConcatThreeStrings(attachments, GetCellValue(GetCellByName(cells, GetResourceString(238754))).ToString(), GetResourceString(102704));
                 }
 
                 SendEmailFrm sendEmailFrm = new SendEmailFrm();
@@ -109,11 +109,11 @@ namespace SolteTro.LR.Dialog
                 // fontSettings[0], [2] and [4]. Fragment order matters: each value sits between
                 // the fragments around it, so swapping an entry moves that value into a different
                 // spot in the text.
-                aGiMiJyBpw8Xq63A1cPy(sendEmailFrm.htmlEdit21, qcPWDfy11EDdL95gT47k(new string[] { (string)GetResourceString(257424), ownerInfo, (string)GetResourceString(75328), fontSettings[0], (string)GetResourceString(257854), ownerInfo, (string)GetResourceString(245170), ownerInfo, (string)GetResourceString(13774), ownerInfo, (string)GetResourceString(13864), fontSettings[4], (string)GetResourceString(13992), ownerInfo, (string)GetResourceString(13864), fontSettings[0], (string)GetResourceString(14242), ownerInfo, (string)GetResourceString(13864), fontSettings[2], (string)GetResourceString(536) }));
+                SetEditorDocumentText(sendEmailFrm.htmlEdit21, qcPWDfy11EDdL95gT47k(new string[] { (string)GetResourceString(257424), ownerInfo, (string)GetResourceString(75328), fontSettings[0], (string)GetResourceString(257854), ownerInfo, (string)GetResourceString(245170), ownerInfo, (string)GetResourceString(13774), ownerInfo, (string)GetResourceString(13864), fontSettings[4], (string)GetResourceString(13992), ownerInfo, (string)GetResourceString(13864), fontSettings[0], (string)GetResourceString(14242), ownerInfo, (string)GetResourceString(13864), fontSettings[2], (string)GetResourceString(536) }));
                 avcnCyyBv7xh2f6qCTPX(sendEmailFrm, GetResourceString(257962));
                 // Showing the form blocks until the composer closes, and only then is it disposed
                 // on the next line. An exception thrown while it is shown skips the dispose.
-                nxmIo7yDoPhMuQURd2LA(sendEmailFrm);
+                ShowFormDialog(sendEmailFrm);
                 DisposeComponent(sendEmailFrm);
             }
             catch (Exception ex)

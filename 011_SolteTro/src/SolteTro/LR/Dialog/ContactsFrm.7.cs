@@ -1,4 +1,3 @@
-using CSkin;
 using C1.Win.C1FlexGrid;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
@@ -13,7 +12,6 @@ using Zoos_Http;
 using SolteTro.LR.DS;
 using SolteTro.LR;
 using SolteTro.LR.Dialog;
-using SolteTro.CA;
 namespace SolteTro.LR.Dialog
 {
     public partial class ContactsFrm : System.Windows.Forms.Form

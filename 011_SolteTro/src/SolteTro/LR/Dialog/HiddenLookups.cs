@@ -94,6 +94,7 @@ namespace ApiFacade
     internal static partial class SessionProvider
     {
         internal static object GetCurrent() => "[str:SessionProvider.GetCurrent]";
+        internal static object GetSession() => "[str:SessionProvider.GetSession]";
     }
 }
 namespace SecondaryResources
@@ -131,5 +132,30 @@ namespace SolteTro.LR.Dialog
             internal static string GetStringFifteen() => "[str:AppInfo2.OnlineState.GetStringFifteen]";
             internal static string GetStringTwenty() => "[str:AppInfo2.OnlineState.GetStringTwenty]";
         }
+    }
+}
+internal static class AppInfo2
+{
+    internal static class OnlineState
+    {
+        internal static object online => "[str:AppInfo2.OnlineState.online]";
+    }
+}
+namespace SessionHost
+{
+    internal static partial class UiStrings
+    {
+        internal static object ul4wvfuF625() => "[str:UiStrings.ul4wvfuF625]";
+        internal static object pdTwv3Airbo() => "[str:UiStrings.pdTwv3Airbo]";
+        internal static object p9xwv5vLKrv() => "[str:UiStrings.p9xwv5vLKrv]";
+        internal static object ky8wvNkowgG() => "[str:UiStrings.ky8wvNkowgG]";
+        internal static object ggvwvdPYqf7() => "[str:UiStrings.ggvwvdPYqf7]";
+        internal static object XwkwvVl37Ki() => "[str:UiStrings.XwkwvVl37Ki]";
+        internal static object SggwvBWGrCh() => "[str:UiStrings.SggwvBWGrCh]";
+        internal static object Q6RwvspYG2e() => "[str:UiStrings.Q6RwvspYG2e]";
+        internal static object NPxwvFYJhLF() => "[str:UiStrings.NPxwvFYJhLF]";
+        internal static object Inpwv4BUo4e() => "[str:UiStrings.Inpwv4BUo4e]";
+        internal static object FjgwvUxVZky() => "[str:UiStrings.FjgwvUxVZky]";
+        internal static object BKfwvRoOmI4() => "[str:UiStrings.BKfwvRoOmI4]";
     }
 }

@@ -2,7 +2,6 @@ namespace SolteTro.LR.Dialog
 {
     using SolteTro.LR;
     using SolteTro.LR.DS;
-    using SolteTro.LR.Sqlite;
     using System;
     using System.Collections;
     using System.ComponentModel;

@@ -21,7 +21,7 @@ namespace SolteTro.LR.Dialog
             }
 
             string nameColumn = (string)DecryptString(29158);
-            OperatorEditFrm editForm;
+            OperatorEdit editForm;
             bool nameChanged;
 
             // Keeps reopening the edit form until the name is left unchanged or no other row
@@ -29,7 +29,7 @@ namespace SolteTro.LR.Dialog
             // touched either.
             while (true)
             {
-                editForm = new OperatorEditFrm();
+                editForm = new OperatorEdit();
                 if (!string.IsNullOrEmpty((string)GetEditFormTitle()))
                 {
                     editForm.Text = (string)GetEditFormTitle();

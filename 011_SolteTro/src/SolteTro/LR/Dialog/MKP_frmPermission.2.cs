@@ -110,14 +110,14 @@ namespace SolteTro.LR.Dialog
 		void LoadPurviewItems()
 		{
 			// Assumes a role is selected; a null SelectedItem throws here.
-			MKP_SetOperator.operatorkind mask = (MKP_SetOperator.operatorkind)GetPurviewMask(roleListBox.SelectedItem.ToString());
+			SetOperatorFrm.operatorkind mask = (SetOperatorFrm.operatorkind)GetPurviewMask(roleListBox.SelectedItem.ToString());
 			SetAllItemsChecked(operatorList, false);
 			for ( int i=0; i<operatorList.Items.Count; i++ )
 			{
 				// The filterPattern entry is skipped here because SetAllPurviewChecked sets it
 				// separately.
 				if ( operatorList.Items[i].ToString() == filterPattern ) continue;
-				operatorList.SetItemChecked(i, (mask & (MKP_SetOperator.operatorkind)entryTable[operatorList.Items[i]]) != 0 );
+				operatorList.SetItemChecked(i, (mask & (SetOperatorFrm.operatorkind)entryTable[operatorList.Items[i]]) != 0 );
 			}
 			statusLabel.Visible		= true;
 			operatorCombo.Visible	= true;
@@ -144,11 +144,11 @@ namespace SolteTro.LR.Dialog
 			DataRow dr = operatorSet.operatorsDS1.Tables[0].Rows.Find(permissionList.CheckedItems[0].ToString());
 			if( dr == null ) return;
 
-			MKP_SetOperator.operatorkind mask = (MKP_SetOperator.operatorkind)Convert.ToInt64(dr[K_MaskInDataSet]);
+			SetOperatorFrm.operatorkind mask = (SetOperatorFrm.operatorkind)Convert.ToInt64(dr[K_MaskInDataSet]);
 			for ( int i=0; i<operatorList.Items.Count; i++ )
 			{
 				if ( operatorList.Items[i].ToString() == filterPattern ) continue;
-				operatorList.SetItemChecked(i, (mask & (MKP_SetOperator.operatorkind)entryTable[operatorList.Items[i]]) != 0 );
+				operatorList.SetItemChecked(i, (mask & (SetOperatorFrm.operatorkind)entryTable[operatorList.Items[i]]) != 0 );
 			}
 
 			if( !string.IsNullOrEmpty(dr[K_operatorcode].ToString()) && !dr[K_operatorcode].ToString().Equals(K_Evadmin) )

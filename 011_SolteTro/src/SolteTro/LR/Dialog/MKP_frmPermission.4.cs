@@ -112,13 +112,13 @@ namespace SolteTro.LR.Dialog
 
         private bool ValidateSelection()
         {
-            MKP_SetOperator.operatorkind value;
+            SetOperatorFrm.operatorkind value;
             ArrayList list;
             DataRow row;
             // If the combined flags of the checked operator entries include k2, no per-operator
             // check is needed.
-            value = (MKP_SetOperator.operatorkind)this.BuildOperatorFlags();
-            if ((value & MKP_SetOperator.operatorkind.k2) != 0)
+            value = (SetOperatorFrm.operatorkind)this.BuildOperatorFlags();
+            if ((value & SetOperatorFrm.operatorkind.k2) != 0)
             {
                 return true;
             }
@@ -162,16 +162,16 @@ namespace SolteTro.LR.Dialog
 
         private long BuildOperatorFlags()
         {
-            MKP_SetOperator.operatorkind kind;
+            SetOperatorFrm.operatorkind kind;
             int i;
-            kind = MKP_SetOperator.operatorkind.k0;
+            kind = SetOperatorFrm.operatorkind.k0;
             for (i = 0; i < this.operatorList.Items.Count; i++)
             {
                 // The entry equal to filterPattern never contributes flags. With nothing checked
                 // the result stays k0.
                 if (this.operatorList.GetItemChecked(i) && this.operatorList.Items[i].ToString() != this.filterPattern)
                 {
-                    kind = kind | ((MKP_SetOperator.operatorkind)this.entryTable[this.operatorList.Items[i]]);
+                    kind = kind | ((SetOperatorFrm.operatorkind)this.entryTable[this.operatorList.Items[i]]);
                 }
             }
             return (long)kind;

@@ -103,12 +103,12 @@ namespace SolteTro.LR.Dialog
 			else
 				RolesChanged=true;
 
-			MKP_SetOperator.operatorkind user_right=(MKP_SetOperator.operatorkind)BuildOperatorFlags();
+			SetOperatorFrm.operatorkind user_right=(SetOperatorFrm.operatorkind)BuildOperatorFlags();
 			// With k2 set but k1 clear the dialog returns without setting DialogResult, so it
 			// stays open.
-			if((user_right&MKP_SetOperator.operatorkind.k2)!=0)
+			if((user_right&SetOperatorFrm.operatorkind.k2)!=0)
 			{
-				if((user_right&MKP_SetOperator.operatorkind.k1)==0)
+				if((user_right&SetOperatorFrm.operatorkind.k1)==0)
 				{
 					MessageBox.Show("These permissions cannot be saved.");
 					return;

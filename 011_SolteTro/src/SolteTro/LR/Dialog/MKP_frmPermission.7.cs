@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using SolteTro.LR.CustomMade;
-using SolteTro.LR.DAO;
 using SolteTro.LR.DS;
 
 namespace SolteTro.LR.Dialog

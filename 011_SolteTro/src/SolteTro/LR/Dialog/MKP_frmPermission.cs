@@ -138,7 +138,7 @@ namespace SolteTro.LR.Dialog
             {
                 return;
             }
-            DataRow row = this.operatorSet.operatorsDS1.Rows.Find(this.permissionList.CheckedItems[0].ToString());
+            DataRow row = this.operatorSet.operatorsDS1.Operators.Rows.Find(this.permissionList.CheckedItems[0].ToString());
             if (row == null)
             {
                 return;

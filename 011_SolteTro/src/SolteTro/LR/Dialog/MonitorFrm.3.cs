@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using SolteTro.Comm;
 using System.Data;
 using System.Drawing;
-using selecRow;
 using System.Collections;
 using System.Drawing.Drawing2D;
 using mshtml;

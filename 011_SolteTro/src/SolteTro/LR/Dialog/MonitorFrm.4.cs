@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using SolteTro.LR.Utils;
 using SolteTro.LR.DS;
 using SolteTro.LR.CustomMade;
 using System.Management;
@@ -108,7 +107,7 @@ namespace SolteTro.LR.Dialog
 		/// SyntaxErrorException.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static object SelectTableRows(object table, object filter) => ((System.Data.DataTable)table).Select((string)filter);
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static object CheckStringData(object value) => SolteTro.LR.Utils.CheckData.Check_String(value);
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static object CheckStringData(object value) => SolteTro.CheckData.Check_String(value);
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static int CountStringList(object list) => ((System.Collections.Generic.List<string>)list).Count;
 		/// <summary>
 		/// Sorts in place with the default culture-aware comparer, so order can differ from an
@@ -322,7 +321,7 @@ namespace SolteTro.LR.Dialog
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static void DisposeResource(object resource) => ((IDisposable)resource).Dispose();
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static object GetWebsiteIdSetting(object settings) => ((SolteTro.LR.Properties.Settings)settings).websiteid;
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static void SaveSiteIdUserSettings(object siteId) => SolteTro.LR.Utils.PublicData.SaveSiteidUserSets((string)siteId);
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static void SaveSiteIdUserSettings(object siteId) => SolteTro.LR.PublicData.SaveSiteidUserSets((string)siteId);
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static bool IsCheckBoxChecked(object checkBox) => ((System.Windows.Forms.CheckBox)checkBox).Checked;
 		/// <summary>
 		/// Persisted only by a later Save, like the other setting setters.
@@ -332,7 +331,7 @@ namespace SolteTro.LR.Dialog
 		/// Persisted only by a later Save, like the other setting setters.
 		/// </summary>
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static void SetMonitorShowSetting(object settings, bool value) => ((SolteTro.LR.Properties.Settings)settings).MonitorShow = value;
-		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static void DisposeForm(object form, bool disposing) => ((System.Windows.Forms.Form)form).Dispose(disposing);
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] internal static void DisposeForm(object form, bool disposing) => ((MonitorFrm)form).Dispose(disposing);
 		/// <summary>
 		/// Resolves a metadata token to a type handle; an unknown token fails inside
 		/// MetadataResolver.

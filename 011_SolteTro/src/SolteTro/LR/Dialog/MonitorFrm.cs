@@ -1,5 +1,3 @@
-using CSkin;
-using LiveService;
 using System;
 using System.Data;
 using System.Text;
@@ -37,11 +35,11 @@ namespace SolteTro.LR.Dialog
                 // localized value. The local source is used only on an exact match.
                 if (string.IsNullOrEmpty(documentUrl) || string.Compare(GetLocalizedString(36514), documentUrl) != 0)
                 {
-                    source = GetRemoteDataTable();
+                    source = (string)GetRemoteDataTable();
                 }
                 else
                 {
-                    source = GetLocalDataTable();
+                    source = (string)GetLocalDataTable();
                 }
 
                 string path = GetLocalizedString(149196) + source + GetLocalizedString(149824);

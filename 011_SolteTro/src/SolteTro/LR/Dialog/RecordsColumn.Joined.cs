@@ -11,6 +11,16 @@ namespace SolteTro.LR.Dialog
         // No brackets: the column names go into the list's LIKE filter, where brackets would be a pattern.
         private static string Text(string name) => "res:" + name;
 
+        /// <summary>The default statistic columns (what a reset loads), for the record screens.</summary>
+        public static TextDS.textsDataTable GetDefaultList()
+        {
+            using (RecordsColumnFrm form = new RecordsColumnFrm())
+            {
+                form.LoadDefaultColumns();
+                return form.textDS1.texts;
+            }
+        }
+
         private static class SystemConfig
         {
             internal enum Feature { ExtraColumn, OperatorColumn }

@@ -193,12 +193,12 @@ namespace SolteTro.LR.Dialog
 			// no extra row.
 			DataTable kinds = ((PublicData)PublicData.Instance).DSChatKind.chatkindtb.Copy();
 			DataRow lDr = kinds.NewRow();
-			lDr["kind_code"] = -1;
-			lDr["kind_name"] = "";
+			lDr["id"] = -1;
+			lDr["name"] = "";
 			kinds.Rows.InsertAt(lDr, 0);
 			this.comboBox_sidkind.DataSource = kinds;
-			this.comboBox_sidkind.DisplayMember = "kind_name";
-			this.comboBox_sidkind.ValueMember = "kind_code";
+			this.comboBox_sidkind.DisplayMember = "name";
+			this.comboBox_sidkind.ValueMember = "id";
 
 			//记录过滤器颜色
 			for (int i = 0; i <= 35; i++)

@@ -443,7 +443,7 @@ namespace SolteTro.LR.Dialog
 
 		internal static object TimeZoneToString(object a)
 		{
-			return CheckData.TimeZonetoString(a);
+			return CheckData.TimeZoneToString(a);
 		}
 
 		internal static void WriteCellNumeric(object a, object b, int row, int col, object c)

@@ -188,7 +188,7 @@ namespace SolteTro.LR.Dialog
         /// This counts the rows currently in the typed table, zero when it is empty.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static int GetChatRowCount( object table ) { return ((SolteTro.LR.CustomMade.RENTEVAN_ViewDSSqlite.Chat_ALLDataTable)table).Count; }
+        internal static int GetChatRowCount( object table ) { return ((SolteTro.LR.CustomMade.RENTEVAN_ViewDSSqlite.Chat_ALLDataTable)table).Rows.Count; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsDataEmpty( object data ) { return Access.BrowserStartupHelper.MinimizeMatchingForms( data ); }

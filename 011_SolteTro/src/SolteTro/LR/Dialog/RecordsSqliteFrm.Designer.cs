@@ -857,15 +857,9 @@ namespace SolteTro.LR.Dialog
             this.recordsTabPage.Name = "recordsTabPage";
             this.recordsTabPage.UseVisualStyleBackColor = true;
             this.clientInfoPage.BackColor = System.Drawing.Color.White;
-            this.clientInfoPage.Client = null;
-            this.clientInfoPage.ClientInfo = null;
-            this.clientInfoPage.DataOperationType = CRM.Models.DataOperationType.Create;
-            this.clientInfoPage.Guest = null;
+            this.clientInfoPage.CurrentClientInFo = null;
+            this.clientInfoPage.CurrentOperationType = CRM.Models.DataOperationType.Create;
             resources.ApplyResources(this.clientInfoPage, "clientInfoPage");
-            this.clientInfoPage.MainForm = null;
-            this.clientInfoPage.ManageForm = null;
-            this.clientInfoPage.ModifyEnabled = false;
-            this.clientInfoPage.MustInput = false;
             this.clientInfoPage.Name = "clientInfoPage";
             this.clientInfoPage.StayTime = "";
             this.contactsHistory.BackColor = System.Drawing.SystemColors.Control;

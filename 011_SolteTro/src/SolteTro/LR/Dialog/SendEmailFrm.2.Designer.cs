@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using Microsoft.VisualBasic;
 using SolteTro;
 using SolteTro.LR;
+using SolteTro.LR.Properties;
 
 #region 
 #pragma warning disable 1591

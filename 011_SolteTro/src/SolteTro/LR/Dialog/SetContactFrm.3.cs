@@ -8,9 +8,6 @@ using System.Web;
 using Microsoft.Win32;
 
 using SolteTro.LR.Model;
-using SolteTro.LR.DAL;
-using SolteTro.Common.DAL;	
-using SolteTro.Common.Model;
 
 namespace SolteTro.LR.Dialog
 {
@@ -310,9 +307,9 @@ namespace SolteTro.LR.Dialog
 			((Control.ControlCollection)controls).Add((Control)control);
 		}
 
-		internal static object GetResourceString(int id)
+		internal static string GetResourceString(int id)
 		{
-			return ResourceHost.ResourceLookup.GetString(id);
+			return (string)ResourceHost.ResourceLookup.GetString(id);
 		}
 
 		internal static void ApplyResource(object resources, object target, object name)

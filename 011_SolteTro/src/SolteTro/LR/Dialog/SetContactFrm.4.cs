@@ -4,14 +4,11 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using SolteTro.LR.Classes;
-using SolteTro.LR.Dao;
 using SolteTro.LR.DS;
 using SolteTro.LR.Util;
 using System.Web;
 using Zoos_Http;
 using Newtonsoft.Json;
-using SolteTro.LR.TCPModule;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Converters;
 

@@ -1,4 +1,3 @@
-using SolteTro.LR.LrwsGLClient;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -12,7 +12,7 @@ namespace SolteTro.LR.Dialog
     /// <summary>
     /// 转接访客会话（登出原坐席）
     /// </summary>
-    public class TransferFrmForLogOut : Form
+    public partial class TransferFrmForLogOut : Form
     {
         #region 属性、变量
 
@@ -129,7 +129,7 @@ namespace SolteTro.LR.Dialog
             }
             catch (Exception exp)
             {
-                MyDebug.debug(String.Format("TransferFrmForLogOut 构造函数报错：[{0}]", exp.ToString()));
+                MyDeBug.debug(String.Format("TransferFrmForLogOut 构造函数报错：[{0}]", exp.ToString()));
             }
         }
 
@@ -174,7 +174,7 @@ namespace SolteTro.LR.Dialog
             }
             catch (Exception exp)
             {
-                MyDebug.debug(String.Format("TransferFrmForLogOut 构造函数报错：[{0}] [{1}] [{2}]", chatOperatorParam, transferKindParam, exp.ToString()));
+                MyDeBug.debug(String.Format("TransferFrmForLogOut 构造函数报错：[{0}] [{1}] [{2}]", chatOperatorParam, transferKindParam, exp.ToString()));
             }
         }
 
@@ -218,7 +218,7 @@ namespace SolteTro.LR.Dialog
             }
             catch (Exception exp)
             {
-                MyDebug.debug(String.Format("LoadOperator 报错：[{0}]", exp.ToString()));
+                MyDeBug.debug(String.Format("LoadOperator 报错：[{0}]", exp.ToString()));
             }
         }
 
@@ -466,7 +466,7 @@ namespace SolteTro.LR.Dialog
                     if (IsOpenDebug)
                     {
                         string formatInfo = "DoTransferChatNodeWorker 转接会话[{0}] [{1}] [{2}] 验证担当是否转接[{3}], 验证自动转接是否转接[{4}]";
-                        MyDebug.debugSynchronized(String.Format(
+                        MyDeBug.debugSynchronized(String.Format(
                             formatInfo, name, visitor_sid
                             , transferKindtag, needAutoTransfer, isTransferred));
                     }
@@ -476,7 +476,7 @@ namespace SolteTro.LR.Dialog
                     if (IsOpenDebug)
                     {
                         string formatInfo = "DoTransferChatNodeWorker 转接会话[{0}] [{1}] [{2}] 报错[{3}]";
-                        MyDebug.debugSynchronized(String.Format(
+                        MyDeBug.debugSynchronized(String.Format(
                             formatInfo, exp.ToString(), name
                             , visitor_sid, transferKindtag));
                     }
@@ -549,7 +549,7 @@ namespace SolteTro.LR.Dialog
                     isSent = SendMsgToSwtServer.SendNegative8KindMsgToSwt(visitorName, visitorSid, noticeMsg);
 
                 if (IsOpenDebug)
-                    MyDebug.debugSynchronized(String.Format(GetLocalizedText(838498), isSent, visitorName, visitorSid, toOperator));
+                    MyDeBug.debugSynchronized(String.Format(GetLocalizedText(838498), isSent, visitorName, visitorSid, toOperator));
 
                 try
                 {
@@ -589,7 +589,7 @@ namespace SolteTro.LR.Dialog
             catch (Exception exp)
             {
                 if (IsOpenDebug)
-                    MyDebug.debugSynchronized(String.Format(GetLocalizedText(838798), exp.ToString(), visitorName, visitorSid, toOperator));
+                    MyDeBug.debugSynchronized(String.Format(GetLocalizedText(838798), exp.ToString(), visitorName, visitorSid, toOperator));
             }
 
             return isSent;
@@ -658,12 +658,12 @@ namespace SolteTro.LR.Dialog
                     }
 
                     if (IsOpenDebug)
-                        MyDebug.debugSynchronized(String.Format(GetLocalizedText(839012), name, visitor_sid, isAutoTransfer, isTransferred));
+                        MyDeBug.debugSynchronized(String.Format(GetLocalizedText(839012), name, visitor_sid, isAutoTransfer, isTransferred));
                 }
                 catch (Exception exp)
                 {
                     if (IsOpenDebug)
-                        MyDebug.debugSynchronized(String.Format(GetLocalizedText(839256), exp.ToString(), name, visitor_sid));
+                        MyDeBug.debugSynchronized(String.Format(GetLocalizedText(839256), exp.ToString(), name, visitor_sid));
                 }
             }
             finally
@@ -731,12 +731,12 @@ namespace SolteTro.LR.Dialog
                     isSent = SendMsgToSwtServer.SendNegative8KindMsgToSwt(visitorName, visitorSid, noticeMsg);
 
                 if (IsOpenDebug)
-                    MyDebug.debugSynchronized(String.Format(GetLocalizedText(839572), isSent, visitorName, visitorSid));
+                    MyDeBug.debugSynchronized(String.Format(GetLocalizedText(839572), isSent, visitorName, visitorSid));
             }
             catch (Exception exp)
             {
                 if (IsOpenDebug)
-                    MyDebug.debugSynchronized(String.Format(GetLocalizedText(839760), exp.ToString(), visitorName, visitorSid));
+                    MyDeBug.debugSynchronized(String.Format(GetLocalizedText(839760), exp.ToString(), visitorName, visitorSid));
             }
 
             return isSent;
@@ -837,7 +837,7 @@ namespace SolteTro.LR.Dialog
             }
             catch (Exception exp)
             {
-                MyDebug.debug(String.Format("Form_Closing 报错：[{0}]", exp.ToString()));
+                MyDeBug.debug(String.Format("Form_Closing 报错：[{0}]", exp.ToString()));
             }
         }
 
@@ -865,7 +865,7 @@ namespace SolteTro.LR.Dialog
             }
             catch (Exception exp)
             {
-                MyDebug.debug(String.Format("TransferFrmForLogOut_Load 方法报错:[{0}]", exp.ToString()));
+                MyDeBug.debug(String.Format("TransferFrmForLogOut_Load 方法报错:[{0}]", exp.ToString()));
             }
         }
 
@@ -880,7 +880,7 @@ namespace SolteTro.LR.Dialog
             }
             catch (Exception exp)
             {
-                MyDebug.debug(String.Format("Opertor_SelectedIndexChanged 事件报错:[{0}]", exp.ToString()));
+                MyDeBug.debug(String.Format("Opertor_SelectedIndexChanged 事件报错:[{0}]", exp.ToString()));
             }
         }
 
@@ -905,7 +905,7 @@ namespace SolteTro.LR.Dialog
             }
             catch (Exception exp)
             {
-                MyDebug.debug(String.Format("Txt_SearchTxt_TextChanged 事件报错:[{0}]", exp.ToString()));
+                MyDeBug.debug(String.Format("Txt_SearchTxt_TextChanged 事件报错:[{0}]", exp.ToString()));
             }
         }
 
@@ -928,7 +928,7 @@ namespace SolteTro.LR.Dialog
                 }
                 catch (Exception exp)
                 {
-                    MyDebug.debug(String.Format("Btn_Reload_Click 事件报错:[{0}]", exp.ToString()));
+                    MyDeBug.debug(String.Format("Btn_Reload_Click 事件报错:[{0}]", exp.ToString()));
                 }
             }
             finally
@@ -1005,7 +1005,7 @@ namespace SolteTro.LR.Dialog
                 }
                 catch (Exception exp)
                 {
-                    MyDebug.debug(String.Format("Btn_Yes_Click 方法报错:[{0}]", exp.ToString()));
+                    MyDeBug.debug(String.Format("Btn_Yes_Click 方法报错:[{0}]", exp.ToString()));
                 }
             }
             finally
@@ -1069,7 +1069,7 @@ namespace SolteTro.LR.Dialog
                 }
                 catch (Exception exp)
                 {
-                    MyDebug.debug(String.Format(GetLocalizedText(841004), exp.ToString()));
+                    MyDeBug.debug(String.Format(GetLocalizedText(841004), exp.ToString()));
                 }
             }
             finally
@@ -1102,7 +1102,7 @@ namespace SolteTro.LR.Dialog
             }
             catch (Exception exp)
             {
-                MyDebug.debug(String.Format("Btn_Close_Click 方法报错:[{0}]", exp.ToString()));
+                MyDeBug.debug(String.Format("Btn_Close_Click 方法报错:[{0}]", exp.ToString()));
             }
         }
 
@@ -1242,12 +1242,12 @@ namespace SolteTro.LR.Dialog
                                         if (OtherInstruction == InstructionToOperator)
                                         {
                                             string formatInfo = "担当转接发生错误：[{0}] [{1}] [{2}] [{3}] [{4}]";
-                                            MyDebug.debugSynchronized(String.Format(formatInfo, OtherInstruction, name, visitor_sid, chatOperator, exp.ToString()));
+                                            MyDeBug.debugSynchronized(String.Format(formatInfo, OtherInstruction, name, visitor_sid, chatOperator, exp.ToString()));
                                         }
                                         else
                                         {
                                             string formatInfo = "自动转接发生错误：[{0}] [{1}] [{2}] [{3}]";
-                                            MyDebug.debugSynchronized(String.Format(formatInfo, OtherInstruction, name, visitor_sid, exp.ToString()));
+                                            MyDeBug.debugSynchronized(String.Format(formatInfo, OtherInstruction, name, visitor_sid, exp.ToString()));
                                         }
                                     }
                                 }
@@ -1341,7 +1341,7 @@ namespace SolteTro.LR.Dialog
                     // stays open.
                     e.Result = exp.Message;
 
-                    MyDebug.debug(String.Format("BacGroundWork_DoWork【执行坐席批量转接操作报错】：标识[{0}] 错误[{1}]", OtherInstruction, exp.ToString()));
+                    MyDeBug.debug(String.Format("BacGroundWork_DoWork【执行坐席批量转接操作报错】：标识[{0}] 错误[{1}]", OtherInstruction, exp.ToString()));
                 }
             }
             finally
@@ -1375,7 +1375,7 @@ namespace SolteTro.LR.Dialog
             }
             catch (Exception exp)
             {
-                MyDebug.debug(String.Format("BackgroundWork_ProgressChanged 事件报错:[{0}] [{1}]", OtherInstruction, exp.ToString()));
+                MyDeBug.debug(String.Format("BackgroundWork_ProgressChanged 事件报错:[{0}] [{1}]", OtherInstruction, exp.ToString()));
             }
         }
 
@@ -1440,7 +1440,7 @@ namespace SolteTro.LR.Dialog
                 }
                 catch (Exception exp)
                 {
-                    MyDebug.debug(String.Format("BackgroundWork_WorkerCompleted 异常 [{0}] [{1}]", OtherInstruction, exp.ToString()));
+                    MyDeBug.debug(String.Format("BackgroundWork_WorkerCompleted 异常 [{0}] [{1}]", OtherInstruction, exp.ToString()));
                 }
             }
             finally

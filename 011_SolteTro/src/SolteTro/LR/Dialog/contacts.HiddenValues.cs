@@ -1,4 +1,4 @@
-// Stand-ins for the hidden-value hosts that ConsumeKeyWordFrm's wrappers read (obfuscated string providers that no file
+// Stand-ins for the hidden-value hosts that ConsumeKeyWordFrm's, SetContactFrm's and ContactsFrm's wrappers read (obfuscated string providers that no file
 // holds). They decode nothing: each returns a marker made from its name, so the jobs that need these values (the
 // keyword settings' URL, the import/export file filter and status texts, the dialog titles) do not work. The classes
 // are partial so that other pieces of the part can add the members their callers use.
@@ -36,6 +36,15 @@ namespace ApiFacade
     {
         internal static object GetWorkbookSettings() => "[str:SessionProvider.GetWorkbookSettings]";
         internal static object GetUserSettings() => "[str:SessionProvider.GetUserSettings]";
+        internal static object GetAccountGateway() => "[str:SessionProvider.GetAccountGateway]";
+        internal static object GetAccountQueries() => "[str:SessionProvider.GetAccountQueries]";
+    }
+}
+namespace SessionGateway
+{
+    internal static partial class SessionQueries
+    {
+        internal static object GetSessionGateway() => "[str:SessionQueries.GetSessionGateway]";
     }
 }
 namespace CacheServices
@@ -63,5 +72,20 @@ namespace TemplateHolder
     internal static partial class TemplateTexts
     {
         internal static object LocalizedText08() => "[str:TemplateTexts.LocalizedText08]";
+    }
+}
+namespace NavigationStore
+{
+    internal static partial class ConfigProvider
+    {
+        internal static object YkWczi8OSqx() => "[str:ConfigProvider.YkWczi8OSqx]";
+        internal static object cOUczOC0Ko2() => "[str:ConfigProvider.cOUczOC0Ko2]";
+    }
+}
+namespace Messages2
+{
+    internal static partial class StatusMessages
+    {
+        internal static object GetMessage07() => "[str:StatusMessages.GetMessage07]";
     }
 }

@@ -6,7 +6,6 @@ using System.IO;
 using System.Web;
 using System.Windows.Forms;
 using Zoos_Http;
-using ZoosSQLite;
 namespace SolteTro.LR.Dialog
 {
 	public class frmWELDELIAShenSu : Form
