@@ -1638,7 +1638,7 @@ namespace SolteTro.LR
                 {
                     if (!isLandingPage)
                     {
-                        result = BrowserLaunch.AppHelper.Snapshot;
+                        result = (string)BrowserLaunch.AppHelper.Snapshot;
                     }
                     else
                     {

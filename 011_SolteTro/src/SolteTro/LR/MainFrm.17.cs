@@ -8,7 +8,7 @@ namespace SolteTro.LR
 	public partial class MainFrm : System.Windows.Forms.Form
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void UpdateMenuState() {
+		internal void UpdateMenuState() {
 			// Any exception is swallowed, so a failure partway leaves the menus only partly
 			// updated.
 			try {

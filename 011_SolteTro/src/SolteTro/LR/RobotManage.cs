@@ -23,6 +23,7 @@ namespace SolteTro.LR
         }
 
         public static string robotDomainHttps = "";
+        public static string robotDomainHttp = "";
 
         public static bool ToTobot(string sid, string cid, string operatorName) => false;
         public static bool ToCustomer(string sid, string cid, string operatorName) => false;

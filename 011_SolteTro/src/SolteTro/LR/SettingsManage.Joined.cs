@@ -71,7 +71,7 @@ namespace SolteTro.LR
         private JObject OAuthSetAdmin(object a0) => Request("OAuthSetAdmin", a0);
         private JObject SaveBindDomain(object a0) => Request("SaveBindDomain", a0);
         private JObject SavePageTitle(object a0) => Request("SavePageTitle", a0);
-        private JObject SaveSettings(object a0) => Request("SaveSettings", a0);
+        internal JObject SaveSettings(object a0) => Request("SaveSettings", a0);
         private JObject SaveSettingsDomain(object a0) => Request("SaveSettingsDomain", a0);
         private JObject SetLandingPageInfo(object a0) => Request("SetLandingPageInfo", a0);
         private JObject SoGouAutoReplyConfigData(object a0) => Request("SoGouAutoReplyConfigData", a0);

@@ -38,6 +38,7 @@ namespace SolteTro.LR
         public static void Post(object param) { }
         public static string GetTGVisitorSourceName(string value, bool isLandingPage) => "";
         public static bool IsMatch(object a, object b) => false;
+        public static object GetValue(object value) => "";
         public static object ResolveValue(object value) => "";
 
         private static bool HandleBasicAdvert(string tgDate, string id, string ver, string ch, string deleteCh, string initDate, string time) => false;

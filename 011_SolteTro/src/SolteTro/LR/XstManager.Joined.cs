@@ -22,6 +22,8 @@ namespace SolteTro.LR
         public static int XstReVisitIntervalTime;
         public static string defaultXSTAwakeFlag = "";
         public static string AlreadyDealKeyWordInfo = "";
+        /// <summary>The platform's resource domain (ExcelPDF2.Main's export page links to it): none here.</summary>
+        public static string xstResourceDomain = "";
         public static DateTime baiduNMDataLastRefreshTime = DateTime.MinValue;
         public static int baiduNMDataRefreshTime;
         /// <summary>The platform's face codes and their images.</summary>

@@ -98,5 +98,20 @@ namespace SolteTro.LR.CustomMade
 
         // Marks an operator's sign-in for the one customer that locks a name to one sign-in; no other site keeps the mark.
         public static void BiaoJiFile(string account, string name, bool isAdd) { }
+
+        /// <summary>A server-data record of the import (ColorKindImporter.5): its two values and the day around its time
+        /// (12 hours either side, as the neighbouring record kinds) go into the prepared command, which is run.</summary>
+        public static void FromServerHandle(string[] fields, System.Data.SQLite.SQLiteCommand cmd, System.Data.SQLite.SQLiteConnection conn,
+            ref System.Data.SQLite.SQLiteParameter p1, ref System.Data.SQLite.SQLiteParameter p2, out string text, out System.DateTime time,
+            ref System.Data.SQLite.SQLiteParameter from, ref System.Data.SQLite.SQLiteParameter to)
+        {
+            p1.Value = System.Web.HttpUtility.UrlDecode(fields[2]);
+            p2.Value = System.Web.HttpUtility.UrlDecode(fields[3]);
+            text = fields[0].Split(':')[1];
+            time = new System.DateTime(long.Parse(text));
+            from.Value = time.AddHours(-12.0);
+            to.Value = time.AddHours(12.0);
+            cmd.ExecuteNonQuery();
+        }
     }
 }

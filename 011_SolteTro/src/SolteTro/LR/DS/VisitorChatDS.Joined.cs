@@ -221,6 +221,7 @@ namespace SolteTro.LR.DS
                 PrimaryKey = new[] { sessionidColumn };
             }
 
+            public ChattbRow FindBysessionid(string sessionid) => (ChattbRow)Rows.Find(new object[] { sessionid });
             public System.Collections.IEnumerator GetEnumerator() => Rows.GetEnumerator();
             protected override DataTable CreateInstance() => new ChattbDataTable();
             protected override Type GetRowType() => typeof(ChattbRow);

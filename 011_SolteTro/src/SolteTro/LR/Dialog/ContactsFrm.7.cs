@@ -148,7 +148,7 @@ namespace SolteTro.LR.Dialog
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int GetHistoryDataMonth(object a) { return ((SolteTro.LR.Properties.Settings)a).historydatamonth; }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetReportData(object a, object b, object c, System.DateTime d, System.DateTime e) { return HistoryReports.ReportBuilder.WC5FfKOajSb(a, b, c, d, e); }
+        internal static object GetReportData(object a, object b, object c, System.DateTime d, System.DateTime e) { return VisitDataAccess.VisitDataHelper.QueryVisits(a, b, c, d, e, null); }
         /// <summary>
         /// Whatever is stored here is what RunWorkerCompleted later reads as Result. It is not
         /// visible there if DoWork throws.

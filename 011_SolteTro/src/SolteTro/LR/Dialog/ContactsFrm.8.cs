@@ -478,7 +478,7 @@ namespace SolteTro.LR.Dialog
 
         private static object GetContactInfo(object value)
         {
-            return ContactInfo((string)value);
+            return ContactInfocid((string)value);
         }
 
         private static object CheckString(object value)
@@ -596,7 +596,7 @@ namespace SolteTro.LR.Dialog
 
         private static bool ValidateEmailsFormat(object emails)
         {
-            return SendEmailFrm_Ext.ValidateEmailsFormat((string)emails);
+            return SendEmailFrm.ValidateEmailsFormat((string)emails);
         }
 
         private static void SetEditorDocumentText(object editor, object text)

@@ -26,7 +26,7 @@ namespace SolteTro.LR.Dialog
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Panel MainPanel;
         private System.Windows.Forms.TextBox PlainTextBox;
-        private HtmlEdit2 htmlEdit21;
+        internal HtmlEdit2 htmlEdit21;
         private System.Windows.Forms.TextBox textBox3;
         private System.Windows.Forms.StatusStrip StatusBar;
         private System.Windows.Forms.ToolStripStatusLabel StatusLabel;
@@ -75,6 +75,10 @@ namespace SolteTro.LR.Dialog
 
         private const string PasswordKey = "[key:fromemail]";
         private static readonly Regex emailRegex = new Regex(@"^[^@\s;]+@[^@\s;]+\.[^@\s;]+$");
+        /// <summary>An address list's format check (ContactsFrm's mail wrappers).</summary>
+        internal static bool ValidateEmailsFormat(string emails) => emailRegex.IsMatch(emails);
+        /// <summary>The mail's body as HTML (ContactsFrm sets it before showing the dialog).</summary>
+        internal string BodyContent { get => htmlEdit21.HtmlText; set => htmlEdit21.HtmlText = value; }
         private readonly Hashtable savedEmails = new Hashtable();
         private SmtpClient smtpClient;
         private double Offset;

@@ -102,7 +102,7 @@ namespace SolteTro.LR.Dialog
         /// Modifiers come first and the key second, matching the order of each _m/_k settings pair
         /// passed in.
         /// </summary>
-        internal static object FormatHotKey(int modifiers, int key){return SetCannFrm.StringHotKey(modifiers, key);}
+        internal static object FormatHotKey(int modifiers, int key){return SetCannFrm.ConvertHotKey(modifiers, key, "");}
         internal static int GetMouseFChatM(object settings){return ((SolteTro.LR.Properties.Settings)settings).mousefchat_m;}
         internal static int GetMouseFChatK(object settings){return ((SolteTro.LR.Properties.Settings)settings).mousefchat_k;}
         internal static int GetTransferTimeout(object settings){return ((SolteTro.LR.Properties.Settings)settings).Transfer_Timeout;}
