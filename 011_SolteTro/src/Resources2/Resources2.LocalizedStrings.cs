@@ -4,7 +4,7 @@ namespace Resources2 {
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal class LocalizedStrings {
+    internal partial class LocalizedStrings {
         
         /// <summary>
         /// This stays null until the ResourceManager getter first runs. Read it only through that

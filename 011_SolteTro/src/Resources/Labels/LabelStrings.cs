@@ -1,7 +1,7 @@
 namespace Resources.Labels {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
     [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    internal class LabelStrings {
+    internal partial class LabelStrings {
         
         private static global::System.Resources.ResourceManager resourceMan;
         

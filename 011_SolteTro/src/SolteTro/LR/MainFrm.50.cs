@@ -520,12 +520,12 @@ namespace SolteTro.LR
 
         internal static object IsGuestExistByIp(object ip)
         {
-            return MaliciousVisitorsFrm.GuestIsExistip((string)ip);
+            return MaliceVisitorFrm.GuestIsExistip((string)ip);
         }
 
         internal static object IsGuestExistByCid(object cid)
         {
-            return MaliciousVisitorsFrm.GuestIsExistcid((string)cid);
+            return MaliceVisitorFrm.GuestIsExistcid((string)cid);
         }
 
         internal static void SetGuestState2(object analysis, bool IsTrue)

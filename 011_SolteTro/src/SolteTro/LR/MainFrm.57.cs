@@ -181,17 +181,17 @@ namespace SolteTro.LR
 
 		internal static object InsertVisitRecords(object value1, object value2, object value3, object value4, object value5)
 		{
-			return MaliciousVisitorsFrm.InsertDatesToLocalDB((string)value1, (string)value2, (string)value3, (string)value4, (string)value5);
+			return MaliceVisitorFrm.InsertDatesToLocalDB((string)value1, (string)value2, (string)value3, (string)value4, (string)value5);
 		}
 
 		internal static void DeleteVisitorCid(object cid)
 		{
-			MaliciousVisitorsFrm.DeleteCid((string)cid);
+			MaliceVisitorFrm.DeleteCid((string)cid);
 		}
 
 		internal static void DeleteVisitorIp(object ip)
 		{
-			MaliciousVisitorsFrm.DeleteIP((string)ip);
+			MaliceVisitorFrm.DeleteIP((string)ip);
 		}
 
 		/// <summary>

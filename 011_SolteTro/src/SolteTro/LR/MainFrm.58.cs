@@ -191,7 +191,7 @@ namespace SolteTro.LR
         /// <summary>
         /// The argument must be a Stream or null, because other types throw on the cast.
         /// </summary>
-        internal static object SaveDatesToLocalDb(object stream) => MaliciousVisitorsFrm.SaveDatesToLocalDB((Stream)stream);
+        internal static object SaveDatesToLocalDb(object stream) => MaliceVisitorFrm.SaveDatesToLocalDB((Stream)stream);
 
         internal static object GetMessageInfo() => AttackServices.AttackQueries.MessageInfo();
 

@@ -21,6 +21,16 @@ namespace CRM.Manage.UC
 {
     public partial class UCClientInFoMainPage
     {
+        /// <summary>The visitor came in through Weibo (the main window sets it with IsMain).</summary>
+        public bool IsWeibo { get; set; }
+
+        /// <summary>The main window's visitor choice is dropped: the card holds no client until the next one.</summary>
+        public void ClearCurrentChooseVisitorInfo()
+        {
+            CurrentClientInFo = null;
+            CurrentClientInFoParam = null;
+        }
+
         private BackgroundWorker loadWorker;
         private Button closeButton;
         private Button saveButton;

@@ -14,6 +14,8 @@ namespace SolteTro.LR.IPManager
         public static IPManageData Current => Instance;
 
         public string FullSiteID;
+        /// <summary>Set at log-out (MainFrm.16) before the instance is dropped: the IP list sync stops.</summary>
+        public bool CancelSyn;
         public DataTable Records = NewRecords();
 
         static DataTable NewRecords()

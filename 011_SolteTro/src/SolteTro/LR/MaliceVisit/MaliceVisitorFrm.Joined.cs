@@ -232,7 +232,7 @@ namespace SolteTro.LR.MaliceVisit
         }
 
         /// <summary>Keeps the rules list the server sends ("01" when kept). Its format is not in the repo, so none is kept ("00").</summary>
-        static string SaveDatesToLocalDB(Stream stream) => "00";
+        internal static string SaveDatesToLocalDB(Stream stream) => "00";
     }
 
     /// <summary>The lock that keeps the rules database to one writer at a time.</summary>
