@@ -5,7 +5,7 @@ using Xunit;
 
 // The LR root's jobs (lr1): a reply to a Weibo fan is cut into the texts and images Weibo sends separately; a
 // ByteDance lead's awake notice fills the visitor's model; the About window opens as MainFrm opens it;
-// the site-settings calls answer an error without the server; the timed post reports a failed request instead of throwing; the chat editor holds and sends the reply.
+// the site-settings calls answer an error without the server; the timed post reports a failed request instead of throwing; the live-visitor cache starts empty and refuses a visitor without sid; the chat editor holds and sends the reply.
 public class lr1Tests
 {
     [Fact]
@@ -78,5 +78,18 @@ public class lr1Tests
         Assert.Equal("", answer);
         Assert.False(ok);
         Assert.NotEqual("", error);
+    }
+
+    [Fact]
+    public void VisitorCacheStartsEmptyAndRefusesAVisitorWithoutSid()
+    {
+        // The full add/find/update/delete round trip waits for Chattb's sessionid column to come first
+        // (lr1-needs item 14): AddData puts the sid into the first column.
+        Assert.True(VisitorInfoCacheManage.Init());
+        Assert.False(VisitorInfoCacheManage.HasChangesData());
+        Assert.Null(VisitorInfoCacheManage.GetDataBySID("lr1-unknown-sid"));
+        System.Data.DataRow row = new System.Data.DataTable().NewRow();
+        Assert.False(VisitorInfoCacheManage.AddData("", ref row));
+        Assert.Null(row);
     }
 }

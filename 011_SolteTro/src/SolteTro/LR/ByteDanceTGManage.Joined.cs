@@ -17,6 +17,7 @@ namespace SolteTro.LR
         public static bool IsByteDanceTGVisitor(DataRow row) => false;
         public static bool IsByteDanceTGAwakeVisitor(DataRow row) => false;
         public static object GetByteDanceData(object value) => "";
+        public static object GetByteDanceValue(object value) => "";
         public static object RNXc99NfJ6j(object value) => "";
         public static object gjtc9xUMP5x(object value) => "";
         public static object ForwardToPlatform(object info) => "";

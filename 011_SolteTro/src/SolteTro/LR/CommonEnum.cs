@@ -17,17 +17,17 @@ namespace SolteTro.LR
     public static class SoGouCommonEnum
     {
         public enum SoGouMsgKindEnum { SystemAutoAnswerMsg, SystemAutoReplyMsg }
-        public enum SoGouMarkKindEnum { }
+        public enum SoGouMarkKindEnum { CustomerMark, ChatMark }
     }
     public static class UCTGCommonEnum
     {
         public enum UCTGMsgKindForZNZX { SystemAutoAnswerMsg, SystemAutoReplyMsg }
-        public enum UCTGMarkKindForZNZX { }
+        public enum UCTGMarkKindForZNZX { CustomerMark, ChatMark }
     }
     public static class BaiduCommonEnum
     {
         public enum BaiduMsgKindEnum { SystemAutoAnswerMsg }
-        public enum BaiduMarkKindEnum { }
+        public enum BaiduMarkKindEnum { CustomerMark, ChatMark }
         public enum BaiduInviteKindEnum { }
     }
     public static class TXAdvertTGCommonEnum { public enum TXAdvertTGMsgKindEnum { SystemAutoAnswerMsg } }

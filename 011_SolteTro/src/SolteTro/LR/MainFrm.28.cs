@@ -292,7 +292,8 @@ namespace SolteTro.LR
 			{
 				ToolStripMenuItem toolStripMenuItem = a as ToolStripMenuItem;
 				// Any install path that does not match the looked-up value shows AboutFrm. Only an
-				// exact match (CompareStrings returning 0) shows AboutForm3.
+				// exact match (CompareStrings returning 0) took the other branch, which named AboutForm3: that
+				// window stands nowhere, so both branches show AboutFrm.
 				bool flag = CompareStrings(GetInstallPathSetting(), LookupById(723082)) != 0;
 				if (flag)
 				{
@@ -304,7 +305,7 @@ namespace SolteTro.LR
 				}
 				else
 				{
-					AboutForm3 aboutForm = new AboutForm3();
+					AboutFrm aboutForm = new AboutFrm();
 					if (!IsHelperReady(aboutForm))
 					{
 						ShowWithOwner(aboutForm, this);

@@ -139,7 +139,7 @@ namespace SolteTro.LR
                             // dialog. Replace removes every occurrence of the prefix, not just the
                             // leading one.
                             command = htmlAnchorElement.name.Replace((string)LookupById(701200), "");
-                            VerifyFrm verifyForm = new VerifyFrm();
+                            SolteTro.LR.Reserve.frmVerify verifyForm = new SolteTro.LR.Reserve.frmVerify();
                             SetVerifyRid(verifyForm, command);
                             if (verifyForm.ShowDialog(this) == DialogResult.OK)
                             {

@@ -13,6 +13,9 @@ namespace SolteTro.LR
         public CheckBlockEnter FnCheckBlockEnter { get; set; }
         public event OnHtmlKeyDownHandler OnHtmlKeyDown;
 
+        /// <summary>The page shown, as HTML (the records screens show a chat through it; null clears it).</summary>
+        public string Html { get => DocumentText; set => DocumentText = value ?? ""; }
+
         public override bool PreProcessMessage(ref Message msg)
         {
             const int WM_KEYDOWN = 0x100;

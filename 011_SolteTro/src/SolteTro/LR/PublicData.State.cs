@@ -111,6 +111,20 @@ namespace SolteTro.LR
         public static string code;
         public static string upgradeurl;
         public static string UrlParam;
+        /// <summary>The URL parameter the keyword robot's requests end with (the same as UrlParam).</summary>
+        public static string LRServiceURL => UrlParam;
+        /// <summary>The site the keyword robot's requests name (siteguid).</summary>
+        public string SiteID() => siteid;
+        // The keyword kinds dialog's texts: strings the repo does not hold (markers).
+        public string Msg_KeyKindExists = "[res:PublicData.Msg_KeyKindExists]";
+        public string Cfm_Title = "[res:PublicData.Cfm_Title]";
+        public string Cfm_DelKeys = "[res:PublicData.Cfm_DelKeys]";
+        public string Msg_CheckNetworkPro = "[res:PublicData.Msg_CheckNetworkPro]";
+        public string Msg_AddSuccess = "[res:PublicData.Msg_AddSuccess]";
+        public string Msg_UpdateSuccess = "[res:PublicData.Msg_UpdateSuccess]";
+        public string Msg_DelSuccess = "[res:PublicData.Msg_DelSuccess]";
+        public string Msg_ResultError = "[res:PublicData.Msg_ResultError]";
+        public string Msg_Processing = "[res:PublicData.Msg_Processing]";
         public static string lastloadtime = "";
         public static string MachineCode;
         /// <summary>The live platforms' web-service base address (not in the repo: empty) and the protocol their open APIs are called with.</summary>
@@ -402,6 +416,9 @@ namespace SolteTro.LR
 
         /// <summary>PermissionFrm: the signed-in operator (its code), the session key its upload carries, the system mode and
         /// install command the sign-in reply would set (none here), the empty rights value and its status texts (hidden).</summary>
+        /// <summary>ViewNoteFrm's note download: the server's fields come Base64-encoded; notes of all sites are asked
+        /// for (as the k33 right does). Nothing in the suite sets them.</summary>
+        public static bool IsUrlBase64, IsSubmitOnResultViwer;
         public static PublicData CurrentUser => Instance;
         public string UserCode => Convert.ToString(operatorid);
         public string SessionKey = "", token = "";

@@ -40,6 +40,9 @@ namespace SolteTro.LR
         public static string SoGouVisitorExplanInfoForHistory(bool encodeType, string a, string b, string c, string d, string e, string g,
             string h, bool isLandingPage) => "";
         public static bool IsMatch(object a, object b) => false;
+        public static bool IsSoGouMatch(object a, object b) => false;
+        public static object GetSoGouValue(object value) => "";
+        public static object GetSoGouData(object value) => "";
         public static object GetTgValue(object value) => "";
         public static object GetValue(object value) => "";
         public static object ResolveValue(object value) => "";

@@ -39,6 +39,9 @@ namespace SolteTro.LR
         public static string GetTGVisitorSourceName(string value, bool isLandingPage) => "";
         public static bool IsMatch(object a, object b) => false;
         public static object GetValue(object value) => "";
+        public static bool IsTxAdvertMatch(object a, object b) => false;
+        public static object GetTxAdvertValue(object value) => "";
+        public static object GetTxAdvertData(object value) => "";
         public static object ResolveValue(object value) => "";
 
         private static bool HandleBasicAdvert(string tgDate, string id, string ver, string ch, string deleteCh, string initDate, string time) => false;

@@ -33,6 +33,8 @@ namespace SolteTro.LR
         public static string GetChannelNameByChannelType(string channelType) => "";
         public static bool CheckIsNeedDealKeyWordByUCInfo(string info) => false;
         public static bool IsMatch(object a, object b) => false;
+        public static object GetUcTgValue(object value) => "";
+        public static object GetUcTgData(object value) => "";
         public static object GetValue(object value) => "";
         public static object ResolveValue(object value) => "";
 

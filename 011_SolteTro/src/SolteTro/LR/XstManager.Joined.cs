@@ -24,6 +24,8 @@ namespace SolteTro.LR
         public static string AlreadyDealKeyWordInfo = "";
         /// <summary>The platform's resource domain (ExcelPDF2.Main's export page links to it): none here.</summary>
         public static string xstResourceDomain = "";
+        public static object ResolveXstValue(object value) => "";
+        public static object ResolveXstKey(object value) => "";
         public static DateTime baiduNMDataLastRefreshTime = DateTime.MinValue;
         public static int baiduNMDataRefreshTime;
         /// <summary>The platform's face codes and their images.</summary>

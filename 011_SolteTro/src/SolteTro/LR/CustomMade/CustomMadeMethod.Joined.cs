@@ -40,6 +40,7 @@ namespace SolteTro.LR.CustomMade
         static bool IsSite(string customer) => Properties.Settings.Default.websiteid == "[site:" + customer + "]";
 
         public static bool JudgeSiteId_MRR() => IsSite("MRR");
+        public static bool JudgeSiteId_SearchChatType_DCT_AWT() => IsSite("DCT_AWT");
         public static bool JudgeSiteId_MRRAndOperater() => JudgeSiteId_MRR() && mrrList.Count > 0;
         public static bool JudgeSiteMRG() => IsSite("MRG");
         public static bool JudgeSiteId_MOL() => IsSite("MOL") || JudgeSiteId_Only_MOL();

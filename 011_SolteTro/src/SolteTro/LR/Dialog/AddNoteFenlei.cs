@@ -17,7 +17,7 @@ namespace SolteTro.LR.Dialog
         public AddNoteFenlei()
         {
             this.InitializeComponent();
-            this.Font = UiStyle.DefaultFont;
+            this.Font = UiStyle.DialogFont;
             UiStyle.Apply(textBox1);
             index = -1;
         }

@@ -131,6 +131,8 @@ namespace SolteTro.LR.Dialog
             internal static object GetStringFour() => "[str:AppInfo2.OnlineState.GetStringFour]";
             internal static string GetStringFifteen() => "[str:AppInfo2.OnlineState.GetStringFifteen]";
             internal static string GetStringTwenty() => "[str:AppInfo2.OnlineState.GetStringTwenty]";
+            internal static object online => "[str:AppInfo2.OnlineState.online]";
+            internal static object GetStringThree() => "[str:AppInfo2.OnlineState.GetStringThree]";
         }
     }
 }

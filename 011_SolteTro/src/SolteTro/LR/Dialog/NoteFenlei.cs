@@ -9,7 +9,6 @@ using System.Web;
 using System.Windows.Forms;
 using SolteTro.LR;
 using SolteTro.LR.Dialog;
-using SolteTro.LR.Forms;
 
 namespace SolteTro.LR.Dialog
 {
@@ -198,7 +197,7 @@ namespace SolteTro.LR.Dialog
                 // The saved state becomes the baseline, so the FormClosing handler does not ask
                 // about these changes again.
                 dataSet1.AcceptChanges();
-                ViewNote_FW f1 = this.Owner as ViewNote_FW;
+                ViewNoteFrm f1 = this.Owner as ViewNoteFrm;
                 // 同步备注类型
                 f1.buildnotekindtb(reqParameters["notekind" + Properties.Settings.Default.lng].ToString(), false);
                 MessageBox.Show(ClientLanguage.LangString("NoteKind_Saved"));

@@ -166,7 +166,7 @@ namespace SolteTro.LR.Dialog
 		{
 			try
 			{
-				FilterKeyWordFrm keywordForm = new FilterKeyWordFrm();
+				frmFilterKeywords keywordForm = new frmFilterKeywords();
 				SetFilterWords(keywordForm, keywordList);
 				SetFilterValue(keywordForm, selectedFilterIndex);
 				keywordForm.tb = filterTable;
@@ -204,7 +204,7 @@ namespace SolteTro.LR.Dialog
 					SetToolStripItemEnabled(clearFilterButton, hasRows);
 					// The preview is cleared before it is rebuilt. If BuildNoteText throws, the
 					// preview stays empty instead of showing the previous note.
-					ShowNoteHtml("");
+					ShowHtml("");
 					BuildNoteText(GetBindingCurrent(NoteBindings));
 				}
 				else if (GetSelectedTab(mainTabs) == (object)detailTab)
@@ -212,7 +212,7 @@ namespace SolteTro.LR.Dialog
 					hasRows = GetCollectionCount(GetTableRows(GetNoteFromDataSet(remoteNotesDs))) > 0;
 					SetToolStripItemEnabled(deleteToolButton, hasRows);
 					SetToolStripItemEnabled(clearFilterButton, hasRows);
-					ShowNoteHtml("");
+					ShowHtml("");
 					BuildNoteText(GetBindingCurrent(DetailBindings));
 				}
 			}
@@ -286,7 +286,7 @@ namespace SolteTro.LR.Dialog
 		/// Every string used for column names, separators and prefixes in this dialog comes from
 		/// this lookup by numeric id, so changing an id changes what the code matches against.
 		/// </summary>
-		[ System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining) ] internal static object LookupString(int id) => ResourceHost.ResourceLookup.GetString(id);
+		[ System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining) ] internal string LookupString(int id) => ResourceHost.ResourceLookup.GetString(id);
 
 		[ System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining) ] internal static void ApplyResources2(object resources, object target, object name) => ((System.ComponentModel.ComponentResourceManager) resources).ApplyResources(target,(string) name);
 

@@ -7,7 +7,6 @@ using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
-using SCLComponent;
 namespace SolteTro.LR.Dialog
 {
 	public partial class ViewNoteFrm : Form

@@ -9,12 +9,9 @@ using System.Drawing;
 
 using Microsoft.Win32;
 
-using CSkin;
 using System.Web.Services.Description;
 using System.Runtime.CompilerServices;
-using SolteTro.LR.Command;
 using System.Web.Services.Protocols;
-using SolteTro.ZD;
 using C1.Win.C1FlexGrid;
 using System.Linq;
 using Newtonsoft.Json;
@@ -237,13 +234,13 @@ namespace SolteTro.LR.Dialog
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetFilterWords(object filterForm, object words)
         {
-            ((FilterKeyWordFrm)filterForm).FilterWords = (string[])words;
+            ((frmFilterKeywords)filterForm).FilterWords = (string[])words;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void SetFilterValue(object filterForm, int value)
         {
-            ((FilterKeyWordFrm)filterForm).FilterValue = value;
+            ((frmFilterKeywords)filterForm).FilterValue = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -257,13 +254,13 @@ namespace SolteTro.LR.Dialog
         {
             // Read the results only after ShowFormDialog has returned, since the dialog updates
             // them while it is open.
-            return ((FilterKeyWordFrm)filterForm).GetFilterWords();
+            return ((frmFilterKeywords)filterForm).GetFilterWords();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static int ReadFilterValue(object filterForm)
         {
-            return ((FilterKeyWordFrm)filterForm).GetFilterValue();
+            return ((frmFilterKeywords)filterForm).GetFilterValue();
         }
     }
 }

@@ -76,9 +76,9 @@ namespace SolteTro.LR.Dialog
         if (kindRow != null)
         {
           this.AppendLineText (html, this.LookupString (458026));
-          this.AppendLineText (html, this.ConcatStrings (new string[] {
+          this.AppendLineText (html, ConcatStrings (new string[] {
               (string) this.LookupString (458042),
-              (string) this.GetColumnHeaderText (this.GetGridColumnByName (this.GetGridColumns (this.NoteGrid), 
+              (string) this.GetColumnHeaderText (this.GetGridColumnByName (GetGridColumns (this.NoteGrid), 
                                                                            this.LookupString (101948))),
               (string) this.LookupString (458140),
               (string) this.EncodeCell (this.CheckStringValue (this.GetRowItemAt (kindRow, 0))),
@@ -89,7 +89,7 @@ namespace SolteTro.LR.Dialog
         // This section is always written; the date field is formatted with a fixed pattern, and
         // the two value rows below follow without a condition.
         this.AppendLineText (html, this.LookupString (458026));
-        this.AppendLineText (html, this.ConcatStrings (new string[] {
+        this.AppendLineText (html, ConcatStrings (new string[] {
             (string) this.LookupString (458224),
             (string) this.GetSettingsText (),
             (string) this.LookupString (458298),
@@ -123,9 +123,9 @@ namespace SolteTro.LR.Dialog
           this.AppendLineText (html, this.LookupString (458026));
           // The same encoded value is inserted twice, once on each side of the separator text, so
           // both places show the same content.
-          this.AppendLineText (html, this.ConcatStrings (new string[] {
+          this.AppendLineText (html, ConcatStrings (new string[] {
               (string) this.LookupString (458042),
-              (string) this.GetColumnHeaderText (this.GetGridColumnByName (this.GetGridColumns (this.NoteGrid), 
+              (string) this.GetColumnHeaderText (this.GetGridColumnByName (GetGridColumns (this.NoteGrid), 
                                                                            this.LookupString (238754))),
               (string) this.LookupString (458364),
               (string) this.EncodeCell (this.CheckStringValue (this.GetRowValue (this.GetDataRowViewRow (rowView), 
@@ -143,7 +143,7 @@ namespace SolteTro.LR.Dialog
                                  string.Empty))
         {
           this.AppendLineText (html, this.LookupString (458026));
-          this.AppendLineText (html, this.ConcatStrings (new string[] {
+          this.AppendLineText (html, ConcatStrings (new string[] {
               (string) this.LookupString (458042),
               (string) this.GetFourthValue (),
               (string) this.LookupString (458538),
@@ -162,7 +162,7 @@ namespace SolteTro.LR.Dialog
                                  string.Empty))
         {
           this.AppendLineText (html, this.LookupString (458026));
-          this.AppendLineText (html, this.ConcatStrings (new string[] {
+          this.AppendLineText (html, ConcatStrings (new string[] {
               (string) this.LookupString (458042),
               (string) this.GetThirdValue (),
               (string) this.LookupString (458298),
@@ -179,7 +179,7 @@ namespace SolteTro.LR.Dialog
         {
           // This section and the next open with a different table prefix than the others.
           this.AppendLineText (html, this.LookupString (458576));
-          this.AppendLineText (html, this.ConcatStrings (new string[] {
+          this.AppendLineText (html, ConcatStrings (new string[] {
               (string) this.LookupString (458042),
               (string) this.GetConfigValue (),
               (string) this.LookupString (458298),
@@ -197,7 +197,7 @@ namespace SolteTro.LR.Dialog
                                  string.Empty))
         {
           this.AppendLineText (html, this.LookupString (458576));
-          this.AppendLineText (html, this.ConcatStrings (new string[] {
+          this.AppendLineText (html, ConcatStrings (new string[] {
               (string) this.LookupString (458042),
               (string) this.GetColumnHeaderText (this.NoteTextColumn),
               (string) this.LookupString (458298),
@@ -213,7 +213,7 @@ namespace SolteTro.LR.Dialog
                                  string.Empty))
         {
           this.AppendLineText (html, this.LookupString (458026));
-          this.AppendLineText (html, this.ConcatStrings (new string[] {
+          this.AppendLineText (html, ConcatStrings (new string[] {
               (string) this.LookupString (458042),
               (string) this.GetSixthValue (),
               (string) this.LookupString (458590),
@@ -231,7 +231,7 @@ namespace SolteTro.LR.Dialog
                                    ""))
         {
           this.AppendLineText (html, this.LookupString (458026));
-          this.AppendLineText (html, this.ConcatStrings (new string[] {
+          this.AppendLineText (html, ConcatStrings (new string[] {
               (string) this.LookupString (458042),
               (string) this.GetFifthValue (),
               (string) this.LookupString (458590),

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Globalization;
 using System.ComponentModel;
-using SolteTro.LR.DL;
 using System.Collections;
 using SolteTro.LR.DS;
 
@@ -26,23 +25,23 @@ namespace SolteTro.LR.Dialog
 		    System.IO.StreamReader sr = null;
             // The worker thread gets the configured language as its UI culture. Culture-dependent
             // resources loaded here then match the dialog.
-            System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo(PublicData.cspcinfo.language);
+            System.Globalization.CultureInfo ci = new System.Globalization.CultureInfo(SolteTro.LR.Properties.Settings.Default.lng);
             System.Threading.Thread.CurrentThread.CurrentUICulture = ci;
 			try
 			{
-                if (statusText != (string)LookupString(242306))
+                if (statusText == (string)LookupString(242306))
                 {
-                    // Only the one request type named by this lookup goes over HTTP. Every other
-                    // type queries locally from the history window: GetHistoryDataMonth months
-                    // back up to now. With 3 months on the 10th, the query runs from the 10th
-                    // three months earlier.
-                    b.Result = QueryByDateRange(CheckStringValue(((string[])b.Argument)[1]), null, null, DateTime.Now.AddMonths(-GetHistoryDataMonth(PublicData.cspcinfo)), DateTime.Now);
+                    // Only the one request type named by this lookup queries locally (its result is
+                    // the history pages OnNotesLoadCompleted exports); every other type goes over
+                    // HTTP below. The window is GetHistoryDataMonth months back up to now. With 3
+                    // months on the 10th, the query runs from the 10th three months earlier.
+                    b.Result = VisitDataAccess.VisitDataHelper.QueryVisits(CheckStringValue(((string[])b.Argument)[1]), null, null, DateTime.Now.AddMonths(-GetHistoryDataMonth(SolteTro.LR.Properties.Settings.Default)), DateTime.Now, null);
                     return;
                 }
 				Zoos_Http.HttpHandler http = new Zoos_Http.HttpHandler();
-				http.SetConnectTimeout(2);
-				http.IsSetCookie=true;
-				http.AddField((string)LookupString(36762), (string)GetSerialInfo(GetPublicData()));
+				http.Timeout = 2;
+				http.HandleCookies=true;
+				http.AddPara((string)LookupString(36762), (string)GetSerialInfo(GetPublicData()));
 				BackgroundWorker headagent=a as BackgroundWorker;
 				// Cancellation is checked before the request, after it, and once per parsed line.
 				if(headagent.CancellationPending)
@@ -57,9 +56,9 @@ namespace SolteTro.LR.Dialog
 					{
 						DictionaryEntry de=(DictionaryEntry)ide.Current;
 						// Each filter key is sent as a field with an empty value.
-						http.AddField(de.Key.ToString(), "");
+						http.AddPara(de.Key.ToString(), "");
 					}
-					sr = http.CreateGetHttpResponse(PublicData.Instance.serverurl + (string)LookupString(272432) + (string)GetSharedState() + (string)LookupString(58742) + PublicData.siteid + (string)LookupString(272476));
+					sr = http.GetResponseReader(PublicData.Instance.serverurl + (string)LookupString(272432) + (string)GetSharedState() + (string)LookupString(58742) + PublicData.siteid + (string)LookupString(272476));
 					if(http.HasError)
 					{
 						b.Result=http.ErrorMessage;
@@ -68,7 +67,7 @@ namespace SolteTro.LR.Dialog
 					string responds = (string)GetNameValue(GetHttpHeaders(http), LookupString(14742));
 					if(responds == (string)LookupString(58774))
 					{
-						MemoryStream memo=(MemoryStream)http.StreamReaderToMemoryStream(sr, false );
+						MemoryStream memo=(MemoryStream)http.ReadToMemory(sr, false );
 						// An empty stream sets no Result, so the caller sees null.
 						if( memo.Length > 0 )
 						{
@@ -82,42 +81,42 @@ namespace SolteTro.LR.Dialog
 					}
 					return ;
 				}
-				http.AddField((string)LookupString(14682), PublicData.siteid);
+				http.AddPara((string)LookupString(14682), PublicData.siteid);
 				string[] s_arr = (string[])b.Argument;
 				if (statusText == (string)LookupString(36770))
 				{
 					SetOperatorFrm.operatorkind operatorint = (SetOperatorFrm.operatorkind)PublicData.Instance.quanxianint;
-					http.AddField((string)LookupString(15234), (string)GetLoginName(PublicData.cspcinfo)); 
-					http.AddField((string)LookupString(452840),s_arr[0]); 
-					http.AddField((string)LookupString(460046),s_arr[1]);
-					http.AddField((string)LookupString(16132),PublicData.cspcinfo.language); 
+					http.AddPara((string)LookupString(15234), (string)GetLoginName(SolteTro.LR.Properties.Settings.Default)); 
+					http.AddPara((string)LookupString(452840),s_arr[0]); 
+					http.AddPara((string)LookupString(460046),s_arr[1]);
+					http.AddPara((string)LookupString(16132),SolteTro.LR.Properties.Settings.Default.lng); 
 					// The extra field is sent when submit-on-viewer is set or the operator has the
 					// k33 flag.
 					if(PublicData.IsSubmitOnResultViwer || ((operatorint & SetOperatorFrm.operatorkind.k33) != 0) ) 
-						http.AddField((string)LookupString(460054),(string)LookupString(10860)); 
-					sr = http.CreateGetHttpResponse(PublicData.Instance.serverurl + (string)LookupString(460060) + (string)GetSharedState());
+						http.AddPara((string)LookupString(460054),(string)LookupString(10860)); 
+					sr = http.GetResponseReader(PublicData.Instance.serverurl + (string)LookupString(460060) + (string)GetSharedState());
 				}
 				else if (statusText == (string)LookupString(460102))
 				{
-					http.AddField((string)LookupString(14698),s_arr[0]);
-					http.AddField((string)LookupString(36844),s_arr[1]); 
-					sr = http.CreateGetHttpResponse(PublicData.Instance.serverurl + (string)LookupString(460120) + (string)GetSharedState());
+					http.AddPara((string)LookupString(14698),s_arr[0]);
+					http.AddPara((string)LookupString(36844),s_arr[1]); 
+					sr = http.GetResponseReader(PublicData.Instance.serverurl + (string)LookupString(460120) + (string)GetSharedState());
 				}
 				else if (statusText == (string)LookupString(455396))
                 {
-					http.AddField((string)LookupString(14698),s_arr[0]);
-					http.AddField((string)LookupString(36844),s_arr[1]);
-					http.AddField((string)LookupString(20290),s_arr[2]); 
-					http.AddField((string)LookupString(455396),s_arr[3]); 
-					sr = http.CreateGetHttpResponse(PublicData.Instance.serverurl + (string)LookupString(460154) + (string)GetSharedState());
+					http.AddPara((string)LookupString(14698),s_arr[0]);
+					http.AddPara((string)LookupString(36844),s_arr[1]);
+					http.AddPara((string)LookupString(20290),s_arr[2]); 
+					http.AddPara((string)LookupString(455396),s_arr[3]); 
+					sr = http.GetResponseReader(PublicData.Instance.serverurl + (string)LookupString(460154) + (string)GetSharedState());
 				}
                 else if (statusText == (string)LookupString(15286))
                 {
-                    http.AddField((string)LookupString(14698), s_arr[0]);
-                    http.AddField((string)LookupString(36844), s_arr[1]);
-                    http.AddField((string)LookupString(101948), s_arr[2]);
-                    http.AddField((string)LookupString(455396), s_arr[3]);
-                    sr = http.CreateGetHttpResponse(PublicData.Instance.serverurl + (string)LookupString(460188) + (string)GetSharedState());
+                    http.AddPara((string)LookupString(14698), s_arr[0]);
+                    http.AddPara((string)LookupString(36844), s_arr[1]);
+                    http.AddPara((string)LookupString(101948), s_arr[2]);
+                    http.AddPara((string)LookupString(455396), s_arr[3]);
+                    sr = http.GetResponseReader(PublicData.Instance.serverurl + (string)LookupString(460188) + (string)GetSharedState());
                 }
 				if(headagent.CancellationPending)
 				{
@@ -151,7 +150,7 @@ namespace SolteTro.LR.Dialog
 				}
 				else if (sreader == (string)LookupString(58774))
 				{
-						MemoryStream memo=(MemoryStream)http.StreamReaderToMemoryStream(sr,false);
+						MemoryStream memo=(MemoryStream)http.ReadToMemory(sr,false);
 						if (memo.Length > 0)
 						{
 							SolteTro.LR.DS.NotesDS ds = new NotesDS();
@@ -194,11 +193,11 @@ namespace SolteTro.LR.Dialog
                                     jclsts = PublicUtil.FromBase64(jclsts);
                                     namests = PublicUtil.FromBase64(namests);
                                 }
-                                if (OperatorstoFrm.IsMethodEngineerItem())
+                                if (IsMrgSite())
                                 {
                                     // Trimming applies only to engineer items whose operator lacks
                                     // the k2 flag.
-                                    if ((PublicLogs.operatorint & SetOperatorFrm.operatorkind.k2) == 0)
+                                    if (GetOperatorRight(SetOperatorFrm.operatorkind.k2) == 0L)
                                     {
                                         jclsts = PublicUtil.SubSpcStr(jclsts);
                                         namests = PublicUtil.SubSpcStr(namests); 
@@ -290,7 +289,7 @@ namespace SolteTro.LR.Dialog
 			}
 			catch (Exception e)
             {
-                showmsg(string.Concat(LookupString(460338), e.ToString()));
+                ShowMessage(string.Concat(LookupString(460338), e.ToString()));
 			}
 			finally
 			{

@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using SolteTro.LR;
 using SolteTro.LR.DS;
-using SolteTro.LR.GA;
 
 namespace SolteTro.LR.Dialog
 {

@@ -171,7 +171,7 @@ namespace SolteTro.LR.Dialog
 			{
 				if (mainTabs.SelectedTab == notesTab)
 				{
-					RefreshNoteList("");
+					ShowHtml("");
 					BuildNoteText(NoteBindings.Current);
 				}
 			}

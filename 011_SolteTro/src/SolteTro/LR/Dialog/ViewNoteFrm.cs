@@ -5,7 +5,6 @@ using System.Data;
 using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
-using SolteTro.LR.Classes;
 using SolteTro.LR.DS;
 
 namespace SolteTro.LR.Dialog

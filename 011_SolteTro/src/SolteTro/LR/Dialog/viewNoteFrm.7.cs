@@ -58,7 +58,7 @@ namespace SolteTro.LR.Dialog
                 // clearing any previous content.
                 if (mainTabs.SelectedTab != detailTab) return;
 
-                showNoteContent("");
+                ShowHtml("");
                 current = DetailBindings.Current;
                 BuildNoteText(current);
             }

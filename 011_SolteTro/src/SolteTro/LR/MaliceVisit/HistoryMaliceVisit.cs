@@ -5,5 +5,7 @@ namespace SolteTro.LR.MaliceVisit
 {
     public class HistoryMaliceVisit : feydj.Realtimefeydj
     {
+        /// <summary>The record's visitor id and address the panel works on (the records screen sets them).</summary>
+        public string CID, IP;
     }
 }

@@ -33,5 +33,10 @@ namespace Jbj2bL9jXcBTFrTQVPY
     internal static partial class ROIT3U95o1vZfSsNTRJ
     {
         internal static object Us9MIbadGal() => "[str:ROIT3U95o1vZfSsNTRJ.Us9MIbadGal]";
+        internal static object MCcMnuxC4tq() => "[str:ROIT3U95o1vZfSsNTRJ.MCcMnuxC4tq]";
+        internal static object xZoMnTa0FbV() => "[str:ROIT3U95o1vZfSsNTRJ.xZoMnTa0FbV]";
+        internal static object Sv5MIlJhQFW() => "[str:ROIT3U95o1vZfSsNTRJ.Sv5MIlJhQFW]";
+        internal static object IO1MIOJlli3() => "[str:ROIT3U95o1vZfSsNTRJ.IO1MIOJlli3]";
+        internal static object IGrMnkW5YqA() => "[str:ROIT3U95o1vZfSsNTRJ.IGrMnkW5YqA]";
     }
 }

@@ -1,4 +1,3 @@
-using LiveReception.My.Resources;
 using SolteTro.LR.Dialog;
 using System;
 using System.ComponentModel;

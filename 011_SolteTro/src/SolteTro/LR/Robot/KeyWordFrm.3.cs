@@ -190,7 +190,7 @@ namespace SolteTro.LR.Robot
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void OnRefreshClick(object a, EventArgs b)
+		private void OnAddButtonClick(object a, EventArgs b)
 		{
 			this.addButton.Enabled = (this.keywordBox.Enabled = false);
 			try {
@@ -245,7 +245,7 @@ namespace SolteTro.LR.Robot
 						// a time.
 						this.mainToolStrip.Enabled = (this.buttonPanel.Enabled = (this.keywordBox.Enabled = (this.addButton.Enabled = (this.filterGroup2.Enabled = (this.filterGroup.Enabled = (this.categoryCombo.Enabled = (this.fieldCombo.Enabled = (this.resultsGrid.Enabled = (this.refreshButton.Enabled = (this.editButton.Enabled = (this.addButton2.Enabled = (this.deleteButton.Enabled = (this.backButton.Enabled = false)))))))))))));
 						this.X8wcLYNSHC9.Enabled = false;
-						this.currentAction = "数据开始上传.....";
+						currentAction = "数据开始上传.....";
 						this.GvXXPEk4DduspuCy88ad(this, true);
 						// The worker reads these values by position, so their order must match
 						// what it expects.

@@ -24,7 +24,7 @@ namespace SolteTro.LR.Robot
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        private void OnRefreshClick(object sender, System.EventArgs e)
+        private void OnClearClick(object sender, System.EventArgs e)
         {
             int index;
             System.Data.DataRow row;

@@ -40,7 +40,7 @@ namespace SolteTro.LR.Robot
                 Zoos_Http.HttpHandler hh = new HttpHandler();
                 hh.Timeout = 2;
                 hh.KeepAlive = true;
-                hh.AddField("siteguid", ((PublicData)(SolteTro.LR.Robot.PublicData.Instance)).SiteID());
+                hh.AddField("siteguid", ((PublicData)(PublicData.Instance)).SiteID());
                 BackgroundWorker worker = sender as BackgroundWorker;
                 // Checked before any request is sent so a cancelled run posts nothing.
                 if (worker.CancellationPending == true)
@@ -63,7 +63,7 @@ namespace SolteTro.LR.Robot
                     hh.AddField("pagesize", os[7].ToString());
                     // Only actions 1, 4 and 7 keep the reply reader in sr; the switch below passes
                     // sr to GetResponse, so actions 2 and 3 pass null there.
-                    sr = (StreamReader)hh.HttpPost(((PublicData)(SolteTro.LR.Robot.PublicData.Instance)).serverurl +
+                    sr = (StreamReader)hh.HttpPost(((PublicData)(PublicData.Instance)).serverurl +
                         "/HttpResponse/WS/DataHandler.ashx?responseType=11" + PublicData.LRServiceURL);
                 }
                 else if (currentAction == "2")
@@ -71,14 +71,14 @@ namespace SolteTro.LR.Robot
                     ms = (MemoryStream)e.Argument;
                     hh.AddPostFile("users", ms);
                     hh.AddField("siteid", PublicData.siteid);
-                    hh.HttpPost(((PublicData)(SolteTro.LR.Robot.PublicData.Instance)).serverurl + "/HttpResponse/WS/DataHandler.ashx?responseType=5" + PublicData.LRServiceURL);
+                    hh.HttpPost(((PublicData)(PublicData.Instance)).serverurl + "/HttpResponse/WS/DataHandler.ashx?responseType=5" + PublicData.LRServiceURL);
                 }
                 else if (currentAction == "3")
                 {
                     object[] os = (object[])e.Argument;
                     hh.AddField("siteid", os[0].ToString());
                     hh.AddField("loginpass", os[1].ToString());
-                    hh.HttpPost(((PublicData)(SolteTro.LR.Robot.PublicData.Instance)).serverurl + "/HttpResponse/WS/DataHandler.ashx?responseType=11" + PublicData.LRServiceURL);
+                    hh.HttpPost(((PublicData)(PublicData.Instance)).serverurl + "/HttpResponse/WS/DataHandler.ashx?responseType=11" + PublicData.LRServiceURL);
                 }
                 else if (currentAction == "4")
                 {
@@ -91,7 +91,7 @@ namespace SolteTro.LR.Robot
                     hh.AddField("username", os[5].ToString());
                     hh.AddField("currpage", os[6].ToString());
                     hh.AddField("topparentpath", os[7].ToString());
-                    sr = (StreamReader)hh.HttpPost(((PublicData)(SolteTro.LR.Robot.PublicData.Instance)).serverurl + "/HttpResponse/WS/DataHandler.ashx?responseType=29" + PublicData.LRServiceURL);
+                    sr = (StreamReader)hh.HttpPost(((PublicData)(PublicData.Instance)).serverurl + "/HttpResponse/WS/DataHandler.ashx?responseType=29" + PublicData.LRServiceURL);
                 }
                 else if (currentAction == "6")
                 {
@@ -214,7 +214,7 @@ namespace SolteTro.LR.Robot
                     }
                     hh.AddPostFile("words", ms);
                     hh.AddField("siteid", PublicData.siteid);
-                    sr = (StreamReader)hh.HttpPost(((PublicData)(SolteTro.LR.Robot.PublicData.Instance)).serverurl + "/HttpResponse/WS/DataHandler.ashx?responseType=31" + PublicData.LRServiceURL);
+                    sr = (StreamReader)hh.HttpPost(((PublicData)(PublicData.Instance)).serverurl + "/HttpResponse/WS/DataHandler.ashx?responseType=31" + PublicData.LRServiceURL);
                 }
 
                 // Checked again after the request so a cancel during the post discards the reply.
@@ -228,7 +228,7 @@ namespace SolteTro.LR.Robot
                 // the response headers are read.
                 if (hh.HasError)
                 {
-                    e.Result = hh.ErrorString;
+                    e.Result = hh.ErrorMsg;
                     return;
                 }
 
@@ -299,8 +299,8 @@ namespace SolteTro.LR.Robot
                                 // new ones.
                                 hh.AddPostFile("users", ms);
                                 hh.AddField("siteid", PublicData.siteid);
-                                hh.AddField("siteguid", ((PublicData)(SolteTro.LR.Robot.PublicData.Instance)).SiteID());
-                                hh.HttpPost(((PublicData)(SolteTro.LR.Robot.PublicData.Instance)).serverurl + "/HttpResponse/WS/DataHandler.ashx?responseType=5" + PublicData.LRServiceURL + "119");
+                                hh.AddField("siteguid", ((PublicData)(PublicData.Instance)).SiteID());
+                                hh.HttpPost(((PublicData)(PublicData.Instance)).serverurl + "/HttpResponse/WS/DataHandler.ashx?responseType=5" + PublicData.LRServiceURL + "119");
                                 lastResponse = hh.ResponseHeaders["count"].ToString();
                                 e.Result = hh.ResponseHeaders["responseResult"];
                                 return;

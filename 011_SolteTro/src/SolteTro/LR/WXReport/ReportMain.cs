@@ -50,10 +50,6 @@ namespace SolteTro.LR.WXReport
 
         private Dictionary<string, string> dataSource2 = new Dictionary<string, string>();
 
-        private WeiXinHistoryFilterSet historyFilterSet = null;
-
-        private WeiXinHistorySessionTypeSet sessionTypeSet = null;
-
         //查询参数
         private List<SQLiteParameter> sqlParameters = new List<SQLiteParameter>();
 

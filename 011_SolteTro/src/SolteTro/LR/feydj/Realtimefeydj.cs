@@ -33,8 +33,8 @@ namespace SolteTro.LR.feydj
     /// Protected, so derived screens can reach these pickers and the other filter and view controls
     /// directly.
     /// </summary>
-    protected System.Windows.Forms.DateTimePicker dateTimePicker3;
-    protected System.Windows.Forms.DateTimePicker dateTimePicker2;
+    protected internal System.Windows.Forms.DateTimePicker dateTimePicker3;
+    protected internal System.Windows.Forms.DateTimePicker dateTimePicker2;
     protected System.Windows.Forms.ComboBox comboBox1;
     protected System.Windows.Forms.ComboBox comboBox2;
     protected System.Windows.Forms.RadioButton rbcid;
