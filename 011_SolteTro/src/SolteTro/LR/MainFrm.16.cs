@@ -34,7 +34,7 @@ namespace SolteTro.LR
                 else
                     CloseSession(GetServerInfo());
 
-                StopChatConnection(chatConnection);
+                StopChatSyncWorker(chatConnection);
                 SetTuoGuanRobotState(PublicData.tuoGuanRobotManage, false);
                 SetAnswerTimeOutTaskState(PublicData.csAnswerTimeOutTask, false);
 

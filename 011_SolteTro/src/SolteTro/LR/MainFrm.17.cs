@@ -71,7 +71,7 @@ namespace SolteTro.LR
 				SetToolStripItemEnabled(btnDelete, true);
 
 				// Runs after the individual buttons are set, so it sees their final enabled state.
-				RefreshToolbarState();
+				UpdateOperatorToolbarState();
 
 				// btnConnect is changed only when both checks pass; otherwise it keeps whatever
 				// state it had before.

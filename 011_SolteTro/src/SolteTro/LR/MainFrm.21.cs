@@ -343,7 +343,7 @@ namespace SolteTro.LR
                 }
                 // Queued tasks are handled after this tick has added its own requests, so new
                 // requests go out in the same tick.
-                ProcessPendingTasks();
+                ProcessTimerTasks(null, EventArgs.Empty);
                 PollInviteTasks();
             }
             catch (Exception er)

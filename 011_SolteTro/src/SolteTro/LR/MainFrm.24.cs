@@ -27,7 +27,7 @@ namespace SolteTro.LR
 
                 if (PublicData.Instance.currentsessionid == null)
                     return;
-                row = ProcessCommonDataFuncs.GetSessionData(PublicData.Instance.ods, PublicData.Instance.currentsessionid);
+                row = (DataRow)FindChattbBySessionId(GetChattbTable(PublicData.Instance.ods), PublicData.Instance.currentsessionid);
                 if (row == null)
                     return;
 
@@ -76,7 +76,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                Utils.WriteLog("修改组ToolStripMenuItem_Click err:" + ex.ToString());
+                LogDebug("修改组ToolStripMenuItem_Click err:" + ex.ToString());
             }
         }
 
@@ -93,7 +93,7 @@ namespace SolteTro.LR
 
                 if (PublicData.Instance.currentsessionid == null)
                     return;
-                row = ProcessCommonDataFuncs.GetSessionData(PublicData.Instance.ods, PublicData.Instance.currentsessionid);
+                row = (DataRow)FindChattbBySessionId(GetChattbTable(PublicData.Instance.ods), PublicData.Instance.currentsessionid);
 
                 if (row != null)
                 {
@@ -124,7 +124,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                Utils.WriteLog("toolStripMenuItem1_Click err:" + ex.ToString());
+                LogDebug("toolStripMenuItem1_Click err:" + ex.ToString());
             }
         }
         #endregion
@@ -160,7 +160,7 @@ namespace SolteTro.LR
                 {
                     if (CheckSiteAuthorized())
                     {
-                        DataRow checkrow = ProcessCommonDataFuncs.GetSessionData(PublicData.Instance.ods, PublicData.Instance.currentsessionid);
+                        DataRow checkrow = (DataRow)FindChattbBySessionId(GetChattbTable(PublicData.Instance.ods), PublicData.Instance.currentsessionid);
                         if (!JudgeMrrCanInvite(checkrow))
                         {
                             ShowSimpleMessage(LookupById(1082622));
@@ -170,7 +170,7 @@ namespace SolteTro.LR
                 }
                 catch (Exception ex)
                 {
-                    Utils.WriteLog(LookupById(1082652) + ex.ToString());
+                    LogDebug(LookupById(1082652) + ex.ToString());
                 }
 
                 try
@@ -183,10 +183,10 @@ namespace SolteTro.LR
                 }
                 catch (Exception ex)
                 {
-                    Utils.WriteLog(LookupById(1082760) + ex.ToString());
+                    LogDebug(LookupById(1082760) + ex.ToString());
                 }
 
-                DataRow row = ProcessCommonDataFuncs.GetSessionData(PublicData.Instance.ods, PublicData.Instance.currentsessionid);
+                DataRow row = (DataRow)FindChattbBySessionId(GetChattbTable(PublicData.Instance.ods), PublicData.Instance.currentsessionid);
                 if (row == null)
                     return;
 
@@ -198,7 +198,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                Utils.WriteLog(LookupById(1082842) + ex.ToString());
+                LogDebug(LookupById(1082842) + ex.ToString());
             }
         }
 
@@ -213,7 +213,7 @@ namespace SolteTro.LR
             {
                 if (PublicData.Instance.currentsessionid == null)
                     return;
-                DataRow row = ProcessCommonDataFuncs.GetSessionData(PublicData.Instance.ods, PublicData.Instance.currentsessionid);
+                DataRow row = (DataRow)FindChattbBySessionId(GetChattbTable(PublicData.Instance.ods), PublicData.Instance.currentsessionid);
                 if (row == null)
                     return;
 
@@ -250,7 +250,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                Utils.WriteLog(LookupById(1082914) + ex.ToString());
+                LogDebug(LookupById(1082914) + ex.ToString());
             }
         }
         #endregion
@@ -297,7 +297,7 @@ namespace SolteTro.LR
             }
             catch (Exception ex)
             {
-                Utils.WriteLog(LookupById(1082986) + ex.ToString());
+                LogDebug(LookupById(1082986) + ex.ToString());
             }
         }
     }

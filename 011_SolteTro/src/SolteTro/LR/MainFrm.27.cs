@@ -59,7 +59,7 @@ namespace SolteTro.LR
                     // fails stops the tick with a message.
                     if (CheckSiteAuthorized() && !JudgeMrrCanInvite(row))
                     {
-                        MessageBoxEx.Show("暂无权限进行此操作");
+                        MessageBox.Show("暂无权限进行此操作");
                         return;
                     }
                 }
@@ -71,7 +71,7 @@ namespace SolteTro.LR
                 {
                     if (IsMogSite() && !CanInviteCustomer(row))
                     {
-                        MessageBoxEx.Show("暂无权限进行此操作");
+                        MessageBox.Show("暂无权限进行此操作");
                         return;
                     }
                 }
@@ -83,7 +83,7 @@ namespace SolteTro.LR
                 {
                     if (JudgeSiteIdLzt() && !IsLztAccount(Properties.Settings.Default.LoginName))
                     {
-                        MessageBoxEx.Show("当前账号暂无权限进行此操作");
+                        MessageBox.Show("当前账号暂无权限进行此操作");
                         return;
                     }
                 }
@@ -96,7 +96,7 @@ namespace SolteTro.LR
                     // This rule applies only when both site predicates hold.
                     if (IsMolSite() && IsOnlyMolSite() && !CanMolInvite(row))
                     {
-                        MessageBoxEx.Show("暂无权限进行此操作");
+                        MessageBox.Show("暂无权限进行此操作");
                         return;
                     }
                 }
@@ -143,7 +143,7 @@ namespace SolteTro.LR
 
                 // The default button is No, so pressing Enter does not delete.
                 DialogResult result =
-                MessageBoxEx.Show(this, msg, caption,
+                MessageBox.Show(this, msg, caption,
                     MessageBoxButtons.YesNo,
                     MessageBoxIcon.Warning,
                     MessageBoxDefaultButton.Button2);
@@ -214,7 +214,7 @@ namespace SolteTro.LR
                 // notice instead.
                 if (!((PublicData)PublicData.Getinstance()).currentsessionid.StartsWith("ws_"))
                 {
-                    MessageBoxEx.Show("当前访客不支持发送文件", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                    MessageBox.Show("当前访客不支持发送文件", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                     return;
                 }
                 SendFileFrm f = new SendFileFrm();

@@ -148,7 +148,7 @@ namespace SolteTro.LR
 					// The chat connection, robot state and answer-timeout task are all switched
 					// off before the command is queued, so nothing keeps answering while the
 					// request is pending.
-					StopChatConnection(this.chatConnection);
+					StopChatSyncWorker(this.chatConnection);
 					SetTuoGuanRobotState(PublicData.tuoGuanRobotManage, false);
 					SetAnswerTimeOutTaskState(PublicData.csAnswerTimeOutTask, false);
 					HttpRequestPM httpRequestPM = default(HttpRequestPM);
@@ -196,14 +196,14 @@ namespace SolteTro.LR
 					if (flag3)
 					{
 						// Any sms returned by the login form is shown in its own modeless window
-						// before UpdateAfterLogin runs.
+						// before UpdateMenuState runs.
 						if (loginFrm.sms != null)
 						{
 							SmsFrm smsFrm = new SmsFrm(loginFrm.sms);
 							SetControlName2(smsFrm, LookupById(810694));
 							ShowWithOwner(smsFrm, this);
 						}
-						this.UpdateAfterLogin();
+						this.UpdateMenuState();
 						bool isNeedForcePropModifyPWD = PublicData.isNeedForcePropModifyPWD;
 						// A forced password change uses a modal dialog with IsForcePropFrm set, so
 						// the main window stays blocked until it closes. Its own try/catch keeps a

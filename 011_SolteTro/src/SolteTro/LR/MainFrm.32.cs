@@ -143,7 +143,7 @@ namespace SolteTro.LR
 						}
 						if (IsUctgVisitorRow(dr))
 						{
-							HandleUctgVisitorRow(dr);
+							QueueUctgVisitorTask(dr);
 							return;
 						}
 						if (IsTxAdvertVisitorRow(dr))
@@ -153,7 +153,7 @@ namespace SolteTro.LR
 						}
 						if (Is360TgVisitorRow(dr))
 						{
-							Handle360TgVisitorRow(dr);
+							Queue360TgVisitorTask(dr);
 							return;
 						}
 						if (IsLandPageVisitor(dr))

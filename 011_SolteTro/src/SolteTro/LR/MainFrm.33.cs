@@ -34,7 +34,7 @@ namespace SolteTro.LR
                 // or shown.
                 if (IsHelperReady(chatform)) return;
 
-                chatform.currentName = clientToken.currentName;
+                chatform.currentName = (string)GetCurrentSettingsInfo();
                 SetStatName(GetSettingsDefault(), chatform.currentName);
                 chatform.radiokind = 8;
 
@@ -91,7 +91,7 @@ namespace SolteTro.LR
             try
             {
                 if (PublicData.Instance.currentsessionid == null) return;
-                DataRow drcurr = SysDbHelper.getDataRowBySessionID(PublicData.Instance.ods.Tables[LRSession.tablename], PublicData.Instance.currentsessionid);
+                DataRow drcurr = (DataRow)FindChattbBySessionId(GetChattbTable(PublicData.Instance.ods), PublicData.Instance.currentsessionid);
                 if (drcurr == null) return;
                 // Hosting can only be cancelled for a visitor already under robot management;
                 // otherwise a notice is shown instead.
@@ -103,7 +103,7 @@ namespace SolteTro.LR
                 // The Yes/No prompt defaults to Yes, so pressing Enter releases hosting.
                 if (DialogResult.Yes == MessageBox.Show(this, (string)GetXitData(), (string)GetLfrData(), MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))
                 {
-                    RemoveRobotStatusUpdate(drcurr, String.Format("【{0}】", GetLoginName(GetSettingsDefault())), "取消独占托管成功.");
+                    DispatchRobotEvent(drcurr, String.Format("【{0}】", GetLoginName(GetSettingsDefault())), "取消独占托管成功.");
                 }
             }
             catch (Exception ex)
@@ -117,7 +117,7 @@ namespace SolteTro.LR
             try
             {
                 if (PublicData.Instance.currentsessionid == null) return;
-                DataRow drcurr = SysDbHelper.getDataRowBySessionID(PublicData.Instance.ods.Tables[LRSession.tablename], PublicData.Instance.currentsessionid);
+                DataRow drcurr = (DataRow)FindChattbBySessionId(GetChattbTable(PublicData.Instance.ods), PublicData.Instance.currentsessionid);
                 if (drcurr == null) return;
                 // The setup prompt is shown only when the visitor is found by the robot manager;
                 // otherwise a notice appears and nothing changes.
@@ -143,7 +143,7 @@ namespace SolteTro.LR
             {
                 // Unlike the other handlers there is no null check on the current session id, so
                 // the lookup receives whatever value is current.
-                DataRow drcurr = SysDbHelper.getDataRowBySessionID(PublicData.Instance.ods.Tables[LRSession.tablename], PublicData.Instance.currentsessionid);
+                DataRow drcurr = (DataRow)FindChattbBySessionId(GetChattbTable(PublicData.Instance.ods), PublicData.Instance.currentsessionid);
                 if (drcurr != null)
                 {
                     string wcclientinfo = drcurr[LRSession.wcclientinfo] as String;
@@ -219,7 +219,7 @@ namespace SolteTro.LR
                 {
                     return;
                 }
-                DataRow drcurr = SysDbHelper.getDataRowBySessionID(PublicData.Instance.ods.Tables[LRSession.tablename], PublicData.Instance.currentsessionid);
+                DataRow drcurr = (DataRow)FindChattbBySessionId(GetChattbTable(PublicData.Instance.ods), PublicData.Instance.currentsessionid);
                 if (drcurr == null)
                 {
                     return;

@@ -311,7 +311,7 @@ namespace SolteTro.LR
         {
             try
             {
-                RunTimerTask();
+                RefreshBaiduNMData();
             }
             catch { }
         }
@@ -320,7 +320,7 @@ namespace SolteTro.LR
         {
             try
             {
-                RunBackgroundTask();
+                OpenApiAsync();
             }
             catch { }
         }

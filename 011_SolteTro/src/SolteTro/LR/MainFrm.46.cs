@@ -116,7 +116,7 @@ namespace SolteTro.LR
                         {
                             // A direct submit that fails leaves i at 0, so the next item tries the
                             // direct path again.
-                            b1 = SubmitTaskData(row, otherdata, val, second);
+                            b1 = SendVisitorStateMessage(row, otherdata, val, second);
                             if (b1)
                             {
                                 i++;
@@ -180,7 +180,7 @@ namespace SolteTro.LR
                         }
                         else if (direct && i == 0)
                         {
-                            b1 = SubmitTaskData(row, otherdata, val, second);
+                            b1 = SendVisitorStateMessage(row, otherdata, val, second);
                             if (b1)
                             {
                                 i++;
@@ -239,7 +239,7 @@ namespace SolteTro.LR
                         }
                         else if (direct && i == 0)
                         {
-                            b1 = SubmitTaskData(row, otherdata, val, second);
+                            b1 = SendVisitorStateMessage(row, otherdata, val, second);
                             if (b1)
                             {
                                 i++;

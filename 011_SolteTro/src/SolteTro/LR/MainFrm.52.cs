@@ -578,7 +578,7 @@ namespace SolteTro.LR
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetRobotSettingByKey(CommonEnum.RobotSettingParamKeyEnum key)
 		{
-			return RobotSettingParamCache.RobotSettingCache_GetDataByKey(key);
+			return CacheRobotSetting.GetValue(key);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,8 +1,8 @@
 // Designer part of the main window, which the first commit does not hold (MainFrm has no constructor or
 // InitializeComponent and declares almost none of its controls). The controls are those MainFrm's code uses,
-// typed as its code handles them. Still to join once their classes compile (they stay out now): the visitor
-// grids flexGrid/c1FlexGrid2 (C1FlexGrid), htmlEditor (HtmlEdit2), historyControl, myContactsControl,
-// maliceVisitAnalysis/maliceVisitControl and crmControl.
+// typed as its code handles them. The visitor grid flexGrid is declared by its own piece (MainFrm.11); the
+// history panel historyControl (UserControl_History) joins with the pieces (MainFrm.Controls). The real-time
+// malicious-visit panel stands under two names (maliceVisitAnalysis, maliceVisitControl): one control.
 namespace SolteTro.LR
 {
     public partial class MainFrm : System.Windows.Forms.Form
@@ -182,7 +182,25 @@ namespace SolteTro.LR
         private System.Windows.Forms.TabPage chatTabPage;
         private System.Windows.Forms.TabPage ScriptTab;
         private System.Windows.Forms.TabPage crmTab;
-        private System.Windows.Forms.WebBrowser webBrowser1;
+        private MyWebBrowser webBrowser1;
+        private System.Windows.Forms.TabPage infoTabPage;
+        private MyWebBrowser infoBrowser;
+        private System.Windows.Forms.TabPage trackTabPage;
+        private MyWebBrowser trackBrowser;
+        private System.Windows.Forms.TabPage historyTabPage;
+        private System.Windows.Forms.TabPage contactsTabPage;
+        private System.Windows.Forms.TabPage tRGw1beubEo;
+        private System.Windows.Forms.TabPage thirdTabPage;
+        private System.Windows.Forms.TabControl leftTabs;
+        private System.Windows.Forms.TabPage repliesTabPage;
+        private HtmlEdit2 htmlEditor;
+        private C1.Win.C1FlexGrid.C1FlexGrid c1FlexGrid2;
+        private CRM.Manage.UC.UCClientInFoMainPage crmControl;
+        private MaliceVisit.MaliceVisitAnalysis maliceVisitAnalysis;
+        private MaliceVisit.MaliceVisitAnalysis maliceVisitControl;
+        private Dialog.UserControl_MyContacts myContactsControl;
+        private System.Windows.Forms.ToolStripMenuItem VW8wInarySS;
+        private System.Windows.Forms.ToolStripStatusLabel SIwwIdtiGmi;
         private System.Windows.Forms.WebBrowser webBrowser;
         private System.Windows.Forms.NotifyIcon notifyIcon1;
         private System.ComponentModel.BackgroundWorker PrimaryWorker;
@@ -386,7 +404,25 @@ namespace SolteTro.LR
             this.chatTabPage = new System.Windows.Forms.TabPage();
             this.ScriptTab = new System.Windows.Forms.TabPage();
             this.crmTab = new System.Windows.Forms.TabPage();
-            this.webBrowser1 = new System.Windows.Forms.WebBrowser();
+            this.webBrowser1 = new MyWebBrowser();
+            this.infoTabPage = new System.Windows.Forms.TabPage();
+            this.infoBrowser = new MyWebBrowser();
+            this.trackTabPage = new System.Windows.Forms.TabPage();
+            this.trackBrowser = new MyWebBrowser();
+            this.historyTabPage = new System.Windows.Forms.TabPage();
+            this.contactsTabPage = new System.Windows.Forms.TabPage();
+            this.tRGw1beubEo = new System.Windows.Forms.TabPage();
+            this.thirdTabPage = new System.Windows.Forms.TabPage();
+            this.leftTabs = new System.Windows.Forms.TabControl();
+            this.repliesTabPage = new System.Windows.Forms.TabPage();
+            this.htmlEditor = new HtmlEdit2();
+            this.c1FlexGrid2 = new C1.Win.C1FlexGrid.C1FlexGrid();
+            this.crmControl = new CRM.Manage.UC.UCClientInFoMainPage();
+            this.maliceVisitAnalysis = new MaliceVisit.MaliceVisitAnalysis();
+            this.maliceVisitControl = this.maliceVisitAnalysis;
+            this.myContactsControl = new Dialog.UserControl_MyContacts();
+            this.VW8wInarySS = new System.Windows.Forms.ToolStripMenuItem();
+            this.SIwwIdtiGmi = new System.Windows.Forms.ToolStripStatusLabel();
             this.webBrowser = new System.Windows.Forms.WebBrowser();
             this.notifyIcon1 = new System.Windows.Forms.NotifyIcon(this.components);
             this.PrimaryWorker = new System.ComponentModel.BackgroundWorker();
@@ -405,23 +441,47 @@ namespace SolteTro.LR
             this.mainMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.fileMenuItem, this.editMenuItem, this.viewMenuItem, this.toolsMenuItem, this.helpMenuItem, this.languageMenuItem, this.hotkeyMenu, this.authorizedMenuItem });
             this.fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.connectMenuItem, this.disconnectMenuItem, this.menuDisconnect, this.logoutMenuItem, this.adminMenuItem, this.exportMenuItem, this.exportMenuItem2, this.clearCacheMenuItem, this.menuFile, this.menuSearch, this.menuPrint, this.menuView, this.exportSeparator, this.languageSeparator });
             this.editMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.aboutMenuItem, this.saveMenuItem, this.printMenuItem, this.deleteMenuItem, this.historyMenuItem, this.checkMenuItem, this.updateMenuItem, this.showAllMenuItem, this.autoReplyMenuItem, this.autoReplyOptionMenuItem, this.quickReplyMenuItem, this.endMenuItem, this.stopMenuItem, this.hideNoMsgMenuItem, this.filterMenuItem0, this.menuSeparator });
-            this.toolsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.filterMenuItem1, this.filterMenuItem2, this.menuItemEnabled, this.menuItemOperator, this.menuItemSeat, this.menuItemLock, this.menuItemCheckUrl, this.menuCheckPage, this.menuSameUrl, this.menuPendingRecords, this.menuValidRecords, this.menuDeletedTotal, this.menuDeletedRecords, this.menuTempItems, this.oorwIPle1bJ, this.rrXw1PltyT1, this.ContextMenuItem });
+            this.toolsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.filterMenuItem1, this.filterMenuItem2, this.menuItemEnabled, this.menuItemOperator, this.menuItemSeat, this.menuItemLock, this.menuItemCheckUrl, this.menuCheckPage, this.menuSameUrl, this.menuPendingRecords, this.menuValidRecords, this.menuDeletedTotal, this.menuDeletedRecords, this.menuTempItems, this.oorwIPle1bJ, this.rrXw1PltyT1, this.ContextMenuItem, this.VW8wInarySS });
             this.hotkeyMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.hotkeyItem1, this.hotkeyItem2, this.hotkeyItem3, this.hotkeyItem4 });
             this.contextMenu1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.menuItem1, this.menuItem2, this.menuItem4, this.menuItem5, this.menuItem6, this.menuItem7, this.menuItem8, this.menuItem9, this.menuItem10, this.menuItem11, this.menuItem12, this.menuItem13, this.menuItem14, this.menuItem15, this.menuItem16, this.menuItem17, this.separator1, this.separator2, this.separator3 });
             this.contextMenu2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.menuItem18, this.menuItem19, this.menuItem20, this.menuItem21, this.menuItem22, this.menuItem23, this.menuItem24, this.menuItem25, this.menuItem26, this.menuItem27, this.menuItem28, this.menuItem29, this.menuItem30, this.menuItem31, this.menuItem32, this.separator4, this.separator5, this.separator6 });
             this.mainToolStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.StartButton, this.StopButton, this.stopButton, this.btnSend, this.btnConnect, this.btnRefresh, this.btnEdit, this.btnPrevious, this.btnNext, this.btnDelete, this.ActionButton, this.DeleteButton, this.EditButton, this.ExportButton, this.PrintButton, this.RefreshButton, this.refreshButton, this.mgfToolButton, this.lockButton, this.zoomButton, this.pauseButton, this.closeButton, this.openButton, this.newButton, this.undoButton, this.redoButton, this.cutButton, this.pasteButton, this.copyButton, this.historyButton, this.hostButton, this.unhostButton, this.inviteButton, this.noteButton, this.queryButton, this.replyButton, this.robotButton, this.robotReplyButton, this.transferButton, this.viewButton, this.visitorInfoButton, this.voiceButton, this.voiceModeButton, this.lockSeparator });
-            this.mainStatusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.presenceStatusLabel, this.statusInfoLabel, this.sessionStatusLabel, this.StatusLabel, this.StatusProgress });
+            this.mainStatusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.presenceStatusLabel, this.statusInfoLabel, this.sessionStatusLabel, this.StatusLabel, this.StatusProgress, this.SIwwIdtiGmi });
+            // Five fixed pages (chat, info, track, history, CRM), then the malicious-visit page; the others are added at run time.
             this.MainTabs.Controls.Add(this.chatTabPage);
-            this.MainTabs.Controls.Add(this.ScriptTab);
+            this.MainTabs.Controls.Add(this.infoTabPage);
+            this.MainTabs.Controls.Add(this.trackTabPage);
+            this.MainTabs.Controls.Add(this.historyTabPage);
             this.MainTabs.Controls.Add(this.crmTab);
+            this.MainTabs.Controls.Add(this.ScriptTab);
+            this.infoTabPage.Controls.Add(this.infoBrowser);
+            this.infoBrowser.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.trackTabPage.Controls.Add(this.trackBrowser);
+            this.trackBrowser.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.crmTab.Controls.Add(this.crmControl);
+            this.crmTab.AutoScroll = true;
+            this.ScriptTab.AutoScroll = true;
+            this.contactsTabPage.Controls.Add(this.myContactsControl);
+            this.myContactsControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.htmlEditor.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.htmlEditor.Height = 160;
+            this.leftTabs.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.leftTabs.Height = 200;
+            this.leftTabs.Controls.Add(this.repliesTabPage);
+            this.leftTabs.Controls.Add(this.contactsTabPage);
+            this.repliesTabPage.Controls.Add(this.c1FlexGrid2);
+            this.c1FlexGrid2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.splitContainer.Panel1.Controls.Add(this.leftTabs);
             this.MainTabs.Dock = System.Windows.Forms.DockStyle.Fill;
             this.chatTabPage.Controls.Add(this.webBrowser1);
             this.webBrowser1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.ScriptTab.Controls.Add(this.webBrowser);
+            this.ScriptTab.Controls.Add(this.maliceVisitAnalysis);
             this.webBrowser.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.contentPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.contentPanel.Controls.Add(this.MainTabs);
-            this.contentPanel.Controls.Add(this.headerBox);
+            // The details pane beside the tabs (MainFrm.44 shows it with a page in webBrowser).
+            this.contentPanel.Dock = System.Windows.Forms.DockStyle.Right;
+            this.contentPanel.Width = 300;
+            this.contentPanel.Visible = false;
+            this.contentPanel.Controls.Add(this.webBrowser);
             this.headerBox.Dock = System.Windows.Forms.DockStyle.Top;
             this.headerBox.Height = 28;
             this.headerBox.Controls.Add(this.comboBox1);
@@ -435,7 +495,10 @@ namespace SolteTro.LR
             this.StatusLabel2.Left = 520;
             this.splitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
             this.splitContainer.SplitterDistance = 260;
+            this.splitContainer.Panel2.Controls.Add(this.MainTabs);
             this.splitContainer.Panel2.Controls.Add(this.contentPanel);
+            this.splitContainer.Panel2.Controls.Add(this.headerBox);
+            this.splitContainer.Panel2.Controls.Add(this.htmlEditor);
             this.notifyIcon1.ContextMenuStrip = this.contextMenu1;
             this.ContextMenuStrip = this.contextMenu2;
             this.Controls.Add(this.splitContainer);

@@ -1,23 +1,5 @@
 using LiveReception;
-using LiveReception.Control;
-using LiveReception.DataBank;
-using LiveReception.DataBank.GradeAccess;
-using SolteTro.LR.Class.DataLogic;
-using SolteTro.LR.Class.DataLogic.Ksc;
-using SolteTro.LR.Control;
-using SolteTro.LR.Dialogs;
-using SolteTro.LR.Dialogs.MatchV2;
-using SolteTro.LR.Dialogs.Session;
-using SolteTro.LR.Dialogs.ValidForm;
-using SolteTro.LR.Services;
-using SolteTro.LR.UserControlv1;
-using SolteTro.LR.UserControlv1.KnowledgePanels;
-using SolteTro.RichTextBoxEx;
-using SolteTro.DataBank.QueueData;
 using SolteTro.LR.HistoryData;
-using SolteTro.LR.Msg;
-using SolteTro.LR.Msg.Chat;
-using SolteTro.LR.Tools;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -145,7 +127,7 @@ namespace SolteTro.LR.Dialog
         internal static object ResolveBridgeValue(object a) => ComparisonUtils.ObjectMapper.QueryStringValue(a);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetProviderValue() => AppInfoProvider.AppInfo.LocalizedString424828();
+        internal static object GetProviderValue() => DataHelpers.AppInfo.LocalizedString424828();
 
         /// <summary>
         /// The second argument must be an object[]; a single boxed value throws
@@ -179,13 +161,13 @@ namespace SolteTro.LR.Dialog
         internal static void WriteTextLine(object a, object b) => ((TextWriter)a).WriteLine((string)b);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetProviderSetting() => AppInfoProvider.AppInfo.LocalizedString12496();
+        internal static object GetProviderSetting() => DataHelpers.AppInfo.LocalizedString12496();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetProviderPath() => AppInfoProvider.AppInfo.LocalizedString424548();
+        internal static object GetProviderPath() => DataHelpers.AppInfo.LocalizedString424548();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetProviderName() => AppInfoProvider.AppInfo.LocalizedString424068();
+        internal static object GetProviderName() => DataHelpers.AppInfo.LocalizedString424068();
 
         /// <summary>
         /// string.Concat turns null items into empty text, so a null in the array does not throw.
@@ -200,7 +182,7 @@ namespace SolteTro.LR.Dialog
         internal static object AppendBuilderLine(object a, object b) => ((StringBuilder)a).AppendLine((string)b);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetProviderOutputDir() => AppInfoProvider.AppInfo.LocalizedString424748();
+        internal static object GetProviderOutputDir() => DataHelpers.AppInfo.LocalizedString424748();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object AppendBuilderText(object a, object b) => ((StringBuilder)a).Append((string)b);
@@ -306,7 +288,7 @@ namespace SolteTro.LR.Dialog
         internal static object GetConfigValue() => StateHost.StateProvider.GetValue();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetProviderBaseUrl() => AppInfoProvider.AppInfo.LocalizedString424088();
+        internal static object GetProviderBaseUrl() => DataHelpers.AppInfo.LocalizedString424088();
 
         /// <summary>
         /// Row and column pass straight through to NPOIHelper.WriteToCell without any check or
@@ -316,10 +298,10 @@ namespace SolteTro.LR.Dialog
         internal static void WriteExcelCell(object a, object b, int row, int col, object c) => ((NPOIHelper)a).WriteToCell((string)b, row, col, (string)c);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetProviderLogPath() => AppInfoProvider.AppInfo.LocalizedString11988();
+        internal static object GetProviderLogPath() => DataHelpers.AppInfo.LocalizedString11988();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetProviderDataDir() => AppInfoProvider.AppInfo.LocalizedString12006();
+        internal static object GetProviderDataDir() => DataHelpers.AppInfo.LocalizedString12006();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object MergeJsonValues(object a, object b) => ArchiveService.PermissionFlag.FindColumn(a, b);
@@ -359,10 +341,10 @@ namespace SolteTro.LR.Dialog
         /// This overload also passes the two word counts; the one-argument overload below does not.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object FormatChatKindRange(object a, int wordscount, int owordscount) => Chatkind_toString(a, wordscount, owordscount);
+        internal static object FormatChatKindRange(object a, int wordscount, int owordscount) => RecordsSqliteFrm.Chatkind_toString(a, wordscount, owordscount);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object FormatChatKind(object a) => Chatkind_toString(a);
+        internal static object FormatChatKind(object a) => RecordsSqliteFrm.Chatkind_toString(a);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object ReadXstManagerValue(object a) => XstManager.ReadValue(a);
@@ -410,10 +392,10 @@ namespace SolteTro.LR.Dialog
         internal static object CleanHtmlText(object a) => CheckData.CleanHtmlFormat((string)a);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object FormatStartKind(object a) => Startkind_toString(a);
+        internal static object FormatStartKind(object a) => RecordsSqliteFrm.Startkind_toString(a);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object FormatEndKind(object a) => Endkind_toString(a);
+        internal static object FormatEndKind(object a) => RecordsSqliteFrm.Endkind_toString(a);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetPublicLngTable(object a) => ((PublicData)a).LngTb;
@@ -426,7 +408,7 @@ namespace SolteTro.LR.Dialog
         internal static object FindDataRow(object a, object b) => ((DataRowCollection)a).Find(b);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object FormatTimeZone(object a) => CheckData.TimeZonetoString(a);
+        internal static object FormatTimeZone(object a) => CheckData.TimeZoneToString(a);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static void WriteExcelCellNumeric(object a, object b, int row, int col, object c) => ((NPOIHelper)a).WriteToCellN((string)b, row, col, (string)c);

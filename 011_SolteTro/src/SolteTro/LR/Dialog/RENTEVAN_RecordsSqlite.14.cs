@@ -15,21 +15,17 @@ using System.Web;
 using System.Web.Services;
 using SolteTro;
 using SolteTro.LR;
-using SolteTro.LR.DAL;
 using SolteTro.LR.DS;
 using SolteTro.LR.Model;
 using SolteTro.LR.MaliceVisit;
-using SolteTro.LR.ScriptATS;
 using SolteTro.LR.Properties;
 using System.Drawing.Imaging;
-using AxWMPLib;
 using CommonClass;
 using System.Data.SqlClient;
 using System.Xml.Serialization;
 using System.Data.Sql;
 using System.Security.Cryptography;
 using CCWin;
-using SolteTro.LR.Custom_control;
 using Newtonsoft.Json;
 
 

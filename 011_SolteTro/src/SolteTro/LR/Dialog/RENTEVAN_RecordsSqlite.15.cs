@@ -3,23 +3,15 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SolteTro.LR.InterfaceLib.Moudles;
-using SolteTro.LR.InterfaceLib;
-using SolteTro.LR.BaseInfo;
 using System.Windows;
 using SolteTro;
-using SolteTro.Common.DBHelper;
 using SolteTro.LR.CustomMade;
 using ICSharpCode.SharpZipLib.Zip;
 using SolteTro.LR.Properties;
 
 
-using BBX.Common;
-using SolteTro.Common;
-using CSkin;
 using System.Drawing;
 using CRM.Manage.UC;
-using SolteTro.LR.SWF;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 

@@ -1,8 +1,5 @@
 using CRM.Common;
-using CRM.Manage.Client.Reception;
 using CRM.Manage.UC;
-using SolteTro.LR.Client;
-using SolteTro.LR.Service;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -169,7 +166,7 @@ namespace SolteTro.LR.Dialog
 					}
 					LoadClientInfo();
 				}
-				else if (this.mainTabs.SelectedTab == this.FTv3GrnaST2)
+				else if (this.mainTabs.SelectedTab == this.visitTabPage)
 				{
 					string default_getip = drv.Row[GetString(15248)].ToString();
 					string default_getcid = drv.Row[GetString(16222)].ToString();
@@ -238,7 +235,7 @@ namespace SolteTro.LR.Dialog
 				}
 				DataRowView dataRowView = (DataRowView)obj;
 				string key = dataRowView.Row[GetString(16222)].ToString();
-				if (GetPermissionText(GetAppSettings()).Substring(9) == GetString(6962))
+				if (GetPermissionText(GetAppSettings())[9] == GetString(6962))
 				{
 					key = dataRowView.Row[GetString(15248)].ToString();
 				}

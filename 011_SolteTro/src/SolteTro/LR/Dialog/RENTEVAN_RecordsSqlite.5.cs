@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 namespace SolteTro.LR.Dialog
 {
-    [ComVisible(true)]
     public partial class RENTEVAN_RecordsSqlite : Form
     {
         #region UI

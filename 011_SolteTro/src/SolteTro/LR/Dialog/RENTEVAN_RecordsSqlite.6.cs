@@ -3,8 +3,6 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using SolteTro.Initializer;
-using SolteTro.Tools;
 
 namespace SolteTro.LR.Dialog
 {

@@ -1,17 +1,8 @@
 #pragma warning disable CS0109
 
 using C1.Win.C1FlexGrid;
-using LiveDll_V110.bll;
-using LiveDll_V110.model;
-using SolteTro.BaseForm;
-using SolteTro.LR.Beans;
-using SolteTro.LR.BLL;
 using SolteTro.LR.Common;
-using SolteTro.LR.Dll;
-using SolteTro.LR.Dll.uctrl;
 using SolteTro.LR.Model;
-using SolteTro.LR.Provider;
-using SolteTro.LR.UCtrl;
 using Microsoft.Reporting.WinForms;
 using Newtonsoft.Json;
 using System;
@@ -130,7 +121,7 @@ namespace SolteTro.LR.Dialog
                             return;
                         }
 
-                        string color = CheckString(oldRow.Row["ColorName"]);
+                        string color = (string)CheckString(oldRow.Row["ColorName"]);
                         CustomerClassificationFrm ccForm = new CustomerClassificationFrm();
                         // ColorName is stored as the image index text. Only a value of zero or
                         // more is matched against the combo items, and a text that is not a number
@@ -162,7 +153,7 @@ namespace SolteTro.LR.Dialog
                         SetCustomerBatchMode(ccForm, false);
                         ccForm.HistoryRow = oldRow;
                         // The current record's Cid is passed to the dialog only in single mode.
-                        ccForm.Cid = CheckString(oldRow.Row["KeHuCode"]);
+                        ccForm.Cid = (string)CheckString(oldRow.Row["KeHuCode"]);
 
                         if (DialogResult.OK != ccForm.ShowDialog(this))
                         {
@@ -215,8 +206,8 @@ namespace SolteTro.LR.Dialog
                             if (IsSoGouTGVisitorZNZX(oldRow))
                             {
                                 name = "搜狗推广";
-                                qudaoUid = CheckString(oldRow.Row["QudaoUid"]);
-                                qudaoSid = CheckString(oldRow.Row["QudaoSid"]);
+                                qudaoUid = (string)CheckString(oldRow.Row["QudaoUid"]);
+                                qudaoSid = (string)CheckString(oldRow.Row["QudaoSid"]);
                             }
                             else
                             {
@@ -226,8 +217,8 @@ namespace SolteTro.LR.Dialog
                         else if (IsUCTGVisitorZNZX(oldRow))
                         {
                             name = "UC推广";
-                            qudaoUid = CheckString(oldRow.Row["QudaoUid"]);
-                            qudaoSid = CheckString(oldRow.Row["QudaoSid"]);
+                            qudaoUid = (string)CheckString(oldRow.Row["QudaoUid"]);
+                            qudaoSid = (string)CheckString(oldRow.Row["QudaoSid"]);
                         }
 
                         // The single-record call passes nine strings and the batch call passes
@@ -236,7 +227,7 @@ namespace SolteTro.LR.Dialog
                         // is still busy, and the catch below then drops this save without any
                         // message.
                         loadWorker.RunWorkerAsync(
-                            new string[] { color, itemTag, CheckString(oldRow.Row["KeHuCode"]), timeTick, name, CheckString(oldRow.Row["SaleName"]), CheckString(oldRow.Row["CustomerMode"]), qudaoUid, qudaoSid });
+                            new string[] { color, itemTag, (string)CheckString(oldRow.Row["KeHuCode"]), timeTick, name, (string)CheckString(oldRow.Row["SaleName"]), (string)CheckString(oldRow.Row["CustomerMode"]), qudaoUid, qudaoSid });
                     }
                     catch
                     {

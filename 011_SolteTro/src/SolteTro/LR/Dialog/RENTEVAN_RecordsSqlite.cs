@@ -129,7 +129,7 @@ namespace SolteTro.LR.Dialog
 				base.Icon = ConfigHost2.OnlineState.online;
 				Text = ConfigHost2.OnlineState.GetProductName() + ResourceHost.ResourceLookup.GetString(62676) + SolteTro.LR.Properties.Settings.Default.websiteid + ResourceHost.ResourceLookup.GetString(70694) + Text;
 				Font = (searchToolStrip.Font = (dateToolStrip.Font = (pagerToolStrip.Font = (statusStrip.Font = (rowContextMenu.Font = (columnStore.Font = (contactsHistory.Font = (historyVisit.Font = Access.BrowserStartupHelper.CreateFallbackFont()))))))));
-				detailToggleButton.Text = detailSplit.Panel2Collapsed ? DataHelpers.LocalizedText.LocalizedString424848() : DataHelpers.LocalizedText.LocalizedString424868();
+				detailToggleButton.Text = detailSplit.Panel2Collapsed ? DataHelpers.AppInfo.LocalizedString424848() : DataHelpers.AppInfo.LocalizedString424868();
 				if (SolteTro.LR.Properties.Settings.Default.lng != ResourceHost.ResourceLookup.GetString(0))
 				{
 					mainTabs.TabPages.Remove(localTabPage);
@@ -157,7 +157,7 @@ namespace SolteTro.LR.Dialog
 				// read. With fewer parts, the browser keeps whatever document it already has.
 				if (array.Length > 5)
 				{
-					string text2 = ResourceHost.ResourceLookup.GetString(70702) + PublicData.Instance.strAudioIdentifying + ResourceHost.ResourceLookup.GetString(72216) + DataHelpers.LocalizedText.LocalizedString424868() + ResourceHost.ResourceLookup.GetString(13172) + DataHelpers.LocalizedText.LocalizedString424848() + ResourceHost.ResourceLookup.GetString(74536) + Font.Name + ResourceHost.ResourceLookup.GetString(74916) + Font.Name + ResourceHost.ResourceLookup.GetString(75098) + Font.Name + ResourceHost.ResourceLookup.GetString(75242) + Font.Name + ResourceHost.ResourceLookup.GetString(14188) + array[4] + ResourceHost.ResourceLookup.GetString(13922) + Font.Name + ResourceHost.ResourceLookup.GetString(14188) + array[1] + ResourceHost.ResourceLookup.GetString(13992) + Font.Name + ResourceHost.ResourceLookup.GetString(14188) + array[0] + ResourceHost.ResourceLookup.GetString(14054) + Font.Name + ResourceHost.ResourceLookup.GetString(14188) + array[3] + ResourceHost.ResourceLookup.GetString(14242) + Font.Name + ResourceHost.ResourceLookup.GetString(14188) + array[2] + ResourceHost.ResourceLookup.GetString(14120) + Font.Name + ResourceHost.ResourceLookup.GetString(14188) + array[3] + ResourceHost.ResourceLookup.GetString(14300) + Font.Name + ResourceHost.ResourceLookup.GetString(14188) + array[2] + ResourceHost.ResourceLookup.GetString(14360) + Font.Name + ResourceHost.ResourceLookup.GetString(75328) + array[5] + ResourceHost.ResourceLookup.GetString(75380) + XstManager.xstResourceDomain + ResourceHost.ResourceLookup.GetString(97974);
+					string text2 = ResourceHost.ResourceLookup.GetString(70702) + PublicData.Instance.strAudioIdentifying + ResourceHost.ResourceLookup.GetString(72216) + DataHelpers.AppInfo.LocalizedString424868() + ResourceHost.ResourceLookup.GetString(13172) + DataHelpers.AppInfo.LocalizedString424848() + ResourceHost.ResourceLookup.GetString(74536) + Font.Name + ResourceHost.ResourceLookup.GetString(74916) + Font.Name + ResourceHost.ResourceLookup.GetString(75098) + Font.Name + ResourceHost.ResourceLookup.GetString(75242) + Font.Name + ResourceHost.ResourceLookup.GetString(14188) + array[4] + ResourceHost.ResourceLookup.GetString(13922) + Font.Name + ResourceHost.ResourceLookup.GetString(14188) + array[1] + ResourceHost.ResourceLookup.GetString(13992) + Font.Name + ResourceHost.ResourceLookup.GetString(14188) + array[0] + ResourceHost.ResourceLookup.GetString(14054) + Font.Name + ResourceHost.ResourceLookup.GetString(14188) + array[3] + ResourceHost.ResourceLookup.GetString(14242) + Font.Name + ResourceHost.ResourceLookup.GetString(14188) + array[2] + ResourceHost.ResourceLookup.GetString(14120) + Font.Name + ResourceHost.ResourceLookup.GetString(14188) + array[3] + ResourceHost.ResourceLookup.GetString(14300) + Font.Name + ResourceHost.ResourceLookup.GetString(14188) + array[2] + ResourceHost.ResourceLookup.GetString(14360) + Font.Name + ResourceHost.ResourceLookup.GetString(75328) + array[5] + ResourceHost.ResourceLookup.GetString(75380) + XstManager.xstResourceDomain + ResourceHost.ResourceLookup.GetString(97974);
 					string markupString = text2;
 					markupString += ResourceHost.ResourceLookup.GetString(99158) + Font.Name + ResourceHost.ResourceLookup.GetString(99634) + array[0] + ResourceHost.ResourceLookup.GetString(99674) + Font.Name + ResourceHost.ResourceLookup.GetString(99634) + array[0] + ResourceHost.ResourceLookup.GetString(99862);
 					markupString += ResourceHost.ResourceLookup.GetString(99916);
@@ -169,8 +169,8 @@ namespace SolteTro.LR.Dialog
 				dateTimePicker3 = new ToolStripDateTimePicker();
 				dateTimePicker2.Format = DateTimePickerFormat.Custom;
 				dateTimePicker3.Format = DateTimePickerFormat.Custom;
-				dateTimePicker2.CustomFormat = DataHelpers.LocalizedText.LocalizedString560278();
-				dateTimePicker3.CustomFormat = DataHelpers.LocalizedText.LocalizedString560278();
+				dateTimePicker2.CustomFormat = DataHelpers.AppInfo.LocalizedString560278();
+				dateTimePicker3.CustomFormat = DataHelpers.AppInfo.LocalizedString560278();
 				dateTimePicker2.imemode = (dateTimePicker3.imemode = ImeMode.Off);
 				ToolStripDateTimePicker toolStripDateTimePicker = dateTimePicker2;
 				ToolStripDateTimePicker toolStripDateTimePicker2 = dateTimePicker3;
@@ -205,12 +205,12 @@ namespace SolteTro.LR.Dialog
 					dateToolStrip.Items.Insert(3, dateTimePicker2);
 					dateToolStrip.Items.Insert(5, dateTimePicker3);
 				}
-				num = CheckData.Check_Int(DataHelpers.LocalizedText.LocalizedString560304());
+				num = CheckData.Check_Int(DataHelpers.AppInfo.LocalizedString560304());
 				dateTimePicker2.Size = new System.Drawing.Size(num, dateTimePicker2.Height);
 				dateTimePicker3.Size = new System.Drawing.Size(num, dateTimePicker3.Height);
-				num = CheckData.Check_Int(DataHelpers.LocalizedText.LocalizedString422044());
+				num = CheckData.Check_Int(DataHelpers.AppInfo.LocalizedString422044());
 				firstPageLink = new ToolStripLinkLabel();
-				firstPageLink.Text = DataHelpers.LocalizedText.LocalizedString421890();
+				firstPageLink.Text = DataHelpers.AppInfo.LocalizedString421890();
 				firstPageLink.LinkClicked += OnFirstPageClicked;
 				firstPageLink.Enabled = false;
 				firstPageLink.Padding = new Padding(0, 5, 0, 0);
@@ -219,7 +219,7 @@ namespace SolteTro.LR.Dialog
 				// the designer's items. The count label is appended after all of them.
 				pagerToolStrip.Items.Insert(0, firstPageLink);
 				previousPageLink = new ToolStripLinkLabel();
-				previousPageLink.Text = DataHelpers.LocalizedText.LocalizedString421912();
+				previousPageLink.Text = DataHelpers.AppInfo.LocalizedString421912();
 				previousPageLink.LinkClicked += OnPreviousPageClicked;
 				previousPageLink.Enabled = false;
 				previousPageLink.Padding = new Padding(0, 5, 0, 0);
@@ -228,7 +228,7 @@ namespace SolteTro.LR.Dialog
 				previousPageLink.AutoSize = true;
 				pagerToolStrip.Items.Insert(1, previousPageLink);
 				nextPageLink = new ToolStripLinkLabel();
-				nextPageLink.Text = DataHelpers.LocalizedText.LocalizedString421934();
+				nextPageLink.Text = DataHelpers.AppInfo.LocalizedString421934();
 				nextPageLink.LinkClicked += OnNextPageClicked;
 				nextPageLink.Enabled = false;
 				nextPageLink.Padding = new Padding(0, 5, 0, 0);
@@ -236,7 +236,7 @@ namespace SolteTro.LR.Dialog
 				nextPageLink.Margin = new Padding(num, 0, 0, 0);
 				pagerToolStrip.Items.Insert(2, nextPageLink);
 				lastPageLink = new ToolStripLinkLabel();
-				lastPageLink.Text = DataHelpers.LocalizedText.LocalizedString421956();
+				lastPageLink.Text = DataHelpers.AppInfo.LocalizedString421956();
 				lastPageLink.LinkClicked += OnLastPageClicked;
 				lastPageLink.Enabled = false;
 				lastPageLink.Padding = new Padding(0, 5, 0, 0);
@@ -245,13 +245,13 @@ namespace SolteTro.LR.Dialog
 				pagerToolStrip.Items.Insert(3, lastPageLink);
 				countLabel = new ToolStripLabel();
 				// totalCount is still 0 here, and the label stays hidden until paging data exists.
-				countLabel.Text = string.Format(DataHelpers.LocalizedText.LocalizedString422726(), totalCount);
+				countLabel.Text = string.Format(DataHelpers.AppInfo.LocalizedString422726(), totalCount);
 				countLabel.Padding = new Padding(15, 5, 0, 0);
 				countLabel.AutoSize = true;
 				countLabel.Visible = false;
 				countLabel.ForeColor = System.Drawing.Color.Red;
 				pagerToolStrip.Items.Add(countLabel);
-				refreshButton.Text = DataHelpers.LocalizedText.LocalizedString421978();
+				refreshButton.Text = DataHelpers.AppInfo.LocalizedString421978();
 				historyVisit.OnViewTel += ApplyChatKindUpdate;
 				// Without the replay site flag, the replay panel is collapsed and its success
 				// event is never subscribed.

@@ -256,7 +256,7 @@ namespace SolteTro.LR.Dialog
 
                     {
 
-                        MainFrm zhuzhufrm = (MainFrm)this.ParentForm;
+                        MainFrm zhuzhufrm = (MainFrm)this.Owner;
 
 
 

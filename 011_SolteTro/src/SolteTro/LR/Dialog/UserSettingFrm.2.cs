@@ -78,70 +78,70 @@ namespace SolteTro.LR.Dialog
                 // down to decide whether the main window needs a refresh.
                 string listStyle = (string)GetDefaultSetting(443164);
 
-                SetCheckBoxChecked(fastInviteBox, GetFastInvite(settings));
-                SetRadioButtonChecked(doubleClickRadio0, GetDoubleClickAct(settings) == 0);
-                SetRadioButtonChecked(doubleClickRadio1, GetDoubleClickAct(settings) == 1);
-                SetRadioButtonChecked(doubleClickRadio2, GetDoubleClickAct(settings) == 2);
-                SetRadioButtonChecked(doubleClickRadio3, GetDoubleClickAct(settings) == 3);
-                SetCheckBoxChecked(fastAcceptBox, GetFastAccept(settings));
+                SetCheckBoxChecked(generalOptionBox6, GetFastInvite(settings));
+                SetRadioButtonChecked(choiceRadio4, GetDoubleClickAct(settings) == 0);
+                SetRadioButtonChecked(choiceRadio3, GetDoubleClickAct(settings) == 1);
+                SetRadioButtonChecked(choiceRadio2, GetDoubleClickAct(settings) == 2);
+                SetRadioButtonChecked(choiceRadio1, GetDoubleClickAct(settings) == 3);
+                SetCheckBoxChecked(generalOptionBox5, GetFastAccept(settings));
                 // Auto-start and the hotkey checkbox are forced off rather than taken from a
                 // default.
                 SetAutoStartRegistry(false);
                 SetCheckBoxChecked(hotkeyEnabledBox, false);
-                SetCheckBoxChecked(autoLoginBox, GetAutoLogin(settings));
+                SetCheckBoxChecked(generalOptionBox4, GetAutoLogin(settings));
                 SetCheckBoxChecked(useCustomPathBox, GetAutoDelEndedChat(settings) != 0);
                 // The text box is enabled from the checkbox just set, so this line must stay after
                 // the line above.
                 SetControlEnabled(pathTextBox, GetCheckBoxChecked(useCustomPathBox));
                 SetControlText(pathTextBox, GetAutoDelEndedChat(settings).ToString());
                 SetControlText(hotkeyTextBox, FormatHotKey(GetMouseCaptureM(settings), GetMouseCaptureK(settings)));
-                SetCheckBoxChecked(transferTimeoutBox, GetTransferTimeout(settings) != 0);
-                SetControlText(transferTimeoutTextBox, GetTransferTimeout(settings).ToString());
-                SetCheckBoxChecked(autoChatShowTipBox, GetAutoChatShowTip(settings));
-                SetCheckBoxChecked(autoCannShowTipBox, GetAutoCannShowTip(settings));
-                SetControlText(connectionTimeoutTextBox, GetConnectionTimeout(settings).ToString());
-                SetCheckBoxChecked(useProxyBox, GetUseProxy(settings));
-                SetControlText(proxyAddressTextBox, GetProxyAddress(settings));
-                SetControlText(proxyPortTextBox, GetProxyPort(settings).ToString());
-                SetControlText(proxyUsernameTextBox, GetProxyUsername(settings));
-                SetControlText(proxyPasswordTextBox, GetProxyPassword(settings));
-                SetControlText(proxyDomainTextBox, GetProxyDomain(settings));
-                SetRadioButtonChecked(blinkKindRadio0, GetBlinkKind(settings) == 0);
-                SetRadioButtonChecked(blinkKindRadio1, GetBlinkKind(settings) == 1);
-                SetRadioButtonChecked(blinkKindRadio2, GetBlinkKind(settings) == 2);
-                SetCheckBoxChecked(containerRightBox, GetContainerRight(settings));
+                SetCheckBoxChecked(generalOptionBox1, GetTransferTimeout(settings) != 0);
+                SetControlText(generalNumberBox, GetTransferTimeout(settings).ToString());
+                SetCheckBoxChecked(generalOptionBox2, GetAutoChatShowTip(settings));
+                SetCheckBoxChecked(generalOptionBox3, GetAutoCannShowTip(settings));
+                SetControlText(page3TextBox, GetConnectionTimeout(settings).ToString());
+                SetCheckBoxChecked(page3OptionBox, GetUseProxy(settings));
+                SetControlText(groupTextBox5, GetProxyAddress(settings));
+                SetControlText(groupTextBox4, GetProxyPort(settings).ToString());
+                SetControlText(groupTextBox3, GetProxyUsername(settings));
+                SetControlText(groupTextBox2, GetProxyPassword(settings));
+                SetControlText(groupTextBox1, GetProxyDomain(settings));
+                SetRadioButtonChecked(optionsRadio3, GetBlinkKind(settings) == 0);
+                SetRadioButtonChecked(optionsRadio2, GetBlinkKind(settings) == 1);
+                SetRadioButtonChecked(optionsRadio1, GetBlinkKind(settings) == 2);
+                SetCheckBoxChecked(page5OptionBox8, GetContainerRight(settings));
                 // This checkbox shows the inverse of the stored flag: a default of true leaves it
                 // unchecked.
-                SetCheckBoxChecked(autoDownHistoryBox, !GetAutoDownHistory(settings));
-                SetCheckBoxChecked(scrollAllBox, GetScrollAll(settings));
-                SetCheckBoxChecked(seeInputtingBox, GetSeeInputting(settings));
-                SetCheckBoxChecked(checkLeaveBox, GetCheckLeave(settings));
-                SetControlText(leaveTimeTextBox, GetLeaveTime(settings).ToString());
-                SetControlText(goPubPoolTimeTextBox, GetGoPubPoolTime(settings).ToString());
-                SetCheckBoxChecked(checkGoPubPoolBox, GetCheckGoPubPool(settings));
-                SetCheckBoxChecked(hideAutoMsgBox, GetHideAutoMsg(settings));
-                SetCheckBoxChecked(newChatIntoTuoguanBox, GetNewChatIntoTuoguan(settings));
-                SetCheckBoxChecked(newChatOpenIntoTuoguanBox, GetNewChatOpenIntoTuoguanSwitch(settings));
-                SetCheckBoxChecked(tuoguanRobotKnowledgeQuestionBox, GetTuoguanRobotKnowledgeQuestionSwitch(settings));
-                SetCheckBoxChecked(answerTimeOutBaiduBox, GetAnswerTimeOutEnabledBaidu(settings));
-                SetCheckBoxChecked(answerTimeOutByteDanceBox, GetAnswerTimeOutEnabledByteDance(settings));
-                SetCheckBoxChecked(answerTimeOutSoGouBox, GetAnswerTimeOutEnabledSoGou(settings));
-                SetCheckBoxChecked(answerTimeOutShenMaBox, GetAnswerTimeOutEnabledShenMa(settings));
-                SetCheckBoxChecked(answerTimeOutTencentBox, GetAnswerTimeOutEnabledTencent(settings));
-                SetCheckBoxChecked(answerTimeOut360Box, GetAnswerTimeOutEnabled360(settings));
-                SetCheckBoxChecked(answerTimeOutWeiBoBox, GetAnswerTimeOutEnabledWeiBo(settings));
-                SetCheckBoxChecked(answerTimeOutLiuKeBaoBox, GetAnswerTimeOutEnabledLiuKeBao(settings));
-                SetCheckBoxChecked(answerTimeOutWeiXinXcxBox, GetAnswerTimeOutEnabledWeiXinXcx(settings));
-                SetCheckBoxChecked(answerTimeOutBaiduXcxBox, GetAnswerTimeOutEnabledBaiduXcx(settings));
-                SetCheckBoxChecked(answerTimeOutSwtRobotNewBox, GetAnswerTimeOutEnabledSwtRobotNew(settings));
-                SetCheckBoxChecked(answerTimeOutSwtLandPageBox, GetAnswerTimeOutEnabledSwtLandPage(settings));
+                SetCheckBoxChecked(page5OptionBox9, !GetAutoDownHistory(settings));
+                SetCheckBoxChecked(page5OptionBox7, GetScrollAll(settings));
+                SetCheckBoxChecked(page5OptionBox6, GetSeeInputting(settings));
+                SetCheckBoxChecked(page5OptionBox5, GetCheckLeave(settings));
+                SetControlText(page5TextBox3, GetLeaveTime(settings).ToString());
+                SetControlText(page5TextBox2, GetGoPubPoolTime(settings).ToString());
+                SetCheckBoxChecked(page5OptionBox4, GetCheckGoPubPool(settings));
+                SetCheckBoxChecked(page5OptionBox3, GetHideAutoMsg(settings));
+                SetCheckBoxChecked(page2OptionBox1, GetNewChatIntoTuoguan(settings));
+                SetCheckBoxChecked(page2OptionBox2, GetNewChatOpenIntoTuoguanSwitch(settings));
+                SetCheckBoxChecked(page2OptionBox3, GetTuoguanRobotKnowledgeQuestionSwitch(settings));
+                SetCheckBoxChecked(page6OptionBox1, GetAnswerTimeOutEnabledBaidu(settings));
+                SetCheckBoxChecked(page6OptionBox2, GetAnswerTimeOutEnabledByteDance(settings));
+                SetCheckBoxChecked(page6OptionBox3, GetAnswerTimeOutEnabledSoGou(settings));
+                SetCheckBoxChecked(page6OptionBox4, GetAnswerTimeOutEnabledShenMa(settings));
+                SetCheckBoxChecked(page6OptionBox5, GetAnswerTimeOutEnabledTencent(settings));
+                SetCheckBoxChecked(page6OptionBox6, GetAnswerTimeOutEnabled360(settings));
+                SetCheckBoxChecked(page6OptionBox7, GetAnswerTimeOutEnabledWeiBo(settings));
+                SetCheckBoxChecked(page6OptionBox8, GetAnswerTimeOutEnabledLiuKeBao(settings));
+                SetCheckBoxChecked(page6OptionBox9, GetAnswerTimeOutEnabledWeiXinXcx(settings));
+                SetCheckBoxChecked(page6OptionBox10, GetAnswerTimeOutEnabledBaiduXcx(settings));
+                SetCheckBoxChecked(page6OptionBox11, GetAnswerTimeOutEnabledSwtRobotNew(settings));
+                SetCheckBoxChecked(page6OptionBox12, GetAnswerTimeOutEnabledSwtLandPage(settings));
                 // Uses <= 0 so that negative kinds still select the first option. Any kind above 2
                 // leaves all three radios unchecked.
-                SetRadioButtonChecked(chattingOrderRadio0, GetChattingOrderKind(settings) <= 0);
-                SetRadioButtonChecked(chattingOrderRadio1, GetChattingOrderKind(settings) == 1);
-                SetRadioButtonChecked(chattingOrderRadio2, GetChattingOrderKind(settings) == 2);
-                SetControlText(kyjNickNameTextBox, GetKyjNickNameAndRemarkName(settings));
-                SetCheckBoxChecked(optionCheckBox, false);
+                SetRadioButtonChecked(page5RadioButton3, GetChattingOrderKind(settings) <= 0);
+                SetRadioButtonChecked(page5RadioButton2, GetChattingOrderKind(settings) == 1);
+                SetRadioButtonChecked(page5RadioButton1, GetChattingOrderKind(settings) == 2);
+                SetControlText(page5TextBox1, GetKyjNickNameAndRemarkName(settings));
+                SetCheckBoxChecked(page5OptionBox1, false);
 
                 bool listStyleChanged = false;
                 if (IsStringDifferent(GetListStyle(settings), listStyle))

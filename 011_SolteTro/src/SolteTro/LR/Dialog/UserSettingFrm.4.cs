@@ -189,21 +189,21 @@ namespace SolteTro.LR.Dialog
 			componentResourceManager.ApplyResources(this.extraButton, LoadSettingByIndex(36544));
 			this.extraButton.Name = LoadSettingByIndex(36544);
 			this.extraButton.UseVisualStyleBackColor = true;
-			this.extraButton.Click += new EventHandler(this.OnExtraButtonClick);
+			this.extraButton.Click += new EventHandler(this.ApplyUserSettings);
 			componentResourceManager.ApplyResources(this.okButton, LoadSettingByIndex(36488));
 			this.okButton.Name = LoadSettingByIndex(36488);
 			this.okButton.UseVisualStyleBackColor = true;
-			// OK runs ApplyUserSettings and, unlike Cancel, carries no DialogResult, so closing
-			// the dialog after a successful apply is left to that handler.
-			this.okButton.Click += new EventHandler(this.ApplyUserSettings);
+			// OK runs SaveButton_Click and, unlike Cancel, carries no DialogResult, so closing
+			// the dialog after a successful save is left to that handler.
+			this.okButton.Click += new EventHandler(this.SaveButton_Click);
 			componentResourceManager.ApplyResources(this.cancelButton, LoadSettingByIndex(56820));
 			// Setting DialogResult to Cancel makes a click close a modal dialog with that result
-			// even after OnCancelButtonClick has run, so that handler cannot keep the dialog open
+			// even after OnCloseClick has run, so that handler cannot keep the dialog open
 			// by itself.
 			this.cancelButton.DialogResult = DialogResult.Cancel;
 			this.cancelButton.Name = LoadSettingByIndex(56820);
 			this.cancelButton.UseVisualStyleBackColor = true;
-			this.cancelButton.Click += new EventHandler(this.OnCancelButtonClick);
+			this.cancelButton.Click += new EventHandler(this.OnCloseClick);
 			this.tabPage5.Controls.Add(this.page5OptionBox1);
 			this.tabPage5.Controls.Add(this.page5WarningLabel);
 			this.tabPage5.Controls.Add(this.page5TextBox1);
@@ -259,15 +259,15 @@ namespace SolteTro.LR.Dialog
 			this.page5OptionBox3.UseVisualStyleBackColor = true;
 			componentResourceManager.ApplyResources(this.page5TextBox2, LoadSettingByIndex(445006));
 			this.page5TextBox2.Name = LoadSettingByIndex(445006);
-			// The two text boxes on this page each have their own Validating handler; setting
-			// e.Cancel in either keeps focus in the box until its input is accepted.
-			this.page5TextBox2.Validating += new CancelEventHandler(this.ValidatePage5Input);
+			// The two text boxes on this page use the numeric validator too; setting e.Cancel
+			// in it keeps focus in the box until its input is accepted.
+			this.page5TextBox2.Validating += new CancelEventHandler(this.ValidateNumericInput);
 			componentResourceManager.ApplyResources(this.page5OptionBox4, LoadSettingByIndex(445028));
 			this.page5OptionBox4.Name = LoadSettingByIndex(445028);
 			this.page5OptionBox4.UseVisualStyleBackColor = true;
 			componentResourceManager.ApplyResources(this.page5TextBox3, LoadSettingByIndex(59808));
 			this.page5TextBox3.Name = LoadSettingByIndex(59808);
-			this.page5TextBox3.Validating += new CancelEventHandler(this.ValidatePage5SecondInput);
+			this.page5TextBox3.Validating += new CancelEventHandler(this.ValidateNumericInput);
 			componentResourceManager.ApplyResources(this.page5OptionBox5, LoadSettingByIndex(60060));
 			this.page5OptionBox5.Name = LoadSettingByIndex(60060);
 			this.page5OptionBox5.UseVisualStyleBackColor = true;
@@ -302,8 +302,8 @@ namespace SolteTro.LR.Dialog
 			this.page3LinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(this.OnPage3LinkClicked);
 			componentResourceManager.ApplyResources(this.page3TextBox, LoadSettingByIndex(392908));
 			this.page3TextBox.Name = LoadSettingByIndex(392908);
-			// This validator is shared with groupTextBox4, generalNumberBox and pathTextBox, so
-			// any change to the rules it checks applies to all four boxes at once.
+			// This validator is shared with groupTextBox4, generalNumberBox, pathTextBox and two
+			// boxes of tabPage5, so any change to the rules it checks applies to all of them.
 			this.page3TextBox.Validating += new CancelEventHandler(this.ValidateNumericInput);
 			componentResourceManager.ApplyResources(this.page3Label, LoadSettingByIndex(8118));
 			this.page3Label.Name = LoadSettingByIndex(8118);

@@ -17,18 +17,18 @@ namespace SolteTro.LR.Dialog
         {
             try
             {
-                SetFastInvite(GetAppSettings(), GetCheckBoxChecked(z2hFayMmlrt));
+                SetFastInvite(GetAppSettings(), GetCheckBoxChecked(generalOptionBox6));
 
                 // If no radio button is checked, the value falls back to 0, the same as the first
                 // option.
-                SetDoubleClickAct(GetAppSettings(), GetRadioButtonChecked(JKwFa4a37Z1) ? 0 : GetRadioButtonChecked(xWOFaGat0Ms) ? 1 : GetRadioButtonChecked(wHvFaNAlToS) ? 2 : GetRadioButtonChecked(T3MFaE0UAOw) ? 3 : 0);
-                SetFastAccept(GetAppSettings(), GetCheckBoxChecked(eHtFa3auHwY));
-                SetAutoLogin(GetAppSettings(), GetCheckBoxChecked(H9sFacYajvU));
+                SetDoubleClickAct(GetAppSettings(), GetRadioButtonChecked(choiceRadio4) ? 0 : GetRadioButtonChecked(choiceRadio3) ? 1 : GetRadioButtonChecked(choiceRadio2) ? 2 : GetRadioButtonChecked(choiceRadio1) ? 3 : 0);
+                SetFastAccept(GetAppSettings(), GetCheckBoxChecked(generalOptionBox5));
+                SetAutoLogin(GetAppSettings(), GetCheckBoxChecked(generalOptionBox4));
                 // Convert.ToInt32 throws on empty or non-numeric text. That jumps to the outer
                 // catch, keeps every setting already applied above, and leaves the dialog open.
                 SetAutoDelEndedChat(GetAppSettings(), Convert.ToInt32(GetControlText(pathTextBox)));
-                SetAutoChatShowTip(GetAppSettings(), GetCheckBoxChecked(JvUFsLGSmG8));
-                SetAutoCannShowTip(GetAppSettings(), GetCheckBoxChecked(DywFsz81GLK));
+                SetAutoChatShowTip(GetAppSettings(), GetCheckBoxChecked(generalOptionBox2));
+                SetAutoCannShowTip(GetAppSettings(), GetCheckBoxChecked(generalOptionBox3));
                 // The old expand state and level are read before they are overwritten, so the
                 // check further down can tell whether the quick-apply tree must be rebuilt.
                 bool quickApplyExpanded = GetQuickApplyExpandedState(GetAppSettings());
@@ -38,61 +38,61 @@ namespace SolteTro.LR.Dialog
 
                 // With the checkbox cleared, the timeout is stored as 0 and the text box is
                 // ignored.
-                SetTransferTimeout(GetAppSettings(), GetCheckBoxChecked(CifFsjqllIc) ? Convert.ToInt32(GetControlText(ONtFs0DN4Q7)) : 0);
-                SetConnectionTimeout(GetAppSettings(), Convert.ToInt32(GetControlText(ysSFsEi30Op)));
-                SetUseProxy(GetAppSettings(), GetCheckBoxChecked(huwFsIQJTtp));
+                SetTransferTimeout(GetAppSettings(), GetCheckBoxChecked(generalOptionBox1) ? Convert.ToInt32(GetControlText(generalNumberBox)) : 0);
+                SetConnectionTimeout(GetAppSettings(), Convert.ToInt32(GetControlText(page3TextBox)));
+                SetUseProxy(GetAppSettings(), GetCheckBoxChecked(page3OptionBox));
                 // Proxy fields are saved only when the proxy is enabled; otherwise the previously
                 // stored values stay unchanged.
-                if (GetCheckBoxChecked(huwFsIQJTtp))
+                if (GetCheckBoxChecked(page3OptionBox))
                 {
-                    SetProxyAddress(GetAppSettings(), GetControlText(BuKFseLbUSb));
-                    SetProxyPort(GetAppSettings(), Convert.ToInt32(GetControlText(PUbFsP2SU3G)));
-                    SetProxyUsername(GetAppSettings(), GetControlText(FCYFsdoDbqA));
-                    SetProxyPassword(GetAppSettings(), GetControlText(feCFsBvftWt));
-                    SetProxyDomain(GetAppSettings(), GetControlText(t1rFs5Lrdix));
+                    SetProxyAddress(GetAppSettings(), GetControlText(groupTextBox5));
+                    SetProxyPort(GetAppSettings(), Convert.ToInt32(GetControlText(groupTextBox4)));
+                    SetProxyUsername(GetAppSettings(), GetControlText(groupTextBox3));
+                    SetProxyPassword(GetAppSettings(), GetControlText(groupTextBox2));
+                    SetProxyDomain(GetAppSettings(), GetControlText(groupTextBox1));
                 }
 
                 // Any state other than the first two buttons stores kind 2.
-                if (GetRadioButtonChecked(WeZFsHE6AYi)) SetBlinkKind(GetAppSettings(), 0);
-                else if (GetRadioButtonChecked(UlnFsmrQ1PY)) SetBlinkKind(GetAppSettings(), 1);
+                if (GetRadioButtonChecked(optionsRadio3)) SetBlinkKind(GetAppSettings(), 0);
+                else if (GetRadioButtonChecked(optionsRadio2)) SetBlinkKind(GetAppSettings(), 1);
                 else SetBlinkKind(GetAppSettings(), 2);
 
                 // This checkbox is inverted: checked means history is not downloaded
                 // automatically, so the stored flag is its negation.
-                SetAutoDownHistory(GetAppSettings(), !GetCheckBoxChecked(OxaFs46k1lX));
-                SetContainerRight(GetAppSettings(), GetCheckBoxChecked(N8tFsG3p5OR));
-                SetScrollAll(GetAppSettings(), GetCheckBoxChecked(V4pFsNbqy6X));
-                SetSeeInputting(GetAppSettings(), GetCheckBoxChecked(iihFsrWMRAL));
-                SetCheckLeave(GetAppSettings(), GetCheckBoxChecked(Mg8FafnVuKU));
-                SetLeaveTime(GetAppSettings(), Convert.ToInt32(GetControlText(DrIFaWmcaTK)));
-                SetCheckGoPubPool(GetAppSettings(), GetCheckBoxChecked(iKvFasu2E52));
-                SetGoPubPoolTime(GetAppSettings(), Convert.ToInt32(GetControlText(pGIFaubQuDR)));
-                SetHideAutoMsg(GetAppSettings(), GetCheckBoxChecked(fMUFaVrVcf1));
+                SetAutoDownHistory(GetAppSettings(), !GetCheckBoxChecked(page5OptionBox9));
+                SetContainerRight(GetAppSettings(), GetCheckBoxChecked(page5OptionBox8));
+                SetScrollAll(GetAppSettings(), GetCheckBoxChecked(page5OptionBox7));
+                SetSeeInputting(GetAppSettings(), GetCheckBoxChecked(page5OptionBox6));
+                SetCheckLeave(GetAppSettings(), GetCheckBoxChecked(page5OptionBox5));
+                SetLeaveTime(GetAppSettings(), Convert.ToInt32(GetControlText(page5TextBox3)));
+                SetCheckGoPubPool(GetAppSettings(), GetCheckBoxChecked(page5OptionBox4));
+                SetGoPubPoolTime(GetAppSettings(), Convert.ToInt32(GetControlText(page5TextBox2)));
+                SetHideAutoMsg(GetAppSettings(), GetCheckBoxChecked(page5OptionBox3));
                 // The old order kind is captured before saving, so the chat tree is rebuilt only
                 // when the order actually changes.
                 int chattingOrderKind = GetChattingOrderKind(GetAppSettings());
-                SetChattingOrderKind(GetAppSettings(), GetRadioButtonChecked(BcbFaX56BgQ) ? 0
-                        : GetRadioButtonChecked(TRxFa1feScd) ? 1
-                        : GetRadioButtonChecked(b1bFaAZ2KcR) ? 2 : 0);
+                SetChattingOrderKind(GetAppSettings(), GetRadioButtonChecked(page5RadioButton3) ? 0
+                        : GetRadioButtonChecked(page5RadioButton2) ? 1
+                        : GetRadioButtonChecked(page5RadioButton1) ? 2 : 0);
 
-                SetLeaveMsgRemind(GetAppSettings(), GetCheckBoxChecked(Cr6FalxFRSX));
-                SetKyjNickNameAndRemarkName(GetAppSettings(), GetControlText(uXoFa8WO0YE));
-                SetKyjMenuMsg(GetAppSettings(), GetCheckBoxChecked(UQ0Fa6ZkxnQ) ? 1 : 0);
-                SetNewChatIntoTuoguan(GetAppSettings(), GetCheckBoxChecked(bTWFag718H4));
-                SetNewChatOpenIntoTuoguanSwitch(GetAppSettings(), GetCheckBoxChecked(SUGFa9GpmCZ));
-                SetTuoguanRobotKnowledgeQuestionSwitch(GetAppSettings(), GetCheckBoxChecked(iM4Fax93rTl));
-                SetCsAnswerTimeOutBaidu(GetAppSettings(), GetCheckBoxChecked(SV2FaocoENg));
-                SetCsAnswerTimeOutByteDance(GetAppSettings(), GetCheckBoxChecked(jT5FahqjNRh));
-                SetCsAnswerTimeOutSoGou(GetAppSettings(), GetCheckBoxChecked(TRIFaM9eDQ9));
-                SetCsAnswerTimeOutShenMa(GetAppSettings(), GetCheckBoxChecked(wgKFan4R63L));
-                SetCsAnswerTimeOutTencent(GetAppSettings(), GetCheckBoxChecked(Q8qFavs9OFH));
-                SetCsAnswerTimeOutThreeSixty(GetAppSettings(), GetCheckBoxChecked(VrVFaiT6den));
-                SetCsAnswerTimeOutWeiBo(GetAppSettings(), GetCheckBoxChecked(vwHFaY5qWeo));
-                SetCsAnswerTimeOutLiuKeBao(GetAppSettings(), GetCheckBoxChecked(N9CFatsURDH));
-                SetCsAnswerTimeOutWeiXinMiniProgram(GetAppSettings(), GetCheckBoxChecked(NQ1FabcZHZB));
-                SetCsAnswerTimeOutBaiduMiniProgram(GetAppSettings(), GetCheckBoxChecked(iXwFaC1m5jR));
-                SetCsAnswerTimeOutSwtRobotNew(GetAppSettings(), GetCheckBoxChecked(htHFakc9U4d));
-                SetCsAnswerTimeOutSwtLandPage(GetAppSettings(), GetCheckBoxChecked(eZkFaZT5RWk));
+                SetLeaveMsgRemind(GetAppSettings(), GetCheckBoxChecked(page5OptionBox2));
+                SetKyjNickNameAndRemarkName(GetAppSettings(), GetControlText(page5TextBox1));
+                SetKyjMenuMsg(GetAppSettings(), GetCheckBoxChecked(page5OptionBox1) ? 1 : 0);
+                SetNewChatIntoTuoguan(GetAppSettings(), GetCheckBoxChecked(page2OptionBox1));
+                SetNewChatOpenIntoTuoguanSwitch(GetAppSettings(), GetCheckBoxChecked(page2OptionBox2));
+                SetTuoguanRobotKnowledgeQuestionSwitch(GetAppSettings(), GetCheckBoxChecked(page2OptionBox3));
+                SetCsAnswerTimeOutBaidu(GetAppSettings(), GetCheckBoxChecked(page6OptionBox1));
+                SetCsAnswerTimeOutByteDance(GetAppSettings(), GetCheckBoxChecked(page6OptionBox2));
+                SetCsAnswerTimeOutSoGou(GetAppSettings(), GetCheckBoxChecked(page6OptionBox3));
+                SetCsAnswerTimeOutShenMa(GetAppSettings(), GetCheckBoxChecked(page6OptionBox4));
+                SetCsAnswerTimeOutTencent(GetAppSettings(), GetCheckBoxChecked(page6OptionBox5));
+                SetCsAnswerTimeOutThreeSixty(GetAppSettings(), GetCheckBoxChecked(page6OptionBox6));
+                SetCsAnswerTimeOutWeiBo(GetAppSettings(), GetCheckBoxChecked(page6OptionBox7));
+                SetCsAnswerTimeOutLiuKeBao(GetAppSettings(), GetCheckBoxChecked(page6OptionBox8));
+                SetCsAnswerTimeOutWeiXinMiniProgram(GetAppSettings(), GetCheckBoxChecked(page6OptionBox9));
+                SetCsAnswerTimeOutBaiduMiniProgram(GetAppSettings(), GetCheckBoxChecked(page6OptionBox10));
+                SetCsAnswerTimeOutSwtRobotNew(GetAppSettings(), GetCheckBoxChecked(page6OptionBox11));
+                SetCsAnswerTimeOutSwtLandPage(GetAppSettings(), GetCheckBoxChecked(page6OptionBox12));
 
                 // Failures while saving per-site settings or loading history are swallowed here,
                 // so the main window views still refresh and the dialog still closes.
@@ -102,7 +102,7 @@ namespace SolteTro.LR.Dialog
 
                     // This tests the same inverted checkbox; unchecked means auto download is on,
                     // and then history is loaded from DateTime.MinValue up to now.
-                    if (!GetCheckBoxChecked(OxaFs46k1lX) && CheckAutoDownHistory(GetPublicDataInstance()))
+                    if (!GetCheckBoxChecked(page5OptionBox9) && CheckAutoDownHistory(GetPublicDataInstance()))
                     {
                         ApplyDateRange(LoadSettingByIndex(151772), DateTime.MinValue, GetNow());
                     }

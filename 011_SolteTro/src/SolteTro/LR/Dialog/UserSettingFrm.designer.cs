@@ -241,5 +241,59 @@ namespace SolteTro.LR.Dialog
         internal static void EndInitialize(object component) => ((global::System.ComponentModel.ISupportInitialize)component).EndInit();
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void ResumeControlLayoutLater(object control, bool performLayout) => ((global::System.Windows.Forms.Control)control).ResumeLayout(performLayout);
+
+        // The controls BuildSettingsControls creates. It places them from the form's resources, which hold no layout,
+        // so LayOutControls puts them in rows on their pages; names and texts stay hidden (see README).
+        private global::System.ComponentModel.IContainer components;
+        private global::System.Windows.Forms.ToolTip toolTip;
+        internal global::System.Windows.Forms.TabControl tabControl1;
+        private global::System.Windows.Forms.TabPage tabPage1, tabPage2, tabPage3, tabPage4, tabPage5, tabPage6;
+        private global::System.Windows.Forms.Button extraButton, okButton, cancelButton, editAltHotkeyButton, editHotkeyButton, page6Button1, page6Button2;
+        private global::System.Windows.Forms.GroupBox page3Group, choiceGroup, optionsGroup, page6Group;
+        private global::System.Windows.Forms.LinkLabel page3LinkLabel;
+        private global::System.Windows.Forms.Label page5WarningLabel, page5Label1, page5Label2, page3Label, groupLabel1, groupLabel2, groupLabel3, groupLabel4, groupLabel5, page4Label, generalLabel1, optionsLabel1, optionsLabel2, advancedLabel, generalLabel2;
+        private global::System.Windows.Forms.TextBox page5TextBox1, page5TextBox2, page5TextBox3, page3TextBox, groupTextBox1, groupTextBox2, groupTextBox3, groupTextBox4, groupTextBox5, advancedTextBox, altHotkeyTextBox, generalNumberBox, hotkeyTextBox, pathTextBox;
+        private global::System.Windows.Forms.RadioButton page5RadioButton1, page5RadioButton2, page5RadioButton3, choiceRadio1, choiceRadio2, choiceRadio3, choiceRadio4, optionsRadio1, optionsRadio2, optionsRadio3;
+        private global::System.Windows.Forms.CheckBox page5OptionBox1, page5OptionBox2, page5OptionBox3, page5OptionBox4, page5OptionBox5, page5OptionBox6, page5OptionBox7, page5OptionBox8, page5OptionBox9, page3OptionBox, advancedOptionsBox, hotkeyEnabledBox, useCustomPathBox;
+        private global::System.Windows.Forms.CheckBox generalOptionBox1, generalOptionBox2, generalOptionBox3, generalOptionBox4, generalOptionBox5, generalOptionBox6, page2OptionBox1, page2OptionBox2, page2OptionBox3;
+        private global::System.Windows.Forms.CheckBox page6OptionBox1, page6OptionBox2, page6OptionBox3, page6OptionBox4, page6OptionBox5, page6OptionBox6, page6OptionBox7, page6OptionBox8, page6OptionBox9, page6OptionBox10, page6OptionBox11, page6OptionBox12;
+        private global::System.Windows.Forms.PictureBox pictureBox1, pictureBox2, pictureBox3, pictureBox4, pictureBox5, pictureBox6, pictureBox7, pictureBox8, pictureBox9, pictureBox10, pictureBox11, pictureBox12, pictureBox13, pictureBox14, pictureBox15, pictureBox16, pictureBox17, pictureBox18, pictureBox19, pictureBox20;
+        private global::System.Windows.Forms.PictureBox optionsPicture1, optionsPicture2, optionsPicture3, optionsPicture4, optionsPicture5, optionsPicture6, optionsPicture7;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null) components.Dispose();
+            base.Dispose(disposing);
+        }
+
+        private void LayOutControls()
+        {
+            ClientSize = new global::System.Drawing.Size(560, 440);
+            tabControl1.SetBounds(8, 8, 544, 388);
+            extraButton.SetBounds(8, 406, 110, 26);
+            okButton.SetBounds(384, 406, 80, 26);
+            cancelButton.SetBounds(472, 406, 80, 26);
+            foreach (global::System.Windows.Forms.TabPage page in tabControl1.TabPages)
+            {
+                page.AutoScroll = true;
+                FlowChildren(page, 528);
+            }
+        }
+
+        // Rows left to right in the order the children were added; a group box spans the row and fits its children.
+        private static void FlowChildren(global::System.Windows.Forms.Control parent, int width)
+        {
+            int x = 6, y = parent is global::System.Windows.Forms.GroupBox ? 18 : 6, rowHeight = 0;
+            foreach (global::System.Windows.Forms.Control c in parent.Controls)
+            {
+                if (c is global::System.Windows.Forms.GroupBox) { c.Width = width - 12; FlowChildren(c, c.Width); }
+                else if (c is global::System.Windows.Forms.PictureBox) c.Size = new global::System.Drawing.Size(48, 36);
+                if (x > 6 && x + c.Width > width - 6) { x = 6; y += rowHeight + 4; rowHeight = 0; }
+                c.Location = new global::System.Drawing.Point(x, y);
+                x += c.Width + 6;
+                rowHeight = global::System.Math.Max(rowHeight, c.Height);
+            }
+            if (parent is global::System.Windows.Forms.GroupBox) parent.Height = y + rowHeight + 8;
+        }
     }
 }

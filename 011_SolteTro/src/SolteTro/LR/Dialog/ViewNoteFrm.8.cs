@@ -29,7 +29,7 @@ namespace SolteTro.LR.Dialog
                 // move.
                 if (kind == (string)LookupString(102434))
                 {
-                    NoteClassificationFrm frm = new NoteClassificationFrm();
+                    NoteFenlei frm = new NoteFenlei();
                     if (!IsEmptyNote(frm))
                     {
                         ShowOwnedForm(frm, this);
@@ -38,12 +38,12 @@ namespace SolteTro.LR.Dialog
                 }
                 // Choosing the category the note already has does nothing, so no history entry is
                 // written for a no-op move.
-                if (Convert.ToString(drv.Row["LvUBLjRXJPhEEmA2sFl"]) == kind) return;
+                if (Convert.ToString(drv.Row[(string)LookupString(101948)]) == kind) return;
                 // Both names start from the same fallback and are replaced only when the category
                 // table has a row for the key, so an unknown key still yields a printable name.
                 string oldKind = (string)LoadCurrentUser();
                 string newKind = (string)LoadCurrentUser();
-                DataRow dr = notekindtb.Rows.Find(drv.Row["LvUBLjRXJPhEEmA2sFl"]);
+                DataRow dr = notekindtb.Rows.Find(drv.Row[(string)LookupString(101948)]);
                 if (dr != null)
                     oldKind = Convert.ToString(dr[0]);
                 dr = notekindtb.Rows.Find(kind);
@@ -75,7 +75,7 @@ namespace SolteTro.LR.Dialog
                 // The worker receives four strings: row id, the row timestamp as DateTime ticks,
                 // the target category and the combined text; RunWorkerAsync throws if the worker
                 // is still busy, and the empty catch then swallows it.
-                loadWorker.RunWorkerAsync(new string[] { Convert.ToString(drv.Row["P869vdm27n7"]), Convert.ToDateTime(drv.Row["t5FLmwsOaGM"]).Ticks.ToString(), kind, info });
+                loadWorker.RunWorkerAsync(new string[] { Convert.ToString(drv.Row[(string)LookupString(14698)]), Convert.ToDateTime(drv.Row[(string)LookupString(454920)]).Ticks.ToString(), kind, info });
             }
             catch { }
         }
@@ -103,7 +103,7 @@ namespace SolteTro.LR.Dialog
                 // This literal status text is how the worker's completion handler can tell this is
                 // a reload rather than a move.
                 statusText = "openUpdateNote";
-                loadWorker.RunWorkerAsync(new string[] { Convert.ToString(drv.Row["P869vdm27n7"]), Convert.ToString(drv.Row[(string)LookupString(16222)]) });
+                loadWorker.RunWorkerAsync(new string[] { Convert.ToString(drv.Row[(string)LookupString(14698)]), Convert.ToString(drv.Row[(string)LookupString(16222)]) });
             }
             catch { }
         }
@@ -120,7 +120,7 @@ namespace SolteTro.LR.Dialog
                 DataRowView drv = (DataRowView)v;
                 // Only rows with a non-empty attachment field open anything; a null field converts
                 // to an empty string and is skipped.
-                if (Convert.ToString(drv.Row["o6vFmLM4Ceb"]) != string.Empty)
+                if (Convert.ToString(drv.Row[(string)LookupString(455076)]) != string.Empty)
                 {
                     OpenAttachment();
                 }
@@ -173,7 +173,7 @@ namespace SolteTro.LR.Dialog
                 }
                 // The third value is "attachment" or an empty string, according to the radio
                 // button chosen in the dialog.
-                loadWorker.RunWorkerAsync(new string[] { Convert.ToString(drv.Row["P869vdm27n7"]), Convert.ToDateTime(drv.Row["t5FLmwsOaGM"]).Ticks.ToString(), frm.radioButton1.Checked ? "attachment" : "", ab });
+                loadWorker.RunWorkerAsync(new string[] { Convert.ToString(drv.Row[(string)LookupString(14698)]), Convert.ToDateTime(drv.Row[(string)LookupString(454920)]).Ticks.ToString(), frm.radioButton1.Checked ? "attachment" : "", ab });
             }
             catch { }
         }
