@@ -1,7 +1,8 @@
 // Designer part of the main window, which the first commit does not hold (MainFrm has no constructor or
 // InitializeComponent and declares almost none of its controls). The controls are those MainFrm's code uses,
 // typed as its code handles them. The visitor grid flexGrid is declared by its own piece (MainFrm.11); the
-// history panel historyControl (UserControl_History) joins with the pieces (MainFrm.Controls). The real-time
+// history panel historyControl (UserControl_History) and the CRM page crmControl (whose module's designer needs
+// resources the repo lacks) join with the pieces (MainFrm.mfA). The real-time
 // malicious-visit panel stands under two names (maliceVisitAnalysis, maliceVisitControl): one control.
 namespace SolteTro.LR
 {
@@ -417,7 +418,6 @@ namespace SolteTro.LR
             this.repliesTabPage = new System.Windows.Forms.TabPage();
             this.htmlEditor = new HtmlEdit2();
             this.c1FlexGrid2 = new C1.Win.C1FlexGrid.C1FlexGrid();
-            this.crmControl = new CRM.Manage.UC.UCClientInFoMainPage();
             this.maliceVisitAnalysis = new MaliceVisit.MaliceVisitAnalysis();
             this.maliceVisitControl = this.maliceVisitAnalysis;
             this.myContactsControl = new Dialog.UserControl_MyContacts();
@@ -458,7 +458,6 @@ namespace SolteTro.LR
             this.infoBrowser.Dock = System.Windows.Forms.DockStyle.Fill;
             this.trackTabPage.Controls.Add(this.trackBrowser);
             this.trackBrowser.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.crmTab.Controls.Add(this.crmControl);
             this.crmTab.AutoScroll = true;
             this.ScriptTab.AutoScroll = true;
             this.contactsTabPage.Controls.Add(this.myContactsControl);

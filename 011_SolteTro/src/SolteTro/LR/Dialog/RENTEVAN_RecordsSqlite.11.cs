@@ -51,7 +51,7 @@ namespace SolteTro.LR.Dialog
                 progressBar.Value = 0;
                 progressBar.Visible = true;
                 SetTimerEnabled(refreshTimer, true);
-                statusLabel.Text = LoadCustomerList();
+                statusLabel.Text = (string)LoadCustomerList();
                 ResetRecordsView();
                 statusMessage = "Loading...";
                 UseWaitCursor = true;
@@ -107,7 +107,7 @@ namespace SolteTro.LR.Dialog
                 progressBar.Value = 0;
                 progressBar.Visible = true;
                 SetTimerEnabled(refreshTimer, true);
-                statusLabel.Text = LoadCustomerList();
+                statusLabel.Text = (string)LoadCustomerList();
                 ResetRecordsView();
                 statusMessage = "Loading...";
                 UseWaitCursor = true;

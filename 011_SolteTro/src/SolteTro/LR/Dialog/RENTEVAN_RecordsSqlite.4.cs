@@ -274,7 +274,7 @@ namespace SolteTro.LR.Dialog
 				this.progressBar.Value = 0;
 				this.progressBar.Visible = true;
 				this.refreshTimer.Enabled = true;
-				this.statusLabel.Text = FetchConfigValue();
+				this.statusLabel.Text = (string)FetchConfigValue();
 				this.statusMessage = GetString(100114);
 				SetWaitCursor(this, true);
 				StartBackgroundWork(this.loadWorker, new object[]

@@ -180,7 +180,7 @@ namespace SolteTro.LR.Dialog
                         this.progressBar.Value = 0;
                         this.progressBar.Visible = true;
                         this.refreshTimer.Enabled = true;
-                        this.statusLabel.Text = LoadCustomerList();
+                        this.statusLabel.Text = (string)LoadCustomerList();
                         UpdateStatusDisplay();
                         this.statusMessage = "正在保存分类...";
                         this.UseWaitCursor = true;
@@ -269,7 +269,7 @@ namespace SolteTro.LR.Dialog
                         this.progressBar.Value = 0;
                         this.progressBar.Visible = true;
                         this.refreshTimer.Enabled = true;
-                        this.statusLabel.Text = LoadCustomerList();
+                        this.statusLabel.Text = (string)LoadCustomerList();
                         UpdateStatusDisplay();
                         this.statusMessage = "正在批量保存分类...";
                         this.UseWaitCursor = true;

@@ -377,7 +377,6 @@ namespace SolteTro.LR.Dialog
             // 
             this.NoteBindings.DataMember = LookupString(455528);
             this.NoteBindings.DataSource = this.localNotesDs;
-            this.NoteBindings.Sort = LookupString(455540);
             // A change of current row drives the browser content. A sort or rebind that moves the
             // current row raises this too.
             this.NoteBindings.CurrentChanged += new System.EventHandler(this.OnTabSelectionChanged);
@@ -559,7 +558,6 @@ namespace SolteTro.LR.Dialog
             // 
             this.DetailBindings.DataMember = LookupString(455528);
             this.DetailBindings.DataSource = this.remoteNotesDs;
-            this.DetailBindings.Sort = LookupString(455540);
             // The detail grid's current-row change is handled by a separate handler from the note
             // grid's one.
             this.DetailBindings.CurrentChanged += new System.EventHandler(this.TabSelectedChanged);
@@ -575,7 +573,7 @@ namespace SolteTro.LR.Dialog
             this.browser.ContextMenuStrip = this.browserMenu;
             resources.ApplyResources(this.browser, LookupString(5452));
             // Starts with no page. Content arrives only once a note is selected.
-            this.browser.Url = null;
+            // (The browser is not pointed at a null Url, the blank page it starts on: Mono's WebBrowser fails on that.)
             // The built-in browser menu is turned off so that browserMenu, set as ContextMenuStrip
             // above, is the one that appears.
             this.browser.IsWebBrowserContextMenuEnabled = false;
@@ -845,11 +843,14 @@ namespace SolteTro.LR.Dialog
             ((System.ComponentModel.ISupportInitialize)(this.NoteGrid)).EndInit();
             this.NoteSource.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.NoteBindings)).EndInit();
+            // The sorts are set once the binding sources and their data sets are initialised: Mono refuses a sort before.
             ((System.ComponentModel.ISupportInitialize)(this.localNotesDs)).EndInit();
+            this.NoteBindings.Sort = LookupString(455540);
             this.detailTab.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.DetailGrid)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.DetailBindings)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.remoteNotesDs)).EndInit();
+            this.DetailBindings.Sort = LookupString(455540);
             this.browserMenu.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.extraNotesDs)).EndInit();
             this.statusStrip.ResumeLayout(false);
