@@ -1,9 +1,10 @@
 // Designer part of the main window, which the first commit does not hold (MainFrm has no constructor or
 // InitializeComponent and declares almost none of its controls). The controls are those MainFrm's code uses,
 // typed as its code handles them. The visitor grid flexGrid is declared by its own piece (MainFrm.11); the
-// history panel historyControl (UserControl_History) and the CRM page crmControl (whose module's designer needs
-// resources the repo lacks) join with the pieces (MainFrm.mfA). The real-time
-// malicious-visit panel stands under two names (maliceVisitAnalysis, maliceVisitControl): one control.
+// history panel historyControl (UserControl_History), the CRM page crmControl (whose module's designer needs
+// resources the repo lacks) and the real-time malicious-visit panel (whose constructor shows an error box: its default
+// site list is a hidden resource) join with the pieces (MainFrm.mfA). That panel stands under two names
+// (maliceVisitAnalysis, maliceVisitControl): one control.
 namespace SolteTro.LR
 {
     public partial class MainFrm : System.Windows.Forms.Form
@@ -418,8 +419,6 @@ namespace SolteTro.LR
             this.repliesTabPage = new System.Windows.Forms.TabPage();
             this.htmlEditor = new HtmlEdit2();
             this.c1FlexGrid2 = new C1.Win.C1FlexGrid.C1FlexGrid();
-            this.maliceVisitAnalysis = new MaliceVisit.MaliceVisitAnalysis();
-            this.maliceVisitControl = this.maliceVisitAnalysis;
             this.myContactsControl = new Dialog.UserControl_MyContacts();
             this.VW8wInarySS = new System.Windows.Forms.ToolStripMenuItem();
             this.SIwwIdtiGmi = new System.Windows.Forms.ToolStripStatusLabel();
@@ -474,7 +473,6 @@ namespace SolteTro.LR
             this.MainTabs.Dock = System.Windows.Forms.DockStyle.Fill;
             this.chatTabPage.Controls.Add(this.webBrowser1);
             this.webBrowser1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.ScriptTab.Controls.Add(this.maliceVisitAnalysis);
             this.webBrowser.Dock = System.Windows.Forms.DockStyle.Fill;
             // The details pane beside the tabs (MainFrm.44 shows it with a page in webBrowser).
             this.contentPanel.Dock = System.Windows.Forms.DockStyle.Right;

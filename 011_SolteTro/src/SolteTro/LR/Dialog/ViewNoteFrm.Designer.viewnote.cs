@@ -1,6 +1,6 @@
 // ViewNoteFrm's designer part (the repository holds none; written from its code): the controls InitializeLayout
-// (ViewNoteFrm.cs) builds, typed as the code handles them, and the two the code uses that InitializeLayout leaves out:
-// the date pickers of the tool strip above the grids, laid out here, and the export worker.
+// (ViewNoteFrm.cs) builds, typed as the code handles them, the layout its missing resources would give, and what the
+// code uses that InitializeLayout leaves out: the range's two date pickers on the tool strip, and the export worker.
 using System.ComponentModel;
 using System.Windows.Forms;
 

@@ -265,7 +265,7 @@ namespace SolteTro.LR.Dialog
         private DateTime GetHistoryDataMonth(DateTime end) => end.AddMonths(-Settings.Default.historydatamonth);
         private long GetOperatorRight(SetOperatorFrm.operatorkind kind) => PublicData.CheckPurview(kind);
         private bool IsMrgSite() => CustomMadeMethod.JudgeSiteMRG();
-        private bool IsValidSiteId() => CustomMadeMethod.JudgeSiteId_SearchChatType_DCT_AWT();
+        private bool IsValidSiteId() => CustomMadeMethod.JudgeSiteId_DCT();
         private object MaskOtherChatNum(object text) => CustomMadeMethod.HideOtherChatNum((string)text);
         private object MaskOtherChatNumDct(object text) => CustomMadeMethod.HideOtherChatNumForDCT((string)text);
         private long ToCheckedLong(object text) => CheckData.Check_Long(text);

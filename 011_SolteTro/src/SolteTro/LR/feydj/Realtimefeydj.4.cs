@@ -226,7 +226,7 @@ namespace SolteTro.LR.feydj
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void TextBox_Validating(object sender, CancelEventArgs e)
         {
-            (sender as TextBox).Text = (sender as TextBox).Text.Replace("", "");
+            (sender as TextBox).Text = (sender as TextBox).Text.Replace(" ", "");
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
