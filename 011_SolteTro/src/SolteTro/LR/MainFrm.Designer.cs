@@ -1,10 +1,9 @@
 // Designer part of the main window, which the first commit does not hold (MainFrm has no constructor or
 // InitializeComponent and declares almost none of its controls). The controls are those MainFrm's code uses,
-// typed as its code handles them. The visitor grid flexGrid is declared by its own piece (MainFrm.11); the
-// history panel historyControl (UserControl_History), the CRM page crmControl (whose module's designer needs
-// resources the repo lacks) and the real-time malicious-visit panel (whose constructor shows an error box: its default
-// site list is a hidden resource) join with the pieces (MainFrm.mfA). That panel stands under two names
-// (maliceVisitAnalysis, maliceVisitControl): one control.
+// typed as its code handles them. The visitor grid flexGrid is declared by its own piece (MainFrm.11); the history
+// panel historyControl (UserControl_History) and the real-time malicious-visit panel (its constructor shows an error
+// box: its default site list is a hidden resource) join with the pieces (MainFrm.mfA). That panel stands under two
+// names (maliceVisitAnalysis, maliceVisitControl): one control.
 namespace SolteTro.LR
 {
     public partial class MainFrm : System.Windows.Forms.Form
@@ -419,6 +418,7 @@ namespace SolteTro.LR
             this.repliesTabPage = new System.Windows.Forms.TabPage();
             this.htmlEditor = new HtmlEdit2();
             this.c1FlexGrid2 = new C1.Win.C1FlexGrid.C1FlexGrid();
+            this.crmControl = new CRM.Manage.UC.UCClientInFoMainPage();
             this.myContactsControl = new Dialog.UserControl_MyContacts();
             this.VW8wInarySS = new System.Windows.Forms.ToolStripMenuItem();
             this.SIwwIdtiGmi = new System.Windows.Forms.ToolStripStatusLabel();
@@ -440,7 +440,12 @@ namespace SolteTro.LR
             this.mainMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.fileMenuItem, this.editMenuItem, this.viewMenuItem, this.toolsMenuItem, this.helpMenuItem, this.languageMenuItem, this.hotkeyMenu, this.authorizedMenuItem });
             this.fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.connectMenuItem, this.disconnectMenuItem, this.menuDisconnect, this.logoutMenuItem, this.adminMenuItem, this.exportMenuItem, this.exportMenuItem2, this.clearCacheMenuItem, this.menuFile, this.menuSearch, this.menuPrint, this.menuView, this.exportSeparator, this.languageSeparator });
             this.editMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.aboutMenuItem, this.saveMenuItem, this.printMenuItem, this.deleteMenuItem, this.historyMenuItem, this.checkMenuItem, this.updateMenuItem, this.showAllMenuItem, this.autoReplyMenuItem, this.autoReplyOptionMenuItem, this.quickReplyMenuItem, this.endMenuItem, this.stopMenuItem, this.hideNoMsgMenuItem, this.filterMenuItem0, this.menuSeparator });
-            this.toolsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.filterMenuItem1, this.filterMenuItem2, this.menuItemEnabled, this.menuItemOperator, this.menuItemSeat, this.menuItemLock, this.menuItemCheckUrl, this.menuCheckPage, this.menuSameUrl, this.menuPendingRecords, this.menuValidRecords, this.menuDeletedTotal, this.menuDeletedRecords, this.menuTempItems, this.oorwIPle1bJ, this.rrXw1PltyT1, this.ContextMenuItem, this.VW8wInarySS });
+            this.toolsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.filterMenuItem1, this.filterMenuItem2, this.menuPendingRecords, this.menuValidRecords, this.menuDeletedTotal, this.menuDeletedRecords, this.menuTempItems, this.oorwIPle1bJ, this.rrXw1PltyT1, this.ContextMenuItem });
+            // The chat view's menus: its links (MainFrm.6 OnEditMenuOpening) and its page (OnViewMenuOpening).
+            this.contextMenu3.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.menuItemSeat, this.menuItemLock, this.VW8wInarySS, this.menuItemCheckUrl });
+            this.contextMenu4.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.menuItemEnabled, this.menuItemOperator, this.menuCheckPage, this.menuSameUrl });
+            this.webBrowser1.ContextMenuStrip = this.contextMenu3;
+            this.infoBrowser.ContextMenuStrip = this.contextMenu4;
             this.hotkeyMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.hotkeyItem1, this.hotkeyItem2, this.hotkeyItem3, this.hotkeyItem4 });
             this.contextMenu1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.menuItem1, this.menuItem2, this.menuItem4, this.menuItem5, this.menuItem6, this.menuItem7, this.menuItem8, this.menuItem9, this.menuItem10, this.menuItem11, this.menuItem12, this.menuItem13, this.menuItem14, this.menuItem15, this.menuItem16, this.menuItem17, this.separator1, this.separator2, this.separator3 });
             this.contextMenu2.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.menuItem18, this.menuItem19, this.menuItem20, this.menuItem21, this.menuItem22, this.menuItem23, this.menuItem24, this.menuItem25, this.menuItem26, this.menuItem27, this.menuItem28, this.menuItem29, this.menuItem30, this.menuItem31, this.menuItem32, this.separator4, this.separator5, this.separator6 });
@@ -457,6 +462,7 @@ namespace SolteTro.LR
             this.infoBrowser.Dock = System.Windows.Forms.DockStyle.Fill;
             this.trackTabPage.Controls.Add(this.trackBrowser);
             this.trackBrowser.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.crmTab.Controls.Add(this.crmControl);
             this.crmTab.AutoScroll = true;
             this.ScriptTab.AutoScroll = true;
             this.contactsTabPage.Controls.Add(this.myContactsControl);

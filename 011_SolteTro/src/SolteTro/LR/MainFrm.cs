@@ -133,7 +133,7 @@ namespace SolteTro.LR
 
 				this.InitHook();
 
-				this.InitializeState();
+				this.InitializeSession();
 
 				// CompareStrings returns 0 for equal strings, so these items are added only for
 				// that one language.

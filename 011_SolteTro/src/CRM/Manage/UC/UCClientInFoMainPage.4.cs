@@ -310,9 +310,11 @@ namespace CRM.Manage.UC
             // 
             this.imageList.ImageStream = (ImageListStreamer)resources.GetObject("");
             this.imageList.TransparentColor = Color.Transparent;
+            if (this.imageList.Images.Count > 2) { // its images are not in the repo (empty .resx): no keys to name
             this.imageList.Images.SetKeyName(0, "");
             this.imageList.Images.SetKeyName(1, "");
             this.imageList.Images.SetKeyName(2, "");
+            }
             // 
             // loadWorker
             // 

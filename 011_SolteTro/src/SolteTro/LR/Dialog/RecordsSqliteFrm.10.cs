@@ -685,7 +685,7 @@ namespace SolteTro.LR.Dialog
                     d = d + e;
                 }
                 TbTip.Text = d;
-                lblExtSearch.Text = GetStatName(GetSettingsDefault());
+                lblExtSearch.Text = (string)GetStatName(GetSettingsDefault());
                 lblLeft.Visible = !string.IsNullOrEmpty(d);
             }
             catch

@@ -484,7 +484,7 @@ namespace SolteTro.LR.Dialog
 
         internal static RecordsFilters CreateRecordsFilter(DateTime start, DateTime end)
         {
-            return HistoryReports.ReportBuilder.BuildRecordsFilter(start, end);
+            return HistoryReports.ReportBuilder.LoadRecordsFilters(start, end);
         }
 
         /// <summary>

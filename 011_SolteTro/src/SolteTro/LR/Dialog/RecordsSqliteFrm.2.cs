@@ -729,7 +729,7 @@ namespace SolteTro.LR.Dialog
                                 SetCancelFlag(e, true);
                                 return;
                             }
-                            RENTEVAN_ViewDSSqlite view = HistoryReports.ReportBuilder.QueryViewRecordsPaged((DateTime)args[0], (DateTime)args[1], args[2].ToString(), args[3].ToString(), (bool)args[4], page, pageSize, ref maxSearchLength, ref totalRecordCount);
+                            RENTEVAN_ViewDSSqlite view = HistoryReports.ReportBuilder.QueryViewRecords((DateTime)args[0], (DateTime)args[1], args[2].ToString(), args[3].ToString(), (bool)args[4], page, pageSize, ref maxSearchLength, ref totalRecordCount, ref pageRecordCount);
                             StreamWriter writer = (StreamWriter)CreateTextFile(ReplaceText(filePattern, GetString(36730), page.ToString()));
                             WriteText(writer, header);
                             WriteTextLine(writer, GetString(101014));

@@ -105,7 +105,7 @@ namespace SolteTro.LR.Dialog
 				refreshTimer.Enabled = true;
 				// If the signed-in user's row was edited, their permissions, lists and upload
 				// limit are applied locally now instead of after a new login.
-				DataRow currentRow = (DataRow)FindOperatorByName(GetOperatorsTable(operatorsDS1), GetLoginName(GetCurrentSession()));
+				DataRow currentRow = (DataRow)FindOperatorByName(GetOperatorsTable(operatorsDS1), GetLoginName(GetCurrentUser()));
 				if (currentRow != null)
 				{
 					bool changed = false;

@@ -67,6 +67,7 @@ namespace CRM.Manage.UC.Module {
             // 
             imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject((string)LoadItemById(6650))));
             imageList.TransparentColor = System.Drawing.Color.Transparent;
+            if (imageList.Images.Count > 16) { // its images are not in the repo (empty .resx): no keys to name
             imageList.Images.SetKeyName(0, (string)LoadItemById(191906));
             imageList.Images.SetKeyName(1, (string)LoadItemById(191930));
             imageList.Images.SetKeyName(2, (string)LoadItemById(191962));
@@ -84,6 +85,7 @@ namespace CRM.Manage.UC.Module {
             imageList.Images.SetKeyName(14, (string)LoadItemById(192308));
             imageList.Images.SetKeyName(15, (string)LoadItemById(192332));
             imageList.Images.SetKeyName(16, (string)LoadItemById(192382));
+            }
             // 
             // panelBottom
             // 
@@ -399,7 +401,9 @@ namespace CRM.Manage.UC.Module {
             // 
             imageListIcon.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject((string)LoadItemById(721400))));
             imageListIcon.TransparentColor = System.Drawing.Color.Transparent;
+            if (imageListIcon.Images.Count > 0) { // its images are not in the repo (empty .resx): no keys to name
             imageListIcon.Images.SetKeyName(0, (string)LoadItemById(185222));
+            }
             // 
             // butClientType
             // 
