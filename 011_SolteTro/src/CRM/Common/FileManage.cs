@@ -16,6 +16,8 @@ namespace CRM.Common
         public string Param1 { get; set; }
         /// <summary>The file name offered when saving.</summary>
         public string FileName { get; set; }
+        [JsonIgnore] public DataTableType DataType { get => ImportType; set => ImportType = value; }
+        [JsonIgnore] public string Value { get => Param1; set => Param1 = value; }
     }
 
     public static class FileManage

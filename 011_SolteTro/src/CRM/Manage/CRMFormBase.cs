@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 namespace CRM.Manage
 {
-    public class CRMFormBase : Form
+    public partial class CRMFormBase : Form
     {
         /// <summary>Prepares the dialog before it is shown (the dialogs fill their lists here).</summary>
         public virtual void Initializer() { }

@@ -196,7 +196,7 @@ namespace CRM.Manage
                     // The ID is embedded in a filter string, so each single quote is doubled to
                     // keep the literal closed; a source still referenced by any client is refused
                     // and nothing is removed from the cache.
-                    if (DataEntitysManage.CacheClientInfo.GetCount("SourceInID =  '" + entity.ID.Replace("'", "''") + "'") > 0)
+                    if (DataEntitysManage.CacheClientInfo.GetCount("SourceID =  '" + entity.ID.Replace("'", "''") + "'") > 0)
                     {
                         MessageBox.Show("此课程来源存在附属客户信息不允许删除");
                         return false;
@@ -213,7 +213,7 @@ namespace CRM.Manage
         private void Export()
         {
             CRM.Common.BakFileParam param = new Common.BakFileParam();
-            param.DataType = Models.DataTableType.CSource;
+            param.DataType = Models.DataTableType.SourceInFo;
             param.Value = EntityCodingExtend.ToEncode(cacheData.Get().ConvertAll(item => item.GetEntity()));
             // The timestamp gives each export a distinct file name down to the second, e.g.
             // DataBak_#课程来源_20240101_093000.

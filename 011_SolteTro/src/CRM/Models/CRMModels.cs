@@ -12,9 +12,17 @@ namespace CRM.Models
         public string ID { get; set; }
         public long TokenTime { get; set; }
         [JsonIgnore] public string Id { get => ID; set => ID = value; }
+        /// <summary>The record as it is written to a backup file.</summary>
+        public CRMEntityBase GetEntity() => this;
     }
 
     public enum DataOperationType { Create, Update, Delete, View }
+
+    /// <summary>What an editor screen is doing: showing a record, adding one or editing it.</summary>
+    public enum DataStatus { Browser, Add, Edit }
+
+    /// <summary>How a record written through a lookup-list cache is sent by the sync.</summary>
+    public enum SnycType { Insert, Update, Delete }
 
     /// <summary>The tables the sync knows; Sys_TableVersions names them with Global.TableNamePluralValue appended.</summary>
     public enum DataTableType
@@ -98,6 +106,9 @@ namespace CRM.Models
         public string Title { get; set; }
         public string Comment { get; set; }
         public bool Status { get; set; }
+        public string CreateUserID { get; set; }
+        public string CreateUserName { get; set; }
+        public DateTime CreateTime { get; set; }
     }
 
     public class TaskConfig : CRMEntityBase

@@ -475,6 +475,7 @@ namespace SolteTro.LR
             this.leftTabs.Controls.Add(this.contactsTabPage);
             this.repliesTabPage.Controls.Add(this.c1FlexGrid2);
             this.c1FlexGrid2.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.c1FlexGrid2.Cols.Count = 4;
             this.splitContainer.Panel1.Controls.Add(this.leftTabs);
             this.MainTabs.Dock = System.Windows.Forms.DockStyle.Fill;
             this.chatTabPage.Controls.Add(this.webBrowser1);

@@ -173,7 +173,7 @@ namespace SolteTro.LR
         }
         internal static void SetColumnCaption(object a, object b)
         {
-            ((global::System.Data.DataColumn)(a)).Caption = (string)b;
+            ((Column)a).Caption = (string)b;
         }
         internal static void SetControlFont(object o, object f) { ((Control)o).Font = (Font)f; }
         internal static void SetControlSize(object a, Size b)

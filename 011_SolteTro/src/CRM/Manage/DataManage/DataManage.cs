@@ -1,5 +1,6 @@
 // The CRM database context and the lookup-list caches the CRM screens read, written from their callers.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using CRM.Models;
@@ -49,14 +50,21 @@ namespace CRM.Manage.DataManage
     {
         /// <summary>A new context on each read: callers dispose it.</summary>
         public static SQLiteCRMDbContext CacheCRMBaseDbContext => new SQLiteCRMDbContext();
+        public static ICacheDataManageBase<SourceInFo> CacheSourceInfo => CacheDataMange.SourceInFoManageModel;
+        public static ICacheDataManageBase<ClientInFo> CacheClientInfo => CacheDataMange.ClientInFoManageModel;
     }
 
     /// <summary>A lookup list read from the CRM database.</summary>
     public interface ICacheDataManageBase<T>
     {
         T[] Cache { get; }
-        T[] Get();
+        List<T> Get();
         T GetByID(string id);
+        /// <summary>The number of records the SQL condition (no WHERE) selects.</summary>
+        int GetCount(string where);
+        /// <summary>Writes the record for the sync to send.</summary>
+        void Add(T item, SnycType type);
+        void Remove(T item);
     }
 
     public class CacheDataManage<T> : ICacheDataManageBase<T> where T : CRMEntityBase, new()
@@ -64,12 +72,21 @@ namespace CRM.Manage.DataManage
         private readonly Func<SQLiteCRMDbContext, DbSetModel<T>> table;
         public CacheDataManage(Func<SQLiteCRMDbContext, DbSetModel<T>> table) { this.table = table; }
 
-        public T[] Cache => Get();
+        public T[] Cache => Get().ToArray();
 
-        public T[] Get()
+        public List<T> Get()
         {
-            using (var db = new SQLiteCRMDbContext()) return table(db).Get().ToArray();
+            using (var db = new SQLiteCRMDbContext()) return table(db).Get();
         }
+
+        public int GetCount(string where)
+        {
+            using (var db = new SQLiteCRMDbContext()) return table(db).Count(where);
+        }
+
+        public void Add(T item, SnycType type) => Save(item, type == SnycType.Delete ? DataOperationType.Delete : DataOperationType.Update);
+
+        public void Remove(T item) => Save(item, DataOperationType.Delete);
 
         public T GetByID(string id)
         {
@@ -91,6 +108,7 @@ namespace CRM.Manage.DataManage
     public static class CacheDataMange
     {
         public static readonly CacheDataManage<CategoryInFo> CategoryInFoManageModel = new CacheDataManage<CategoryInFo>(db => db.CategoryInFoModel);
+        public static readonly CacheDataManage<ClientInFo> ClientInFoManageModel = new CacheDataManage<ClientInFo>(db => db.ClientInFoModel);
         public static readonly CacheDataManage<SourceInFo> SourceInFoManageModel = new CacheDataManage<SourceInFo>(db => db.SourceInFoModel);
         public static readonly CacheDataManage<ExtendItemConfig> ExtendItemConfigManageModel = new CacheDataManage<ExtendItemConfig>(db => db.ExtendItemConfigModel);
         public static readonly CacheDataManage<ClientLabelConfig> ClientLabelConfigManageModel = new CacheDataManage<ClientLabelConfig>(db => db.ClientLabelConfigModel);

@@ -35,7 +35,13 @@ namespace SolteTro.LR.DS
 
         public class OperatorsDataTable : DataTable
         {
-            public OperatorsDataTable() : base("Operators") { PrimaryKey = new[] { Columns.Add("name", typeof(string)) }; }
+            public OperatorsDataTable() : base("Operators")
+            {
+                PrimaryKey = new[] { Columns.Add("name", typeof(string)) };
+                // The columns the operator manager (SetOperatorFrm) and its rights dialog (PermissionFrm) read and write.
+                foreach (string column in new[] { "UID", "STATUS", "flag", "ServerKind", "DOMAIN", "SETTINGS", "fsLoginPassword", "ROLEID", "OPS_ID", "OPVT_ID", "SCOPES", "SCOPES_PERM", "CHANGEPASSWORD", "CONFIRMPASSWORD", "COPER", "sqlSelect", "sqlInsert", "sqlUpdate", "sqlDelete" })
+                    Columns.Add(column, typeof(string));
+            }
             protected override DataTable CreateInstance() => new OperatorsDataTable();
             protected override System.Type GetRowType() => typeof(OperatorsRow);
             protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => new OperatorsRow(builder);

@@ -20,9 +20,8 @@ namespace SolteTro.LR.Dialog
 
             for (int i = 0; i < SelectionList.Items.Count; i++)
             {
-                // Only items in the current filter group are touched, and other groups keep their
-                // ticks.
-                if (SelectionList.Items[i].ToString().StartsWith(CurrentFilter))
+                // The fixed level item carries no bit and is set apart by SetAllPermissions.
+                if (!SelectionList.Items[i].ToString().StartsWith(CurrentFilter))
                 {
                     // An item is ticked when the role mask shares a bit with the item's value in
                     // operatorMap. For example, mask 5 (bits 1 and 4) ticks an item mapped to 4
@@ -73,7 +72,7 @@ namespace SolteTro.LR.Dialog
 
             for (int i = 0; i < SelectionList.Items.Count; i++)
             {
-                if (SelectionList.Items[i].ToString().StartsWith(CurrentFilter))
+                if (!SelectionList.Items[i].ToString().StartsWith(CurrentFilter))
                 {
                     SelectionList.SetItemChecked(i, ((btnPermission & (SetOperatorFrm.operatorkind)operatorMap[SelectionList.Items[i]]) > 0));
                 }
@@ -160,12 +159,12 @@ namespace SolteTro.LR.Dialog
             }
 
             // When the stored entry is absent, the cached table keeps its previous contents.
-            if (!PurviewList.ContainsKey(GetResourceString(272314) + LocalDataTable.LocalPermissions.ToString()))
+            if (!PurviewList.ContainsKey(GetResourceString(272314) + PublicData.CurrentUser.UserCode))
             {
                 return;
             }
 
-            values = PurviewList[GetResourceString(272314) + LocalDataTable.LocalPermissions.ToString()].ToString();
+            values = PurviewList[GetResourceString(272314) + PublicData.CurrentUser.UserCode].ToString();
 
             ParsePurviewEntries(ref accessTable, values);
         }
@@ -223,7 +222,7 @@ namespace SolteTro.LR.Dialog
 
             if (ch)
             {
-                RefreshRoles();
+                LoadRoleList();
                 // The renamed role is looked up again after the list is rebuilt.
                 ListContains(def);
             }
@@ -290,7 +289,7 @@ namespace SolteTro.LR.Dialog
 
             accessTable.Remove(role);
 
-            PurviewList[GetResourceString(272314) + LocalDataTable.LocalPermissions.ToString()] = SerializeEntry(accessTable);
+            PurviewList[GetResourceString(272314) + PublicData.CurrentUser.UserCode] = SerializeEntry(accessTable);
         }
 
         private bool TrySavePurview(string role, string value)
@@ -309,7 +308,7 @@ namespace SolteTro.LR.Dialog
                 accessTable.Add(role, value);
 
                 // The whole table is reserialized into the shared entry.
-                PurviewList[GetResourceString(272314) + LocalDataTable.LocalPermissions.ToString()] = SerializeEntry(accessTable);
+                PurviewList[GetResourceString(272314) + PublicData.CurrentUser.UserCode] = SerializeEntry(accessTable);
 
                 ch = true;
             }

@@ -30,9 +30,8 @@ namespace SolteTro.LR.Dialog
             string value = accessTable[oldName].ToString();
             accessTable.Remove(oldName);
             accessTable.Add(newName, value);
-            // The serialized table is stored under a key that includes the current input language
-            // culture, so each input language keeps its own entry in PurviewList.
-            PurviewList[(string)GetResourceString(272314) + Application.CurrentInputLanguage.Culture] = SerializeEntry(accessTable);
+            // The serialized table is stored under the signed-in operator's entry, where it was read.
+            PurviewList[(string)GetResourceString(272314) + PublicData.CurrentUser.UserCode] = SerializeEntry(accessTable);
             return true;
         }
 

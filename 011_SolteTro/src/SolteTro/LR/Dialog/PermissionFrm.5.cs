@@ -104,7 +104,7 @@ namespace SolteTro.LR.Dialog
                             string templateName = renameFrm.tbName.Text.Trim();
                             if (TrySavePurview(templateName, newFlags.ToString()))
                             {
-                                RefreshTemplateList();
+                                LoadRoleList();
                                 ListContains(templateName);
                                 break;
                             }

@@ -633,8 +633,10 @@ namespace SolteTro.LR.Dialog
             // 
             this.treeImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("FGtTeaalin.ImageStream")));
             this.treeImageList.TransparentColor = System.Drawing.Color.Transparent;
+            if (this.treeImageList.Images.Count > 1) { // its images are not in the repo (empty .resx): no keys to name
             this.treeImageList.Images.SetKeyName(0, "image0");
             this.treeImageList.Images.SetKeyName(1, "image1");
+            }
             // 
             // operatorButtonPanel
             // 
@@ -742,7 +744,7 @@ namespace SolteTro.LR.Dialog
             this.MaximizeBox = false;
             this.Name = "SetOperatorFrm";
             this.ShowInTaskbar = false;
-            this.Activated += new System.EventHandler(this.ResetTabSelection);
+            this.Load += new System.EventHandler(this.ResetTabSelection);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.ConfirmClose);
             this.mainPanel.ResumeLayout(false);
             this.mainTabControl.ResumeLayout(false);
