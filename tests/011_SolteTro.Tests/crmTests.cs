@@ -64,4 +64,64 @@ public class crmTests
         }
         finally { Application.Idle -= idle; }
     }
+
+    static void Click(Form form, string item) => form.GetType().GetMethod("OnToolStripItemClicked", Own)
+        .Invoke(form, new object[] { null, new ToolStripItemClickedEventArgs(Field<ToolStripItem>(form, item)) });
+
+    // The categories editor: a stored category edited (name, comment, colour) and saved is written back with the
+    // editing operator (the save's success check compares with a hidden string, so it reports a failure: closed
+    // here); exporting writes the tree to a backup file, and a form importing that file shows its category as a
+    // new one to create (icon 6) beside the stored ones. Adding a category needs a hidden id format.
+    [Fact]
+    public void CategoriesEditorSavesAnEditedCategoryAndExportsAndImportsThem()
+    {
+        SQLiteCRMDbContext.DataBaseFile = Path.Combine(Path.GetTempPath(), "crm-" + Guid.NewGuid().ToString("N"), "CRM.db");
+        string backup = Path.Combine(Path.GetDirectoryName(SQLiteCRMDbContext.DataBaseFile), "all.db");
+        Global.UserID = "op1";
+        Global.UserName = "Operator";
+        CacheDataMange.CategoryInFoManageModel.Save(new CategoryInFo { ID = "vip", Title = "Gold", Status = true }, DataOperationType.Create);
+        EventHandler idle = (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !(f is CategoryManage)).ToList()) f.Close();
+        };
+        Application.Idle += idle;
+        CRM.Common.FileManage.DialogFile = backup;
+        try
+        {
+            using (var form = new CategoryManage())
+            {
+                form.Show();
+                var tree = Field<TreeView>(form, "CategoryTree");
+                Assert.Equal("Gold", tree.SelectedNode.Text);
+                Field<TextBox>(form, "NameTextBox").Text = "VIP";
+                Field<TextBox>(form, "CodeTextBox").Text = "Best clients";
+                Field<Label>(form, "HeaderLabel").Tag = "#FF0000";
+                Click(form, "RightToolButton");
+                var saved = CacheDataMange.CategoryInFoManageModel.Get().Single();
+                Assert.Equal("VIP", saved.Title);
+                Assert.Equal("Best clients", saved.Comment);
+                Assert.Equal("#FF0000", saved.ColorValue);
+                Assert.Equal("op1", saved.CreateUserID);
+                Assert.Equal("VIP", tree.Nodes[0].Text);
+
+                Click(form, "saveButton");
+                Assert.Contains("VIP", File.ReadAllText(backup));
+            }
+            CacheDataMange.CategoryInFoManageModel.Save(CacheDataMange.CategoryInFoManageModel.Get().Single(), DataOperationType.Delete);
+            CacheDataMange.CategoryInFoManageModel.Save(new CategoryInFo { ID = "other", Title = "Old", Status = true }, DataOperationType.Create);
+            using (var form = new CategoryManage())
+            {
+                form.Show();
+                Click(form, "ToolButton6");
+                var nodes = Field<TreeView>(form, "CategoryTree").Nodes.Cast<TreeNode>().ToList();
+                Assert.Equal(new[] { "Old", "VIP" }, nodes.Select(n => n.Text));
+                Assert.Equal(6, nodes[1].ImageIndex);
+            }
+        }
+        finally
+        {
+            Application.Idle -= idle;
+            CRM.Common.FileManage.DialogFile = null;
+        }
+    }
 }

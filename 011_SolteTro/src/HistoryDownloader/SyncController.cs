@@ -915,7 +915,7 @@ namespace HistoryDownloader
 					int length = bytes.Length;
 					// Sends WM_COPYDATA (74) with tag 100; the byte count includes one extra for
 					// the terminating zero.
-					SolteTro.LR.MainFrm.COPYDATASTRUCT copyData = default(SolteTro.LR.MainFrm.COPYDATASTRUCT);
+					SolteTro.LR.COPYDATASTRUCT copyData = default(SolteTro.LR.COPYDATASTRUCT);
 					copyData.dwData = ToIntPtr(100);
 					copyData.lpData = message;
 					copyData.cbData = length + 1;
@@ -934,7 +934,7 @@ namespace HistoryDownloader
 					string message = (string)LookupString(152802);
 					byte[] bytes = (byte[])GetBytes3(GetDefaultEncoding(), message);
 					int length = bytes.Length;
-					SolteTro.LR.MainFrm.COPYDATASTRUCT copyData = default(SolteTro.LR.MainFrm.COPYDATASTRUCT);
+					SolteTro.LR.COPYDATASTRUCT copyData = default(SolteTro.LR.COPYDATASTRUCT);
 					copyData.dwData = ToIntPtr(100);
 					copyData.lpData = message;
 					copyData.cbData = length + 1;

@@ -139,7 +139,7 @@ namespace RecordSync
                         // marshalling of lpData only if the struct marshals as ANSI. The extra 1
                         // counts the terminating null.
                         int length = bytes.Length;
-                        SolteTro.LR.MainFrm.COPYDATASTRUCT cOPYDATASTRUCT = new SolteTro.LR.MainFrm.COPYDATASTRUCT();
+                        SolteTro.LR.COPYDATASTRUCT cOPYDATASTRUCT = new SolteTro.LR.COPYDATASTRUCT();
                         cOPYDATASTRUCT.dwData = (IntPtr) 100;
                         cOPYDATASTRUCT.lpData = text;
                         cOPYDATASTRUCT.cbData = length + 1;
@@ -162,7 +162,7 @@ namespace RecordSync
                         string text = string.Concat(new object[] { GetResourceString(152978), Convert.ToInt32(this.progress), GetResourceString(40784), this.FormatProgressText() });
                         byte[] b = Encoding.Default.GetBytes(text);
                         int num4 = b.Length;
-                        SolteTro.LR.MainFrm.COPYDATASTRUCT lpData = new SolteTro.LR.MainFrm.COPYDATASTRUCT();
+                        SolteTro.LR.COPYDATASTRUCT lpData = new SolteTro.LR.COPYDATASTRUCT();
                         lpData.dwData = (IntPtr) 100;
                         lpData.lpData = text;
                         lpData.cbData = num4 + 1;

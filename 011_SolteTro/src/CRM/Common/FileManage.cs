@@ -18,6 +18,13 @@ namespace CRM.Common
         public string FileName { get; set; }
         [JsonIgnore] public DataTableType DataType { get => ImportType; set => ImportType = value; }
         [JsonIgnore] public string Value { get => Param1; set => Param1 = value; }
+        [JsonIgnore] public string ListJson { get => Param1; set => Param1 = value; }
+    }
+
+    public static class JsonExtend
+    {
+        /// <summary>The object as JSON text (a list of records for a backup file).</summary>
+        public static string ToJson(this object value) => JsonConvert.SerializeObject(value);
     }
 
     public static class FileManage

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using CRM.Manage.DataManage;
 using CRM.Models;
-using CSkin;
 
 namespace CRM.Manage
 {

@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.Web;
 using System.Windows.Forms;
 using Newtonsoft.Json;
-using CRM.Manage.DataManage.CacheDataMange;
+using static CRM.Manage.DataManage.CacheDataMange;
 
 namespace CRM.Manage
 {

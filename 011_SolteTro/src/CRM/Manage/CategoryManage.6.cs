@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
-using CRM.BLL;
 using CRM.Models;
 using System.Collections;
 using System.Data.Common;
@@ -253,7 +252,7 @@ namespace CRM.Manage
             ((Control)value).Location = b;
         }
 
-        internal static object GetStringResource(int handle)
+        internal static string GetStringResource(int handle)
         {
             return ResourceHost.ResourceLookup.GetString(handle);
         }
@@ -283,7 +282,7 @@ namespace CRM.Manage
             ((ToolStripItem)value).DisplayStyle = b;
         }
 
-        internal static object GetResourceValue()
+        internal static Image GetResourceValue()
         {
             return SolteTro.LR.Properties.Resources.GetResourceValue();
         }
@@ -323,7 +322,7 @@ namespace CRM.Manage
             ((ToolStripItem)value).Text = (string)b;
         }
 
-        internal static object GetResourceAsset()
+        internal static Image GetResourceAsset()
         {
             return SolteTro.LR.Properties.Resources.GetResourceAsset();
         }
@@ -348,7 +347,7 @@ namespace CRM.Manage
             ((ToolStripItem)value).ForeColor = b;
         }
 
-        internal static object GetSaveImage()
+        internal static Image GetSaveImage()
         {
             return SolteTro.LR.Properties.Resources.save;
         }

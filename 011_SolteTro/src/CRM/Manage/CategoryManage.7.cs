@@ -609,7 +609,7 @@ namespace CRM.Manage
             ((CategoryInFo)category).CreateUserID = (string)userId;
         }
 
-        internal static object GetCurrentUserName()
+        internal static string GetCurrentUserName()
         {
             return Global.UserName;
         }

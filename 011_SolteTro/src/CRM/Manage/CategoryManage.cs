@@ -1,4 +1,3 @@
-using CSkin;
 using SolteTro.LR.DS;
 using System;
 using System.ComponentModel;
@@ -157,6 +156,7 @@ namespace CRM.Manage
 			this.CategoryTree.BeforeSelect += new TreeViewCancelEventHandler(this.OnTreeBeforeSelect);
 			this.TreeImageList.ImageStream = (ImageListStreamer)componentResourceManager.GetObject(GetStringResource(6650));
 			this.TreeImageList.TransparentColor = Color.Transparent;
+			if (this.TreeImageList.Images.Count > 7) { // its images are not in the repo (empty .resx): no keys to name
 			this.TreeImageList.Images.SetKeyName(0, GetStringResource(530966));
 			this.TreeImageList.Images.SetKeyName(1, GetStringResource(531032));
 			this.TreeImageList.Images.SetKeyName(2, GetStringResource(191422));
@@ -165,6 +165,7 @@ namespace CRM.Manage
 			this.TreeImageList.Images.SetKeyName(5, GetStringResource(531096));
 			this.TreeImageList.Images.SetKeyName(6, GetStringResource(531140));
 			this.TreeImageList.Images.SetKeyName(7, GetStringResource(531186));
+			}
 			this.RemarkTextBox.Dock = DockStyle.Top;
 			this.RemarkTextBox.Location = new Point(0, 0);
 			this.RemarkTextBox.Name = GetStringResource(531206);
@@ -330,8 +331,10 @@ namespace CRM.Manage
 			this.operatorsDS1.SchemaSerializationMode = SchemaSerializationMode.IncludeSchema;
 			this.ToolImageList.ImageStream = (ImageListStreamer)componentResourceManager.GetObject(GetStringResource(151220));
 			this.ToolImageList.TransparentColor = Color.Transparent;
+			if (this.ToolImageList.Images.Count > 1) { // its images are not in the repo (empty .resx): no keys to name
 			this.ToolImageList.Images.SetKeyName(0, GetStringResource(178918));
 			this.ToolImageList.Images.SetKeyName(1, GetStringResource(178936));
+			}
 			this.AutoScaleMode = AutoScaleMode.None;
 			this.BackColor = Color.White;
 			base.ClientSize = new Size(584, 578);

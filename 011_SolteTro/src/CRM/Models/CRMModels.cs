@@ -99,6 +99,10 @@ namespace CRM.Models
         public string ColorValue { get; set; }
         public string ProhibitUser { get; set; }
         public bool Status { get; set; }
+        public string CreateUserID { get; set; }
+        public string CreateUserName { get; set; }
+        public DateTime CreateTime { get; set; }
+        [JsonIgnore] public string Name { get => Title; set => Title = value; }
     }
 
     public class SourceInFo : CRMEntityBase

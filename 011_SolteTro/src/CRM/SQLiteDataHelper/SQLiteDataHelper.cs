@@ -81,6 +81,13 @@ namespace CRM.SQLiteDataHelper
                 return Convert.ToInt32(cmd.ExecuteScalar());
         }
 
+        /// <summary>Runs the SQL and returns the first column of its first row.</summary>
+        public TResult QuerySingle<TResult>(string sql)
+        {
+            using (var cmd = new SQLiteCommand(sql, Context.Connection))
+                return (TResult)Convert.ChangeType(cmd.ExecuteScalar(), typeof(TResult));
+        }
+
         public void Add(T item) => Update(item);
 
         public void Update(T item)
