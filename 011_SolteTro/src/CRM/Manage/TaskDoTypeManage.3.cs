@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using CRM.Manage.DataManage.CacheDataMange;
+using static CRM.Manage.DataManage.CacheDataMange;
 using CRM.Models;
 namespace CRM.Manage
 {

@@ -39,7 +39,9 @@ namespace SolteTro.LR.DS
             {
                 PrimaryKey = new[] { Columns.Add("name", typeof(string)) };
                 // The columns the operator manager (SetOperatorFrm) and its rights dialog (PermissionFrm) read and write.
-                foreach (string column in new[] { "UID", "STATUS", "flag", "ServerKind", "DOMAIN", "SETTINGS", "fsLoginPassword", "ROLEID", "OPS_ID", "OPVT_ID", "SCOPES", "SCOPES_PERM", "CHANGEPASSWORD", "CONFIRMPASSWORD", "COPER", "sqlSelect", "sqlInsert", "sqlUpdate", "sqlDelete" })
+                foreach (string column in new[] { "UID", "STATUS", "flag", "ServerKind", "DOMAIN", "SETTINGS", "fsLoginPassword",
+                    "ROLEID", "OPS_ID", "OPVT_ID", "SCOPES", "SCOPES_PERM", "CHANGEPASSWORD", "CONFIRMPASSWORD", "COPER", "CBID",
+                    "CCPR", "CZYMM", "CZHM", "OKIND", "NROperWGno", "NROperNamecn", "sqlSelect", "sqlInsert", "sqlUpdate", "sqlDelete" })
                     Columns.Add(column, typeof(string));
             }
             protected override DataTable CreateInstance() => new OperatorsDataTable();
