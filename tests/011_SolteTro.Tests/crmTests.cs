@@ -124,4 +124,63 @@ public class crmTests
             CRM.Common.FileManage.DialogFile = null;
         }
     }
+
+    // The task-handling types editor: a type added, named and saved with the save-all button is stored (voucher
+    // flag, kind, creator) and the tree is read again from the store; exporting writes the types to a backup
+    // file, which another form imports as a new type (icon 6) only where its id is not shown already.
+    [Fact]
+    public void TaskTypesEditorSavesAnAddedTypeAndExportsAndImportsThem()
+    {
+        SQLiteCRMDbContext.DataBaseFile = Path.Combine(Path.GetTempPath(), "crm-" + Guid.NewGuid().ToString("N"), "CRM.db");
+        string backup = Path.Combine(Path.GetDirectoryName(SQLiteCRMDbContext.DataBaseFile), "types.db");
+        Global.UserID = "op1";
+        Global.UserName = "Operator";
+        CacheDataMange.TaskDoTypeInFoManageModel.Save(new TaskDoTypeInFo { ID = "call", Title = "Call back", TaskTypeStatus = true, CreateTime = DateTime.Now.AddDays(-1) }, DataOperationType.Create);
+        EventHandler idle = (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !(f is TaskDoTypeManage)).ToList()) f.Close();
+        };
+        Application.Idle += idle;
+        CRM.Common.FileManage.DialogFile = backup;
+        MethodInfo click = typeof(TaskDoTypeManage).GetMethod("OnToolStripItemClicked", Own);
+        try
+        {
+            using (var form = new TaskDoTypeManage())
+            {
+                form.Show();
+                var tree = Field<TreeView>(form, "taskTree");
+                Assert.Equal(new[] { "Call back" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                click.Invoke(form, new object[] { Field<ToolStripItem>(form, "addButton").Name });
+                Assert.Equal(3, tree.SelectedNode.ImageIndex);
+                Field<TextBox>(form, "DescriptionTextBox").Text = "Visit";
+                Field<CheckBox>(form, "StatusCheckBox").Checked = true;
+                Field<ComboBox>(form, "KindComboBox").SelectedIndex = 2;
+                click.Invoke(form, new object[] { Field<ToolStripItem>(form, "closeButton").Name });
+                var added = CacheDataMange.TaskDoTypeInFoManageModel.Get().Single(t => t.ID != "call");
+                Assert.Equal("Visit", added.Title);
+                Assert.True(added.IsVoucher);
+                Assert.Equal(2, added.TaskTypeVoucherType);
+                Assert.Equal("op1", added.CreateUserID);
+                Assert.Equal(new[] { "Call back", "Visit" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Assert.Equal(new[] { 1, 1 }, tree.Nodes.Cast<TreeNode>().Select(n => n.ImageIndex));
+
+                click.Invoke(form, new object[] { Field<ToolStripItem>(form, "saveButton2").Name });
+                Assert.Contains("Visit", File.ReadAllText(backup));
+            }
+            CacheDataMange.TaskDoTypeInFoManageModel.Save(CacheDataMange.TaskDoTypeInFoManageModel.Get().Single(t => t.ID != "call"), DataOperationType.Delete);
+            using (var form = new TaskDoTypeManage())
+            {
+                form.Show();
+                click.Invoke(form, new object[] { Field<ToolStripItem>(form, "refreshButton").Name });
+                var nodes = Field<TreeView>(form, "taskTree").Nodes.Cast<TreeNode>().ToList();
+                Assert.Equal(new[] { "Call back", "Visit" }, nodes.Select(n => n.Text));
+                Assert.Equal(6, nodes[1].ImageIndex);
+            }
+        }
+        finally
+        {
+            Application.Idle -= idle;
+            CRM.Common.FileManage.DialogFile = null;
+        }
+    }
 }

@@ -19,6 +19,9 @@ namespace CRM.Common
         [JsonIgnore] public DataTableType DataType { get => ImportType; set => ImportType = value; }
         [JsonIgnore] public string Value { get => Param1; set => Param1 = value; }
         [JsonIgnore] public string ListJson { get => Param1; set => Param1 = value; }
+        [JsonIgnore] public string DataPath { get => Param1; set => Param1 = value; }
+        [JsonIgnore] public DataTableType Type { get => ImportType; set => ImportType = value; }
+        [JsonIgnore] public string DataName { get => FileName; set => FileName = value; }
     }
 
     public static class JsonExtend

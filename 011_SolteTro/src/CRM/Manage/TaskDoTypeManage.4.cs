@@ -1,7 +1,4 @@
 using System.Windows.Forms;
-using CRM.Model;
-using CRM.DAL;
-using CSkin;
 
 namespace CRM.Manage
 {

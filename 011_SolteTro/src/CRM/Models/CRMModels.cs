@@ -131,6 +131,17 @@ namespace CRM.Models
     {
         public string Title { get; set; }
         public string Comment { get; set; }
+        public bool IsVoucher { get; set; }
+        public int TaskTypeVoucherType { get; set; }
+        public bool TaskTypeStatus { get; set; }
+        public string CreateUserID { get; set; }
+        public string CreateUserName { get; set; }
+        public DateTime CreateTime { get; set; }
+        [JsonIgnore] public string TaskTypeName { get => Title; set => Title = value; }
+        [JsonIgnore] public string DTypeName { get => Title; set => Title = value; }
+        [JsonIgnore] public string TaskTypeComment { get => Comment; set => Comment = value; }
+        [JsonIgnore] public string DTypeId { get => ID; set => ID = value; }
+        [JsonIgnore] public string CreateUserId { get => CreateUserID; set => CreateUserID = value; }
     }
 
     public class MediaFileConfig : CRMEntityBase

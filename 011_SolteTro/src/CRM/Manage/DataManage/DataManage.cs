@@ -79,6 +79,9 @@ namespace CRM.Manage.DataManage
             using (var db = new SQLiteCRMDbContext()) return table(db).Get();
         }
 
+        /// <summary>Reads the list again from the database.</summary>
+        public List<T> GetCachedData() => Get();
+
         public int GetCount(string where)
         {
             using (var db = new SQLiteCRMDbContext()) return table(db).Count(where);
@@ -110,6 +113,7 @@ namespace CRM.Manage.DataManage
         public static readonly CacheDataManage<CategoryInFo> CategoryInFoManageModel = new CacheDataManage<CategoryInFo>(db => db.CategoryInFoModel);
         public static readonly CacheDataManage<ClientInFo> ClientInFoManageModel = new CacheDataManage<ClientInFo>(db => db.ClientInFoModel);
         public static readonly CacheDataManage<SourceInFo> SourceInFoManageModel = new CacheDataManage<SourceInFo>(db => db.SourceInFoModel);
+        public static readonly CacheDataManage<TaskDoTypeInFo> TaskDoTypeInFoManageModel = new CacheDataManage<TaskDoTypeInFo>(db => db.TaskDoTypeInFoModel);
         public static readonly CacheDataManage<ExtendItemConfig> ExtendItemConfigManageModel = new CacheDataManage<ExtendItemConfig>(db => db.ExtendItemConfigModel);
         public static readonly CacheDataManage<ClientLabelConfig> ClientLabelConfigManageModel = new CacheDataManage<ClientLabelConfig>(db => db.ClientLabelConfigModel);
 

@@ -10,7 +10,7 @@ namespace SolteTro.LR.MultiSite
         public frmSiteManage()
         {
             InitializeComponent();
-            this.Font = MainForm2.FontForTextBox;
+            this.Font = MainFrm.FontForTextBox;
             act = string.Empty;
         }
 
@@ -71,9 +71,9 @@ namespace SolteTro.LR.MultiSite
 
             btdel.Enabled = btEdit.Enabled = lsSite.SelectedItems.Count > 0;
 
-            // Owner must be a MainForm2, so the dialog has to be shown with that form as owner or
+            // Owner must be the main window (MainFrm), so the dialog has to be shown with that form as owner or
             // this cast throws.
-            MainForm2 m = (MainForm2)this.Owner ;
+            MainFrm m = (MainFrm)this.Owner ;
             m.ReSetWinText();
         }
 
@@ -103,7 +103,7 @@ namespace SolteTro.LR.MultiSite
 
             btdel.Enabled = btEdit.Enabled = lsSite.SelectedItems.Count > 0;
 
-            MainForm2 m = (MainForm2)this.Owner;
+            MainFrm m = (MainFrm)this.Owner;
             m.ReSetWinText();
         }
 
@@ -142,7 +142,7 @@ namespace SolteTro.LR.MultiSite
             btdel.Text = sd.state == 1 ? Properties.Resources.SiteDisable : Properties.Resources.SiteEnable;
             btdel.Image = sd.state == 1 ? Properties.Resources.Cross : Properties.Resources.CrossGray;
 
-            MainForm2 m = (MainForm2)this.Owner;
+            MainFrm m = (MainFrm)this.Owner;
             m.ReSetWinText();
         }
 
