@@ -1,5 +1,5 @@
 using CRM.Common;
-using CRM.Manage.DataManage.CacheDataMange;
+using static CRM.Manage.DataManage.CacheDataMange;
 using CRM.Models;
 using System;
 using System.Collections.Generic;

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CRM.Manage.DataManage;
-using CRM.Manage.DataManage.CacheDataMange;
+using static CRM.Manage.DataManage.CacheDataMange;
 using CRM.Models;
 
 namespace CRM.Manage
