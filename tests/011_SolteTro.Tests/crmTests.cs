@@ -183,4 +183,62 @@ public class crmTests
             CRM.Common.FileManage.DialogFile = null;
         }
     }
+
+    // The client labels editor lists the stored labels in their order; a label edited (title, comment, order,
+    // colour, disabled) and saved with the save-all button is written back (the save compares its result with a
+    // text the store does not answer, so it reports a failure: closed here); the export holds the tree, and a
+    // form importing it shows a label whose id it lacks as a new one to create (icon 6).
+    [Fact]
+    public void LabelsEditorSavesAnEditedLabelAndExportsAndImportsThem()
+    {
+        SQLiteCRMDbContext.DataBaseFile = Path.Combine(Path.GetTempPath(), "crm-" + Guid.NewGuid().ToString("N"), "CRM.db");
+        string backup = Path.Combine(Path.GetDirectoryName(SQLiteCRMDbContext.DataBaseFile), "labels.xmlb");
+        CacheDataMange.ClientLabelConfigManageModel.Save(new ClientLabelConfig { ID = "b", Title = "Cold", NumberValue = 2, Status = true }, DataOperationType.Create);
+        CacheDataMange.ClientLabelConfigManageModel.Save(new ClientLabelConfig { ID = "a", Title = "Warm", NumberValue = 1, Status = true }, DataOperationType.Create);
+        EventHandler idle = (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => !(f is ClientLabelConfigManage)).ToList()) f.Close();
+        };
+        Application.Idle += idle;
+        CRM.Common.FileManage.DialogFile = backup;
+        MethodInfo click = typeof(ClientLabelConfigManage).GetMethod("OnToolStripItemClicked", Own);
+        try
+        {
+            using (var form = new ClientLabelConfigManage())
+            {
+                form.Show();
+                var tree = Field<TreeView>(form, "ConfigTree");
+                Assert.Equal(new[] { "Warm", "Cold" }, tree.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Field<TextBox>(form, "ValueTextBox").Text = "Hot";
+                Field<TextBox>(form, "NameTextBox").Text = "Ready to buy";
+                Field<NumericUpDown>(form, "OrderUpDown").Value = 5;
+                Field<Label>(form, "StatusLabel").Tag = "#00FF00";
+                Field<RadioButton>(form, "DisabledRadio").Checked = true;
+                click.Invoke(form, new object[] { Field<ToolStripItem>(form, "actionButton4").Name });
+                var saved = CacheDataMange.ClientLabelConfigManageModel.GetByID("a");
+                Assert.Equal("Hot", saved.Title);
+                Assert.Equal("Ready to buy", saved.Comment);
+                Assert.Equal(5, saved.NumberValue);
+                Assert.Equal("#00FF00", saved.ColorValue);
+                Assert.False(saved.Status);
+
+                click.Invoke(form, new object[] { Field<ToolStripItem>(form, "editButton").Name });
+                Assert.Contains("Ready to buy", File.ReadAllText(backup));
+            }
+            CacheDataMange.ClientLabelConfigManageModel.Save(new ClientLabelConfig { ID = "a" }, DataOperationType.Delete);
+            using (var form = new ClientLabelConfigManage())
+            {
+                form.Show();
+                click.Invoke(form, new object[] { Field<ToolStripItem>(form, "actionButton3").Name });
+                var nodes = Field<TreeView>(form, "ConfigTree").Nodes.Cast<TreeNode>().ToList();
+                Assert.Equal(new[] { "Cold", "Hot" }, nodes.Select(n => n.Text));
+                Assert.Equal(6, nodes[1].ImageIndex);
+            }
+        }
+        finally
+        {
+            Application.Idle -= idle;
+            CRM.Common.FileManage.DialogFile = null;
+        }
+    }
 }

@@ -233,6 +233,7 @@ namespace CRM.Manage
             // 
             this.treeImages.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(GetLookupItem(6650))));
             this.treeImages.TransparentColor = GetImageListTransparentColor();
+            if (this.treeImages.Images.Count > 7) { // its images are not in the repo (empty .resx): no keys to name
             this.treeImages.Images.SetKeyName(0, GetLookupItem(191464));
             this.treeImages.Images.SetKeyName(1, GetLookupItem(185222));
             this.treeImages.Images.SetKeyName(2, GetLookupItem(191422));
@@ -241,6 +242,7 @@ namespace CRM.Manage
             this.treeImages.Images.SetKeyName(5, GetLookupItem(531096));
             this.treeImages.Images.SetKeyName(6, GetLookupItem(531140));
             this.treeImages.Images.SetKeyName(7, GetLookupItem(531186));
+            }
             // 
             // idTextBox
             // 
@@ -300,7 +302,8 @@ namespace CRM.Manage
             // 
             this.DisabledRadio.AutoSize = true;
             this.DisabledRadio.ImageKey = GetLookupItem(191464);
-            this.DisabledRadio.ImageList = this.treeImages;
+            if (this.treeImages.Images.Count > 1) // its images are not in the repo (empty .resx): the radio shows none
+                this.DisabledRadio.ImageList = this.treeImages;
             this.DisabledRadio.Location = new System.Drawing.Point(167, 18);
             this.DisabledRadio.Name = GetLookupItem(578772);
             this.DisabledRadio.Padding = new System.Windows.Forms.Padding(2, 2, 2, 4);
@@ -316,7 +319,8 @@ namespace CRM.Manage
             this.EnabledRadio.Checked = true;
             this.EnabledRadio.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.EnabledRadio.ImageIndex = 1;
-            this.EnabledRadio.ImageList = this.treeImages;
+            if (this.treeImages.Images.Count > 1) // its images are not in the repo (empty .resx): the radio shows none
+                this.EnabledRadio.ImageList = this.treeImages;
             this.EnabledRadio.Location = new System.Drawing.Point(68, 17);
             this.EnabledRadio.Name = GetLookupItem(578802);
             this.EnabledRadio.Padding = new System.Windows.Forms.Padding(2, 2, 2, 4);

@@ -199,6 +199,11 @@ namespace CRM.Models
         public string Comment { get; set; }
         public string ColorValue { get; set; }
         public bool Status { get; set; }
+        /// <summary>The label's place in the list.</summary>
+        public int NumberValue { get; set; }
+        public string CreateUserID { get; set; }
+        public string CreateUserName { get; set; }
+        public DateTime CreateTime { get; set; }
     }
 
     public class ClientLabelInFo : CRMEntityBase
