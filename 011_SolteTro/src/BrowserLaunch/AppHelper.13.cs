@@ -57,12 +57,12 @@ namespace BrowserLaunch
 			AppHelper.ExpiryTime = ResolveString(0x5A64E);
 			AppHelper.ContextState = ResolveString(0x5A6B2);
 			AppHelper.ServiceEndpoint = ResolveString(0x5A6CC);
-			AppHelper.I1JISS21JSH = ResolveString(0x5A6F0);
+			AppHelper.AuxiliaryValue = ResolveString(0x5A6F0);
 			AppHelper.LogSink = ResolveString(0x5A736);
 			AppHelper.ParseResult = ResolveString(0x5A880);
 			AppHelper.DefaultValue = ResolveString(0x5A998);
 			// The only pattern compiled case-insensitive; the others match case exactly.
-			AppHelper.hauISHM9l8d = new Regex((string)ResolveString(0x5A9EC), RegexOptions.IgnoreCase);
+			AppHelper.ExtraValue = new Regex((string)ResolveString(0x5A9EC), RegexOptions.IgnoreCase);
 			AppHelper.DefaultMultiplier = 9m;
 			AppHelper.DefaultDelay = 6.0;
 			AppHelper.DefaultSuffix = ResolveString(0x5AA4A);
@@ -71,7 +71,7 @@ namespace BrowserLaunch
 			// Uses the same id as DefaultSuffix, so both start out holding the same text.
 			AppHelper.DefaultText = ResolveString(0x5AA4A);
 			AppHelper.FlagOne = false;
-			AppHelper.UJAISE50KCa = false;
+			AppHelper.FlagTwo = false;
 			AppHelper.FlagThree = false;
 			AppHelper.FlagFour = false;
 			// A control character chosen as the separator, which keeps it apart from anything
@@ -79,7 +79,7 @@ namespace BrowserLaunch
 			AppHelper.PathSeparatorChar = '\u001a';
 			AppHelper.EmptyText = string.Empty;
 			// -1 marks "not set yet", so a valid value is expected to be zero or greater.
-			AppHelper.Ld0ISTF9I9P = -1;
+			AppHelper.Position = -1;
 			AppHelper.ActiveSession = null;
 			AppHelper.Counter = 0;
 			AppHelper.Snapshot = ResolveString(0x5AA5E);
@@ -534,7 +534,7 @@ namespace BrowserLaunch
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static bool IsSameValue(object left, object right)
 		{
-			return PgAINqucSCB(left, right);
+			return IsRoundTripEqual(left, right);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -100,7 +100,7 @@ namespace BrowserLaunch
 				}
 				if (!AppHelper.IsTextEmpty(Result) && !AppHelper.IsTextEmpty(SolteTro.LR.PublicData.BaiduLingYinCallBackUrlNameFlagForHistory) && AppHelper.TextContains(AppHelper.NormalizeText(Result), AppHelper.NormalizeText(SolteTro.LR.PublicData.BaiduLingYinCallBackUrlNameFlagForHistory)) && !AppHelper.IsCustomer(AppHelper.GetPublicData()) && AppHelper.GetOperatorRight(SolteTro.LR.Dialog.SetOperatorFrm.operatorkind.k54) == 0L)
 				{
-					MatchCollection matchCollection = (MatchCollection)AppHelper.FindMatches(AppHelper.hauISHM9l8d, Result);
+					MatchCollection matchCollection = (MatchCollection)AppHelper.FindMatches(AppHelper.ExtraValue, Result);
 					if (matchCollection != null && matchCollection.Count > 0)
 					{
 						for (int i = 0; i < matchCollection.Count; i++)

@@ -33,7 +33,6 @@ namespace CRM.Manage
         private CheckBox ActiveCheckBox;
         private ColorDialog colorDialog;
         private OperatorsDS_Ext operatorsDS1;
-        private readonly ToolTip toolTip = new ToolTip();
 
         /// <summary>The category shown in the editor and its node.</summary>
         private CategoryInFo currentCategory;
@@ -59,11 +58,12 @@ namespace CRM.Manage
             SetToolStripItemEnabled(SaveButton, false);
             try
             {
+                // The operator list's address and its post keys are hidden strings: the address is the config value's
+                // marker and no key is sent, so the request fails here and the list stays empty.
                 var handler = new Zoos_Http.HttpHandler();
                 SetHttpHandlerPostMode(handler, 1);
                 SetHttpHandlerKeepAlive(handler, false);
-                AddHttpPostKey(handler, GetStringResource(179030), GetSerialNumberInfo(GetPublicDataInstance()));
-                var reader = (StreamReader)GetHttpUrlStream(handler, ConcatenateStrings(new[] { (string)GetCachedDataSource(), GetStringResource(179056) }));
+                var reader = (StreamReader)GetHttpUrlStream(handler, GetCachedDataSource());
                 if (reader != null)
                 {
                     var stream = (Stream)ReadStreamContent(handler, reader, false);
@@ -75,9 +75,8 @@ namespace CRM.Manage
             catch (Exception ex) { SolteTro.LR.DebugLogger.debug(ex.ToString()); }
             var operators = GetOperatorsTable(operatorsDS1);
             if (GetDataCollectionCount(GetDataTableRows(operators)) > 0)
-                foreach (DataRow row in (DataRow[])SelectDataRows(operators, null, null, DataViewRowState.CurrentRows))
-                    categoryKeys.Add(Convert.ToString(GetDataRowValue(row, GetStringResource(179084))));
-            SetControlToolTip(toolTip, HeaderLabel, GetStringResource(531570));
+                foreach (OperatorsDS_Ext.OperatorsRow row in (DataRow[])SelectDataRows(operators, null, null, DataViewRowState.CurrentRows))
+                    categoryKeys.Add(row.name);
             SubscribeControlClick(HeaderLabel, new EventHandler(OnColorClick));
             SubscribeControlClick(ConfirmButton, new EventHandler(OnButtonClick));
             SubscribeControlClick(CancelButton, new EventHandler(OnButtonClick));

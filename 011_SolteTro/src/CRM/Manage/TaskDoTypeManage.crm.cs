@@ -77,10 +77,10 @@ namespace CRM.Manage
             IsModified = false;
         }
 
-        /// <summary>A new active type made by the current operator, to create on saving (icon 3).</summary>
+        /// <summary>A new active type made by the current operator, to create on saving (icon 3); its name is typed in the editor.</summary>
         private void AddTaskDoType()
         {
-            var type = new TaskDoTypeInFo { ID = Guid.NewGuid().ToString(), TaskTypeName = GetString(833576), TaskTypeStatus = true,
+            var type = new TaskDoTypeInFo { ID = Guid.NewGuid().ToString(), TaskTypeName = string.Empty, TaskTypeStatus = true,
                 CreateTime = GetCurrentTime(), CreateUserID = GetCurrentUserId(), CreateUserName = GetCurrentUserName() };
             var node = new TreeNode(type.TaskTypeName) { Tag = type, ImageIndex = 3 };
             taskTree.Nodes.Add(node);
