@@ -8,7 +8,8 @@ using Xunit;
 
 public class StartTests
 {
-    // Runs the launcher's Main as the exe does; once the message loop is idle the open window is noted and closed.
+    // Runs the launcher's Main as the exe does; once the message loop is idle the main window is noted and the open windows
+    // (with the malicious-visit panel's error box: its default site list is a hidden resource) are closed.
     // With a saved sign-in name and no saved filter lists, the unset chat-list filter kind (-1) becomes 0.
     [Fact]
     public void MainOpensTheMainWindowAndSetsTheUnsetFilterKind()
@@ -20,7 +21,7 @@ public class StartTests
         Form shown = null;
         EventHandler idle = (s, e) =>
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) { shown = shown ?? f; f.Close(); }
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) { shown = shown ?? f as MainFrm; f.Close(); }
         };
         Application.Idle += idle;
         try

@@ -6,6 +6,7 @@ namespace SolteTro
     {
         public static void debug(string msg) { System.Diagnostics.Trace.WriteLine(msg); }
         public static void debug(System.Exception ex) { debug(ex.ToString()); }
+        public static void debugSynchronized(string msg) { lock (typeof(MyDeBug)) debug(msg); }
     }
 }
 

@@ -108,6 +108,7 @@ namespace SolteTro.LR
         public static bool SendReceviceDataMsgToSwtForTuoGuanRobot(string a, string b, string c) => false;
         public static bool SendNegative8KindMsgToSwt(string sessionId, string visitorSid, string msg) => false;
         public static bool TransferChatSameSite_AutoTransfer(string sessionId, string visitor, string customerType) => false;
+        public static bool TransferChatSameSite_ToOperator(string visitorName, string visitorSid, string toOperator) => false;
         public static bool SendBroadcastCommandMsg(string content) => false;
 
         public static bool SendMsgToSwt(string companyId, string visitorId, ref string msg, out string longMsg, out string robotNo)

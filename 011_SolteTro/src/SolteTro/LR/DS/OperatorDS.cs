@@ -34,6 +34,8 @@ namespace SolteTro.LR.DS
                 Columns.Add("firsturl", typeof(string));
                 Columns.Add("fromlink", typeof(string));
                 Columns.Add("callerid", typeof(string));
+                foreach (string c in new[] { "ChatFrom", "blockBy", "visitor", "inTime", "visitorFrom", "sessionName", "visitorWeb", "outtime", "content" }) Columns.Add(c, typeof(string));
+                Columns.Add("IsBlock", typeof(int));
                 PrimaryKey = new[] { Columns["sessionid"] };
             }
             public System.Collections.IEnumerator GetEnumerator() => Rows.GetEnumerator();
