@@ -87,19 +87,22 @@ public class operatorsTests
         }
     }
 
-    // The rights chosen for the checked operator are written into its status (the level item left unticked clears
-    // its level) and the dialog closes with OK; another operator keeps the administrator right.
+    // The wizard applies a role template to the checked operator (its rights ticked from the template's mask, the
+    // level item ticked at the last level) and the save writes them into the operator's row and closes with OK;
+    // another operator keeps the administrator right.
     [Fact]
-    public void PermissionDialogSavesTheChangedRightOfTheCheckedOperator()
+    public void PermissionDialogSavesTheRoleRightsOfTheCheckedOperator()
     {
         Settings.Default.loginname = "ann";
         using (var manager = new SetOperatorFrm())
         {
             var operators = Field<OperatorsDS_Ext>(manager, "operatorsDS1").Operators;
+            Func<int, string> name = id => (string)typeof(PermissionFrm).GetMethod("GetResourceString", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { id });
             var functions = new Hashtable { { "1.chat", SetOperatorFrm.operatorkind.k1 }, { "2.history", SetOperatorFrm.operatorkind.k5 } };
-            using (var f = new PermissionFrm(manager, functions, new Hashtable()))
+            var entries = new Hashtable { { name(272314) + PublicData.CurrentUser.UserCode, "clerk,16|" } }; // the role templates
+            using (var f = new PermissionFrm(manager, functions, entries))
             {
-                string level = (string)typeof(PermissionFrm).GetMethod("GetResourceString", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { 179864 });
+                string level = name(179864);
                 operators.Columns.Add(level); // the level column the server's rows carry (its name is a hidden string)
                 operators.Rows.Add("ann", "ann", "2"); // name, UID, STATUS
                 operators.Rows.Add("bob", "bob", "1");
@@ -107,15 +110,17 @@ public class operatorsTests
                 Call(f, "UpdateButtonStates");
                 var list = Field<CheckedListBox>(f, "OperatorList");
                 list.SetItemChecked(list.Items.IndexOf("bob"), true);
-                var rights = Field<CheckedListBox>(f, "SelectionList");
-                Assert.Equal(new object[] { "1.chat", "2.history", "3." }, rights.Items.Cast<object>().ToArray());
-                rights.SetItemChecked(1, true);
+                Field<TabControl>(f, "MainTabs").SelectedIndex = 1;
                 Field<CheckBox>(f, "ActiveCheckBox").Checked = true;
+                Assert.Equal("clerk", Field<ListBox>(f, "RoleList").SelectedItem);
+                Call(f, "HandleSaveClick", f, EventArgs.Empty); // next: the template's rights
+                var rights = Field<CheckedListBox>(f, "SelectionList");
+                Assert.Equal(new object[] { "2.history", "3." }, rights.CheckedItems.Cast<object>().ToArray());
                 Call(f, "OnSaveClicked", f, EventArgs.Empty); // the save button's click
 
                 DataRow bob = operators.Rows.Find("bob");
                 Assert.Equal("16", bob["STATUS"]);
-                Assert.Equal("0", bob[level]);
+                Assert.Equal("10", bob[level]);
                 Assert.Equal("2", operators.Rows.Find("ann")["STATUS"]);
                 Assert.Equal(DialogResult.OK, f.DialogResult);
                 Assert.True(f.RolesChanged);

@@ -1,8 +1,12 @@
 using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using SolteTro.LR;
+using SolteTro.LR.MultiSite;
 using Xunit;
 
-// The sync helper's jobs: the BiliBili promotion manager (BiliBiliTGManager).
+// The sync helper's jobs: the BiliBili promotion manager (BiliBiliTGManager) and the site manager (frmSiteManage).
 public class syncTests
 {
     // A visitor row is a BiliBili promotion visitor when its channel column is 20 (either kind: smart-online when the
@@ -18,5 +22,33 @@ public class syncTests
         Assert.False(BiliBiliTGManager.IsBiliBiliAdvertVisitor_SWTChat(smartOnline));
         Assert.True(BiliBiliTGManager.IsBiliBiliAdvertVisitor(chat));
         Assert.False(BiliBiliTGManager.IsBiliBiliAdvertVisitor(other));
+    }
+
+    // The site manager (frmSiteManage) lists the child sites kept in SiteMangeData, each item carrying its site; the
+    // remove and toggle buttons work on a selected site only.
+    [Fact]
+    public void SiteManagerListsTheSitesAndActsOnTheSelectedOne()
+    {
+        SiteMangeData.TmpSiteData.Clear();
+        SiteMangeData.AddSite(new SiteData { siteid = "site1", state = 1 });
+        SiteMangeData.AddSite(new SiteData { siteid = "site2", state = 0 });
+        try
+        {
+            using (frmSiteManage form = new frmSiteManage())
+            {
+                form.Show();
+                const BindingFlags any = BindingFlags.NonPublic | BindingFlags.Instance;
+                ListView list = (ListView)typeof(frmSiteManage).GetField("lsSite", any).GetValue(form);
+                ToolStripItem remove = (ToolStripItem)typeof(frmSiteManage).GetField("btdel", any).GetValue(form),
+                    toggle = (ToolStripItem)typeof(frmSiteManage).GetField("btEdit", any).GetValue(form);
+                ListViewItem[] items = list.Items.Cast<ListViewItem>().OrderBy(i => i.Text).ToArray();
+                Assert.Equal(new[] { "site1", "site2" }, items.Select(i => i.Text));
+                Assert.Equal(new[] { 1, 0 }, items.Select(i => ((SiteData)i.Tag).state));
+                Assert.False(remove.Enabled || toggle.Enabled);
+                items[1].Selected = true;
+                Assert.True(remove.Enabled && toggle.Enabled);
+            }
+        }
+        finally { SiteMangeData.TmpSiteData.Clear(); }
     }
 }

@@ -25,7 +25,7 @@ namespace SolteTro.LR
                 }
                 // bl1 is true when the operator permissions include k2. It only matters for the
                 // XML icon rule further down.
-                bool bl1 = ((SolteTro.LR.Dialog.SetOperator1.operatorkind)PublicData.Instance.quanxianint & SolteTro.LR.Dialog.SetOperator1.operatorkind.k2) != 0;
+                bool bl1 = ((SolteTro.LR.Dialog.SetOperatorFrm.operatorkind)PublicData.Instance.quanxianint & SolteTro.LR.Dialog.SetOperatorFrm.operatorkind.k2) != 0;
                 bool bl2 = false;
                 bool bl3 = false;
                 int rereexamcount = -1;
@@ -118,11 +118,11 @@ namespace SolteTro.LR
                 }
                 if (!string.IsNullOrEmpty(oidstr))
                 {
-                    Dialog.SetOperator1.operatorkind quanxianInt = (Dialog.SetOperator1.operatorkind)PublicData.Instance.quanxianint;
+                    Dialog.SetOperatorFrm.operatorkind quanxianInt = (Dialog.SetOperatorFrm.operatorkind)PublicData.Instance.quanxianint;
                     // Without k2 but with k27, the XML icon is suppressed by clearing xmldbcsstr.
                     // It is then neither counted nor drawn later. This clearing must happen before
                     // line 228 tests the string.
-                    if (!bl1 && (quanxianInt & Dialog.SetOperator1.operatorkind.k27) != 0) { xmldbcsstr = string.Empty; }
+                    if (!bl1 && (quanxianInt & Dialog.SetOperatorFrm.operatorkind.k27) != 0) { xmldbcsstr = string.Empty; }
                     else if (!string.IsNullOrEmpty(xmldbcsstr)) count += 17;
                 }
                 string diffflag = dr["DIFFFLAG"].ToString();

@@ -85,7 +85,7 @@ namespace SolteTro.LR
         {
             this.Ak16rTIwCLU = false;
             PublicData data = PublicData.Current;
-            SetOperator1.operatorkind kind = (SetOperator1.operatorkind)data.quanxianint;
+            SetOperatorFrm.operatorkind kind = (SetOperatorFrm.operatorkind)data.quanxianint;
             this.a0S63rUwijJ.Text = Resources.StatusText3;
             this.notifyIcon1.Icon = Resources.StatusIcon3;
             string str = string.Format(Resources.TrayTipFormat, new object[] { Resources.TrayTitle, data.ronggeshi, data.page_name, Resources.StatusText3 });
@@ -109,7 +109,7 @@ namespace SolteTro.LR
             this.mVt6fu1m35l.Enabled = true;
             // This item is enabled for administrators, or for operators whose permission flags
             // include k40.
-            this.qQV6vJdIGJa.Enabled = data.IsAdministrator || (kind & SetOperator1.operatorkind.k40) != 0;
+            this.qQV6vJdIGJa.Enabled = data.IsAdministrator || (kind & SetOperatorFrm.operatorkind.k40) != 0;
             this.IDH6R2Fya1I();
             // The early return leaves Buu6vXYKFo7 as it was unless Feature18 is licensed and the
             // edition is "1".
@@ -118,7 +118,7 @@ namespace SolteTro.LR
             {
                 return;
             }
-            this.Buu6vXYKFo7.Enabled = data.IsAdministrator || (kind & SetOperator1.operatorkind.k42) != 0;
+            this.Buu6vXYKFo7.Enabled = data.IsAdministrator || (kind & SetOperatorFrm.operatorkind.k42) != 0;
         }
 
         private void ApplyStatus2()

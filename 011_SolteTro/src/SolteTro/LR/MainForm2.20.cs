@@ -666,7 +666,7 @@ namespace SolteTro.LR
                                 break;
                             case 30:
                                 {
-                                    SolteTro.LR.Dialog.SetOperator1.operatorkind rights = (SolteTro.LR.Dialog.SetOperator1.operatorkind)pdata.quanxianint;
+                                    SolteTro.LR.Dialog.SetOperatorFrm.operatorkind rights = (SolteTro.LR.Dialog.SetOperatorFrm.operatorkind)pdata.quanxianint;
                                     if (!pdata.IsManager && ((long)rights & 4398046511104L) > 0L)
                                     {
                                         chat[Str(74932)] = chat[Str(74932)] + Str(246038) + HiddenContentText() + Str(246202);

@@ -41,8 +41,8 @@ namespace SolteTro.LR
 			{
 				// Permission bits are read once here. Operators of kind k2 bypass most of the bit
 				// checks further down.
-				SolteTro.LR.Dialog.SetOperator1.operatorkind kind = (SolteTro.LR.Dialog.SetOperator1.operatorkind)((PublicData)GetPublicData()).quanxianint;
-				bool isK2Operator = CheckOperatorKind(SolteTro.LR.Dialog.SetOperator1.operatorkind.k2) != 0L;
+				SolteTro.LR.Dialog.SetOperatorFrm.operatorkind kind = (SolteTro.LR.Dialog.SetOperatorFrm.operatorkind)((PublicData)GetPublicData()).quanxianint;
+				bool isK2Operator = CheckOperatorKind(SolteTro.LR.Dialog.SetOperatorFrm.operatorkind.k2) != 0L;
 
 				headerMenuItem.Size = new Size(197, 20);
 
@@ -166,7 +166,7 @@ namespace SolteTro.LR
 								// Operators of kind k2, or those without the k13 bit, always get
 								// join and invite. Everyone else gets them only when they appear
 								// in the chat's member list.
-								if (isK2Operator || (kind & SolteTro.LR.Dialog.SetOperator1.operatorkind.k13) == 0L)
+								if (isK2Operator || (kind & SolteTro.LR.Dialog.SetOperatorFrm.operatorkind.k13) == 0L)
 								{
 									joinMenuItem.Visible = true;
 									joinSeparator.Visible = true;
@@ -188,7 +188,7 @@ namespace SolteTro.LR
 								}
 
 								if (IsFeatureEnabled(ServerInfo.Settings.Features.Flag21)
-									&& (isK2Operator || (kind & SolteTro.LR.Dialog.SetOperator1.operatorkind.k31) != 0)
+									&& (isK2Operator || (kind & SolteTro.LR.Dialog.SetOperatorFrm.operatorkind.k31) != 0)
 									&& !IsEmptyText(((PublicData)GetPublicData()).currentsessionid))
 									chatMenuItem.Visible = true;
 							}
@@ -207,12 +207,12 @@ namespace SolteTro.LR
 								leaveMenuItem.Visible = hasSession;
 
 								if (IsFeatureEnabled(ServerInfo.Settings.Features.Flag27)
-									&& (isK2Operator || (kind & SolteTro.LR.Dialog.SetOperator1.operatorkind.k48) == 0)
+									&& (isK2Operator || (kind & SolteTro.LR.Dialog.SetOperatorFrm.operatorkind.k48) == 0)
 									&& TextStartsWith(GetUserGroup(GetCurrentUser()), LoadString(63752)))
 									groupAdminMenuItem.Visible = !IsEmptyText(((PublicData)GetPublicData()).currentsessionid);
 
 								if (IsFeatureEnabled(ServerInfo.Settings.Features.Flag21)
-									&& (isK2Operator || (kind & SolteTro.LR.Dialog.SetOperator1.operatorkind.k31) != 0)
+									&& (isK2Operator || (kind & SolteTro.LR.Dialog.SetOperatorFrm.operatorkind.k31) != 0)
 									&& !IsEmptyText(((PublicData)GetPublicData()).currentsessionid))
 									chatMenuItem.Visible = true;
 							}
@@ -244,7 +244,7 @@ namespace SolteTro.LR
 							// visibility that branch set. Manage is shown only for k2 operators or
 							// those with the k41 bit.
 							if (TextContains(parentText, userId + LoadString(241688)) && TextEndsWith(parentText, LoadString(241688)))
-								manageMenuItem.Visible = isK2Operator || (kind & SolteTro.LR.Dialog.SetOperator1.operatorkind.k41) != 0;
+								manageMenuItem.Visible = isK2Operator || (kind & SolteTro.LR.Dialog.SetOperatorFrm.operatorkind.k41) != 0;
 
 							// Substring(0, 3) throws when the user code is shorter than three
 							// characters. The exception ends the popup setup in the catch block,
@@ -262,7 +262,7 @@ namespace SolteTro.LR
 						sessionMenuItem.Visible = !IsEmptyText(((PublicData)GetPublicData()).currentsessionid);
 
 						if (IsFeatureEnabled(ServerInfo.Settings.Features.Flag21)
-							&& (isK2Operator || (kind & SolteTro.LR.Dialog.SetOperator1.operatorkind.k31) != 0)
+							&& (isK2Operator || (kind & SolteTro.LR.Dialog.SetOperatorFrm.operatorkind.k31) != 0)
 							&& !IsEmptyText(((PublicData)GetPublicData()).currentsessionid))
 						{
 							chatMenuItem.Visible = true;

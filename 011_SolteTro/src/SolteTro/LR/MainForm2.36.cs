@@ -1756,8 +1756,8 @@ namespace SolteTro.LR
 								}
 								else
 								{
-									SolteTro.LR.Dialog.SetOperator1.operatorkind operatorkind = (SolteTro.LR.Dialog.SetOperator1.operatorkind)PublicData.Instance.quanxianint;
-									if (Convert.ToInt64(operatorkind & SolteTro.LR.Dialog.SetOperator1.operatorkind.k2) == 0L && (operatorkind & SolteTro.LR.Dialog.SetOperator1.operatorkind.k26) == 0)
+									SolteTro.LR.Dialog.SetOperatorFrm.operatorkind operatorkind = (SolteTro.LR.Dialog.SetOperatorFrm.operatorkind)PublicData.Instance.quanxianint;
+									if (Convert.ToInt64(operatorkind & SolteTro.LR.Dialog.SetOperatorFrm.operatorkind.k2) == 0L && (operatorkind & SolteTro.LR.Dialog.SetOperatorFrm.operatorkind.k26) == 0)
 									{
 										this.contactPanel.linkLabel_DeleteContacts.Enabled = false;
 										this.contactPanel.linkLabel_EditContacts.Enabled = false;
@@ -1965,8 +1965,8 @@ namespace SolteTro.LR
 									}
 									else
 									{
-										SolteTro.LR.Dialog.SetOperator1.operatorkind operatorkind = (SolteTro.LR.Dialog.SetOperator1.operatorkind)PublicData.Instance.quanxianint;
-										if (Convert.ToInt64(operatorkind & SolteTro.LR.Dialog.SetOperator1.operatorkind.k2) == 0L && (operatorkind & SolteTro.LR.Dialog.SetOperator1.operatorkind.k26) == 0)
+										SolteTro.LR.Dialog.SetOperatorFrm.operatorkind operatorkind = (SolteTro.LR.Dialog.SetOperatorFrm.operatorkind)PublicData.Instance.quanxianint;
+										if (Convert.ToInt64(operatorkind & SolteTro.LR.Dialog.SetOperatorFrm.operatorkind.k2) == 0L && (operatorkind & SolteTro.LR.Dialog.SetOperatorFrm.operatorkind.k26) == 0)
 										{
 											this.contactPanel.linkLabel_DeleteContacts.Enabled = false;
 											this.contactPanel.linkLabel_EditContacts.Enabled = false;

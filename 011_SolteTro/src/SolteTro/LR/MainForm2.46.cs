@@ -625,7 +625,7 @@ namespace SolteTro.LR
             return (Object)((String)a0).Substring(a1, a2);
         }
 
-        internal static Int64 CheckPurview(SolteTro.LR.Dialog.SetOperator1.operatorkind aa)
+        internal static Int64 CheckPurview(SolteTro.LR.Dialog.SetOperatorFrm.operatorkind aa)
         {
             return (Int64)PublicData.CheckPurview(aa);
         }

@@ -25,14 +25,14 @@ namespace SolteTro.LR
                 // and is reported by the catch below.
                 string strOn = DiskIo.GetRegValue("O").Substring(0, 3);
                 bool bK2 = PublicReservedData.K2dr != 0L;
-                SetOperator1.operatorkind k = (SetOperator1.operatorkind)PD.quanxianint;
+                SetOperatorFrm.operatorkind k = (SetOperatorFrm.operatorkind)PD.quanxianint;
 
                 while (o2i6i8ctMoS.TabPages.Count > 5) o2i6i8ctMoS.TabPages.RemoveAt(5);
                 if (DiskIo.GetRegValue("N") == "9") if (!o2i6i8ctMoS.TabPages.Contains(G9v6vTekyP0)) o2i6i8ctMoS.TabPages.Insert(4, G9v6vTekyP0);
                 // The tab and its button are shown only when the feature flag is set and either
                 // K2dr is nonzero or the operator has the k31 right. Otherwise both are removed
                 // and hidden.
-                if (Functions.IsFeatureEnabled(2097152L) && (bK2 || (k & SetOperator1.operatorkind.k31) != 0))
+                if (Functions.IsFeatureEnabled(2097152L) && (bK2 || (k & SetOperatorFrm.operatorkind.k31) != 0))
                 {
                     if (!o2i6i8ctMoS.TabPages.Contains(jns6v0tATn1))
                     {
@@ -63,7 +63,7 @@ namespace SolteTro.LR
                     tabpageB.Name = "tabpage_extra2";
                     o2i6i8ctMoS.TabPages.Add(tabpageB);
                 }
-                if ((DiskIo.GetRegValue("N") == "9" || DiskIo.GetRegValue("N") == "105") && (k & SetOperator1.operatorkind.k2) != 0)
+                if ((DiskIo.GetRegValue("N") == "9" || DiskIo.GetRegValue("N") == "105") && (k & SetOperatorFrm.operatorkind.k2) != 0)
                 {
                     TabPage tabpageA = new TabPage(Text_Log);
                     tabpageA.Name = Text_Log;

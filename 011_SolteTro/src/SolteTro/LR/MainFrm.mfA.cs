@@ -81,6 +81,13 @@ namespace SolteTro.LR
             filterMenuItem1.Click += SetChatFilterOne;
             filterMenuItem2.Click += SetChatFilterTwo;
             robotButton.Click += RobotManageClick;
+            // The lists (through MainFrm.47-.48's wiring wrappers): leaving a chat keeps its editor text, entering one loads it;
+            // the chat list's hover tip; the canned replies select on a right click and fill the editor on a double click.
+            AddBeforeRowColChangeHandler(flexGrid, new C1.Win.C1FlexGrid.RangeEventHandler(HandleRangeChanged));
+            AddAfterRowColChangeHandler(flexGrid, new C1.Win.C1FlexGrid.RangeEventHandler(HandleGridResize));
+            AddMouseMoveHandler(flexGrid, new MouseEventHandler(HandleGridMouseDown2));
+            AddMouseDownHandler(c1FlexGrid2, new MouseEventHandler(OnGridMouseDown));
+            AddDoubleClickHandler(c1FlexGrid2, new EventHandler(LoadReplyTips));
         }
 
         // ---- hidden texts (captions, tips, filters): markers ----

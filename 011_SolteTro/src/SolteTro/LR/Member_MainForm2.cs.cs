@@ -162,18 +162,18 @@ namespace SolteTro.LR
         /// </summary>
         public void SetVisibleQuickReply()
         {
-            SolteTro.LR.Dialog.SetOperator1.operatorkind quanxian2;
+            SolteTro.LR.Dialog.SetOperatorFrm.operatorkind quanxian2;
             bool k;
 
             try
             {
-                quanxian2 = (SolteTro.LR.Dialog.SetOperator1.operatorkind)((PublicData)PublicData.main).quanxianint;
+                quanxian2 = (SolteTro.LR.Dialog.SetOperatorFrm.operatorkind)((PublicData)PublicData.main).quanxianint;
                 if (null == zi06iilCEiN)
                 { return; }
                 // The quick-reply layout applies only when the k30 right is present and the k2
                 // right is absent.
-                k = ((quanxian2 & SolteTro.LR.Dialog.SetOperator1.operatorkind.k2) == 0)
-                    && ((quanxian2 & SolteTro.LR.Dialog.SetOperator1.operatorkind.k30) != 0);
+                k = ((quanxian2 & SolteTro.LR.Dialog.SetOperatorFrm.operatorkind.k2) == 0)
+                    && ((quanxian2 & SolteTro.LR.Dialog.SetOperatorFrm.operatorkind.k30) != 0);
                 if (k)
                 {
                     // Both panels are emptied before bDa6v4LPBNQ is added, so the quick-reply

@@ -63,7 +63,7 @@ namespace SolteTro.LR
                         || CommonRep.CurrentUser.RadioId != 0) ? CitationStr() : ""));
             zi06iilCEiN.Rows[gridrow1.Index].Style = zi06iilCEiN.Styles[CellStyleEnum.Subtotal0];
 
-            g1 = GetOperatorRight(SetOperator1.operatorkind.k2) != 0L;
+            g1 = GetOperatorRight(SetOperatorFrm.operatorkind.k2) != 0L;
             // The provider group shows when operator right k2 is held, or when bit 524288 of
             // quanxianint is clear.
             km26rJXWMhF = g1 || (((PublicData)CommonRep.Current).quanxianint & 524288L) == 0L;

@@ -33,7 +33,7 @@ namespace SolteTro.LR.Dialog
 
         public AddStatName()
 		{
-            SetOperator1.operatorkind quanxian;
+            SetOperatorFrm.operatorkind quanxian;
             bool flag = false;
 
 			InitializeComponent();
@@ -53,7 +53,7 @@ namespace SolteTro.LR.Dialog
             this.ctl_cboOperatorKind.Items.Add(StatTexts.Kind13());
             // The permission bits are read before any optional kinds are added; kind 8 needs them
             // only when the user is not an administrator.
-            quanxian = (SetOperator1.operatorkind)((PublicData)PublicData.Instance).quanxianint;
+            quanxian = (SetOperatorFrm.operatorkind)((PublicData)PublicData.Instance).quanxianint;
             // Optional kinds are appended after the ten fixed entries, so their indexes depend on
             // which modules are present. btnOK_Click and AddStatName_Load map indexes 10 and 11 to
             // kinds 7 and 8, so this order must stay in step with them.
@@ -71,7 +71,7 @@ namespace SolteTro.LR.Dialog
             {
                 flag = true;
             }
-            else if ((quanxian & SetOperator1.operatorkind.k42) == 0)
+            else if ((quanxian & SetOperatorFrm.operatorkind.k42) == 0)
             {
                 flag = false;
             }

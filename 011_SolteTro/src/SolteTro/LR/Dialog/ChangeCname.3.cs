@@ -135,7 +135,7 @@ namespace SolteTro.LR.Dialog
                             }
                             else
                             {
-                                SetOperator1.operatorkind quanxian = (SetOperator1.operatorkind)LORVEVEX.data.quanxianint;
+                                SetOperatorFrm.operatorkind quanxian = (SetOperatorFrm.operatorkind)LORVEVEX.data.quanxianint;
                                 // Each list is wrapped in ":|" before searching, so only a whole
                                 // name can match. For example, "al" does not match inside
                                 // ":|alan:|". The search ignores case.

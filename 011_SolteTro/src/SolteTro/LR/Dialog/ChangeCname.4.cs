@@ -32,10 +32,10 @@ namespace SolteTro.LR.Dialog
                 }
                 else
                 {
-                    SetOperator1.operatorkind kind = (SetOperator1.operatorkind)((PublicData)this.Owner.Tag).quanxianint;
+                    SetOperatorFrm.operatorkind kind = (SetOperatorFrm.operatorkind)((PublicData)this.Owner.Tag).quanxianint;
                     // When the contact belongs to someone else, the link stays enabled only if the
                     // operator holds either the k2 or the k26 permission flag.
-                    if ((kind & SetOperator1.operatorkind.k2) == 0 && (kind & SetOperator1.operatorkind.k26) == 0)
+                    if ((kind & SetOperatorFrm.operatorkind.k2) == 0 && (kind & SetOperatorFrm.operatorkind.k26) == 0)
                         linkLabel_ManageContacts.Enabled = false;
                     else
                         linkLabel_ManageContacts.Enabled = true;

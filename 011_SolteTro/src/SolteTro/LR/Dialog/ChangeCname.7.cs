@@ -585,7 +585,7 @@ namespace SolteTro.LR.Dialog
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		internal static long CheckPurview(SetOperator1.operatorkind k)
+		internal static long CheckPurview(SetOperatorFrm.operatorkind k)
 		{
 			return PublicData.CheckPurview(k);
 		}

@@ -115,7 +115,7 @@ namespace SolteTro.LR.Dialog
             UiStyle.Apply(textBox_explain);
 
             //权限控制
-            SetOperator1.operatorkind right = (SetOperator1.operatorkind)PublicData.Instance.quanxianint;
+            SetOperatorFrm.operatorkind right = (SetOperatorFrm.operatorkind)PublicData.Instance.quanxianint;
 
             //会话类型
             comboBox_chatkind.Items.Clear();
@@ -130,7 +130,7 @@ namespace SolteTro.LR.Dialog
             comboBox_chatkind.Items.Add(QueryText.Chatkind8);
             // The ninth session type is offered only to administrators or to users holding the k33
             // right.
-            if (PublicData.Instance.IsAdmin || (right & SetOperator1.operatorkind.k33) != 0)
+            if (PublicData.Instance.IsAdmin || (right & SetOperatorFrm.operatorkind.k33) != 0)
                 comboBox_chatkind.Items.Add(QueryText.Chatkind9);
 
             //会话开始类型

@@ -10,7 +10,7 @@ namespace SolteTro.LR.Dialog
         public GuestFilterFrm(): base()
         {
             int i;
-            SetOperator1.operatorkind kind;
+            SetOperatorFrm.operatorkind kind;
             System.Collections.Specialized.StringCollection infos, tracks;
             string strtext;
 
@@ -46,10 +46,10 @@ namespace SolteTro.LR.Dialog
 
             this.chkHideNoMsg.Checked = Properties.Settings.Default.ChatlistFilterHideNoMsg == 1;
 
-            kind = (SetOperator1.operatorkind)PublicData.Instance.quanxianint;
+            kind = (SetOperatorFrm.operatorkind)PublicData.Instance.quanxianint;
             // Admins can always change this box. Other operators can change it only when their k35
             // bit is clear.
-            this.chkGuestFilter.Enabled = PublicData.Instance.IsAdmin || (kind & SetOperator1.operatorkind.k35) == 0;
+            this.chkGuestFilter.Enabled = PublicData.Instance.IsAdmin || (kind & SetOperatorFrm.operatorkind.k35) == 0;
             this.chkGuestFilter.Checked = Properties.Settings.Default.GuestFilter_kind > 0;
 
             if (Properties.Settings.Default.GuestFilter_kind > 0)

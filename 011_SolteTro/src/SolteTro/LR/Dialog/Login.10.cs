@@ -337,7 +337,7 @@ namespace SolteTro.LR.Dialog
         internal static object FormatText(object a, object b) => 
             string.Format((string) a, b);
 
-        internal static long CheckPurview(SetOperator1.operatorkind k) => 
+        internal static long CheckPurview(SetOperatorFrm.operatorkind k) => 
             PublicData.CheckPurview(k);
 
         internal static object GetMainObject() => 

@@ -424,8 +424,8 @@ namespace SolteTro.LR.Dialog
 							// the two operator permissions holds.
 							if (smsCount > 0)
 							{
-								SetOperator1.operatorkind operatorkind = (SetOperator1.operatorkind)((PublicData)DCvEhKJGsyt4t6WYeEY0()).quanxianint;
-								if (inHEBcJMqwxnsw67NcXT(SetOperator1.operatorkind.k2) != 0L || (operatorkind & SetOperator1.operatorkind.k10) != 0)
+								SetOperatorFrm.operatorkind operatorkind = (SetOperatorFrm.operatorkind)((PublicData)DCvEhKJGsyt4t6WYeEY0()).quanxianint;
+								if (inHEBcJMqwxnsw67NcXT(SetOperatorFrm.operatorkind.k2) != 0L || (operatorkind & SetOperatorFrm.operatorkind.k10) != 0)
 								{
 									sms = (string)w2TrNKJrpDo8tmAidpxM(sms, N9V4cwJr1plx3322WSbI(mqZdc3JMPfEsVnbkkks7(), DJD3XfJCcMs8732PrC1T(25746), smsCount.ToString()));
 								}
@@ -849,8 +849,8 @@ namespace SolteTro.LR.Dialog
 					}
 					if (smsCount > 0)
 					{
-						SetOperator1.operatorkind operatorkind = (SetOperator1.operatorkind)((PublicData)DCvEhKJGsyt4t6WYeEY0()).quanxianint;
-						if (inHEBcJMqwxnsw67NcXT(SetOperator1.operatorkind.k2) != 0L || (operatorkind & SetOperator1.operatorkind.k10) != 0)
+						SetOperatorFrm.operatorkind operatorkind = (SetOperatorFrm.operatorkind)((PublicData)DCvEhKJGsyt4t6WYeEY0()).quanxianint;
+						if (inHEBcJMqwxnsw67NcXT(SetOperatorFrm.operatorkind.k2) != 0L || (operatorkind & SetOperatorFrm.operatorkind.k10) != 0)
 						{
 							sms = (string)w2TrNKJrpDo8tmAidpxM(sms, N9V4cwJr1plx3322WSbI(mqZdc3JMPfEsVnbkkks7(), DJD3XfJCcMs8732PrC1T(25746), smsCount.ToString()));
 						}

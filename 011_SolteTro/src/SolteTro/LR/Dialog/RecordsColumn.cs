@@ -35,7 +35,7 @@ namespace SolteTro.LR.Dialog
 				Settings.Default.StatCols = new StringCollection();
 				this.LoadDefaultColumns();
 			}
-			SetOperator1.operatorkind operatorkind = (SetOperator1.operatorkind)PublicData.Instance.quanxianint;
+			SetOperatorFrm.operatorkind operatorkind = (SetOperatorFrm.operatorkind)PublicData.Instance.quanxianint;
 			foreach (string text in Settings.Default.StatCols)
 			{
 				string[] array = text.Split(new char[]
@@ -55,7 +55,7 @@ namespace SolteTro.LR.Dialog
 					// operator-column feature is on and the user is an admin or holds the k42
 					// right. Every other three-part entry is always kept. Entries with any other
 					// part count are dropped.
-					if (string.Compare(array[2], "$دخيلاً") != 0 || (SystemConfig.HasFeature(SystemConfig.Feature.OperatorColumn) && (PublicData.Instance.IsAdmin || (operatorkind & SetOperator1.operatorkind.k42) != 0)))
+					if (string.Compare(array[2], "$دخيلاً") != 0 || (SystemConfig.HasFeature(SystemConfig.Feature.OperatorColumn) && (PublicData.Instance.IsAdmin || (operatorkind & SetOperatorFrm.operatorkind.k42) != 0)))
 					{
 						this.textDS1.texts.AddtextsRow(array[0], array[1] + "," + array[2]);
 					}
@@ -65,11 +65,11 @@ namespace SolteTro.LR.Dialog
 			// This builds a BindingSource row filter expression. It only hides rows from the list;
 			// the rows stay in the table. When both conditions apply, they are joined with " and
 			// ".
-			if (SystemConfig.HasFeature(SystemConfig.Feature.OperatorColumn) && !PublicData.Instance.IsAdmin && (operatorkind & SetOperator1.operatorkind.k42) == 0)
+			if (SystemConfig.HasFeature(SystemConfig.Feature.OperatorColumn) && !PublicData.Instance.IsAdmin && (operatorkind & SetOperatorFrm.operatorkind.k42) == 0)
 			{
 				text3 = "websiteid like '%" + LangText.OperatorColumnName() + "%'";
 			}
-			if (!PublicData.Instance.yiaitaouser || (!PublicData.Instance.IsAdmin && (operatorkind & SetOperator1.operatorkind.k51) == 0))
+			if (!PublicData.Instance.yiaitaouser || (!PublicData.Instance.IsAdmin && (operatorkind & SetOperatorFrm.operatorkind.k51) == 0))
 			{
 				if (string.IsNullOrEmpty(text3))
 				{
@@ -103,7 +103,7 @@ namespace SolteTro.LR.Dialog
 			{
 				this.textDS1.texts.AddtextsRow(ExtraText.ColumnName(), "Text9");
 			}
-			SetOperator1.operatorkind operatorkind = (SetOperator1.operatorkind)PublicData.Instance.quanxianint;
+			SetOperatorFrm.operatorkind operatorkind = (SetOperatorFrm.operatorkind)PublicData.Instance.quanxianint;
 			if (SystemConfig.HasFeature(SystemConfig.Feature.OperatorColumn) && (PublicData.Instance.IsAdmin || ((long)operatorkind & 2199023255552L) > 0L))
 			{
 				string operatorColumn = LangText.OperatorColumnName();

@@ -119,8 +119,8 @@ namespace SolteTro.LR.Dialog
 			this.comboBox_chatkind.Items.Add(LiveRes.RecordsFilter_Chatkind8);
 			// The extra chat kind is offered only to admins or operators whose permission flags
 			// include k33. Chatkind_toInt maps the chosen text back to a number.
-			SetOperator1.operatorkind kind = (SetOperator1.operatorkind)((PublicData)PublicData.Instance).quanxianint;
-			if (((PublicData)PublicData.Instance).IsAdmin || (kind & SetOperator1.operatorkind.k33) != 0)
+			SetOperatorFrm.operatorkind kind = (SetOperatorFrm.operatorkind)((PublicData)PublicData.Instance).quanxianint;
+			if (((PublicData)PublicData.Instance).IsAdmin || (kind & SetOperatorFrm.operatorkind.k33) != 0)
 				this.comboBox_chatkind.Items.Add(LiveRes.RecordsFilter_Chatkind9);
 
 			this.comboBox_startkind.Items.Clear();

@@ -110,11 +110,11 @@ namespace SolteTro.LR.Dialog
                         string[] parts = (string[])bA4eepuJlDxJgRqqZXc7(command, new char[] { '_' }, StringSplitOptions.RemoveEmptyEntries);
                         if (parts.Length > 1)
                         {
-                            SetOperator1.operatorkind rights = (SetOperator1.operatorkind)((PublicData)vC66iCuJEgRqyCa8Sico()).quanxianint;
+                            SetOperatorFrm.operatorkind rights = (SetOperatorFrm.operatorkind)((PublicData)vC66iCuJEgRqyCa8Sico()).quanxianint;
                             // The action runs either when the first check on the shared data
                             // passes or when the operator's rights include the k54 flag; otherwise
                             // only a message is shown.
-                            if (!tSqFahuJvU2AIYXWwaN2(vC66iCuJEgRqyCa8Sico()) && (rights & SetOperator1.operatorkind.k54) == 0)
+                            if (!tSqFahuJvU2AIYXWwaN2(vC66iCuJEgRqyCa8Sico()) && (rights & SetOperatorFrm.operatorkind.k54) == 0)
                             {
                                 fX6wvaufhoMlCw8Apskh(wol073uOIbjcotUQddVt());
                             }
@@ -135,10 +135,10 @@ namespace SolteTro.LR.Dialog
                         string[] parts = (string[])bA4eepuJlDxJgRqqZXc7(command, new char[] { '_' }, StringSplitOptions.RemoveEmptyEntries);
                         if (parts.Length > 1)
                         {
-                            SetOperator1.operatorkind rights = (SetOperator1.operatorkind)((PublicData)vC66iCuJEgRqyCa8Sico()).quanxianint;
+                            SetOperatorFrm.operatorkind rights = (SetOperatorFrm.operatorkind)((PublicData)vC66iCuJEgRqyCa8Sico()).quanxianint;
                             // Same rights rule as the previous branch; both record actions must
                             // stay behind one check.
-                            if (!tSqFahuJvU2AIYXWwaN2(vC66iCuJEgRqyCa8Sico()) && (rights & SetOperator1.operatorkind.k54) == 0)
+                            if (!tSqFahuJvU2AIYXWwaN2(vC66iCuJEgRqyCa8Sico()) && (rights & SetOperatorFrm.operatorkind.k54) == 0)
                             {
                                 fX6wvaufhoMlCw8Apskh(wol073uOIbjcotUQddVt());
                             }

@@ -119,7 +119,7 @@ namespace SolteTro.LR.Dialog
             string temphdrs;
             Regex regexs;
             MatchCollection matchs;
-            SetOperator1.operatorkind Pscoo;
+            SetOperatorFrm.operatorkind Pscoo;
             string columnName;
 
             // Header clicks come with index -1 and are ignored.
@@ -178,9 +178,9 @@ namespace SolteTro.LR.Dialog
                 return;
             }
 
-            Pscoo = (SetOperator1.operatorkind)((PublicData)PublicData.GetCouterInstance()).quanxianint;
+            Pscoo = (SetOperatorFrm.operatorkind)((PublicData)PublicData.GetCouterInstance()).quanxianint;
             // Admins always pass; other operators need the k54 flag in their permission bits.
-            regexflag = ((PublicData)PublicData.GetCouterInstance()).isadmin || ((Pscoo & SetOperator1.operatorkind.k54) != 0);
+            regexflag = ((PublicData)PublicData.GetCouterInstance()).isadmin || ((Pscoo & SetOperatorFrm.operatorkind.k54) != 0);
             if (regexflag)
             {
                 ShowLinkedRecord(Convert.ToInt64(drrs.Row["recordsqlitedataid"]), matchs[0].Value);

@@ -180,13 +180,13 @@ namespace SolteTro.LR.Dialog
 
            string operators = dr.Row["Operators"].ToString();
 
-           SetOperator1.operatorkind quanxian = (SetOperator1.operatorkind)((PublicData)PublicData.Get()).quanxianint;
+           SetOperatorFrm.operatorkind quanxian = (SetOperatorFrm.operatorkind)((PublicData)PublicData.Get()).quanxianint;
 
            bool ok = true;
 
            // The membership check runs only when the operator holds the OwnRecordsOnly right.
            // Other operators always pass.
-           if ((quanxian & SetOperator1.operatorkind.OwnRecordsOnly) != 0)
+           if ((quanxian & SetOperatorFrm.operatorkind.OwnRecordsOnly) != 0)
            {
                // Commas are added on both sides so only whole names match, ignoring case. For
                // example, with operators "li,wang", the user "wang" finds ",wang," in ",li,wang,",
@@ -254,11 +254,11 @@ namespace SolteTro.LR.Dialog
 
            string operators = dr.Row["Operators"].ToString();
 
-           SetOperator1.operatorkind quanxian = (SetOperator1.operatorkind)((PublicData)PublicData.Get()).quanxianint;
+           SetOperatorFrm.operatorkind quanxian = (SetOperatorFrm.operatorkind)((PublicData)PublicData.Get()).quanxianint;
 
            bool ok = true;
 
-           if ((quanxian & SetOperator1.operatorkind.OwnRecordsOnly) != 0)
+           if ((quanxian & SetOperatorFrm.operatorkind.OwnRecordsOnly) != 0)
            {
                ok = ("," + operators + ",").IndexOf("," + SetOperator1.Get().username + ",", StringComparison.OrdinalIgnoreCase) != -1;
            }

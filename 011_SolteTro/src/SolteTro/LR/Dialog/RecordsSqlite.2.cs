@@ -21,7 +21,7 @@ namespace SolteTro.LR.Dialog
         public RecordsSqlite()
         {
             bool isSuper;
-            SetOperator1.operatorkind rights;
+            SetOperatorFrm.operatorkind rights;
             string columns;
             FKNqHCgdWRe = false;
             vwyqHDucjxs = "";
@@ -46,26 +46,26 @@ namespace SolteTro.LR.Dialog
                 GeneralClass.ShowFriendLoginError();
                 return;
             }
-            isSuper = GeneralClass.CheckRight(SetOperator1.operatorkind.k2) != 0L;
-            rights = (SetOperator1.operatorkind)GeneralClass.GetPublicData().quanxianint;
+            isSuper = GeneralClass.CheckRight(SetOperatorFrm.operatorkind.k2) != 0L;
+            rights = (SetOperatorFrm.operatorkind)GeneralClass.GetPublicData().quanxianint;
             columns = ResourceManager01.GetString(309280);
             // A super operator skips these three checks, so rights bits alone never hide columns
             // for a super operator.
-            if (!isSuper && (rights & SetOperator1.operatorkind.k27) != 0)
+            if (!isSuper && (rights & SetOperatorFrm.operatorkind.k27) != 0)
             {
                 columns += ResourceManager01.GetString(309332);
             }
-            if (!isSuper && (rights & SetOperator1.operatorkind.k50) != 0)
+            if (!isSuper && (rights & SetOperatorFrm.operatorkind.k50) != 0)
             {
                 columns += ResourceManager01.GetString(309348);
             }
-            if (!isSuper && (rights & SetOperator1.operatorkind.k29) != 0)
+            if (!isSuper && (rights & SetOperatorFrm.operatorkind.k29) != 0)
             {
                 columns += ResourceManager01.GetString(309372);
             }
             // Extra columns go into the hidden list unless Module18 is licensed and the operator
             // is a manager or holds k42. Without the module, even a manager has them hidden.
-            if (!(GeneralClass.HasModule(ModuleInfo.ModuleKind.Module18) && (GeneralClass.IsManager(GeneralClass.GetPublicData()) || (rights & SetOperator1.operatorkind.k42) != 0)))
+            if (!(GeneralClass.HasModule(ModuleInfo.ModuleKind.Module18) && (GeneralClass.IsManager(GeneralClass.GetPublicData()) || (rights & SetOperatorFrm.operatorkind.k42) != 0)))
             {
                 columns += YKTCols;
             }
@@ -119,20 +119,20 @@ namespace SolteTro.LR.Dialog
                     }
                     // Without Module21, or without super or k31, the tab and both related controls
                     // are removed or hidden together.
-                    if (!(GeneralClass.HasModule(ModuleInfo.ModuleKind.Module21) && (isSuper || (rights & SetOperator1.operatorkind.k31) != 0)))
+                    if (!(GeneralClass.HasModule(ModuleInfo.ModuleKind.Module21) && (isSuper || (rights & SetOperatorFrm.operatorkind.k31) != 0)))
                     {
                         LwPq4eRhYaH.TabPages.Remove(DQCq4pUtuMi);
                         HF5q4oafjDJ.Visible = false;
                         XXwqh9bOAHQ.Visible = false;
                     }
-                    kwgqHvW5m5Z = isSuper || (rights & SetOperator1.operatorkind.k12) != 0;
+                    kwgqHvW5m5Z = isSuper || (rights & SetOperatorFrm.operatorkind.k12) != 0;
                     // Several buttons use == 0, so a set rights bit hides the button rather than
                     // grants it; button2 is the exception and needs k4 set.
-                    button10.Visible = isSuper || (rights & SetOperator1.operatorkind.k21) == 0;
-                    button2.Visible = isSuper || (rights & SetOperator1.operatorkind.k4) != 0;
-                    CEbqhq6xi9E.Visible = isSuper || (rights & SetOperator1.operatorkind.k39) == 0;
-                    button8.Visible = isSuper || (rights & SetOperator1.operatorkind.k15) == 0;
-                    Hnoqhxv7xwH.Visible = isSuper || (rights & SetOperator1.operatorkind.k61) == 0;
+                    button10.Visible = isSuper || (rights & SetOperatorFrm.operatorkind.k21) == 0;
+                    button2.Visible = isSuper || (rights & SetOperatorFrm.operatorkind.k4) != 0;
+                    CEbqhq6xi9E.Visible = isSuper || (rights & SetOperatorFrm.operatorkind.k39) == 0;
+                    button8.Visible = isSuper || (rights & SetOperatorFrm.operatorkind.k15) == 0;
+                    Hnoqhxv7xwH.Visible = isSuper || (rights & SetOperatorFrm.operatorkind.k61) == 0;
                     Mtoq4cm5XDf = new RecordsSearch
                     {
                         sidkind = -1

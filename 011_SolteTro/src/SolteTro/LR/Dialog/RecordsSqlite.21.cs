@@ -293,8 +293,8 @@ namespace SolteTro.LR.Dialog
 		{
 			// The rights value is treated as bit flags, and the delete dialog opens only when the
 			// k55 bit is set.
-			SetOperator1.operatorkind kind = (SetOperator1.operatorkind)((PublicData)Module.GetAssemblyName()).quanxianint;
-			if ((kind & SetOperator1.operatorkind.k55) == 0)
+			SetOperatorFrm.operatorkind kind = (SetOperatorFrm.operatorkind)((PublicData)Module.GetAssemblyName()).quanxianint;
+			if ((kind & SetOperatorFrm.operatorkind.k55) == 0)
 			{
 				MessageBox.Show(Module.NoPermissionMessage);
 				return;

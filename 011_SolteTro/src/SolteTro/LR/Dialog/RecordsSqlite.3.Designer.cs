@@ -82,11 +82,11 @@ namespace SolteTro.LR.Dialog
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void buildstatemenu()
         {
-            SetOperator1.operatorkind operatorkind = (SetOperator1.operatorkind)((PublicData)Program.PublicDataInstance).quanxianint;
+            SetOperatorFrm.operatorkind operatorkind = (SetOperatorFrm.operatorkind)((PublicData)Program.PublicDataInstance).quanxianint;
             if (string.Compare(Settings.Default.StateView, "会话管理") == 0)
             {
                 bool allowed = seclib.RadioBOL(seclib.RadioRight.Bit18)
-                    && (((PublicData)Program.PublicDataInstance).commandonly || (operatorkind & SetOperator1.operatorkind.k42) != 0);
+                    && (((PublicData)Program.PublicDataInstance).commandonly || (operatorkind & SetOperatorFrm.operatorkind.k42) != 0);
                 if (!allowed)
                 {
                     Settings.Default.StateView = "初次联系";
@@ -95,7 +95,7 @@ namespace SolteTro.LR.Dialog
             else if (string.Compare(Settings.Default.StateView, "会话状态") == 0)
             {
                 bool allowed = ((PublicData)Program.PublicDataInstance).yiaitaouser
-                    && (((PublicData)Program.PublicDataInstance).commandonly || (operatorkind & SetOperator1.operatorkind.k51) != 0);
+                    && (((PublicData)Program.PublicDataInstance).commandonly || (operatorkind & SetOperatorFrm.operatorkind.k51) != 0);
                 if (!allowed)
                 {
                     Settings.Default.StateView = "初次联系";
@@ -134,7 +134,7 @@ namespace SolteTro.LR.Dialog
                     bool flag = array == null
                         || Array.IndexOf<string>(array, "429") <= -1
                         || (seclib.RadioBOL(seclib.RadioRight.Bit18)
-                            && (((PublicData)Program.PublicDataInstance).commandonly || (operatorkind & SetOperator1.operatorkind.k42) != 0));
+                            && (((PublicData)Program.PublicDataInstance).commandonly || (operatorkind & SetOperatorFrm.operatorkind.k42) != 0));
                     if (!flag)
                     {
                         if (isCurrent)
@@ -147,7 +147,7 @@ namespace SolteTro.LR.Dialog
                     bool flag2 = array == null
                         || Array.IndexOf<string>(array, "84") <= -1
                         || (((PublicData)Program.PublicDataInstance).yiaitaouser
-                            && (((PublicData)Program.PublicDataInstance).commandonly || (operatorkind & SetOperator1.operatorkind.k51) != 0));
+                            && (((PublicData)Program.PublicDataInstance).commandonly || (operatorkind & SetOperatorFrm.operatorkind.k51) != 0));
                     if (!flag2)
                     {
                         if (isCurrent)

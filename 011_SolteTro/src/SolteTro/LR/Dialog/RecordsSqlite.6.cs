@@ -468,7 +468,7 @@ namespace SolteTro.LR.Dialog
                         {
                             // With no answer, the permission bit 32768 decides which message is
                             // shown.
-                            SetOperator1.operatorkind kind = (SetOperator1.operatorkind)((PublicData)GetPublicData()).quanxianint;
+                            SetOperatorFrm.operatorkind kind = (SetOperatorFrm.operatorkind)((PublicData)GetPublicData()).quanxianint;
                             if (((long)kind & 32768L) > 0L)
                             {
                                 MessageBox.Show(CidEmptyText());
@@ -1021,8 +1021,8 @@ namespace SolteTro.LR.Dialog
             }
             else
             {
-                SetOperator1.operatorkind kind = (SetOperator1.operatorkind)((PublicData)GetPublicData()).quanxianint;
-                bool allowed = !(PermissionValue(SetOperator1.operatorkind.k2) == 0L && (kind & SetOperator1.operatorkind.k26) == 0);
+                SetOperatorFrm.operatorkind kind = (SetOperatorFrm.operatorkind)((PublicData)GetPublicData()).quanxianint;
+                bool allowed = !(PermissionValue(SetOperatorFrm.operatorkind.k2) == 0L && (kind & SetOperatorFrm.operatorkind.k26) == 0);
                 this.contactInfo.linkLabel_EditContacts.Enabled = this.contactInfo.linkLabel_DeleteContacts.Enabled = allowed;
             }
         }

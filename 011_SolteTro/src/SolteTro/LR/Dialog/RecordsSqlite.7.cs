@@ -27,8 +27,8 @@ namespace SolteTro.LR.Dialog
             eGJqhSvSuIA.Enabled = hasRows;
 
             // The rights value is read as a flags set, so each right is tested by bitwise AND.
-            SetOperator1.operatorkind rights = (SetOperator1.operatorkind)PublicData.Instance.quanxianint;
-            bool fullRights = (rights & SetOperator1.operatorkind.k2) != 0;
+            SetOperatorFrm.operatorkind rights = (SetOperatorFrm.operatorkind)PublicData.Instance.quanxianint;
+            bool fullRights = (rights & SetOperatorFrm.operatorkind.k2) != 0;
 
             button10.Enabled = true;
             SJtq4B1A4lJ.Enabled = true;
@@ -39,7 +39,7 @@ namespace SolteTro.LR.Dialog
 
             button3.Enabled = kwgqHvW5m5Z && hasRows;
             // This is enabled with k2 rights or when k17 is not set, and only if rows exist.
-            button4.Enabled = (fullRights || (rights & SetOperator1.operatorkind.k17) == 0) && hasRows;
+            button4.Enabled = (fullRights || (rights & SetOperatorFrm.operatorkind.k17) == 0) && hasRows;
             fgIqh8cPtlc.Enabled = hasRows;
             this.UseWaitCursor = false;
             this.Cursor = Cursors.Default;
@@ -67,7 +67,7 @@ namespace SolteTro.LR.Dialog
             }
             else
             {
-                allowed = (rights & SetOperator1.operatorkind.k51) != 0;
+                allowed = (rights & SetOperatorFrm.operatorkind.k51) != 0;
             }
 
             if (allowed && current != null)

@@ -83,9 +83,9 @@ namespace SolteTro.LR.Dialog
                     return;
                 }
                 DataRowView rowView = (DataRowView)current;
-                bool hasRight = PublicData.CheckRight(SetOperator1.operatorkind.k2) != 0L;
-                SetOperator1.operatorkind kind = (SetOperator1.operatorkind)PublicData.Instance.quanxianint;
-                this.button4.Enabled = hasRight || (kind & SetOperator1.operatorkind.k17) == 0;
+                bool hasRight = PublicData.CheckRight(SetOperatorFrm.operatorkind.k2) != 0L;
+                SetOperatorFrm.operatorkind kind = (SetOperatorFrm.operatorkind)PublicData.Instance.quanxianint;
+                this.button4.Enabled = hasRight || (kind & SetOperatorFrm.operatorkind.k17) == 0;
                 if (this.LwPq4eRhYaH.SelectedTab == this.WQjq4vRfY3R)
                 {
                     this.LoadRecordDetail();

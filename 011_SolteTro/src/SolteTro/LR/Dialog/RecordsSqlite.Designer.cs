@@ -27,8 +27,8 @@ namespace SolteTro.LR.Dialog
 			System.Text.RegularExpressions.MatchCollection noteMatches = r1.Matches(selectitem["visitornote"].ToString());
 			if (nameMatches.Count > 0 || noteMatches.Count > 0)
 			{
-				SetOperator1.operatorkind kind = (SetOperator1.operatorkind)PublicData.Instance.quanxianint;
-				if (PublicData.CheckRight(SetOperator1.operatorkind.k2) == 0L && (kind & SetOperator1.operatorkind.k54) == 0)
+				SetOperatorFrm.operatorkind kind = (SetOperatorFrm.operatorkind)PublicData.Instance.quanxianint;
+				if (PublicData.CheckRight(SetOperatorFrm.operatorkind.k2) == 0L && (kind & SetOperatorFrm.operatorkind.k54) == 0)
 				{
 					MessageBox.Show(Properties.Resources.NoRightToChangeName);
 					return;

@@ -143,11 +143,11 @@ namespace SolteTro.LR.Dialog
 				this.c1FlexGrid1.Styles[CellStyleEnum.Subtotal2].BackColor = ColorTools.StringToColor(array[4]);
 				this.c1FlexGrid1.Styles[CellStyleEnum.Subtotal3].BackColor = ColorTools.StringToColor(array[5]);
 				this.c1FlexGrid1.Styles[CellStyleEnum.Subtotal4].BackColor = ColorTools.StringToColor("AliceBlue");
-				bool flag3 = App.CheckRight(SetOperator1.operatorkind.k2) != 0L;
+				bool flag3 = App.CheckRight(SetOperatorFrm.operatorkind.k2) != 0L;
 				// The operator's rights word is read as a bit set; a nonzero k5 bit alone is
 				// enough to keep radioButton1 visible, even without the k2 right.
-				SetOperator1.operatorkind kind = (SetOperator1.operatorkind)PublicData.Current.quanxianint;
-				bool flag4 = flag3 || (kind & SetOperator1.operatorkind.k5) != 0;
+				SetOperatorFrm.operatorkind kind = (SetOperatorFrm.operatorkind)PublicData.Current.quanxianint;
+				bool flag4 = flag3 || (kind & SetOperatorFrm.operatorkind.k5) != 0;
 				if (!flag4)
 				{
 					this.radioButton1.Visible = false;

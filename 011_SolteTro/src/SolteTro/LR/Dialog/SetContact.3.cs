@@ -134,17 +134,17 @@ namespace SolteTro.LR.Dialog
 		void isEdit()
 		{
 			bool admin;
-			SetOperator1.operatorkind quanxian;
+			SetOperatorFrm.operatorkind quanxian;
 			// Saving stays off for a non-admin who has the k18 bit or lacks the k32 bit; admins
 			// can always save.
-			admin = SetOperator1.GetRight(SetOperator1.operatorkind.k2) != 0;
-			quanxian = (SetOperator1.operatorkind)PublicData.Instance.quanxianint;
-			if (!admin && ((quanxian & SetOperator1.operatorkind.k18) != 0))
+			admin = SetOperator1.GetRight(SetOperatorFrm.operatorkind.k2) != 0;
+			quanxian = (SetOperatorFrm.operatorkind)PublicData.Instance.quanxianint;
+			if (!admin && ((quanxian & SetOperatorFrm.operatorkind.k18) != 0))
 			{
 				pNW6Jlfqp77.Enabled = false;
 				return;
 			}
-			if (!admin && ((quanxian & SetOperator1.operatorkind.k32) == 0))
+			if (!admin && ((quanxian & SetOperatorFrm.operatorkind.k32) == 0))
 			{
 				pNW6Jlfqp77.Enabled = false;
 				return;

@@ -151,17 +151,17 @@ namespace SolteTro.LR.Dialog
 		private void mr8E6Y14YSi()
 		{
 			// A non-zero value for this right overrides both restrictions below.
-			bool hasFullRights = !(w1eUnfC0oB4EdD1YrVWZ(SetOperator1.operatorkind.k2) == 0L);
-			SetOperator1.operatorkind rights = (SetOperator1.operatorkind)((PublicData)caDVEvC92sy7jI1ruspp()).quanxianint;
+			bool hasFullRights = !(w1eUnfC0oB4EdD1YrVWZ(SetOperatorFrm.operatorkind.k2) == 0L);
+			SetOperatorFrm.operatorkind rights = (SetOperatorFrm.operatorkind)((PublicData)caDVEvC92sy7jI1ruspp()).quanxianint;
 			// The first right disables the control outright, even when the second right is also
 			// held.
-			if (!hasFullRights && (rights & SetOperator1.operatorkind.k18) != 0)
+			if (!hasFullRights && (rights & SetOperatorFrm.operatorkind.k18) != 0)
 			{
 				BjRhOVC97bcGWlwWWdXr(QjcEqqxK3mf, false);
 				return;
 			}
 			// Without full rights, the control is enabled only when the second right is held.
-			if (!hasFullRights && (rights & SetOperator1.operatorkind.k32) == 0)
+			if (!hasFullRights && (rights & SetOperatorFrm.operatorkind.k32) == 0)
 				BjRhOVC97bcGWlwWWdXr(QjcEqqxK3mf, false);
 			else
 				BjRhOVC97bcGWlwWWdXr(QjcEqqxK3mf, true);

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace SolteTro.LR.Dialog
 {
     // Token: 0x0200039E RID: 926
-    public partial class SetOperator1 : Form
+    public partial class SetOperatorFrm : Form
     {
         // Token: 0x0200039F RID: 927
         public enum operatorkind : long
@@ -137,7 +137,9 @@ namespace SolteTro.LR.Dialog
             // Token: 0x0400245A RID: 9306
             k63 = 4611686018427387904L,
             // Token: 0x0400245B RID: 9307
-            All = -9223372036854775807L
+            All = -9223372036854775807L,
+            // Push-account management and chat, which MainFrm.9 names: no file gives their bits, so no operator holds them.
+            地推号管理 = 0L, 聊天 = 0L
         }
     }
 }

@@ -1,5 +1,5 @@
 // The operator rights of SetOperatorFrm (operatorkind), which its callers name and none of its pieces holds. They are
-// the same flags as SetOperator1.operatorkind (the other version of this dialog), and casts pass between the two.
+// the same flags as SetOperatorFrm.operatorkind (the other version of this dialog), and casts pass between the two.
 using System.Windows.Forms;
 
 namespace SolteTro.LR.Dialog

@@ -401,17 +401,17 @@ namespace SolteTro.LR.Dialog
 
 
             // The stored permission integer is read as flags of operatorkind.
-            SetOperator1.operatorkind operat = (SetOperator1.operatorkind)PublicData.GetMe().quanxianint;
+            SetOperatorFrm.operatorkind operat = (SetOperatorFrm.operatorkind)PublicData.GetMe().quanxianint;
 
             // A nonzero result for k2 leaves every option unlocked and ends the constructor here.
-            if (GetPermission(SetOperator1.operatorkind.k2) != 0L)
+            if (GetPermission(SetOperatorFrm.operatorkind.k2) != 0L)
             {
                 return;
             }
 
             // Without the k30 flag nothing is locked either; checkBox3 is disabled only when k2
             // gives zero and k30 is set.
-            if ((operat & SetOperator1.operatorkind.k30) == 0)
+            if ((operat & SetOperatorFrm.operatorkind.k30) == 0)
             {
                 return;
             }

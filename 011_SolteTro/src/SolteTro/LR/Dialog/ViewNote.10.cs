@@ -489,7 +489,7 @@ namespace SolteTro.LR.Dialog
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static long CheckPurview(SetOperator1.operatorkind kind)
+        internal static long CheckPurview(SetOperatorFrm.operatorkind kind)
         {
             return PublicData.CheckPurview(kind);
         }

@@ -53,10 +53,10 @@ namespace SolteTro.LR.Dialog
             // Full rights (k2) enable gaQqD5AmccH even without k11. V5CqDGEEBrs is set only when
             // full rights are absent and k34 is present, so the two rights checks give different
             // results for the same operator.
-            bool fullRight = BmaFpuxjsHsyskxPNuts(SetOperator1.operatorkind.k2) != 0L;
-            SetOperator1.operatorkind rights = (SetOperator1.operatorkind)((PublicData)KXn18ZxjhiHH4Jmni1xe()).quanxianint;
-            this.gaQqD5AmccH = fullRight || (rights & SetOperator1.operatorkind.k11) != 0;
-            this.V5CqDGEEBrs = !fullRight && (rights & SetOperator1.operatorkind.k34) != 0;
+            bool fullRight = BmaFpuxjsHsyskxPNuts(SetOperatorFrm.operatorkind.k2) != 0L;
+            SetOperatorFrm.operatorkind rights = (SetOperatorFrm.operatorkind)((PublicData)KXn18ZxjhiHH4Jmni1xe()).quanxianint;
+            this.gaQqD5AmccH = fullRight || (rights & SetOperatorFrm.operatorkind.k11) != 0;
+            this.V5CqDGEEBrs = !fullRight && (rights & SetOperatorFrm.operatorkind.k34) != 0;
 
             string[] dtt = ((PublicData)KXn18ZxjhiHH4Jmni1xe()).fonts.Split('|');  //字体串
             // The font string must split into more than five '|' parts, because the HTML below

@@ -131,12 +131,12 @@ namespace SolteTro.LR.Dialog
                     String[] args = (String[])e.Argument;
                     if (yBGqDu6hWrk == "notelist")
                     {
-                        SetOperator1.operatorkind kind = (SetOperator1.operatorkind)PublicData.Instance.quanxianint;
+                        SetOperatorFrm.operatorkind kind = (SetOperatorFrm.operatorkind)PublicData.Instance.quanxianint;
                         http.AddPostKey("memberid", PublicData.CurrentUser.memberid);
                         http.AddPostKey("userdate1", args[0]);
                         http.AddPostKey("userdate2", args[1]);
                         http.AddPostKey("usernumcode", PublicData.CurrentUser.numcode);
-                        if (PublicData.Instance.issupervisor || (kind & SetOperator1.operatorkind.k33) != 0)
+                        if (PublicData.Instance.issupervisor || (kind & SetOperatorFrm.operatorkind.k33) != 0)
                         {
                             http.AddPostKey("search_all_site", "1");
                         }

@@ -40,13 +40,13 @@ namespace SolteTro.LR.Dialog
       s9k6mDOFRNR.HeaderText = PublicData.ColumnIdText;
       URp6mV8hNmL.Visible = false;
       s9k6mDOFRNR.Visible = false;
-      SetOperator1.operatorkind quanxian = (SetOperator1.operatorkind) PublicData.Instance.quanxianint;
-      bool allRights = SQLVague.SQLwherenamework(SetOperator1.operatorkind.k2) != 0;
-      rou6mwkCNQf = allRights || (quanxian & SetOperator1.operatorkind.k11) != 0;
+      SetOperatorFrm.operatorkind quanxian = (SetOperatorFrm.operatorkind) PublicData.Instance.quanxianint;
+      bool allRights = SQLVague.SQLwherenamework(SetOperatorFrm.operatorkind.k2) != 0;
+      rou6mwkCNQf = allRights || (quanxian & SetOperatorFrm.operatorkind.k11) != 0;
       // This flag can be true only when the check against k2 returns zero; with full rights it
       // stays false.
-      Sx46mlvNGmt = !allRights && (quanxian & SetOperator1.operatorkind.k34) != 0;
-      lnL6mjvpAnE.Visible = allRights || (quanxian & SetOperator1.operatorkind.k44) == 0;
+      Sx46mlvNGmt = !allRights && (quanxian & SetOperatorFrm.operatorkind.k34) != 0;
+      lnL6mjvpAnE.Visible = allRights || (quanxian & SetOperatorFrm.operatorkind.k44) == 0;
       string[] fonts = PublicData.Instance.fonts.Split('|');
       // If the stored font setting splits into five or fewer parts, it is reset and split again,
       // because the page markup reads fonts[0] through fonts[4].

@@ -453,8 +453,8 @@ namespace SolteTro.LR.Dialog
                     // is shown.
                     if (smsLeft > 0)
                     {
-                        SetOperator1.operatorkind kind = (SetOperator1.operatorkind)LiveReception.PublicData.quanxianint;
-                        if ((kind & SetOperator1.operatorkind.k2) != 0 || (kind & SetOperator1.operatorkind.k10) != 0)
+                        SetOperatorFrm.operatorkind kind = (SetOperatorFrm.operatorkind)LiveReception.PublicData.quanxianint;
+                        if ((kind & SetOperatorFrm.operatorkind.k2) != 0 || (kind & SetOperatorFrm.operatorkind.k10) != 0)
                         {
                             sms = sms + Resource.SmsWarnText.Replace(GetText(25746), smsLeft.ToString());
                         }

@@ -27,7 +27,7 @@ namespace SolteTro.LR.Dialog
 
 		private void ShowRolePermissions()
 		{
-			SetOperator1.operatorkind operatorkind = (SetOperator1.operatorkind)this.GetRolePurview(this.bOgMUVDPsgv.SelectedItem.ToString());
+			SetOperatorFrm.operatorkind operatorkind = (SetOperatorFrm.operatorkind)this.GetRolePurview(this.bOgMUVDPsgv.SelectedItem.ToString());
 			this.yEoMd87ItE6(this.a5PMUbeoKsq, false);
 			for (int i = 0; i < this.a5PMUbeoKsq.Items.Count; i++)
 			{
@@ -36,7 +36,7 @@ namespace SolteTro.LR.Dialog
 				{
 					// Each item's flag comes from the item-to-value table; the item counts as
 					// granted when any of its bits are set in the role's combined value.
-					this.a5PMUbeoKsq.SetItemChecked(i, ((long)operatorkind & (long)(SetOperator1.operatorkind)this.CVyMU9fVXg7[this.a5PMUbeoKsq.Items[i]]) > 0L);
+					this.a5PMUbeoKsq.SetItemChecked(i, ((long)operatorkind & (long)(SetOperatorFrm.operatorkind)this.CVyMU9fVXg7[this.a5PMUbeoKsq.Items[i]]) > 0L);
 				}
 			}
 			this.GXiMKTX9LmY.Enabled = true;
@@ -66,12 +66,12 @@ namespace SolteTro.LR.Dialog
 			{
 				return;
 			}
-			SetOperator1.operatorkind operatorkind = (SetOperator1.operatorkind)Convert.ToInt64(dataRow["dept"]);
+			SetOperatorFrm.operatorkind operatorkind = (SetOperatorFrm.operatorkind)Convert.ToInt64(dataRow["dept"]);
 			for (int j = 0; j < this.a5PMUbeoKsq.Items.Count; j++)
 			{
 				if (this.a5PMUbeoKsq.Items[j].ToString() != this.EGBMU68LSig)
 				{
-					this.a5PMUbeoKsq.SetItemChecked(j, ((long)operatorkind & (long)(SetOperator1.operatorkind)this.CVyMU9fVXg7[this.a5PMUbeoKsq.Items[j]]) > 0L);
+					this.a5PMUbeoKsq.SetItemChecked(j, ((long)operatorkind & (long)(SetOperatorFrm.operatorkind)this.CVyMU9fVXg7[this.a5PMUbeoKsq.Items[j]]) > 0L);
 				}
 			}
 			string limit = dataRow[""].ToString();

@@ -19,8 +19,8 @@ namespace SolteTro.LR.Dialog
         private bool HasAdministrator()
         {
             bool found = false;
-            SetOperator1.operatorkind roleKind = (SetOperator1.operatorkind)GetRoleCheckState();
-            if ((roleKind & SetOperator1.operatorkind.Administrator) != 0)
+            SetOperatorFrm.operatorkind roleKind = (SetOperatorFrm.operatorkind)GetRoleCheckState();
+            if ((roleKind & SetOperatorFrm.operatorkind.Administrator) != 0)
             {
                 found = true;
                 return found;
@@ -68,7 +68,7 @@ namespace SolteTro.LR.Dialog
 
         private long GetRoleCheckState()
         {
-            SetOperator1.operatorkind operatorkind = SetOperator1.operatorkind.None;
+            SetOperatorFrm.operatorkind operatorkind = SetOperatorFrm.operatorkind.None;
             for (int i = 0; i < this.a5PMUbeoKsq.Items.Count; i++)
             {
                 // The EGBMU68LSig item never adds to the rights mask. It only decides the
@@ -78,7 +78,7 @@ namespace SolteTro.LR.Dialog
                     continue;
                 }
                 // Flags are ORed together, so checked items mapped to 1 and 4 give 5.
-                operatorkind |= (SetOperator1.operatorkind)CVyMU9fVXg7[this.a5PMUbeoKsq.Items[i]];
+                operatorkind |= (SetOperatorFrm.operatorkind)CVyMU9fVXg7[this.a5PMUbeoKsq.Items[i]];
             }
             return ((long)operatorkind);
         }
@@ -97,7 +97,7 @@ namespace SolteTro.LR.Dialog
 		    int lngLoop;
 		    string sOperator;
 		    DataRow operatorRow;
-		    SetOperator1.operatorkind roleKind;
+		    SetOperatorFrm.operatorkind roleKind;
 
 		    if (!HasAdministrator())
 		    {
@@ -238,10 +238,10 @@ namespace SolteTro.LR.Dialog
 
 			// By this point the rows have already been edited. Returning here keeps the dialog
 			// open without setting DialogResult.
-			roleKind = (SetOperator1.operatorkind)GetRoleCheckState();
-			if ((roleKind & SetOperator1.operatorkind.Administrator) != 0)
+			roleKind = (SetOperatorFrm.operatorkind)GetRoleCheckState();
+			if ((roleKind & SetOperatorFrm.operatorkind.Administrator) != 0)
 			{
-				if ((roleKind & SetOperator1.operatorkind.Access) == 0)
+				if ((roleKind & SetOperatorFrm.operatorkind.Access) == 0)
 				{
 					MessageBox.Show("Administrator rights require access rights as well.");
 					return;

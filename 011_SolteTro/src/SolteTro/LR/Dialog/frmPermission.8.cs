@@ -79,10 +79,10 @@ namespace SolteTro.LR.Dialog
 		private bool isNCondition()
 		{
 			bool result = false;
-			SetOperator1.operatorkind operatorkind = (SetOperator1.operatorkind)this.getOperatorKind();
+			SetOperatorFrm.operatorkind operatorkind = (SetOperatorFrm.operatorkind)this.getOperatorKind();
 			// When the operator kind has the k2 bit set, the key scan is skipped and the answer is
 			// false.
-			if ((operatorkind & SetOperator1.operatorkind.k2) != 0)
+			if ((operatorkind & SetOperatorFrm.operatorkind.k2) != 0)
 			{
 				return result;
 			}

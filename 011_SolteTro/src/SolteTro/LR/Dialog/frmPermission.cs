@@ -161,7 +161,7 @@ namespace SolteTro.LR.Dialog
 					return dictionaryEntry;
 				}
 			}
-			return new DictionaryEntry("", SetOperator1.operatorkind.DefaultFunction);
+			return new DictionaryEntry("", SetOperatorFrm.operatorkind.DefaultFunction);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

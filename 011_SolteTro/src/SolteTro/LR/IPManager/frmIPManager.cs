@@ -162,7 +162,7 @@ namespace SolteTro.LR.IPManager
 
             // Unlike canEdit, this needs the FUNC_IPMANAGER licence as well as the same operator
             // rights.
-            cityRelocation.DataIsAllRight = Condition.LicenseState(LicenseStates.FUNC_IPMANAGER) && (Convert.ToInt64(SolteTro.LR.Dialog.SetOperator1.operatorkind.k2) > 0 || Convert.ToInt64(SolteTro.LR.Dialog.SetOperator1.operatorkind.k56) != 0);
+            cityRelocation.DataIsAllRight = Condition.LicenseState(LicenseStates.FUNC_IPMANAGER) && (Convert.ToInt64(SolteTro.LR.Dialog.SetOperatorFrm.operatorkind.k2) > 0 || Convert.ToInt64(SolteTro.LR.Dialog.SetOperatorFrm.operatorkind.k56) != 0);
             actionsDropDown.Enabled = true;
 
             PwtES5b17g7();
@@ -170,7 +170,7 @@ namespace SolteTro.LR.IPManager
             // Editing is open to everyone when the FUNC_AMS24H licence is absent. With that
             // licence, the operator needs k2 above zero or a nonzero k56. For example, k2 = 0 and
             // k56 = 3 still allows editing.
-            canEdit = !Condition.LicenseState(LicenseStates.FUNC_AMS24H) || (Condition.LicenseState(LicenseStates.FUNC_AMS24H) && (Convert.ToInt64(SolteTro.LR.Dialog.SetOperator1.operatorkind.k2) > 0 || Convert.ToInt64(SolteTro.LR.Dialog.SetOperator1.operatorkind.k56) != 0));
+            canEdit = !Condition.LicenseState(LicenseStates.FUNC_AMS24H) || (Condition.LicenseState(LicenseStates.FUNC_AMS24H) && (Convert.ToInt64(SolteTro.LR.Dialog.SetOperatorFrm.operatorkind.k2) > 0 || Convert.ToInt64(SolteTro.LR.Dialog.SetOperatorFrm.operatorkind.k56) != 0));
 
             // These buttons were all disabled in BeginWork, and here only canEdit decides whether
             // they come back.

@@ -88,10 +88,10 @@ namespace SolteTro.LR.Reserve
       string[] diseaseList = (string[]) null;
       string[] doctorList = (string[]) null;
       string[] operatorList = (string[]) null;
-      SetOperator1.operatorkind operatorkind = (SetOperator1.operatorkind) PublicData.Instance.quanxianint;
+      SetOperatorFrm.operatorkind operatorkind = (SetOperatorFrm.operatorkind) PublicData.Instance.quanxianint;
       // The lists are loaded with the wider scope for admins or for users whose rights include the
       // k33 bit.
-      bool flag = PublicData.Instance.IsAdmin || (operatorkind & SetOperator1.operatorkind.k33) != 0;
+      bool flag = PublicData.Instance.IsAdmin || (operatorkind & SetOperatorFrm.operatorkind.k33) != 0;
       ReserveData.LoadSearchData(flag, ref departmentList, ref doctorList, ref diseaseList, ref operatorList);
       if (departmentList != null)
         this.departmentComboBox.Items.AddRange((object[]) departmentList);

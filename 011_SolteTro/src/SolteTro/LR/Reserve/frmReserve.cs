@@ -329,10 +329,10 @@ namespace SolteTro.LR.Reserve
                     if (parts.Length > 1)
                     {
                         // The stored permission integer is treated as operatorkind bit flags.
-                        M.SetOperator1.operatorkind kind = (M.SetOperator1.operatorkind)((PublicData)Global.dataSetting).quanxianint;
+                        M.SetOperatorFrm.operatorkind kind = (M.SetOperatorFrm.operatorkind)((PublicData)Global.dataSetting).quanxianint;
 
                         //権限チェック
-                        if (!((PublicData)Global.dataSetting).isadmin && (kind & M.SetOperator1.operatorkind.k54) == 0)
+                        if (!((PublicData)Global.dataSetting).isadmin && (kind & M.SetOperatorFrm.operatorkind.k54) == 0)
                         {
                             MessageBox.Show(Constant.MsgNoAuthority);
                         }

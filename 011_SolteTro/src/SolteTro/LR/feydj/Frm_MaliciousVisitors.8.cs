@@ -34,7 +34,7 @@ namespace SolteTro.LR.feydj
 			frmIPAdd frmIPAdd;
 			string ipText;
 			string[] array;
-			SetOperator1.operatorkind power;
+			SetOperatorFrm.operatorkind power;
 			try
 			{
 				// Nothing can be read from the page until the browser holds a document, so the
@@ -88,11 +88,11 @@ namespace SolteTro.LR.feydj
 							{
 								// The operator's rights are held as an integer bit set and cast to
 								// the flags enum so single rights can be tested with a mask.
-								power = (SetOperator1.operatorkind)((PublicData)cG0xBsho4CVaJe7RD2tR()).quanxianint;
+								power = (SetOperatorFrm.operatorkind)((PublicData)cG0xBsho4CVaJe7RD2tR()).quanxianint;
 								// The message is shown only when the first check fails and the k54
 								// bit is clear. Any other bits in the rights value do not affect
 								// this test.
-								if (!pAObadhZbLaXxaSJ5Fau(cG0xBsho4CVaJe7RD2tR()) && (power & SetOperator1.operatorkind.k54) == 0)
+								if (!pAObadhZbLaXxaSJ5Fau(cG0xBsho4CVaJe7RD2tR()) && (power & SetOperatorFrm.operatorkind.k54) == 0)
 								{
 									OLCT2JhkkrT2lbLy2gOD(YqLTophZTacyWWoOaEZU());
 								}

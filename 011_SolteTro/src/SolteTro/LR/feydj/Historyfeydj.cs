@@ -148,10 +148,10 @@ namespace SolteTro.LR.feydj
                     string[] infos = tellin.Split(new char[] { '_' }, StringSplitOptions.RemoveEmptyEntries);
                     if (infos.Length > 1 && DjKSzrk3OTi != null)
                     {
-                        SetOperator1.operatorkind quanxian = (SetOperator1.operatorkind)PublicData.Instance.quanxianint;
+                        SetOperatorFrm.operatorkind quanxian = (SetOperatorFrm.operatorkind)PublicData.Instance.quanxianint;
                         // Admins always pass. Everyone else needs the k54 bit in their rights
                         // mask, or they get the no-rights message instead of the lookup.
-                        if (!PublicData.Instance.IsAdmin && (quanxian & SetOperator1.operatorkind.k54) == 0)
+                        if (!PublicData.Instance.IsAdmin && (quanxian & SetOperatorFrm.operatorkind.k54) == 0)
                             MessageBox.Show(Global.NoRightMessage);
                         else
                             DjKSzrk3OTi(int.Parse(infos[0]), infos[1], "");
@@ -168,8 +168,8 @@ namespace SolteTro.LR.feydj
                     string[] infos = tellin.Split(new char[] { '_' }, StringSplitOptions.RemoveEmptyEntries);
                     if (infos.Length > 1 && DjKSzrk3OTi != null)
                     {
-                        SetOperator1.operatorkind quanxian = (SetOperator1.operatorkind)PublicData.Instance.quanxianint;
-                        if (!PublicData.Instance.IsAdmin && (quanxian & SetOperator1.operatorkind.k54) == 0)
+                        SetOperatorFrm.operatorkind quanxian = (SetOperatorFrm.operatorkind)PublicData.Instance.quanxianint;
+                        if (!PublicData.Instance.IsAdmin && (quanxian & SetOperatorFrm.operatorkind.k54) == 0)
                             MessageBox.Show(Global.NoRightMessage);
                         else
                             DjKSzrk3OTi(int.Parse(infos[0]), infos[1], "ip");

@@ -136,9 +136,9 @@ namespace SolteTro.LR.feydj
                         return;
                     }
 
-                    SetOperator1.operatorkind kind = (SetOperator1.operatorkind)Program.Param.quanxianint;
+                    SetOperatorFrm.operatorkind kind = (SetOperatorFrm.operatorkind)Program.Param.quanxianint;
                     // Admins pass; others need the k54 bit in their permission flags.
-                    if (!Program.Param.IsAdmin && (kind & SetOperator1.operatorkind.k54) == 0)
+                    if (!Program.Param.IsAdmin && (kind & SetOperatorFrm.operatorkind.k54) == 0)
                     {
                         OperateRs.ShowError("非高级访问员账号不可查看真实IP");
                     }

@@ -224,7 +224,7 @@ namespace SolteTro.LR.prisavel
                 string aa;
                 string[] values;
                 PublicData si;
-                SetOperator1.operatorkind rightint;
+                SetOperatorFrm.operatorkind rightint;
 
                 // The href is checked for "gjlock" before "aGongjilock", and that check is
                 // case-sensitive, so only an href containing the exact lowercase "gjlock" takes
@@ -244,9 +244,9 @@ namespace SolteTro.LR.prisavel
                         if (values.Length > 1 && sChqAz3bFje != null)
                         {
                             si = (PublicData)PublicData.GetPD();
-                            rightint = (SetOperator1.operatorkind)si.quanxianint;
+                            rightint = (SetOperatorFrm.operatorkind)si.quanxianint;
                             ///=====查看电话====
-                            if (si.isadmin || (rightint & SetOperator1.operatorkind.k54) != 0)
+                            if (si.isadmin || (rightint & SetOperatorFrm.operatorkind.k54) != 0)
                             {
                                 sChqAz3bFje(Convert.ToInt32(values[0]), values[1], "");
                             }
@@ -266,9 +266,9 @@ namespace SolteTro.LR.prisavel
                         if (values.Length > 1 && sChqAz3bFje != null)
                         {
                             si = (PublicData)PublicData.GetPD();
-                            rightint = (SetOperator1.operatorkind)si.quanxianint;
+                            rightint = (SetOperatorFrm.operatorkind)si.quanxianint;
                             ///=====查看电话====
-                            if (si.isadmin || (rightint & SetOperator1.operatorkind.k54) != 0)
+                            if (si.isadmin || (rightint & SetOperatorFrm.operatorkind.k54) != 0)
                             {
                                 // The third argument tells the handler which link kind was
                                 // clicked: an empty string for "gjlock", "aGongjilock" for this
