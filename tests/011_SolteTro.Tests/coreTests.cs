@@ -24,7 +24,7 @@ public class coreTests
     {
         PublicData.Instance.quanxianint = (long)(SetOperatorFrm.operatorkind.k3 | SetOperatorFrm.operatorkind.k5);
         Assert.NotEqual(0L, PublicData.CheckPurview(SetOperatorFrm.operatorkind.k5));
-        Assert.Equal(0L, PublicData.CheckRight(SetOperator1.operatorkind.k4));
+        Assert.Equal(0L, PublicData.CheckRight(SetOperatorFrm.operatorkind.k4));
     }
 
     // An unset site mask (0) takes the default mask first; any bit of a flag is enough.

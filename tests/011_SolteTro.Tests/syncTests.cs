@@ -29,9 +29,8 @@ public class syncTests
     [Fact]
     public void SiteManagerListsTheSitesAndActsOnTheSelectedOne()
     {
-        SiteMangeData.TmpSiteData.Clear();
-        SiteMangeData.AddSite(new SiteData { siteid = "site1", state = 1 });
-        SiteMangeData.AddSite(new SiteData { siteid = "site2", state = 0 });
+        SiteMangeData.AddSite(new SiteData { siteid = "sync1", state = 1 });
+        SiteMangeData.AddSite(new SiteData { siteid = "sync2", state = 0 });
         try
         {
             using (frmSiteManage form = new frmSiteManage())
@@ -41,14 +40,14 @@ public class syncTests
                 ListView list = (ListView)typeof(frmSiteManage).GetField("lsSite", any).GetValue(form);
                 ToolStripItem remove = (ToolStripItem)typeof(frmSiteManage).GetField("btdel", any).GetValue(form),
                     toggle = (ToolStripItem)typeof(frmSiteManage).GetField("btEdit", any).GetValue(form);
-                ListViewItem[] items = list.Items.Cast<ListViewItem>().OrderBy(i => i.Text).ToArray();
-                Assert.Equal(new[] { "site1", "site2" }, items.Select(i => i.Text));
+                ListViewItem[] items = list.Items.Cast<ListViewItem>().Where(i => i.Text.StartsWith("sync")).OrderBy(i => i.Text).ToArray();
+                Assert.Equal(new[] { "sync1", "sync2" }, items.Select(i => i.Text));
                 Assert.Equal(new[] { 1, 0 }, items.Select(i => ((SiteData)i.Tag).state));
                 Assert.False(remove.Enabled || toggle.Enabled);
                 items[1].Selected = true;
                 Assert.True(remove.Enabled && toggle.Enabled);
             }
         }
-        finally { SiteMangeData.TmpSiteData.Clear(); }
+        finally { SiteMangeData.DelSite("sync1"); SiteMangeData.DelSite("sync2"); }
     }
 }

@@ -201,6 +201,12 @@ namespace SolteTro.LR
         private MaliceVisit.MaliceVisitAnalysis maliceVisitControl;
         private Dialog.UserControl_MyContacts myContactsControl;
         private System.Windows.Forms.ToolStripMenuItem VW8wInarySS;
+        private System.Windows.Forms.ToolStripMenuItem setFloatMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem setPageTitleMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem userSettingMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem editPasswordMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem blockGuestMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem interiorChatMenuItem;
         private System.Windows.Forms.ToolStripStatusLabel SIwwIdtiGmi;
         private System.Windows.Forms.WebBrowser webBrowser;
         private System.Windows.Forms.NotifyIcon notifyIcon1;
@@ -421,6 +427,12 @@ namespace SolteTro.LR
             this.crmControl = new CRM.Manage.UC.UCClientInFoMainPage();
             this.myContactsControl = new Dialog.UserControl_MyContacts();
             this.VW8wInarySS = new System.Windows.Forms.ToolStripMenuItem();
+            this.setFloatMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.setPageTitleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.userSettingMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.editPasswordMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.blockGuestMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.interiorChatMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.SIwwIdtiGmi = new System.Windows.Forms.ToolStripStatusLabel();
             this.webBrowser = new System.Windows.Forms.WebBrowser();
             this.notifyIcon1 = new System.Windows.Forms.NotifyIcon(this.components);
@@ -440,7 +452,7 @@ namespace SolteTro.LR
             this.mainMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.fileMenuItem, this.editMenuItem, this.viewMenuItem, this.toolsMenuItem, this.helpMenuItem, this.languageMenuItem, this.hotkeyMenu, this.authorizedMenuItem });
             this.fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.connectMenuItem, this.disconnectMenuItem, this.menuDisconnect, this.logoutMenuItem, this.adminMenuItem, this.exportMenuItem, this.exportMenuItem2, this.clearCacheMenuItem, this.menuFile, this.menuSearch, this.menuPrint, this.menuView, this.exportSeparator, this.languageSeparator });
             this.editMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.aboutMenuItem, this.saveMenuItem, this.printMenuItem, this.deleteMenuItem, this.historyMenuItem, this.checkMenuItem, this.updateMenuItem, this.showAllMenuItem, this.autoReplyMenuItem, this.autoReplyOptionMenuItem, this.quickReplyMenuItem, this.endMenuItem, this.stopMenuItem, this.hideNoMsgMenuItem, this.filterMenuItem0, this.menuSeparator });
-            this.toolsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.filterMenuItem1, this.filterMenuItem2, this.menuPendingRecords, this.menuValidRecords, this.menuDeletedTotal, this.menuDeletedRecords, this.menuTempItems, this.oorwIPle1bJ, this.rrXw1PltyT1, this.ContextMenuItem });
+            this.toolsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.filterMenuItem1, this.filterMenuItem2, this.setFloatMenuItem, this.setPageTitleMenuItem, this.userSettingMenuItem, this.editPasswordMenuItem, this.blockGuestMenuItem, this.interiorChatMenuItem, this.menuPendingRecords, this.menuValidRecords, this.menuDeletedTotal, this.menuDeletedRecords, this.menuTempItems, this.oorwIPle1bJ, this.rrXw1PltyT1, this.ContextMenuItem });
             // The chat view's menus: its links (MainFrm.6 OnEditMenuOpening) and its page (OnViewMenuOpening).
             this.contextMenu3.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.menuItemSeat, this.menuItemLock, this.VW8wInarySS, this.menuItemCheckUrl });
             this.contextMenu4.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.menuItemEnabled, this.menuItemOperator, this.menuCheckPage, this.menuSameUrl });

@@ -71,7 +71,7 @@ namespace SolteTro.LR
             btnPrevious.Click += OnBackClick;
             // Start signs in while the list is empty and queues the sign-out otherwise (MainForm2.29's login item).
             StartButton.Click += HandleLogin;
-            // The items whose names tell their job.
+            // The items whose names tell their job (the tools menu's dialog items: MainFrm.28's openers).
             aboutMenuItem.Click += ShowAboutDialog;
             historyMenuItem.Click += HistoryRecordsClick;
             historyButton.Click += HistoryRecordsClick;
@@ -81,6 +81,12 @@ namespace SolteTro.LR
             filterMenuItem1.Click += SetChatFilterOne;
             filterMenuItem2.Click += SetChatFilterTwo;
             robotButton.Click += RobotManageClick;
+            setFloatMenuItem.Click += OpenSetFloatDialog;
+            setPageTitleMenuItem.Click += OpenSetPageTitleDialog;
+            userSettingMenuItem.Click += OpenUserSettingDialog;
+            editPasswordMenuItem.Click += OpenEditPasswordDialog;
+            blockGuestMenuItem.Click += OpenBlockGuestDialog;
+            interiorChatMenuItem.Click += OpenInteriorChatDialog;
             // The lists (through MainFrm.47-.48's wiring wrappers): leaving a chat keeps its editor text, entering one loads it;
             // the chat list's hover tip; the canned replies select on a right click and fill the editor on a double click.
             AddBeforeRowColChangeHandler(flexGrid, new C1.Win.C1FlexGrid.RangeEventHandler(HandleRangeChanged));

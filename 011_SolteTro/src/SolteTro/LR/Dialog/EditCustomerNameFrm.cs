@@ -1,7 +1,9 @@
 // The dialog that edits a visitor's name and note, which MainFrm.26 (the chat's visitor) and the history dialogs
-// (a record's visitor) open and no file holds, written from its callers: the two texts (VisitorName/VisitorNote, also
-// called visitorname/visitornote), the visitor or record it is for (Id1, Cid, HistoryRow, rowid, guid, Operators), and
-// the originals (OVisitorName/OVisitorNote), which stay empty here so the callers compare with their own row.
+// (a record's visitor) open under this name. The first commit's dialog for the job is ChangeCname, whose pieces mix
+// three versions and don't compile (see README), so this one is written from its callers: the two texts
+// (VisitorName/VisitorNote, also called visitorname/visitornote), the visitor or record it is for (Id1, Cid,
+// HistoryRow, rowid, guid, Operators), and the originals (OVisitorName/OVisitorNote), which stay empty here so the
+// callers compare with their own row.
 using System.Windows.Forms;
 using SolteTro.LR.Common;
 
