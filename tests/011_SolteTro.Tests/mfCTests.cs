@@ -11,9 +11,13 @@ using Xunit;
 
 // The main window's handlers of MainFrm.24, .30, .33 and .34 and the capture tool it opens (MainFrm.5), run as the menus and the visitor grid call them: dialogs are
 // answered once the message loop is idle, and what the handler leaves (queued request, open window, selection) is checked.
-public class mfCTests
+public class mfCTests : IDisposable
 {
     const BindingFlags Own = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+    readonly IDisposable errorBoxes = ErrorBoxes.Closing(); // the window's malicious-visit panel shows one as it is built
+
+    public void Dispose() => errorBoxes.Dispose();
 
     static object Field(object o, string name) => o.GetType().GetField(name, Own).GetValue(o);
 

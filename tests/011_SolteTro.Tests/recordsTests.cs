@@ -43,6 +43,7 @@ public class recordsTests
         languages.Columns.Add("lng_code");
         languages.Columns.Add("lng_name");
         PublicData.Instance.LngTb = languages;
+        using (ErrorBoxes.Closing()) // its malicious-visit tab shows the error box as it is built
         using (RecordsSqliteFrm f = new RecordsSqliteFrm())
         {
             f.Show();

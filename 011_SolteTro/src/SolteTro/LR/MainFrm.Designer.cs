@@ -449,13 +449,15 @@ namespace SolteTro.LR
             this.refreshTimer = new System.Windows.Forms.Timer(this.components);
             this.statusTimer = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
-            this.mainMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.fileMenuItem, this.editMenuItem, this.viewMenuItem, this.toolsMenuItem, this.helpMenuItem, this.languageMenuItem, this.hotkeyMenu, this.authorizedMenuItem });
-            this.fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.connectMenuItem, this.disconnectMenuItem, this.menuDisconnect, this.logoutMenuItem, this.adminMenuItem, this.exportMenuItem, this.exportMenuItem2, this.clearCacheMenuItem, this.menuFile, this.menuSearch, this.menuPrint, this.menuView, this.exportSeparator, this.languageSeparator });
-            this.editMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.aboutMenuItem, this.saveMenuItem, this.printMenuItem, this.deleteMenuItem, this.historyMenuItem, this.checkMenuItem, this.updateMenuItem, this.showAllMenuItem, this.autoReplyMenuItem, this.autoReplyOptionMenuItem, this.quickReplyMenuItem, this.endMenuItem, this.stopMenuItem, this.hideNoMsgMenuItem, this.filterMenuItem0, this.menuSeparator });
+            this.mainMenuStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.fileMenuItem, this.editMenuItem, this.toolsMenuItem, this.helpMenuItem, this.languageMenuItem, this.hotkeyMenu, this.authorizedMenuItem });
+            this.fileMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.connectMenuItem, this.disconnectMenuItem, this.menuDisconnect, this.logoutMenuItem, this.adminMenuItem, this.exportMenuItem2, this.clearCacheMenuItem, this.menuFile, this.menuSearch, this.menuPrint, this.menuView, this.exportSeparator, this.languageSeparator });
+            this.editMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.aboutMenuItem, this.saveMenuItem, this.printMenuItem, this.historyMenuItem, this.checkMenuItem, this.updateMenuItem, this.autoReplyMenuItem, this.autoReplyOptionMenuItem, this.quickReplyMenuItem, this.endMenuItem, this.stopMenuItem, this.hideNoMsgMenuItem, this.filterMenuItem0, this.menuSeparator });
             this.toolsMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.filterMenuItem1, this.filterMenuItem2, this.setFloatMenuItem, this.setPageTitleMenuItem, this.userSettingMenuItem, this.editPasswordMenuItem, this.blockGuestMenuItem, this.interiorChatMenuItem, this.menuPendingRecords, this.menuValidRecords, this.menuDeletedTotal, this.menuDeletedRecords, this.menuTempItems, this.oorwIPle1bJ, this.rrXw1PltyT1, this.ContextMenuItem });
-            // The chat view's menus: its links (MainFrm.6 OnEditMenuOpening) and its page (OnViewMenuOpening).
-            this.contextMenu3.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.menuItemSeat, this.menuItemLock, this.VW8wInarySS, this.menuItemCheckUrl });
-            this.contextMenu4.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.menuItemEnabled, this.menuItemOperator, this.menuCheckPage, this.menuSameUrl });
+            // The chat view's menu (MainFrm.6 OnViewMenuOpening: its links and page) and the tab pages' link menu (OnEditMenuOpening).
+            this.contextMenu3.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.menuItemSeat, this.menuItemLock, this.VW8wInarySS, this.menuItemCheckUrl, this.menuCheckPage, this.menuSameUrl });
+            this.contextMenu4.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.menuItemEnabled, this.menuItemOperator });
+            // The canned replies' menu (MainFrm.35 OnContextMenuOpening: two reply items, two group items).
+            this.contextMenu5.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { this.viewMenuItem, this.showAllMenuItem, this.deleteMenuItem, this.exportMenuItem });
             this.webBrowser1.ContextMenuStrip = this.contextMenu3;
             this.infoBrowser.ContextMenuStrip = this.contextMenu4;
             this.hotkeyMenu.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] { this.hotkeyItem1, this.hotkeyItem2, this.hotkeyItem3, this.hotkeyItem4 });
@@ -488,6 +490,7 @@ namespace SolteTro.LR
             this.repliesTabPage.Controls.Add(this.c1FlexGrid2);
             this.c1FlexGrid2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.c1FlexGrid2.Cols.Count = 4;
+            this.c1FlexGrid2.ContextMenuStrip = this.contextMenu5;
             this.splitContainer.Panel1.Controls.Add(this.leftTabs);
             this.MainTabs.Dock = System.Windows.Forms.DockStyle.Fill;
             this.chatTabPage.Controls.Add(this.webBrowser1);

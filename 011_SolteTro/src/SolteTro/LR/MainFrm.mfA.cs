@@ -48,6 +48,8 @@ namespace SolteTro.LR
         {
             flexGrid = new C1.Win.C1FlexGrid.C1FlexGrid { Dock = DockStyle.Fill };
             flexGrid.Cols.Count = 2;
+            // Column 0 holds each row's key (operator, group, visitor code), column 1 the caption the nodes' Data are.
+            SetTreeColumn(GetGridTree(flexGrid), 1);
             splitContainer.Panel1.Controls.Add(flexGrid);
             flexGrid.BringToFront();
             historyControl = new UserControl_History { Dock = DockStyle.Fill };
@@ -64,8 +66,8 @@ namespace SolteTro.LR
             htmlEditor.OnHtmLeave += OnInputCleared;
             htmlEditor.OnCaptureImg += OnCaptureClick;
             webBrowser1.DocumentCompleted += OnDocumentCompleted2;
-            contextMenu3.Opening += OnEditMenuOpening;
-            contextMenu4.Opening += OnViewMenuOpening;
+            contextMenu3.Opening += OnViewMenuOpening;
+            contextMenu4.Opening += OnEditMenuOpening;
             saveMenuItem.Click += OnSaveFileClick;
             printMenuItem.Click += OnPrintClick;
             btnPrevious.Click += OnBackClick;
@@ -94,6 +96,68 @@ namespace SolteTro.LR
             AddMouseMoveHandler(flexGrid, new MouseEventHandler(HandleGridMouseDown2));
             AddMouseDownHandler(c1FlexGrid2, new MouseEventHandler(OnGridMouseDown));
             AddDoubleClickHandler(c1FlexGrid2, new EventHandler(LoadReplyTips));
+            // The chat view's links (MainFrm.6): the tab pages' link items open and copy the focused link.
+            menuItemEnabled.Click += OnDocumentPoll;
+            menuItemOperator.Click += OnSelectionRefresh;
+            // The canned replies' menu (MainFrm.35): a reply goes to the editor or is sent; the groups fold and unfold.
+            contextMenu5.Opening += OnContextMenuOpening;
+            viewMenuItem.Click += UpdateDetailView;
+            showAllMenuItem.Click += ShowSelectedRowText;
+            deleteMenuItem.Click += ClearNodeChecks;
+            exportMenuItem.Click += CheckAllNodes;
+            // Buttons and items whose names or states tell their job (transfer, invitation, exclusive hosting on/off, search),
+            // and the tools menu's record counts (MainFrm.22), refreshed as it opens.
+            transferButton.Click += OnTransferClicked;
+            ActionButton.Click += OnSessionRequestClick;
+            hostButton.Click += RobotManageClick;
+            unhostButton.Click += UpdateRecordClick;
+            menuSearch.Click += OnFindGuestClick;
+            toolsMenuItem.DropDownOpening += RefreshMenuCounts;
+            // Items the lost designer had and no declared control stands for (captions hidden like the others'): the tools
+            // menu's dialogs and commands, the help menu's pages, and the chat list's actions on the chosen visitor or tree.
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, CheckWeiboAccess));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, OnChatListClicked));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, ApplyOperatorFilter));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, OnSetSoundClick));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, HandleChatRequest));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, SendConfirmedCommand));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, SendRequestWithConfirm));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, OnMakeCodeClick));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, OnCustomerClassificationClick));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, CheckHistoryAndReport));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, ShowMaliceVisitor));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, ShowDistributeSettings));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, ShowAdvertisementSettings));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, OpenKeyWordFrm));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, ShowSettingsInfo));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, OnSetFriendNameClick));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, OnConsumeKeyWordClick));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, OnMultipleSitesSettingClick));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, OnContactsClick));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, BaiduRevisitClick));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, SetAreaHideClick));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, OpenRecordsDialog));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, OpenContactDialog));
+            helpMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, OpenWebPage));
+            helpMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, ShowNotice));
+            contextMenu2.Items.Add(new ToolStripMenuItem(null, null, OnSetChatKindClicked));
+            contextMenu2.Items.Add(new ToolStripMenuItem(null, null, OnKeyWordEditClicked));
+            contextMenu2.Items.Add(new ToolStripMenuItem(null, null, OnQueueRequestClicked));
+            contextMenu2.Items.Add(new ToolStripMenuItem(null, null, LoadSelectedRow));
+            contextMenu2.Items.Add(new ToolStripMenuItem(null, null, SendTaskRequest));
+            contextMenu2.Items.Add(new ToolStripMenuItem(null, null, SubmitFansInfo));
+            contextMenu2.Items.Add(new ToolStripMenuItem(null, null, SendTaskRequests));
+            contextMenu2.Items.Add(new ToolStripMenuItem(null, null, OnCrmUrlClick));
+            contextMenu2.Items.Add(new ToolStripMenuItem(null, null, OnNextGuestClick));
+            contextMenu2.Items.Add(new ToolStripMenuItem(null, null, SubmitCustomerCard));
+            contextMenu2.Items.Add(new ToolStripMenuItem(null, null, mainSwitchToolStripMenuItem_Click));
+            contextMenu2.Items.Add(new ToolStripMenuItem(null, null, PostCustomerInfoClick));
+            contextMenu2.Items.Add(new ToolStripMenuItem(null, null, SessionCheckClick));
+            contextMenu2.Items.Add(new ToolStripMenuItem(null, null, SelectAllNodes));
+            contextMenu2.Items.Add(new ToolStripMenuItem(null, null, DeselectAllNodes));
+            contextMenu2.Items.Add(new ToolStripMenuItem(null, null, ToggleCurrentNode1));
+            contextMenu2.Items.Add(new ToolStripMenuItem(null, null, ToggleCurrentNode2));
+            contextMenu2.Items.Add(new ToolStripMenuItem(null, null, RefreshChatTree));
         }
 
         // ---- hidden texts (captions, tips, filters): markers ----
