@@ -96,7 +96,8 @@ namespace C1.Win.C1FlexGrid
         public int Height { get; set; } = -1;
         public string Caption { get => this[0] as string; set => this[0] = value; }
         public bool IsNode { get => Level >= 0; set => Level = value ? Math.Max(Level, 0) : -1; }
-        public Node Node => IsNode ? new Node(this) : null;
+        Node node; // one node a row, so its key, image and expanded state stay with the row
+        public Node Node => IsNode ? node ?? (node = new Node(this)) : null;
         public object this[int col]
         {
             get => Cells.TryGetValue(col, out var v) ? v : null;
