@@ -87,14 +87,12 @@ public class mfCTests : IDisposable
         using (var m = new MainFrm())
         {
             Call(m, "HistoryRecordsClick");
-            RecordsSqliteFrm records = Application.OpenForms.OfType<RecordsSqliteFrm>().Single();
-            try
+            using (RecordsSqliteFrm records = Application.OpenForms.OfType<RecordsSqliteFrm>().Single())
             {
                 Assert.Same(m, records.mainFrm);
                 Assert.Equal(8, records.radiokind);
                 Assert.Equal(PublicData.RecordKind.客户咨询消息, Field(records, "searchKind"));
             }
-            finally { records.Close(); }
         }
     }
 

@@ -8,7 +8,7 @@ namespace SolteTro.LR
         public string openid;
         public string to_openid;
         public string oname;
-        public string msgtype;
+        public int msgtype;
         public string content;
     }
 

@@ -33,7 +33,7 @@ namespace SolteTro.LR
     public static class TXAdvertTGCommonEnum { public enum TXAdvertTGMsgKindEnum { SystemAutoAnswerMsg } }
     public static class ByteDanceCommonEnum { public enum EnumByteDanceMsgKind { SystemAutoAnswerMsg } public enum EnumByteDanceSourceType { } }
     /// <summary>A request queued for the background HTTP workers: command, session and chat ids, message kind and the command's data.</summary>
-    internal struct HttpRequestPM
+    internal partial struct HttpRequestPM
     {
         public string cmd;
         public string sid;

@@ -15,7 +15,6 @@ using System.Web.Services.Protocols;
 using SolteTro.LR.Dialog;
 using System.Drawing;
 using System.Data.SQLite;
-using CSkin;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Newtonsoft.Json.Linq;
@@ -103,8 +102,8 @@ namespace SolteTro.LR.Dialog
                 // Written as compact JSON with no indentation.
                 request.content = content.ToString(Newtonsoft.Json.Formatting.None);
                 request.oname = Properties.Settings.Default.loginname;
-                request.openid = Util.Helpers.CheckData.Check_String(dr["appopenid"]);
-                request.to_openid = Util.Helpers.CheckData.Check_String(dr["openid"]);
+                request.openid = CheckData.Check_String(dr["appopenid"]);
+                request.to_openid = CheckData.Check_String(dr["openid"]);
                 request.msgtype = v;
                 httppm.otherdata = request;
                 httppm.isneeddealresponsetime = true;
