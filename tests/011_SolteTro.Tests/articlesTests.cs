@@ -30,7 +30,7 @@ public class articlesTests
     static void Visitor(string sid, params string[] ids)
     {
         Assert.True(VisitorInfoCacheManage.Init());
-        var t = ((DataSet)typeof(VisitorInfoCacheManage).GetField("visitorChatData", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).Tables["Chattb"];
+        DataTable t = VisitorInfoCacheManage.visitorChatData.Chattb;
         DataRow r = t.NewRow();
         r["sessionid"] = sid;
         for (int i = 0; i < ids.Length; i += 2)

@@ -96,9 +96,12 @@ namespace SolteTro.LR
             AddMouseMoveHandler(flexGrid, new MouseEventHandler(HandleGridMouseDown2));
             AddMouseDownHandler(c1FlexGrid2, new MouseEventHandler(OnGridMouseDown));
             AddDoubleClickHandler(c1FlexGrid2, new EventHandler(LoadReplyTips));
-            // The chat view's links (MainFrm.6): the tab pages' link items open and copy the focused link.
+            // The tab pages' link items (MainFrm.6) open and copy the focused link.
             menuItemEnabled.Click += OnDocumentPoll;
             menuItemOperator.Click += OnSelectionRefresh;
+            // The tab pages' browsers take their link clicks (MainFrm.7, MainFrm.8 HandleHtmlElementClick) once loaded.
+            infoBrowser.DocumentCompleted += OnDocumentCompleted;
+            trackBrowser.DocumentCompleted += OnDocumentCompleted;
             // The canned replies' menu (MainFrm.35): a reply goes to the editor or is sent; the groups fold and unfold.
             contextMenu5.Opening += OnContextMenuOpening;
             viewMenuItem.Click += UpdateDetailView;
@@ -106,9 +109,14 @@ namespace SolteTro.LR
             deleteMenuItem.Click += ClearNodeChecks;
             exportMenuItem.Click += CheckAllNodes;
             // Buttons and items whose names or states tell their job (transfer, invitation, exclusive hosting on/off, search),
-            // and the tools menu's record counts (MainFrm.22), refreshed as it opens.
+            // and the tools menu's record counts (MainFrm.22), refreshed as it opens. MainFrm.27's handler queues "invite" (its
+            // "Tick" name and log texts aside, it shows the operator's refusals in boxes); the editor's invitation item mirrors
+            // ActionButton (MainFrm.19) and its quick-visit item is MainFrm.44's (CanRunVisitorFastApp).
             transferButton.Click += OnTransferClicked;
+            inviteButton.Click += OnSessionCheckTick;
             ActionButton.Click += OnSessionRequestClick;
+            htmlEditor.OnInvitation += OnSessionRequestClick;
+            htmlEditor.OnRunVisitorFastApp += OnNotifyTimerTick;
             hostButton.Click += RobotManageClick;
             unhostButton.Click += UpdateRecordClick;
             menuSearch.Click += OnFindGuestClick;
