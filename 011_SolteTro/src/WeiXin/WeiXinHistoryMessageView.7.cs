@@ -297,11 +297,11 @@ namespace WeiXin
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceString(int a)
+        internal static string GetResourceString(int a)
         {
             // Resource strings are looked up by integer id, and the handlers above compare against
             // these values. Changing an id changes which text is shown or matched.
-            return ResourceHost.ResourceLookup.rU6wnu7gqmO(a);
+            return (string)ResourceHost.ResourceLookup.rU6wnu7gqmO(a);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -152,7 +152,7 @@ namespace SolteTro.LR.Dialog
                     // The controls are re-enabled here for the "info:" reply and the "myname"
                     // reply that reaches this point. The early returns for "error" and "info:…"
                     // skip this line, so those controls stay disabled.
-                    this.linkLabel_ManageContacts.Enabled=this.textBox2.Enabled=this.textBox1.Enabled=this.ctXSsEmOXbc.Enabled=true;
+                    this.linkLabel_ManageContacts.Enabled=this.textBox2.Enabled=this.textBox1.Enabled=this.btnOK.Enabled=true;
                     this.UseWaitCursor = false;
                     return;
                 }
@@ -219,29 +219,29 @@ namespace SolteTro.LR.Dialog
             // The extra checks run only when this dialog edits the operator's own number.
             if (!string.IsNullOrEmpty(gi8SLzZm2Aa) && string.Compare(Globals.getUserNumber().ToString(), gi8SLzZm2Aa) == 0)
             {
-                if (string.IsNullOrEmpty(this.Sv7Ss74qTKi.Text.Trim()))
+                if (string.IsNullOrEmpty(this.textBox_WebName.Text.Trim()))
                 {
                     MessageBox.Show(PublicFunction.pleaseinputmyname);
-                    this.Sv7Ss74qTKi.Focus();
+                    this.textBox_WebName.Focus();
                     return;
                 }
                 // '|' is the field separator in the contact strings, so it is rejected in the
                 // name, contact and note fields.
-                int pos = this.Sv7Ss74qTKi.Text.IndexOf('|');
+                int pos = this.textBox_WebName.Text.IndexOf('|');
                 if (pos > -1)
                 {
                     // The message shows the text from the first '|' to the end of the field.
-                    ShowMessage(PublicFunction.MYNAMECHARERR.Replace("%code%", this.Sv7Ss74qTKi.Text.Substring(pos)));
-                    this.Sv7Ss74qTKi.Focus();
+                    ShowMessage(PublicFunction.MYNAMECHARERR.Replace("%code%", this.textBox_WebName.Text.Substring(pos)));
+                    this.textBox_WebName.Focus();
                     return;
                 }
-                if (!string.IsNullOrEmpty(this.XLiSsZUxHyW.Text))
+                if (!string.IsNullOrEmpty(this.textBox_HistoryFrom.Text))
                 {
-                    int p = this.XLiSsZUxHyW.Text.IndexOf('|');
+                    int p = this.textBox_HistoryFrom.Text.IndexOf('|');
                     if (p > -1)
                     {
-                        ShowMessage(PublicFunction.CONTACTCHARERR.Replace("%code%", this.XLiSsZUxHyW.Text.Substring(p)));
-                        this.XLiSsZUxHyW.Focus();
+                        ShowMessage(PublicFunction.CONTACTCHARERR.Replace("%code%", this.textBox_HistoryFrom.Text.Substring(p)));
+                        this.textBox_HistoryFrom.Focus();
                         return;
                     }
                 }

@@ -104,7 +104,7 @@ namespace SolteTro.LR.Dialog
             {
                 // While the background load runs, editing and contact management are disabled so
                 // the fetched values cannot overwrite user input.
-                textBox1.Enabled = textBox2.Enabled = linkLabel_ManageContacts.Enabled = ctXSsEmOXbc.Enabled = false;
+                textBox1.Enabled = textBox2.Enabled = linkLabel_ManageContacts.Enabled = btnOK.Enabled = false;
                 // The mode flag tells the shared background worker which job to run, here the
                 // load.
                 ISfSs9BECIH = "load";
@@ -114,7 +114,7 @@ namespace SolteTro.LR.Dialog
                     this.UseWaitCursor = true;
                     // The worker is started only when a tel is found for the row; otherwise the
                     // controls stay disabled.
-                    R7fSsgI3Bhn.RunWorkerAsync(new string[] { dateymd1, tel1 });
+                    CData.RunWorkerAsync(new string[] { dateymd1, tel1 });
                 }
             }
         }
@@ -173,7 +173,7 @@ namespace SolteTro.LR.Dialog
             {
                 // A running load or save must not be restarted, because RunWorkerAsync throws
                 // while the worker is busy; the entered details are then discarded.
-                if (R7fSsgI3Bhn.IsBusy) return;
+                if (CData.IsBusy) return;
 
                 string NickName = frm.txtNickname.Text;
                 int sexIndex = frm.cmbSex.SelectedIndex;
@@ -235,7 +235,7 @@ namespace SolteTro.LR.Dialog
                 ISfSs9BECIH = "add";
                 // The order of the arguments in this array is the order the worker reads them in,
                 // so keep both in step.
-                R7fSsgI3Bhn.RunWorkerAsync(new object[] { tel, NickName, Sex, Url, QQ, MSN, telInput, Mobile, Company, Address, owner, creator, Memo,
+                CData.RunWorkerAsync(new object[] { tel, NickName, Sex, Url, QQ, MSN, telInput, Mobile, Company, Address, owner, creator, Memo,
                     cid, Id, OperatorString, Email, categroyCName, firstContactTime, ContactTime, feature, newIp, newIPdetail, reserved, Info1, Info2 });
             }
             catch (System.Exception er)
