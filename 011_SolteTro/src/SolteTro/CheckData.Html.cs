@@ -105,7 +105,8 @@ namespace SolteTro
         public static string GetLeaveMessage(string message) => RemoveHtml(message);
         public static string GetUserAgent(string text) => text ?? "";
         public static string buildguestname(string name, string number, string extra) => string.Concat(name, number, extra);
-        public static bool CheckUserID(string userId) => !string.IsNullOrEmpty(userId) && Regex.IsMatch(userId, "^[\\w-]+$");
+        /// <summary>The visitor id when it is one (letters, digits, _ and -), else "" (MainFrm.26/.31 read it as the id).</summary>
+        public static string CheckUserID(string userId) => !string.IsNullOrEmpty(userId) && Regex.IsMatch(userId, "^[\\w-]+$") ? userId : "";
         public static string CheckUserDataTxt(string text) => RemoveHtml(text).Trim();
         public static bool CheckIsThirdMiniApp(DataRow row) => false;
 

@@ -2,7 +2,6 @@
 
 using global::CRM;
 using global::CRM.Manage.UC;
-using global::Factory;
 using global::SolteTro.LR;
 using global::Microsoft.VisualBasic.CompilerServices;
 using global::System;
@@ -18,7 +17,6 @@ using global::System.Windows.Forms;
 using global::WeiXin;
 using global::WeiXin.Config;
 using global::WeiXin.Config.ConfigModel;
-using global::WeiXin.Controls;
 using global::WeiXin.Models;
 
 namespace WeiXin

@@ -16,7 +16,7 @@ namespace WeiXin
 			string indexText = index.ToString();
 			// Stores this row's time and key fields on the form as a side effect; later code may
 			// read them after the page is built.
-			t8hFic1G6UN = ConvertToDateTime(GetRowField(row, GetResourceString(549302)));
+			MessageTime = ConvertToDateTime(GetRowField(row, GetResourceString(549302)));
 			jtHFiQX0ynr = GetRowField(row, GetResourceString(185120)).ToString();
 			AppendLine4(builder, GetResourceString(141780));
 			string[] header = new string[13];
@@ -65,7 +65,7 @@ namespace WeiXin
 			// Both exports share one background worker, so a second request while it is running is
 			// dropped rather than queued; the progress bar and status text belong to the running
 			// job.
-			if (IsWorkerBusy(KyWFSfYdljF))
+			if (IsWorkerBusy(ExportWorker))
 			{
 				return;
 			}
@@ -73,9 +73,9 @@ namespace WeiXin
 			string[] nameParts = new string[6];
 			nameParts[0] = (string)GetStoredValueA();
 			nameParts[1] = (string)GetResourceString(45788);
-			nameParts[2] = GetPickerValue(Qg9FgtSTL9u).ToString((string)GetStoredValueK());
+			nameParts[2] = GetPickerValue(StartDatePicker).ToString((string)GetStoredValueK());
 			nameParts[3] = (string)GetResourceString(63364);
-			nameParts[4] = GetPickerValue(rGnFgh9NkDH).ToString((string)GetStoredValueK());
+			nameParts[4] = GetPickerValue(EndDatePicker).ToString((string)GetStoredValueK());
 			nameParts[5] = (string)GetResourceString(144164);
 			SetDialogFileName(dialog, TrimString(ConcatStringArray(nameParts)));
 			SetDialogFilter(dialog, ConcatStrings(GetStoredValueL(), GetResourceString(105066)));
@@ -90,24 +90,24 @@ namespace WeiXin
 			fileName = (string)ConcatFourStrings(fileName, GetResourceString(62676), GetStoredValueM(), GetResourceString(144164));
 			// The progress bar is reset to zero and shown before the job starts, so a new export
 			// never starts from a previous run's value.
-			SetToolStripProgressBarValue(bCCFgoQqfto, 0);
-			SetToolStripItemVisible(bCCFgoQqfto, true);
-			SetItemText(i4nFg0WhTIK, GetStoredValueN());
-			SetToolStripItemVisible(i4nFg0WhTIK, true);
-			// JRcFiWHQmqD tells the worker which export is running; it is set before
+			SetToolStripProgressBarValue(ProgressBar, 0);
+			SetToolStripItemVisible(ProgressBar, true);
+			SetItemText(statusLabel, GetStoredValueN());
+			SetToolStripItemVisible(statusLabel, true);
+			// ExportStatus tells the worker which export is running; it is set before
 			// RunWorkerAsyncWithArgument so the worker never reads a stale value.
-			JRcFiWHQmqD = (string)GetResourceString(100292);
+			ExportStatus = (string)GetResourceString(100292);
 			SetUseWaitCursor(this, true);
 			// Argument order is the contract with the worker's DoWork handler: start date, end
 			// date, report text, grid columns text, then cfhFisYPSfO and the file name. The data
 			// export passes only three items, so the handler must tell the two shapes apart.
-			RunWorkerAsyncWithArgument(KyWFSfYdljF, new object[] { (object)GetPickerValue(Qg9FgtSTL9u), (object)GetPickerValue(rGnFgh9NkDH), BuildReportText(), BuildGridColumnsText(), cfhFisYPSfO, fileName });
+			RunWorkerAsyncWithArgument(ExportWorker, new object[] { (object)GetPickerValue(StartDatePicker), (object)GetPickerValue(EndDatePicker), BuildReportText(), BuildGridColumnsText(), cfhFisYPSfO, fileName });
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void ExportHistoryData()
 		{
-			if (IsWorkerBusy(KyWFSfYdljF))
+			if (IsWorkerBusy(ExportWorker))
 			{
 				return;
 			}
@@ -116,9 +116,9 @@ namespace WeiXin
 			string[] nameParts = new string[6];
 			nameParts[0] = (string)GetStoredValueA();
 			nameParts[1] = (string)GetResourceString(62676);
-			nameParts[2] = GetPickerValue(Qg9FgtSTL9u).ToString((string)GetStoredValueK());
+			nameParts[2] = GetPickerValue(StartDatePicker).ToString((string)GetStoredValueK());
 			nameParts[3] = (string)GetResourceString(63364);
-			nameParts[4] = GetPickerValue(rGnFgh9NkDH).ToString((string)GetStoredValueK());
+			nameParts[4] = GetPickerValue(EndDatePicker).ToString((string)GetStoredValueK());
 			nameParts[5] = (string)GetResourceString(63374);
 			SetDialogFileName(dialog, ConcatStringArray(nameParts));
 			if (ShowCommonDialog(dialog) != DialogResult.OK)
@@ -126,13 +126,13 @@ namespace WeiXin
 				return;
 			}
 			string fileName = (string)GetDialogFileName(dialog);
-			SetToolStripProgressBarValue(bCCFgoQqfto, 0);
-			SetToolStripItemVisible(bCCFgoQqfto, true);
-			SetItemText(i4nFg0WhTIK, GetStoredValueN());
-			SetToolStripItemVisible(i4nFg0WhTIK, true);
-			JRcFiWHQmqD = (string)GetResourceString(63386);
+			SetToolStripProgressBarValue(ProgressBar, 0);
+			SetToolStripItemVisible(ProgressBar, true);
+			SetItemText(statusLabel, GetStoredValueN());
+			SetToolStripItemVisible(statusLabel, true);
+			ExportStatus = (string)GetResourceString(63386);
 			SetUseWaitCursor(this, true);
-			RunWorkerAsyncWithArgument(KyWFSfYdljF, new object[] { (object)GetPickerValue(Qg9FgtSTL9u), (object)GetPickerValue(rGnFgh9NkDH), fileName });
+			RunWorkerAsyncWithArgument(ExportWorker, new object[] { (object)GetPickerValue(StartDatePicker), (object)GetPickerValue(EndDatePicker), fileName });
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -152,12 +152,12 @@ namespace WeiXin
 			{
 				// Each settings dialog is created once and then reused, so its state carries over
 				// between openings.
-				if ((object)lqnFi47TRyI == null)
+				if ((object)ActiveFilter == null)
 				{
-					lqnFi47TRyI = new WeiXinHistoryFilterSet();
-					SetFilterSetCurrentView(lqnFi47TRyI, this);
+					ActiveFilter = new WeiXinHistoryFilterSet();
+					SetFilterSetCurrentView(ActiveFilter, this);
 				}
-				ShowFormDialog(lqnFi47TRyI);
+				ShowFormDialog(ActiveFilter);
 			}
 			else if (IsStringEqualExact(itemName, GetResourceString(547868)))
 			{
@@ -165,12 +165,12 @@ namespace WeiXin
 			}
 			else if (IsStringEqualExact(itemName, GetResourceString(547902)))
 			{
-				if ((object)wZRFiEJB7XF == null)
+				if ((object)sessionTypeSet == null)
 				{
-					wZRFiEJB7XF = new WeiXinHistorySessionTypeSet();
-					SetSessionTypeSetCurrentView(wZRFiEJB7XF, this);
+					sessionTypeSet = new WeiXinHistorySessionTypeSet();
+					SetSessionTypeSetCurrentView(sessionTypeSet, this);
 				}
-				ShowFormDialog(wZRFiEJB7XF);
+				ShowFormDialog(sessionTypeSet);
 			}
 			else if (IsStringEqualExact(itemName, GetResourceString(554264)))
 			{
@@ -184,9 +184,9 @@ namespace WeiXin
 			// Keeps the end picker from falling before the start picker: when the new start is
 			// later than the end, the end is moved up to equal the start, so the range is never
 			// negative.
-			if (IsBeforeTime(GetPickerValue(rGnFgh9NkDH), GetPickerValue(Qg9FgtSTL9u)))
+			if (IsBeforeTime(GetPickerValue(EndDatePicker), GetPickerValue(StartDatePicker)))
 			{
-				SetDateValue(rGnFgh9NkDH, GetPickerValue(Qg9FgtSTL9u));
+				SetDateValue(EndDatePicker, GetPickerValue(StartDatePicker));
 			}
 		}
 	}

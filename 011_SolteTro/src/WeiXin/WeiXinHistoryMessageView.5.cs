@@ -37,7 +37,7 @@ public partial class WeiXinHistoryMessageView : Form
 				WeiXinDBContext weiXinDBContext = (WeiXinDBContext)GetCacheDbContext();
 				try
 				{
-					dataTable = weiXinDBContext.ExecuteReader(sqlQuery, "MessageTable", TgEFiul65xZ.ToArray());
+					dataTable = weiXinDBContext.ExecuteReader(sqlQuery, "MessageTable", queryParameters.ToArray());
 				}
 				finally
 				{

@@ -235,7 +235,7 @@ namespace WeiXin
 							e.Cancel = true;
 							return;
 						}
-						writer.Write(BuildMessageText((DateTime)args[0], (DateTime)args[1], row, rowIndex));
+						writer.Write(BuildMessageDetailHtml((DateTime)args[0], (DateTime)args[1], row, rowIndex));
 						rowIndex++;
 					}
 					writer.WriteLine(GetResourceString(101556));
@@ -269,7 +269,7 @@ namespace WeiXin
 			DataTable table = new DataTable();
 			using (WeiXinDBContext db = (WeiXinDBContext)GetCacheDbContext())
 			{
-				table = db.ExecuteReader(sql, (string)GetResourceString(200138), TgEFiul65xZ.ToArray());
+				table = db.ExecuteReader(sql, (string)GetResourceString(200138), queryParameters.ToArray());
 			}
 			return table;
 		}

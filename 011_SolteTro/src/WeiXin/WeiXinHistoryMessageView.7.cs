@@ -80,14 +80,14 @@ namespace WeiXin
             // This branch exports only the history that passes the current filter.
             if (IsStringEqualExact(itemName, GetResourceString(548036)))
             {
-                ExportHistoryFiltered();
+                ExportHistoryReport();
                 return;
             }
             // This branch exports the whole history. Any other item name falls through and does
             // nothing.
             if (IsStringEqualExact(itemName, GetResourceString(548084)))
             {
-                ExportHistory();
+                ExportHistoryData();
             }
         }
 
@@ -180,7 +180,7 @@ namespace WeiXin
             // the session list is refreshed.
             for (int i = 0; i < GetComboItemCount(GetComboItems2(this.FilterComboBox)); i++)
             {
-                if (IsStringEqual(GetWeiXinCode(GetComboItemAt(GetComboItems(RWeZIXQDeriZorIvy9ht(this.FilterComboBox)), i) as WeiXinGlobal), code))
+                if (IsStringEqual(GetWeiXinCode(GetComboItemAt(GetComboItems(GetInnerComboBox(this.FilterComboBox)), i) as WeiXinGlobal), code))
                 {
                     SetComboSelectedIndex(this.FilterComboBox, i);
                     this.RefreshSession();
@@ -409,13 +409,13 @@ namespace WeiXin
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceOne()
+        internal static Image GetResourceOne()
         {
             return Resources.TYVH8ohXcu();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceTwo()
+        internal static Image GetResourceTwo()
         {
             return Resources.x4Fx3w3oYc();
         }
@@ -499,7 +499,7 @@ namespace WeiXin
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetWeixinImage()
+        internal static Image GetWeixinImage()
         {
             return Resources.weixin;
         }
@@ -523,7 +523,7 @@ namespace WeiXin
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetResourceThree()
+        internal static Image GetResourceThree()
         {
             return Resources.bV5Hj3jG4M();
         }

@@ -7,7 +7,6 @@ using CRM.Models;
 using SolteTro.LR;
 using WeiXin.Models;
 using WeiXin;
-using WeiXin.DAL;
 using mshtml;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;

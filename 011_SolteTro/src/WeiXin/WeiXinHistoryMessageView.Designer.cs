@@ -880,6 +880,7 @@ namespace WeiXin
             // 
             this.iconImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(GetResourceString(549692))));
             this.iconImageList.TransparentColor = System.Drawing.Color.Transparent;
+            if (this.iconImageList.Images.Count > 16) { // its images are not in the repo (empty .resx): no keys to name
             this.iconImageList.Images.SetKeyName(0, GetResourceString(549734));
             this.iconImageList.Images.SetKeyName(1, GetResourceString(549764));
             this.iconImageList.Images.SetKeyName(2, GetResourceString(549794));
@@ -896,7 +897,7 @@ namespace WeiXin
             this.iconImageList.Images.SetKeyName(13, GetResourceString(550130));
             this.iconImageList.Images.SetKeyName(14, GetResourceString(550162));
             this.iconImageList.Images.SetKeyName(15, GetResourceString(550194));
-            this.iconImageList.Images.SetKeyName(16, GetResourceString(550226));
+            this.iconImageList.Images.SetKeyName(16, GetResourceString(550226)); }
             // 
             // ExportWorker
             // 

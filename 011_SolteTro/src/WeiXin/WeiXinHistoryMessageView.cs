@@ -11,7 +11,7 @@ namespace WeiXin
         #region 其他方法
         private void BuildHistoryMessageQuery()
         {
-            SetPanel1Collapsed(FilterSplitContainer, true);
+            SetPanel1Collapsed(bodySplitter, true);
             filterDescription = string.Empty;
             string where = string.Empty;
             string separator = (string)GetResourceString(186524);
@@ -22,7 +22,7 @@ namespace WeiXin
             if (!string.IsNullOrEmpty(CurrentWeiXinCode))
             {
                 FilterValues.Add((string)GetResourceString(5558), CurrentWeiXinName);
-                SetBandVisible(AccountBand, false);
+                SetBandVisible(column4, false);
                 corpCode = corpCode + GetResourceString(551060) + CurrentWeiXinName + GetResourceString(551068);
                 where = where + separator + GetResourceString(199690) + CurrentWeiXinCode + GetResourceString(64904);
                 separator = (string)GetResourceString(193876);
@@ -30,7 +30,7 @@ namespace WeiXin
             else
             {
                 FilterValues.Add((string)GetResourceString(5558), (string)GetResourceString(183040));
-                SetBandVisible(AccountBand, true);
+                SetBandVisible(column4, true);
                 corpCode = corpCode + GetResourceString(551022);
             }
             corpCode = corpCode + GetResourceString(551102);
@@ -55,9 +55,9 @@ namespace WeiXin
                 separator = (string)GetResourceString(193876);
             }
 
-            if (GetComboSelectedIndex(TypeComboBox) > 0)
+            if (GetComboSelectedIndex(typeComboBox) > 0)
             {
-                string typeText = (string)TrimString(GetComboSelectedItem(TypeComboBox).ToString());
+                string typeText = (string)TrimString(GetComboSelectedItem(typeComboBox).ToString());
                 FilterValues.Add((string)GetResourceString(548862), typeText);
                 where = where + separator + GetResourceString(552104) + typeText + GetResourceString(551864);
                 separator = (string)GetResourceString(193876);
@@ -78,7 +78,7 @@ namespace WeiXin
                 separator = (string)GetResourceString(193876);
             }
 
-            if (GetCheckedState(AllTimeCheckBox))
+            if (GetCheckedState(optionCheckBox))
             {
                 FilterValues.Add((string)GetResourceString(552220), (string)GetResourceString(552246));
             }
@@ -91,7 +91,7 @@ namespace WeiXin
                 separator = (string)GetResourceString(193876);
             }
 
-            if (GetCheckedState(ConditionCheckBox))
+            if (GetCheckedState(highlightCheckBox))
             {
                 FilterValues.Add((string)GetResourceString(549244), (string)GetResourceString(552258));
                 where = where + separator + GetResourceString(552270);
@@ -185,11 +185,11 @@ namespace WeiXin
                     joiner = (string)GetResourceString(193876);
                 }
             }
-            else if (GetComboSelectedIndex(SessionTypeComboBox) > 0 && sessionTypeSet != null)
+            else if (GetComboSelectedIndex(periodComboBox) > 0 && sessionTypeSet != null)
             {
                 string sessionFilter = string.Empty;
-                FilterValues.Add((string)GetResourceString(548722), (string)GetComboSelectedText(SessionTypeComboBox));
-                switch (GetComboSelectedIndex(SessionTypeComboBox))
+                FilterValues.Add((string)GetResourceString(548722), (string)GetComboSelectedText(periodComboBox));
+                switch (GetComboSelectedIndex(periodComboBox))
                 {
                     case 1:
                         sessionFilter = sessionFilter + GetResourceString(552942);
@@ -225,10 +225,10 @@ namespace WeiXin
             }
 
             deptCode = where;
-            SetControlText(FilterLabel, filterDescription);
+            SetControlText(headerValueLabel, filterDescription);
             if (string.IsNullOrEmpty(filterDescription))
                 return;
-            SetPanel1Collapsed(FilterSplitContainer, false);
+            SetPanel1Collapsed(bodySplitter, false);
         }
         #endregion
     }

@@ -41,7 +41,7 @@ namespace SolteTro.LR
 					string userId=(string)CheckUserIdValid(CheckStringValue(GetRowValue(holder.dr,LookupById(16536))));
 					string cid=(string)CheckStringValue(GetRowValue(holder.dr,LookupById(16372)));
 					
-					EditCustomerNameFrm ecn=new EditCustomerNameFrm();
+					ChangeCname ecn=new ChangeCname();
 					SetEditCustomerVisitorName(ecn,context.cname);
 					SetEditCustomerVisitorNote(ecn,note);
 					ecn.Id1=userId;

@@ -161,22 +161,22 @@ namespace SolteTro.LR
 
         internal static void SetEditCustomerVisitorName(object editFrm, object value)
         {
-            ((EditCustomerNameFrm)editFrm).VisitorName = (string)value;
+            ((ChangeCname)editFrm).VisitorName = (string)value;
         }
 
         internal static void SetEditCustomerVisitorNote(object editFrm, object value)
         {
-            ((EditCustomerNameFrm)editFrm).VisitorNote = (string)value;
+            ((ChangeCname)editFrm).VisitorNote = (string)value;
         }
 
         internal static object GetEditCustomerVisitorName(object editFrm)
         {
-            return ((EditCustomerNameFrm)editFrm).VisitorName;
+            return ((ChangeCname)editFrm).VisitorName;
         }
 
         internal static object GetEditCustomerVisitorNote(object editFrm)
         {
-            return ((EditCustomerNameFrm)editFrm).VisitorNote;
+            return ((ChangeCname)editFrm).VisitorNote;
         }
 
         #endregion

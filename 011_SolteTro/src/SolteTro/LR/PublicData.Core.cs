@@ -1,8 +1,10 @@
 // Core of PublicData that the first commit calls but does not hold: loading the per-site user settings saved in the
 // site folder under My Documents. The file's name is a hidden string in the code, so it is named here.
 using System;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Xml.Linq;
 using SolteTro.LR.Properties;
 
@@ -26,7 +28,9 @@ namespace SolteTro.LR
             foreach (System.Configuration.SettingsProperty p in Properties.Settings.Default.Properties)
             {
                 object v = Properties.Settings.Default[p.Name];
-                if (v != null) root.Add(new XElement(p.Name, TypeDescriptor.GetConverter(p.PropertyType).ConvertToInvariantString(v)));
+                // A list (StringCollection) has no text form: its entries are written one an element.
+                if (v is StringCollection list) root.Add(new XElement(p.Name, list.Cast<string>().Select(x => new XElement("string", x))));
+                else if (v != null) root.Add(new XElement(p.Name, TypeDescriptor.GetConverter(p.PropertyType).ConvertToInvariantString(v)));
             }
             new XDocument(root).Save(Path.Combine(folder, UserSetsFileName));
         }
@@ -40,7 +44,8 @@ namespace SolteTro.LR
             {
                 var p = Properties.Settings.Default.Properties[e.Name.LocalName];
                 if (p == null) continue;
-                try { Properties.Settings.Default[p.Name] = TypeDescriptor.GetConverter(p.PropertyType).ConvertFromInvariantString(e.Value); }
+                if (p.PropertyType == typeof(StringCollection)) { var list = new StringCollection(); list.AddRange(e.Elements().Select(x => x.Value).ToArray()); Properties.Settings.Default[p.Name] = list; }
+                else try { Properties.Settings.Default[p.Name] = TypeDescriptor.GetConverter(p.PropertyType).ConvertFromInvariantString(e.Value); }
                 catch (Exception ex) { DebugLogger.debug(ex.ToString()); }
             }
         }

@@ -56,7 +56,7 @@ namespace WeiXin.Common
     }
 
     /// <summary>Sends to and shows messages of WeChat sessions.</summary>
-    public static class ViewMessageShow
+    public static partial class ViewMessageShow
     {
         public static bool SendMessage(string sessionId, string content) => false;
         public static bool SendAutoAnswerMessage(string sessionId, string content) => false;

@@ -4,28 +4,16 @@ using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Zoos_DBA;
 using SolteTro;
 using Zoos_Http;
 using SolteTro.LR;
-using SolteTro.LR.flow;
 using SolteTro.LR.Dialog;
-using ARGen;
 using System.Web;
 using System.Web.Services;
 using Newtonsoft.Json;
-using SolteTro.LR.say;
-using Zoos_IO;
-using SolteTro.LR.Print;
-using static SolteTro.LR.Jiaojiao;
-using SolteTro.LR.flow.basedata;
-using SolteTro.LR.addr;
 using System.Web.UI.WebControls;
-using System.Windows.Forms.DataVisualization.Charting;
-using static SolteTro.LR.Buluo;
 using NPOI.SS.Formula;
 using Microsoft.Win32;
-using SolteTro.LR.Json;
 using ICSharpCode.SharpZipLib.Zip;
 using NPOI.HSSF.Util;
 using System.Diagnostics.Eventing.Reader;
@@ -119,7 +107,7 @@ namespace SolteTro.LR.Dialog
                     // result and nothing local is touched.
                     if (http.SendWait())
                     {
-                        e.Result = http.Error;
+                        e.Result = http.GetError();
                         return;
                     }
 
@@ -134,7 +122,7 @@ namespace SolteTro.LR.Dialog
                         // values[17] and values[20] must also parse as integers. Any throw is
                         // caught below and replaces e.Result with the message, even though the
                         // upload already succeeded.
-                        SaveContact(Convert.ToInt32(result.contactid), values[0].ToString(), values[1].ToString(), values[2].ToString(), values[3].ToString(), values[4].ToString(), values[5].ToString(), values[6].ToString(), values[7].ToString(), values[8].ToString(), values[9].ToString(), values[10].ToString(), values[11].ToString(), values[12].ToString(), values[13].ToString(), values[14].ToString(), values[15].ToString(), values[16].ToString(), Convert.ToInt32(values[17].ToString()), values[18].ToString(), values[19].ToString(), Convert.ToInt32(values[20].ToString()), values[21].ToString(), values[22].ToString(), values[23].ToString(), values[24].ToString(), values[25].ToString());
+                        ContactsFrm.AddContactToLocalDB(Convert.ToInt32(result.contactid), values[0].ToString(), values[1].ToString(), values[2].ToString(), values[3].ToString(), values[4].ToString(), values[5].ToString(), values[6].ToString(), values[7].ToString(), values[8].ToString(), values[9].ToString(), values[10].ToString(), values[11].ToString(), values[12].ToString(), values[13].ToString(), values[14].ToString(), values[15].ToString(), values[16].ToString(), Convert.ToInt32(values[17].ToString()), values[18].ToString(), values[19].ToString(), Convert.ToInt32(values[20].ToString()), values[21].ToString(), values[22].ToString(), values[23].ToString(), values[24].ToString(), values[25].ToString());
                     }
                     return;
                 }
@@ -195,7 +183,7 @@ namespace SolteTro.LR.Dialog
                     }
                     if (http.SendWait())
                     {
-                        e.Result = http.Error;
+                        e.Result = http.GetError();
                         return;
                     }
 
@@ -209,7 +197,7 @@ namespace SolteTro.LR.Dialog
                         // The server record is matched by values[24], so that slot is the key here
                         // and not part of the field list; slots 25 and 26 fill the last two
                         // parameters instead.
-                        UpdateContact(Convert.ToInt32(values[24].ToString()), values[0].ToString(), values[1].ToString(), values[2].ToString(), values[3].ToString(), values[4].ToString(), values[5].ToString(), values[6].ToString(), values[7].ToString(), values[8].ToString(), values[9].ToString(), values[10].ToString(), values[11].ToString(), values[12].ToString(), values[13].ToString(), values[14].ToString(), values[15].ToString(), values[16].ToString(), Convert.ToInt32(values[17].ToString()), values[18].ToString(), values[19].ToString(), Convert.ToInt32(values[20].ToString()), values[21].ToString(), values[22].ToString(), values[25].ToString(), values[26].ToString());
+                        ContactsFrm.UpdteContactToLocalDB(Convert.ToInt32(values[24].ToString()), values[0].ToString(), values[1].ToString(), values[2].ToString(), values[3].ToString(), values[4].ToString(), values[5].ToString(), values[6].ToString(), values[7].ToString(), values[8].ToString(), values[9].ToString(), values[10].ToString(), values[11].ToString(), values[12].ToString(), values[13].ToString(), values[14].ToString(), values[15].ToString(), values[16].ToString(), Convert.ToInt32(values[17].ToString()), values[18].ToString(), values[19].ToString(), Convert.ToInt32(values[20].ToString()), values[21].ToString(), values[22].ToString(), values[25].ToString(), values[26].ToString());
                     }
                     return;
                 }
@@ -232,7 +220,7 @@ namespace SolteTro.LR.Dialog
                     }
                     if (deleteHttp.SendWait())
                     {
-                        e.Result = deleteHttp.Error;
+                        e.Result = deleteHttp.GetError();
                         return;
                     }
                     else
@@ -245,7 +233,7 @@ namespace SolteTro.LR.Dialog
                         {
                             // The local temp entry is removed only when the server answers
                             // "false"; any other reply, including "true", leaves it in place.
-                            DeleteTempContact(Convert.ToInt32(exiaoxitempid));
+                            ContactsFrm.DeleteContactToLocalDB(Convert.ToInt32(exiaoxitempid));
                         }
 
                     }
@@ -277,9 +265,9 @@ namespace SolteTro.LR.Dialog
                     }
                     // Failure here is detected by a non-empty Error, not by a return flag as in
                     // the upload branches.
-                    if (!string.IsNullOrEmpty(exportHttp.Error))
+                    if (!string.IsNullOrEmpty(exportHttp.GetError()))
                     {
-                        e.Result = exportHttp.Error;
+                        e.Result = exportHttp.GetError();
                         return;
                     }
                     e.Result = exportHttp.Get("/upload/r");
@@ -349,12 +337,12 @@ namespace SolteTro.LR.Dialog
                     }
                     registerHttp.Url = string.Format("{0}/LiveMMService/api/webM/{1}/{2}", ((PublicData)publicData).serverurl, "ENDPOINT_PLACEHOLDER", Guid.NewGuid());
                     string response = registerHttp.SendAndGet();
-                    if (!string.IsNullOrEmpty(registerHttp.Error))
+                    if (!string.IsNullOrEmpty(registerHttp.GetError()))
                     {
                         // Failures return a two-element array of status and reason, while success
                         // returns four elements; the completion handler must check the first entry
                         // before indexing further.
-                        e.Result = new string[2] { "RESULT_FAIL_PLACEHOLDER", registerHttp.Error };
+                        e.Result = new string[2] { "RESULT_FAIL_PLACEHOLDER", registerHttp.GetError() };
                         return;
                     }
                     if (string.IsNullOrEmpty(response))

@@ -3,18 +3,9 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using SolteTro.WinLib.Win;
-using SolteTro.WinLib.Win.UI;
-using SolteTro.WinLib.Win.Html;
-using SolteTro.WinLib.Extend;
 using System.Text;
-using mSQL = SolteTro.WS.Data.SQLite.Curd;
-using mCurd = SolteTro.WS.Data.Curd;
 using System.Web.Services;
 using System.Linq.Expressions;
-using SolteTro.WinLib.Helpers;
-using SolteTro.WinLib.Csv;
-using SolteTro.LR.Win;
 
 namespace SolteTro.LR.Dialog
 {
@@ -125,7 +116,7 @@ namespace SolteTro.LR.Dialog
                                         // Its number-to-name cache is keyed by r[2] and stores the
                                         // unsplit reply r[1], so an existing number is overwritten
                                         // rather than added twice.
-                                        RecordsSqlite rs = (RecordsSqlite)this.Tag;
+                                        RecordsSqliteFrm rs = (RecordsSqliteFrm)this.Tag;
                                         if (rs.htTel1.ContainsKey(r[2]))
                                             rs.htTel1[r[2]] = r[1];
                                         else

@@ -50,11 +50,11 @@ namespace SolteTro.LR.Dialog
             // The restore step runs only when the dialog's Tag carries a RecordsSqlite and guid is
             // longer than 37 characters, so that Substring(1, 36) stays within bounds.
             if (this.Tag == null) return;
-            if (this.Tag.GetType() != typeof(RecordsSqlite)) return;
+            if (this.Tag.GetType() != typeof(RecordsSqliteFrm)) return;
             if (string.IsNullOrEmpty(guid) || guid.Length <= 37) return;
 
             string dateymd1 = guid.Substring(1, 36);
-            RecordsSqlite record = (RecordsSqlite)this.Tag;
+            RecordsSqliteFrm record = (RecordsSqliteFrm)this.Tag;
             if (record.htTel1.Contains(dateymd1))
             {
                 string telstrs = LiveReception.GetTelsByGuid(record.htTel1, dateymd1).ToString();
@@ -127,7 +127,7 @@ namespace SolteTro.LR.Dialog
             string ip = "", IPdetail = "", cid = "", Id = "", tel = "", ipInfo = "";
             DataRow row = null;
             string[] ss = null;
-            Frm_MyContactsEdit frm = null;
+            ContactsEditFrm frm = null;
 
             // Without a history row, the data comes from the current session row, and its
             // "ipdetail" field holds IP and detail separated by spaces.
@@ -162,7 +162,7 @@ namespace SolteTro.LR.Dialog
                 }
             }
 
-            frm = new Frm_MyContactsEdit();
+            frm = new ContactsEditFrm();
             frm.Text = LiveReception.AddContactsTitle;
             frm.txtIP.Text = ip;
             frm.txtIPDetail.Text = IPdetail;

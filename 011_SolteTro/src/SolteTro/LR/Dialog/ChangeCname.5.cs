@@ -13,7 +13,7 @@ namespace SolteTro.LR.Dialog
         /// </summary>
         public void EditContacts()
         {
-            Frm_MyContactsEdit edit;
+            ContactsEditFrm edit;
             if (!string.IsNullOrEmpty(Id1))
             {
                 //修改用户
@@ -27,7 +27,7 @@ namespace SolteTro.LR.Dialog
             // method without opening the dialog.
             if (arr != null && arr.Length >= 31)
             {
-                edit = new Frm_MyContactsEdit();
+                edit = new ContactsEditFrm();
             }
             else
             {
@@ -90,7 +90,7 @@ namespace SolteTro.LR.Dialog
                 {
                     // When a save is already running, the new edit is dropped without a message,
                     // because RunWorkerAsync would throw on a busy worker.
-                    if (!loadWorker.IsBusy)
+                    if (!CData.IsBusy)
                     {
                         //客户
                         string id = arr[0];
@@ -113,7 +113,7 @@ namespace SolteTro.LR.Dialog
                         string strIntroducer = "", customer = "";
                         // Introducer and customer come from the current visitor session row; with
                         // no such row both stay empty.
-                        DataRow sessionRow = PublicData.Instance.ods.Rows.Find(PublicData.Instance.currentsessionid);
+                        DataRow sessionRow = PublicData.Instance.ods.Tables[0].Rows.Find(PublicData.Instance.currentsessionid);
                         if (sessionRow != null)
                         {
                             strIntroducer = sessionRow["SESSION_FIELD_1"].ToString();
@@ -169,7 +169,7 @@ namespace SolteTro.LR.Dialog
                         object[] value = { uName, nickname, sex, url, qq, msn, tel, mobile, company, address, type, contactime,
                         keyword, strIntroducer, customer, operatorName, emial, categroy, strLastContactTime, strNextContactTime,
                         service, if_ip, sip_number_detail, pw, id, info1, info2 };
-                        loadWorker.RunWorkerAsync(value);
+                        CData.RunWorkerAsync(value);
                     }
                 }
                 catch (Exception ex)
@@ -186,15 +186,15 @@ namespace SolteTro.LR.Dialog
         /// <param name="e"></param>
         private void btnClose_Click(object sender, EventArgs e)
         {
-            if (loadWorker.IsBusy)
+            if (CData.IsBusy)
             {
                 // Cancellation is only requested; the loop below still waits for the worker to
                 // stop.
-                loadWorker.CancelAsync();
+                CData.CancelAsync();
             }
             // DoEvents keeps the UI pumping so the worker's completion events can run and IsBusy
             // can turn false; a plain wait would hang the form.
-            while (loadWorker.IsBusy)
+            while (CData.IsBusy)
             {
                 Application.DoEvents();
             }

@@ -67,7 +67,7 @@ namespace SolteTro.LR.Dialog
 			this.btnCancel.Font = null;
 			this.btnCancel.Name = "btnCancel";
 			this.btnCancel.UseVisualStyleBackColor = true;
-			this.btnCancel.Click += this.btnCancel_Click;
+			this.btnCancel.Click += this.btnClose_Click;
 			this.textBox2.AcceptsReturn = true;
 			this.textBox2.AccessibleDescription = null;
 			this.textBox2.AccessibleName = null;

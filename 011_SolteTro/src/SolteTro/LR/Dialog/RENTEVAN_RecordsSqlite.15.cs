@@ -208,9 +208,9 @@ namespace SolteTro.LR.Dialog
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object LoadRecordFilter() => DataHelpers.AppInfo.LocalizedString423908();
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetCustomerVisitorName(object a, object b) => ((EditCustomerNameFrm)a).VisitorName = (string)b;
+        internal static void SetCustomerVisitorName(object a, object b) => ((ChangeCname)a).VisitorName = (string)b;
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static void SetCustomerVisitorNote(object a, object b) => ((EditCustomerNameFrm)a).VisitorNote = (string)b;
+        internal static void SetCustomerVisitorNote(object a, object b) => ((ChangeCname)a).VisitorNote = (string)b;
         /// <summary>
         /// Matches evaluates lazily. Count or the indexer forces a full scan of the input.
         /// </summary>
@@ -239,9 +239,9 @@ namespace SolteTro.LR.Dialog
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static global::System.DateTime ConvertToDateTime(object a) => global::System.Convert.ToDateTime(a);
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetCustomerVisitorName(object a) => ((EditCustomerNameFrm)a).VisitorName;
+        internal static object GetCustomerVisitorName(object a) => ((ChangeCname)a).VisitorName;
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetCustomerVisitorNote(object a) => ((EditCustomerNameFrm)a).VisitorNote;
+        internal static object GetCustomerVisitorNote(object a) => ((ChangeCname)a).VisitorNote;
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object LoadCustomerList() => DataHelpers.AppInfo.LocalizedString423928();
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -19,7 +19,7 @@ namespace SolteTro.LR.Dialog
                     return;
                 }
                 DataRowView dataRowView = (DataRowView)current;
-                EditCustomerNameFrm editCustomerNameFrm = new EditCustomerNameFrm();
+                ChangeCname editCustomerNameFrm = new ChangeCname();
                 editCustomerNameFrm.HistoryRow = dataRowView;
                 editCustomerNameFrm.Cid = GetDataRowViewValue(dataRowView, LookupString(16222)).ToString();
                 SetCustomerVisitorName(editCustomerNameFrm, GetRowValue(GetRow(dataRowView), LookupString(16186)).ToString());

@@ -158,12 +158,12 @@ namespace SolteTro.LR.Dialog
 
         internal static void SetEditVisitorName(object a, object b)
         {
-            ((EditCustomerNameFrm)a).VisitorName = (string)b;
+            ((ChangeCname)a).VisitorName = (string)b;
         }
 
         internal static void SetEditVisitorNote(object a, object b)
         {
-            ((EditCustomerNameFrm)a).VisitorNote = (string)b;
+            ((ChangeCname)a).VisitorNote = (string)b;
         }
 
         /// <summary>
@@ -213,12 +213,12 @@ namespace SolteTro.LR.Dialog
 
         internal static object GetEditVisitorName(object a)
         {
-            return ((EditCustomerNameFrm)a).VisitorName;
+            return ((ChangeCname)a).VisitorName;
         }
 
         internal static object GetEditVisitorNote(object a)
         {
-            return ((EditCustomerNameFrm)a).VisitorNote;
+            return ((ChangeCname)a).VisitorNote;
         }
 
         internal static object GetSessionValue()

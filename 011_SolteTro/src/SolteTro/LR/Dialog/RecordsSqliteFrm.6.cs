@@ -26,7 +26,7 @@ namespace SolteTro.LR.Dialog
                 if (obj != null)
                 {
                     DataRowView dr = (DataRowView)obj;
-                    EditCustomerNameFrm ecnf = new EditCustomerNameFrm();
+                    ChangeCname ecnf = new ChangeCname();
                     ecnf.HistoryRow = dr;
                     ecnf.Cid = dr["id"].ToString();
                     ecnf.visitorname = dr[GetString(16186)].ToString();

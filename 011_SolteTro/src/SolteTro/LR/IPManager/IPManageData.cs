@@ -8,7 +8,7 @@ using System.Net;
 
 namespace SolteTro.LR.IPManager
 {
-    public class IPManageData
+    public partial class IPManageData
     {
         public static IPManageData Instance { get; set; } = new IPManageData();
         public static IPManageData Current => Instance;

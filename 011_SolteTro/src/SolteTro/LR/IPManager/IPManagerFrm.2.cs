@@ -41,14 +41,14 @@ namespace SolteTro.LR.IPManager
                         // new ones.
                         ipDataSet.Clear();
                         ipDataSet.Merge(ds);
-                        pagingStrip.NowPage = (int)objs[2];
+                        pagingStrip.RecordCount = (int)objs[2];
                     }
                     else if (act == (string)GetPageRange(460896))
                     {
                         CustomIPDS ds = (CustomIPDS)objs[1];
-                        ipDataSet.CustomIP.Clear();
-                        ipDataSet.CustomIP.Merge(ds.CustomIP);
-                        pagingStrip.NowPage = (int)objs[2];
+                        ipDataSet.dtIP.Clear();
+                        ipDataSet.dtIP.Merge(ds.dtIP);
+                        pagingStrip.RecordCount = (int)objs[2];
                     }
                     else if (act == (string)GetPageRange(36740))
                     {
@@ -67,7 +67,7 @@ namespace SolteTro.LR.IPManager
                         long ticks = Convert.ToInt64(objs[7]);
                         string remark = objs[8].ToString();
                         // When the record is not on the loaded page, nothing is updated locally.
-                        DataRow row = ipDataSet.CustomIP.FindByPID(pid);
+                        DataRow row = ipDataSet.dtIP.FindByid(pid);
                         if (row != null)
                         {
                             // The numeric form of each address is stored next to the text form.
@@ -125,7 +125,7 @@ namespace SolteTro.LR.IPManager
             }
             catch (Exception ex)
             {
-                WLFiles.WLFile.WriteText((string)GetPageRange(461006) + ex.ToString());
+                LogDebug((string)GetPageRange(461006) + ex.ToString());
             }
             finally
             {
@@ -140,7 +140,7 @@ namespace SolteTro.LR.IPManager
             // RunWorkerAsync throws while the worker is still running, so a second request is
             // ignored.
             if (dataWorker.IsBusy) return;
-            IPRecordFrm frm = new IPRecordFrm();
+            frmIPRecord frm = new frmIPRecord();
             frm.Text = AddRecordTitle();
             if (frm.ShowDialog() == DialogResult.OK)
             {
@@ -148,7 +148,7 @@ namespace SolteTro.LR.IPManager
                 // act must be set before RunWorkerAsync, because the completion handler routes on
                 // it.
                 act = (string)GetPageRange(36740);
-                dataWorker.RunWorkerAsync(new object[] { frm.StartIP, frm.EndIP, frm.UserName, frm.Password, frm.Remark });
+                dataWorker.RunWorkerAsync(new object[] { frm.IP3, frm.IP4, frm.ipfrom1, frm.ipfrom2, frm.SelLng });
             }
         }
 
@@ -159,21 +159,21 @@ namespace SolteTro.LR.IPManager
             if (obj == null) return;
             DataRowView drv = (DataRowView)obj;
 
-            IPRecordFrm frm = new IPRecordFrm();
+            frmIPRecord frm = new frmIPRecord();
             frm.Text = EditRecordTitle();
             int pid = Convert.ToInt32(drv[(string)GetPageRange(14698)]);
             frm.RecordID = pid;
-            frm.StartIP = drv[(string)GetPageRange(397666)].ToString();
-            frm.EndIP = drv[(string)GetPageRange(460930)].ToString();
-            frm.UserName = drv[(string)GetPageRange(16956)].ToString();
-            frm.Password = drv[(string)GetPageRange(16974)].ToString();
-            frm.Remark = drv[(string)GetPageRange(16132)].ToString();
+            frm.IP3 = drv[(string)GetPageRange(397666)].ToString();
+            frm.IP4 = drv[(string)GetPageRange(460930)].ToString();
+            frm.ipfrom1 = drv[(string)GetPageRange(16956)].ToString();
+            frm.ipfrom2 = drv[(string)GetPageRange(16974)].ToString();
+            frm.SelLng = drv[(string)GetPageRange(16132)].ToString();
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 StartProgress();
                 act = (string)GetPageRange(36750);
                 // Status is sent as 0 for every edit.
-                dataWorker.RunWorkerAsync(new object[] { pid, frm.StartIP, frm.EndIP, frm.UserName, frm.Password, 0, frm.Remark });
+                dataWorker.RunWorkerAsync(new object[] { pid, frm.IP3, frm.IP4, frm.ipfrom1, frm.ipfrom2, 0, frm.SelLng });
             }
         }
 
@@ -187,7 +187,7 @@ namespace SolteTro.LR.IPManager
             int pid = Convert.ToInt32(drv[(string)GetPageRange(14698)]);
             string caption = DeleteConfirmCaption();
             string str = DeleteConfirmText();
-            DialogResult DR = FlexMessageBox.ShowAlert(this, str, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
+            DialogResult DR = ShowMessageBoxWithOwner(this, str, caption, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2);
             if (DR == DialogResult.Yes)
             {
                 statusLabel.Text = DeletingStatusText();
@@ -213,7 +213,7 @@ namespace SolteTro.LR.IPManager
             // Slot order is page number, page size, filter and sort. The worker reads them by
             // position.
             object[] obj = new object[4];
-            obj[0] = pagingStrip.NowPage;
+            obj[0] = pagingStrip.CurrentPageIndex;
             obj[1] = pagingStrip.PageSize;
             obj[2] = filterText;
             obj[3] = sortExpression;
@@ -234,7 +234,7 @@ namespace SolteTro.LR.IPManager
         {
             object drv = ipBindingSource.Current;
             ToolStripButton export = saveButton;
-            ToolStripButton publish = dxuFE7hNUEX;
+            ToolStripButton publish = closeToolStripButton;
             // Both buttons are enabled only when selection is available and a row is current.
             bool each = selectionAvailable && drv != null;
             bool publCan = each;

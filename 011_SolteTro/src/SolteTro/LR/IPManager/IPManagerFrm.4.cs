@@ -174,27 +174,27 @@ namespace SolteTro.LR.IPManager
 
 		internal static object GetIP3(object a)
 		{
-			return ((IPRecordFrm)a).IP3;
+			return ((frmIPRecord)a).IP3;
 		}
 
 		internal static object GetIP4(object a)
 		{
-			return ((IPRecordFrm)a).IP4;
+			return ((frmIPRecord)a).IP4;
 		}
 
 		internal static object GetIPFrom1(object a)
 		{
-			return ((IPRecordFrm)a).ipfrom1;
+			return ((frmIPRecord)a).ipfrom1;
 		}
 
 		internal static object GetIPFrom2(object a)
 		{
-			return ((IPRecordFrm)a).ipfrom2;
+			return ((frmIPRecord)a).ipfrom2;
 		}
 
 		internal static object GetSelectedLanguage(object a)
 		{
-			return ((IPRecordFrm)a).SelLng;
+			return ((frmIPRecord)a).SelLng;
 		}
 
 		internal static object GetBindingCurrent(object a)
@@ -214,32 +214,32 @@ namespace SolteTro.LR.IPManager
 
 		internal static void SetRecordId(object a, int value)
 		{
-			((IPRecordFrm)a).RecordID = value;
+			((frmIPRecord)a).RecordID = value;
 		}
 
 		internal static void SetIP3(object a, object b)
 		{
-			((IPRecordFrm)a).IP3 = (string)b;
+			((frmIPRecord)a).IP3 = (string)b;
 		}
 
 		internal static void SetIP4(object a, object b)
 		{
-			((IPRecordFrm)a).IP4 = (string)b;
+			((frmIPRecord)a).IP4 = (string)b;
 		}
 
 		internal static void SetIPFrom1(object a, object b)
 		{
-			((IPRecordFrm)a).ipfrom1 = (string)b;
+			((frmIPRecord)a).ipfrom1 = (string)b;
 		}
 
 		internal static void SetIPFrom2(object a, object b)
 		{
-			((IPRecordFrm)a).ipfrom2 = (string)b;
+			((frmIPRecord)a).ipfrom2 = (string)b;
 		}
 
 		internal static void SetSelectedLanguage(object a, object b)
 		{
-			((IPRecordFrm)a).SelLng = (string)b;
+			((frmIPRecord)a).SelLng = (string)b;
 		}
 
 		internal static object GetProviderName()

@@ -321,7 +321,7 @@ namespace SolteTro.LR.IPManager
             // 
             // bindingSource
             // 
-            this.ipBindingSource.DataMember = "CloudIPCfg";
+            this.ipBindingSource.DataMember = "dtIP";
             this.ipBindingSource.DataSource = this.ipDataSet;
             this.ipBindingSource.CurrentChanged += new global::System.EventHandler(OnRowChanged);
             // 
@@ -388,10 +388,14 @@ namespace SolteTro.LR.IPManager
             // 
             this.cImageList.ImageStream = ((global::System.Windows.Forms.ImageListStreamer)(resources.GetObject("cImageList.ImageStream")));
             this.cImageList.TransparentColor = global::System.Drawing.Color.Transparent;
-            this.cImageList.Images.SetKeyName(0, "ListView.png");
-            this.cImageList.Images.SetKeyName(1, "ListView_add.png");
-            this.cImageList.Images.SetKeyName(2, "ListView_del.png");
-            this.cImageList.Images.SetKeyName(3, "ListView_edit.png");
+            // The key names apply only when the resources hold the images (the repo has none).
+            if (this.cImageList.Images.Count > 3)
+            {
+                this.cImageList.Images.SetKeyName(0, "ListView.png");
+                this.cImageList.Images.SetKeyName(1, "ListView_add.png");
+                this.cImageList.Images.SetKeyName(2, "ListView_del.png");
+                this.cImageList.Images.SetKeyName(3, "ListView_edit.png");
+            }
             // 
             // IPManagerFrm
             // 

@@ -423,7 +423,7 @@ namespace SolteTro.LR.IPManager
             catch (Exception ex)
             {
                 e.Result = new object[] { "0||", ex.ToString() };
-                CTDHelper.WriteCTDLog(("下载数据出错：" + ex.ToString()));
+                LogDebug(("下载数据出错：" + ex.ToString()));
                 return;
             }
             finally

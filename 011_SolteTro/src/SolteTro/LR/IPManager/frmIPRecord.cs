@@ -10,7 +10,7 @@ using Zoos_Http;
 
 namespace SolteTro.LR.IPManager
 {
-    public class frmIPRecord : Form
+    public partial class frmIPRecord : Form
     {
         private IContainer components;
         private Button cancelbtn;
