@@ -43,6 +43,7 @@ public class ipmanTests
     public void WindowRefusesEditingAndTheRecordDialogChecksTheSiteList()
     {
         IPManageData data = IPManageData.Instance;
+        string site = data.FullSiteID;
         data.FullSiteID = "ipmantest" + Guid.NewGuid().ToString("N");
         Settings.Default.lng = "zh";
         DataTable lng = new DataTable();
@@ -90,6 +91,8 @@ public class ipmanTests
         {
             closer.Stop();
             Directory.Delete(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), Application.ProductName, data.FullSiteID), true);
+            data.FullSiteID = site;
+            data.LoadLocalIP();
         }
     }
 }
