@@ -42,7 +42,7 @@ public class ipmanTests
     [Fact]
     public void WindowRefusesEditingAndTheRecordDialogChecksTheSiteList()
     {
-        IPManageData data = IPManageData.Instance;
+        IPManageData data = IPManageData.Instance ?? (IPManageData.Instance = new IPManageData()); // a closed main window clears it
         string site = data.FullSiteID;
         data.FullSiteID = "ipmantest" + Guid.NewGuid().ToString("N");
         Settings.Default.lng = "zh";

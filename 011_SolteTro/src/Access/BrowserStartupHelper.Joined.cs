@@ -16,12 +16,13 @@ namespace Access
 	internal partial class BrowserStartupHelper
 	{
 		/// <summary>Site rights (PublicData.sitepv bits). The numbered flags are their bit; the named flags' bits are in
-		/// no file, so each has a bit of its own here.</summary>
+		/// no file, so each has a bit of its own here (the IP manager's licence bit lies outside the default site-rights mask
+		/// the launcher sets before sign-in, so that check stays in force).</summary>
 		[Flags]
 		public enum PageFlags : long
 		{
 			None = 0,
-			Connect = 1L << 0, WeiXin = 1L << 1, MultiSite = 1L << 2, IpManage = 1L << 3, CheckIpMap = 1L << 4,
+			Connect = 1L << 0, WeiXin = 1L << 1, MultiSite = 1L << 2, IpManage = 1L << 20, CheckIpMap = 1L << 4,
 			SensitiveFilter = 1L << 5, SensitiveKeyword = 1L << 6, GuestFilterArea = 1L << 7, GuestFilterKeyword = 1L << 8,
 			DisplayedSecretPrice = 1L << 9, Replay = 1L << 10, OperatorEditLocked = 1L << 11, OperatorAddLocked = 1L << 12,
 			Bit14 = 1L << 14, Module14 = Bit14, Bit16 = 1L << 16, Module16 = Bit16, Bit17 = 1L << 17, Module17 = Bit17,
