@@ -204,6 +204,7 @@ namespace SolteTro.LR
 							ShowWithOwner(smsFrm, this);
 						}
 						this.UpdateMenuState();
+						refreshTimer.Enabled = true;
 						bool isNeedForcePropModifyPWD = PublicData.isNeedForcePropModifyPWD;
 						// A forced password change uses a modal dialog with IsForcePropFrm set, so
 						// the main window stays blocked until it closes. Its own try/catch keeps a

@@ -121,6 +121,9 @@ namespace SolteTro.LR
             unhostButton.Click += UpdateRecordClick;
             menuSearch.Click += OnFindGuestClick;
             toolsMenuItem.DropDownOpening += RefreshMenuCounts;
+            // The main loop (MainFrm.21: grid refresh, sync requests, then the task queue's dispatch) is MainForm2's CheckNewComming,
+            // whose timer is the refresh timer that MainForm2.16 starts after sign-in (statusTimer's handler is MainFrm.27's).
+            refreshTimer.Tick += OnSyncTimerTick;
             // Items the lost designer had and no declared control stands for (captions hidden like the others'): the tools
             // menu's dialogs and commands, the help menu's pages, and the chat list's actions on the chosen visitor or tree.
             toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, CheckWeiboAccess));
