@@ -17,26 +17,8 @@ public class loginTests
 {
     static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 
-    // The message boxes the dialogs show are counted and closed by a timer (its ticks run inside their modal loops);
-    // after ten seconds it closes every open window, so a dialog that hangs fails the test instead of stopping the run.
-    static int boxes;
-    static Timer BoxCloser()
-    {
-        boxes = 0;
-        int ticks = 0;
-        var timer = new Timer { Interval = 100 };
-        timer.Tick += (s, e) =>
-        {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" || ticks > 100).ToList())
-            {
-                boxes += f.GetType().Name == "MessageBoxForm" ? 1 : 0;
-                f.Close();
-            }
-            ticks++;
-        };
-        timer.Start();
-        return timer;
-    }
+    static int boxes => ErrorBoxes.Boxes;
+    static Timer BoxCloser() => ErrorBoxes.StartTimer();
 
     // The sign-in posts the typed operator name and password to the site's server; a server that answers with no
     // result (a local one stands for it) refuses: the dialog says so, stays open with its button enabled again, and

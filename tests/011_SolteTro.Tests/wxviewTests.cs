@@ -14,20 +14,7 @@ public class wxviewTests
 {
     static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 
-    // A timer closes any message box; after ten seconds it closes every open window, so a hang fails the test.
-    static Timer BoxCloser()
-    {
-        int ticks = 0;
-        var timer = new Timer { Interval = 100 };
-        timer.Tick += (s, e) =>
-        {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" || ticks > 100).ToList())
-                f.Close();
-            ticks++;
-        };
-        timer.Start();
-        return timer;
-    }
+    static Timer BoxCloser() => ErrorBoxes.StartTimer();
 
     // Picking an account in the account box makes it the current one, loads its QR-code and group lists (each headed by
     // its "all" entry) and clears the search typed for the previous account; a query for one account hides the grid's
