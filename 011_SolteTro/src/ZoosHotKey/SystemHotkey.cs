@@ -57,14 +57,17 @@ namespace ZoosHotKey
         protected override void Dispose(bool disposing)
         {
             Unregister();
-            window.DestroyHandle();
+            // Only when disposed by its owner (not on the finalizer's thread); Mono's X11 layer can't destroy a plain
+            // NativeWindow (it takes it for a control's window), so there the handle is released instead.
+            if (disposing)
+                try { window.DestroyHandle(); } catch (InvalidCastException) { window.ReleaseHandle(); }
             base.Dispose(disposing);
         }
 
         private sealed class MessageWindow : NativeWindow
         {
             private readonly SystemHotkey owner;
-            public MessageWindow(SystemHotkey owner) { this.owner = owner; CreateHandle(new CreateParams()); }
+            public MessageWindow(SystemHotkey owner) { this.owner = owner; CreateHandle(new CreateParams { Caption = string.Empty }); }
             protected override void WndProc(ref Message m)
             {
                 if (m.Msg == WM_HOTKEY && (int)m.WParam == owner.id) owner.Pressed?.Invoke(owner, EventArgs.Empty);

@@ -65,6 +65,9 @@ namespace SolteTro.LR.Dialog
                 foreach (ToolStripItem item in strip.Items)
                     if (string.IsNullOrEmpty(item.Text) && !(item is ToolStripControlHost)) item.Text = "[res:" + item.Name + "]";
             Text = "[res:$this]";
+            // The malicious-visit rules the query reads get their defaults when they are missing, as in the records' other version.
+            RunExternalActionOne();
+            RunExternalActionTwo();
         }
 
         private void RecordsSqliteFrmLoad(object sender, EventArgs e)
