@@ -308,6 +308,14 @@ namespace Resources
         static void InitializeInstance(object a) { }
     }
 }
+namespace SolteTro.LR
+{
+    public partial class ServiceCenterConfigDataCache
+    {
+        /// <summary>Instance hook of the obfuscated original; nothing to prepare.</summary>
+        static void InitializeInstance(object a) { }
+    }
+}
 namespace ayTbvMTnlAWL7GSOcR
 {
     internal partial class R0pjwfseweC6ZWSOTU

@@ -3,7 +3,7 @@ using System.Configuration;
 
 namespace CRM
 {
-    public static class Global
+    public static partial class Global
     {
         public static string UserID = string.Empty;
         public static string UserName = string.Empty;

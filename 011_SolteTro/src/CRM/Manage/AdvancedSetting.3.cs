@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
-using CRM.BLL;
 using System.Data.SqlClient;
 using CRM.Models;
 using SolteTro.LR.Properties;
-using CRM.Manage.Wxshet;
 
 namespace CRM.Manage
 {
@@ -91,19 +89,19 @@ namespace CRM.Manage
                 // flags long; moving, adding or removing a line shifts every later flag and
                 // misreads masks already stored for other groups.
                 sql = sql + (NotifyAccessBox.Checked ? "1" : "0");
-                sql = sql + (nn4ceIoojXQ.Checked ? "1" : "0");
+                sql = sql + (BrowseAccessBox.Checked ? "1" : "0");
                 sql = sql + (ImportAccessBox.Checked ? "1" : "0");
                 sql = sql + (ArchiveAccessBox.Checked ? "1" : "0");
-                sql = sql + (WCnce7q90KC.Checked ? "1" : "0");
+                sql = sql + (ShareAccessBox.Checked ? "1" : "0");
                 sql = sql + (ApproveAccessBox.Checked ? "1" : "0");
-                sql = sql + (E7pceqEW8wJ.Checked ? "1" : "0");
-                sql = sql + (NZYcedOSbRT.Checked ? "1" : "0");
+                sql = sql + (PrintAccessBox.Checked ? "1" : "0");
+                sql = sql + (ModifyAccessBox.Checked ? "1" : "0");
                 sql = sql + (ExportAccessBox.Checked ? "1" : "0");
                 sql = sql + (DeleteAccessBox.Checked ? "1" : "0");
-                sql = sql + (mpnceJ8Gb6u.Checked ? "1" : "0");
-                sql = sql + (HEdce5OgkOC.Checked ? "1" : "0");
-                sql = sql + (T03celg1rO3.Checked ? "1" : "0");
-                sql = sql + (bPOceTOcCSV.Checked ? "1" : "0");
+                sql = sql + (AddAccessBox.Checked ? "1" : "0");
+                sql = sql + (TransferAccessBox.Checked ? "1" : "0");
+                sql = sql + (ReviewAccessBox.Checked ? "1" : "0");
+                sql = sql + (ViewAccessBox.Checked ? "1" : "0");
                 sql = sql + (EditAccessBox.Checked ? "1" : "0");
                 sql = sql + (ManageAccessBox.Checked ? "1" : "0");
             }
@@ -161,9 +159,9 @@ namespace CRM.Manage
                     if (!TreeNodeKeyMap.ContainsKey("" + GroupTree.SelectedNode.Name))
                     {
                         // A group with no stored mask shows every box checked; the loop runs once
-                        // per element of j3DcetZWHur and finds each box by the name "checkBox"
+                        // per element of accessBoxes and finds each box by the name "checkBox"
                         // plus a one-based index.
-                        for (i = 0; i < j3DcetZWHur.Length; i++)
+                        for (i = 0; i < accessBoxes.Length; i++)
                         {
                             ((CheckBox)Controls.Find("checkBox" + (i + 1), true)[0]).Checked = true;
                         }

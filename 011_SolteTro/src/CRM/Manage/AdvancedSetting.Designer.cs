@@ -82,8 +82,10 @@ namespace CRM.Manage
 			// 
 			this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(GetStringById(151220))));
 			this.imageList.TransparentColor = System.Drawing.Color.Transparent;
+			if (this.imageList.Images.Count > 1) { // its images are not in the repo (empty .resx): no keys to name
 			this.imageList.Images.SetKeyName(0, GetStringById(178918));
 			this.imageList.Images.SetKeyName(1, GetStringById(178936));
+			}
 			// 
 			// saveButton
 			// 

@@ -4,11 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data;
 using System.ComponentModel;
-using CRM.Utils;
-using CRM.Web;
-using CRM.Common.Components;
-using CRM.Component;
-using CRM.Common.API;
+using static CRM.Common.API;
 using CRM.Models;
 using System.Threading;
 #endregion
@@ -53,7 +49,7 @@ namespace CRM.Manage
         {
             try
             {
-                this.A2fcecIX6gB.Enabled = this.openRecoveryCheckBox.Checked == true ? true : false;
+                this.recoveryGroupBox.Enabled = this.openRecoveryCheckBox.Checked == true ? true : false;
             }
             catch
             {
@@ -103,12 +99,12 @@ namespace CRM.Manage
 
                 SysConfig sysConfig = new SysConfig();
                 sysConfig.Name = ((int)ConfigType.recoverstarttime).ToString();
-                sysConfig.Value = this.MwScey2eqpM.Text + GetStringById(36122);
+                sysConfig.Value = this.recoveryDatePicker.Text + GetStringById(36122);
                 syslist.Add(sysConfig);
 
                 SysConfig sysConfig4 = new SysConfig();
                 sysConfig4.Name = ((int)ConfigType.OpenShare).ToString();
-                sysConfig4.Value = (this.c4lceigUx56.Checked == true ? "1" : "0");
+                sysConfig4.Value = (this.otherOptionCheckBox.Checked == true ? "1" : "0");
                 syslist.Add(sysConfig4);
 
                 // The access mask for the selected group node is stored under a prefix plus the
@@ -179,7 +175,7 @@ namespace CRM.Manage
 
                     // The operator list request carries pendingAction at the end of the URL, so
                     // the server sees which action the worker was started for.
-                    sr = (System.IO.StreamReader)http.Post(((SolteTro.LR.PublicData)GetPublicDataInstance()).serverurl + (string)GetStringById(180672) + (string)GetConfigSource() + (string)GetStringById(58742) + SolteTro.LR.PublicData.siteid + (string)GetStringById(58760) + this.pendingAction);
+                    sr = (System.IO.StreamReader)http.GetUrlStream(((SolteTro.LR.PublicData)GetPublicDataInstance()).serverurl + (string)GetStringById(180672) + (string)GetConfigSource() + (string)GetStringById(58742) + SolteTro.LR.PublicData.siteid + (string)GetStringById(58760) + this.pendingAction);
 
                     // The config and recovery-user requests are plain GETs that run before the
                     // operator response is checked, so their text is returned even if only they
@@ -362,7 +358,7 @@ namespace CRM.Manage
                     // recovery-user list is left untouched.
                     if ((sl == null || sl.Count == 0))
                     {
-                        this.A2fcecIX6gB.Enabled = false;
+                        this.recoveryGroupBox.Enabled = false;
 
                         return;
                     }
@@ -384,12 +380,12 @@ namespace CRM.Manage
                         {
                             case Models.ConfigType.openfunction:
                                 this.openRecoveryCheckBox.Checked = item.Value == 1.ToString();
-                                this.A2fcecIX6gB.Enabled = this.openRecoveryCheckBox.Checked;
+                                this.recoveryGroupBox.Enabled = this.openRecoveryCheckBox.Checked;
                                 break;
                             case Models.ConfigType.recoverstarttime:
                                 // Convert.ToDateTime throws on an unparseable stored value, which
                                 // also stops the remaining entries from being applied.
-                                this.MwScey2eqpM.Value = Convert.ToDateTime(item.Value);
+                                this.recoveryDatePicker.Value = Convert.ToDateTime(item.Value);
                                 break;
                             case Models.ConfigType.recovertime:
                                 this.recoveryTimeTextBox.Text = item.Value;
@@ -399,7 +395,7 @@ namespace CRM.Manage
                             case Models.ConfigType.recoverstate://恢复后状态
                                 break;
                             case Models.ConfigType.OpenShare:
-                                this.c4lceigUx56.Checked = item.Value == 1.ToString();
+                                this.otherOptionCheckBox.Checked = item.Value == 1.ToString();
                                 break;
                         }
                     }
@@ -438,7 +434,7 @@ namespace CRM.Manage
                             // so SendRecoveryRequest reads them without touching the controls.
                             currentUserName = this.recoveryTimeTextBox.Text;
 
-                            recoveryStartValue = this.MwScey2eqpM.Value.ToString((string)GetStringById(197132)) + GetStringById(647110);
+                            recoveryStartValue = this.recoveryDatePicker.Value.ToString((string)GetStringById(197132)) + GetStringById(647110);
                             Thread newThread = new Thread(new ThreadStart(SendRecoveryRequest));
                             newThread.IsBackground = true;
                             newThread.Start();

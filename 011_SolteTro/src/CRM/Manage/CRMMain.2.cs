@@ -7,14 +7,11 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using mshtml;
 using CRM.Manage.UC;
-using CRM.Manage.UC.Base;
-using CRM.Manage.UC.Edit;
 using System.Web.Services.Description;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
 using C1.C1Zip;
 using System.Web.Services.Protocols;
-using CSkin;
 using Newtonsoft.Json.Linq;
 using SolteTro.LR.DuanXinSystem;
 namespace CRM.Manage

@@ -13,7 +13,7 @@ using CRM.Manage.UC;
 using CRM.Common;
 using CRM.Models;
 using System.Reflection;
-using CRM.Manage.Properties;
+using FuncType = WeiXin.Models.FuncType;
 using System.Xml.Serialization;
 using Microsoft.VisualBasic;
 using CRM;

@@ -1,6 +1,7 @@
 using CRM.Common;
 using CRM.Models;
 using SolteTro.LR;
+using FuncType = WeiXin.Models.FuncType;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -85,7 +86,7 @@ namespace CRM.Manage
         //默认加载
         private void BuildPageHtml()
         {
-            var fonts = PublicData.getSysCurrentUserModel().fonts.Split('|');
+            var fonts = PublicData.Instance.fonts.Split('|');
             // The welcome-page font and link labels are used only when the user's fonts setting
             // splits into more than five '|' fields; otherwise every label falls back to its
             // built-in default. Index 4 is the font family, 1 the greeting, 2, 0, 5 and 3 the four
@@ -167,7 +168,7 @@ namespace CRM.Manage
                         funcRecovery.Code = "sys";
                         funcRecovery.Comment = "";
                         funcRecovery.CreateTime = DateTime.MinValue;
-                        funcRecovery.Namespace = "CRM.Manage.UC.UCRecoveryClientInFoManage";
+                        funcRecovery.FuncNamespace = "CRM.Manage.UC.UCRecoveryClientInFoManage";
                         funcRecovery.FuncType = FuncType.Base;
                         funcRecovery.IconIndex = 10;
                         funcRecovery.Id = 99;

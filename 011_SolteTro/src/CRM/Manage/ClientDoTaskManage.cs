@@ -12,6 +12,8 @@ namespace CRM.Manage
         public UC.UCEditBase CacheUCTaskConfigManage;
         /// <summary>Set once the window has been closed.</summary>
         public bool IsClose;
+        /// <summary>The row number (from 1) of the task to select after a load.</summary>
+        public int TaskIndex;
         private readonly DataGridView grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
 
         public ClientDoTaskManage()
@@ -28,6 +30,7 @@ namespace CRM.Manage
             string order = string.IsNullOrEmpty(DefaultOrderBy) ? string.Empty : " order by " + DefaultOrderBy;
             using (var db = new SQLiteCRMDbContext())
                 grid.DataSource = db.TaskConfigModel.Get("select * from [TaskConfig]" + where + order);
+            if (TaskIndex > 0 && TaskIndex <= grid.Rows.Count) grid.CurrentCell = grid.Rows[TaskIndex - 1].Cells[0];
         }
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using CRM.Manage.BasisInfoManage;
+using WeiXin.Config.ConfigModel;
 using mshtml;
 using WeiXin;
 using WeiXin.Common;

@@ -183,7 +183,7 @@ namespace CRM.Manage
 
         [MethodImpl(MethodImplOptions.NoInlining)]
 
-        internal static object CreateInstanceById(int id)
+        internal static string CreateInstanceById(int id)
         {
             // The returned object comes from the lookup keyed by the numeric id, so the id must be
             // one it was registered with.

@@ -1,6 +1,6 @@
 namespace CRM.Manage
 {
-    public partial class DoTaskManage : CRM.Manage.Common.CRMFormBase
+    public partial class DoTaskManage : CRMFormBase
     {
         private void InitializeComponent()
         {

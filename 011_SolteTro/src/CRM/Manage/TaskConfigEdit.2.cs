@@ -3,16 +3,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using CRM.Models;
 using Newtonsoft.Json;
-using CRM.IBLL;
 using System.Web;
 using System.Web.Services;
-using CRM.BLL;
 using System.Data.SQLite;
 using Newtonsoft.Json.Linq;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
-using CRM.Data;
-using CRM.BLL.AMS;
 using System.Data.Common;
 using System.Management;
 
@@ -102,7 +98,7 @@ namespace CRM.Manage
                 return;
             // The row whose first cell matches CurrentTaskConfig.id is marked green as the step in
             // use.
-            if (string.IsNullOrEmpty(row.Cells[0].Value.ToString()) || row.Cells[0].Value.ToString() != CurrentTaskConfig.id + "")
+            if (string.IsNullOrEmpty(row.Cells[0].Value.ToString()) || row.Cells[0].Value.ToString() != CurrentTaskConfig.ID + "")
                 return;
             row.DefaultCellStyle.BackColor = Color.Green;
             row.DefaultCellStyle.ForeColor = Color.White;

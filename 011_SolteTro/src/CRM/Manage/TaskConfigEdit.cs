@@ -30,11 +30,11 @@ namespace CRM.Manage
 
             // The day runs from 00:00:00 to 23:59:59 of the picker's date, so a task anywhere in
             // that day falls in the range whatever time the picker holds.
-            DateTime d2 = this.uiggW0X5Vf.Value;
+            DateTime d2 = this.PlanTimePicker.Value;
             d2 = new DateTime(d2.Year, d2.Month, d2.Day, 0, 0, 0);
             string beginText = d2.ToString((string)GetLocalizedText(44612));
 
-            DateTime d1 = this.uiggW0X5Vf.Value;
+            DateTime d1 = this.PlanTimePicker.Value;
             d1 = new DateTime(d1.Year, d1.Month, d1.Day, 23, 59, 59);
             string endText = d1.ToString((string)GetLocalizedText(44612));
 
@@ -157,7 +157,7 @@ namespace CRM.Manage
             {
                 // A positive span means the start time has passed. Example: a start 90 minutes ago
                 // gives 1.50 hours, and one 30 hours ahead gives 1.25 days.
-                TimeSpan ts = DateTime.Now - this.uiggW0X5Vf.Value;
+                TimeSpan ts = DateTime.Now - this.PlanTimePicker.Value;
                 string text = (string)GetLocalizedText(186100);
 
                 if (this.HoursUpDown.Value > 0)
@@ -185,24 +185,24 @@ namespace CRM.Manage
                 // Overdue needs a positive hour count and a start plus that many hours already
                 // past. Example: a 09:00 start with 2 hours is overdue after 11:00.
                 bool isOverdue = this.HoursUpDown.Value > 0
-                    && this.uiggW0X5Vf.Value.AddHours(Convert.ToDouble(this.HoursUpDown.Value)) < DateTime.Now;
+                    && this.PlanTimePicker.Value.AddHours(Convert.ToDouble(this.HoursUpDown.Value)) < DateTime.Now;
 
                 if (isOverdue)
                 {
                     text = (string)GetLocalizedText(186216) + text;
-                    this.j88grqyHIT.BackColor = Color.Goldenrod;
+                    this.DurationLabel.BackColor = Color.Goldenrod;
                 }
-                else if (this.uiggW0X5Vf.Value < DateTime.Now)
+                else if (this.PlanTimePicker.Value < DateTime.Now)
                 {
                     text = (string)GetLocalizedText(186226) + text;
-                    this.j88grqyHIT.BackColor = Color.Goldenrod;
+                    this.DurationLabel.BackColor = Color.Goldenrod;
                 }
                 else
                 {
                     text = (string)GetLocalizedText(186234) + text;
                     // Only this branch sets ForeColor and leaves BackColor alone, so a Goldenrod
                     // background from an earlier call stays.
-                    this.j88grqyHIT.ForeColor = Color.Black;
+                    this.DurationLabel.ForeColor = Color.Black;
                 }
 
                 DateTime actualTime = GetActualTime(this.CurrentTaskConfig);
@@ -212,7 +212,7 @@ namespace CRM.Manage
                 else
                     text += (string)GetLocalizedText(186242) + actualTime.ToString() + (string)GetLocalizedText(186252);
 
-                this.j88grqyHIT.Text = text;
+                this.DurationLabel.Text = text;
             }
             catch
             {
@@ -238,7 +238,7 @@ namespace CRM.Manage
                 // The flag is cleared before the save call so the check below depends on what that
                 // call sets.
                 this.HasUnsavedChanges = false;
-                this.jjJ6TJtIf5();
+                this.SaveNote();
             }
 
             // The media view opens only while HasUnsavedChanges is true, so after a declined

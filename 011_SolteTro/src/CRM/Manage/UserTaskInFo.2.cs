@@ -59,9 +59,9 @@ namespace CRM.Manage
                 textWhere = textWhere + textSeparator + GetStringById(268472) + TitleBox.Text.Trim().Replace("'", "''") + GetStringById(11612);
                 textSeparator = GetStringById(193876);
             }
-            if (!string.IsNullOrEmpty(kxyQRo7cicp.Text.Trim()))
+            if (!string.IsNullOrEmpty(ContentBox.Text.Trim()))
             {
-                textWhere = textWhere + textSeparator + GetStringById(268514) + kxyQRo7cicp.Text.Trim().Replace("'", "''") + GetStringById(11612);
+                textWhere = textWhere + textSeparator + GetStringById(268514) + ContentBox.Text.Trim().Replace("'", "''") + GetStringById(11612);
                 textSeparator = GetStringById(193876);
             }
             if (!string.IsNullOrEmpty(NotesBox.Text.Trim()))
@@ -69,7 +69,7 @@ namespace CRM.Manage
                 textWhere = textWhere + textSeparator + GetStringById(268542) + NotesBox.Text.Trim().Replace("'", "''") + GetStringById(11612);
                 textSeparator = GetStringById(193876);
             }
-            // The title, kxyQRo7cicp and notes conditions are joined among themselves and added to
+            // The title, ContentBox and notes conditions are joined among themselves and added to
             // the filter as one wrapped clause.
             if (!string.IsNullOrEmpty(textWhere))
             {

@@ -28,16 +28,16 @@ namespace CRM.Manage
                 CRM.Common.API.AsynTaskCheck.StartCheck();
                 // Image 4 marks the running state and image 5 the stopped state, matching
                 // OnWorkerCompleted.
-                this.YhaQRMALO6N.Image = StatusImages.Images[4];
-                this.YhaQRMALO6N.Text = "正在运行工作流检测进程";
+                this.WorkflowStatusLabel.Image = StatusImages.Images[4];
+                this.WorkflowStatusLabel.Text = "正在运行工作流检测进程";
             }
             else
             {
                 // The flag is raised before StopCheck is called.
                 CRM.Common.API.TaskRemindSetting.IsStopCheck = true;
                 CRM.Common.API.AsynTaskCheck.StopCheck();
-                this.YhaQRMALO6N.Image = StatusImages.Images[5];
-                this.YhaQRMALO6N.Text = "工作流检测进程未启动或停止运行";
+                this.WorkflowStatusLabel.Image = StatusImages.Images[5];
+                this.WorkflowStatusLabel.Text = "工作流检测进程未启动或停止运行";
             }
         }
 
@@ -70,13 +70,13 @@ namespace CRM.Manage
                 {
                     if (!CRM.Common.API.AsynTaskCheck.IsRunCheckTask)
                     {
-                        this.YhaQRMALO6N.Image = StatusImages.Images[5];
-                        this.YhaQRMALO6N.Text = "工作流检测进程未启动或停止运行";
+                        this.WorkflowStatusLabel.Image = StatusImages.Images[5];
+                        this.WorkflowStatusLabel.Text = "工作流检测进程未启动或停止运行";
                     }
                     else
                     {
-                        this.YhaQRMALO6N.Image = StatusImages.Images[4];
-                        this.YhaQRMALO6N.Text = "正在运行工作流检测进程";
+                        this.WorkflowStatusLabel.Image = StatusImages.Images[4];
+                        this.WorkflowStatusLabel.Text = "正在运行工作流检测进程";
                     }
                     // The interval is re-read from the text box on every cycle. Non-numeric text
                     // throws here and is reported by the catch below.

@@ -89,7 +89,7 @@ namespace CRM.Manage
                     this.header = (string)yH9683yuDGdv2aOFMUn0(columnName, GetStringById(197372));
                 // The reload runs only after the header is updated, so it always sees the new sort
                 // state.
-                this.m7oQE6J10oN();
+                this.ReloadTasks();
             }
             catch (Exception ex)
             {
@@ -109,7 +109,7 @@ namespace CRM.Manage
         {
             if (!(GetKeyCode(e) == Keys.Enter))
                 return;
-            this.m7oQE6J10oN();
+            this.ReloadTasks();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -127,7 +127,7 @@ namespace CRM.Manage
             if (StringsEqual(buttonName, GetStringById(188822)))
                 this.ResetForm();
             else if (StringsEqual(buttonName, GetStringById(188892)))
-                this.m7oQE6J10oN();
+                this.ReloadTasks();
         }
 
         /// <summary>
@@ -243,7 +243,7 @@ namespace CRM.Manage
         /// string.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static object GetStringById(int a)
+        internal static string GetStringById(int a)
         {
             return ResourceHost.ResourceLookup.rU6wnu7gqmO(a);
         }

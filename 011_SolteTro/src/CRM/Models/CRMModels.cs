@@ -36,7 +36,7 @@ namespace CRM.Models
 
     public enum ExtendDataType { Client, Task, Contact }
 
-    public class ClientInFo : CRMEntityBase
+    public partial class ClientInFo : CRMEntityBase
     {
         public string Code { get; set; }
         public string Name { get; set; }
@@ -92,7 +92,7 @@ namespace CRM.Models
         public DateTime UpdateTime { get; set; }
     }
 
-    public class CategoryInFo : CRMEntityBase
+    public partial class CategoryInFo : CRMEntityBase
     {
         public string Title { get; set; }
         public string Comment { get; set; }
@@ -105,7 +105,7 @@ namespace CRM.Models
         [JsonIgnore] public string Name { get => Title; set => Title = value; }
     }
 
-    public class SourceInFo : CRMEntityBase
+    public partial class SourceInFo : CRMEntityBase
     {
         public string Title { get; set; }
         public string Comment { get; set; }
@@ -115,7 +115,7 @@ namespace CRM.Models
         public DateTime CreateTime { get; set; }
     }
 
-    public class TaskConfig : CRMEntityBase
+    public partial class TaskConfig : CRMEntityBase
     {
         public string ClientName { get; set; }
         public string TaskContent { get; set; }
@@ -127,7 +127,7 @@ namespace CRM.Models
         public DateTime CreateTime { get; set; }
     }
 
-    public class TaskDoTypeInFo : CRMEntityBase
+    public partial class TaskDoTypeInFo : CRMEntityBase
     {
         public string Title { get; set; }
         public string Comment { get; set; }
@@ -144,7 +144,7 @@ namespace CRM.Models
         [JsonIgnore] public string CreateUserId { get => CreateUserID; set => CreateUserID = value; }
     }
 
-    public class MediaFileConfig : CRMEntityBase
+    public partial class MediaFileConfig : CRMEntityBase
     {
         public string DataCode { get; set; }
         public MediaFileConfigType DataCategory { get; set; }
@@ -160,6 +160,8 @@ namespace CRM.Models
 
     public class ContactInFo : CRMEntityBase
     {
+        /// <summary>Whether the contact is in use (the task editor lists only those).</summary>
+        public bool Status { get; set; } = true;
         public string ClientID { get; set; }
         public string ClientName { get; set; }
         public string Name { get; set; }

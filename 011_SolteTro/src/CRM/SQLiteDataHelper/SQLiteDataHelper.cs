@@ -12,7 +12,7 @@ using Newtonsoft.Json;
 
 namespace CRM.SQLiteDataHelper
 {
-    public class SQLiteDbContext : IDisposable
+    public partial class SQLiteDbContext : IDisposable
     {
         internal readonly SQLiteConnection Connection;
         internal readonly List<SQLiteCommand> Pending = new List<SQLiteCommand>();
@@ -41,7 +41,7 @@ namespace CRM.SQLiteDataHelper
     }
 
     /// <summary>One table: its columns are T's public read/write properties that JSON carries.</summary>
-    public class DbSetModel<T> where T : CRMEntityBase, new()
+    public partial class DbSetModel<T> where T : CRMEntityBase, new()
     {
         private static readonly PropertyInfo[] Columns = typeof(T).GetProperties()
             .Where(p => p.CanWrite && !p.IsDefined(typeof(JsonIgnoreAttribute), true)).ToArray();

@@ -65,6 +65,7 @@ namespace SolteTro.LR
             htmlEditor.OnHtmEnter += OnInputEntered;
             htmlEditor.OnHtmLeave += OnInputCleared;
             htmlEditor.OnCaptureImg += OnCaptureClick;
+            htmlEditor.OnSendFile += OnSendFileClick;
             webBrowser1.DocumentCompleted += OnDocumentCompleted2;
             contextMenu3.Opening += OnViewMenuOpening;
             contextMenu4.Opening += OnEditMenuOpening;
@@ -93,6 +94,8 @@ namespace SolteTro.LR
             // the chat list's hover tip; the canned replies select on a right click and fill the editor on a double click.
             AddBeforeRowColChangeHandler(flexGrid, new C1.Win.C1FlexGrid.RangeEventHandler(HandleRangeChanged));
             AddAfterRowColChangeHandler(flexGrid, new C1.Win.C1FlexGrid.RangeEventHandler(HandleGridResize));
+            // Another tab shows the open chat's record on it (MainForm2.6 TabControl_SelectedIndexChanged: the record anew).
+            AddSelectedTabChangedHandler(MainTabs, new EventHandler((s, e) => RenderRecordDetails(null)));
             AddMouseMoveHandler(flexGrid, new MouseEventHandler(HandleGridMouseDown2));
             AddMouseDownHandler(c1FlexGrid2, new MouseEventHandler(OnGridMouseDown));
             AddDoubleClickHandler(c1FlexGrid2, new EventHandler(LoadReplyTips));
@@ -130,6 +133,7 @@ namespace SolteTro.LR
             toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, OnChatListClicked));
             toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, ApplyOperatorFilter));
             toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, OnSetSoundClick));
+            toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, OnFileTransferMenuClick));
             toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, HandleChatRequest));
             toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, SendConfirmedCommand));
             toolsMenuItem.DropDownItems.Add(new ToolStripMenuItem(null, null, SendRequestWithConfirm));

@@ -3,7 +3,7 @@ using System;
 
 namespace WeiXin.Models
 {
-    public class PagingParam
+    public partial class PagingParam
     {
         public int PageIndex { get; set; }
         public int PageSize { get; set; }

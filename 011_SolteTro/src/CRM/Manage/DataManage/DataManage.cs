@@ -9,7 +9,7 @@ using CRM.SQLiteDataHelper;
 namespace CRM.Manage.DataManage
 {
     /// <summary>The CRM's own SQLite database: one table model per record type.</summary>
-    public class SQLiteCRMDbContext : SQLiteDataBase
+    public partial class SQLiteCRMDbContext : SQLiteDataBase
     {
         /// <summary>The database file (in the user's documents unless set otherwise).</summary>
         public static string DataBaseFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments), "SolteTro", "CRM", "CRM.db");
@@ -67,7 +67,7 @@ namespace CRM.Manage.DataManage
         void Remove(T item);
     }
 
-    public class CacheDataManage<T> : ICacheDataManageBase<T> where T : CRMEntityBase, new()
+    public partial class CacheDataManage<T> : ICacheDataManageBase<T> where T : CRMEntityBase, new()
     {
         private readonly Func<SQLiteCRMDbContext, DbSetModel<T>> table;
         public CacheDataManage(Func<SQLiteCRMDbContext, DbSetModel<T>> table) { this.table = table; }

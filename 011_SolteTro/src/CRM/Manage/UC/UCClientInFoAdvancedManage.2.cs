@@ -1,5 +1,3 @@
-using CRM.BLL;
-using CRM.Manage.UI;
 using CRM.Models;
 using System;
 using System.Collections.Generic;

@@ -4,15 +4,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using CRM.Manage.DataManage;
-using CRM.Manage.Helper;
 using CRM.Manage.UC;
 using CRM.Models;
-using CRM.Controls.Business;
-using CRM.Manage.Frms;
 using System.Web.Services.Protocols;
-using CRM.Manage.Properties;
-using CRM.Manage.Utils;
-using CRM.Manage.SpecialFunction; 
 
 namespace CRM.Manage.UC
 {

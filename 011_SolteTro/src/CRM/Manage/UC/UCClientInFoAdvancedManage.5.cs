@@ -1,14 +1,8 @@
 using System.Drawing;
 using System.Windows.Forms;
-using CRM.Manage.Form;
 using WeiXin.Models;
 using WeiXin;
-using WeiXin.Util;
-using WeiXin.Managers;
-using CRM.Manage.Model;
 using CRM.Manage.UC;
-using CRM.Bll;
-using CRM.Util;
 
 namespace CRM.Manage.UC
 {

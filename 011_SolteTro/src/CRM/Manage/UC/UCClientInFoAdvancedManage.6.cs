@@ -1,7 +1,5 @@
-using CRM.Manage.Common;
 using CRM.SQLiteDataHelper;
 using CRM.Manage.DataManage;
-using CRM.UIControl;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -1,7 +1,3 @@
-using CRM.Manage.Helper;
-using CRM.Manage.Bus;
-using CRM.Manage.Model;
-using CRM.Manage.UC.AdvancedQueryControls;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,8 +5,6 @@ using System.Windows.Forms;
 using WeiXin.Models;
 using NPOI.HSSF.Record;
 using System.Web;
-using Frm;
-using CRM.Manage.SqlDAL;
 namespace CRM.Manage.UC
 {
     public partial class UCClientInFoAdvancedManage : UCEditBase

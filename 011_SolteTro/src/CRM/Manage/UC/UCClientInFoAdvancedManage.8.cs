@@ -138,11 +138,10 @@ namespace CRM.Manage.UC {
         internal static void AddToolStripItems(object a, object b) => ((ToolStripItemCollection)a).AddRange((ToolStripItem[])b);
         internal static void SetControlLocation(object a, Point b) => ((Control)a).Location = b;
         /// <summary>
-        /// The id picks out a resource string; the result is returned as object and callers cast it
-        /// to string.
+        /// The id picks out a resource string; callers use it as text (the filter pane's SQL among them).
         /// </summary>
-        internal static object GetResourceString(int id) {
-            return ResourceHost.ResourceLookup.rU6wnu7gqmO(id);
+        internal static string GetResourceString(int id) {
+            return (string)ResourceHost.ResourceLookup.rU6wnu7gqmO(id);
         }
         internal static void SetControlName2(object a, object b) => ((Control)a).Name = (string)b;
         internal static void SetControlSize(object a, Size b) => ((Control)a).Size = b;

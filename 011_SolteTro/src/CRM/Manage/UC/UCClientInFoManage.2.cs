@@ -1,11 +1,7 @@
 using C1.Win.C1FlexGrid;
-using CRM.Base;
 using CRM.Manage.DataManage;
-using CRM.Manage.Helper;
-using CRM.Manage.Module;
 using CRM.Manage.UC.Module;
 using CRM.Models;
-using CSkin;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

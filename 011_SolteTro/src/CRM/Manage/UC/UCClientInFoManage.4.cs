@@ -119,12 +119,12 @@ namespace CRM.Manage.UC
                 {
                     this.activePageName = text + (string)this.LookupByIndex(197372);
                 }
-                this.SetPageIndex(this.PagingTools.PagingParam, 1);
-                this.RefreshEditDataView(this);
+                SetPageIndex(this.PagingTools.PagingParam, 1);
+                RefreshEditDataView(this);
             }
             catch (Exception ex)
             {
-                this.LogException(ex);
+                LogException(ex);
             }
         }
         private void OnPagingKeyDown(object a, KeyEventArgs b)
@@ -281,8 +281,8 @@ namespace CRM.Manage.UC
             {
                 // Enter starts a new search from page 1, so results are not shown from a page
                 // number that may be past the end.
-                this.SetPageIndex(this.PagingTools.PagingParam, 1);
-                this.RefreshEditDataView(this);
+                SetPageIndex(this.PagingTools.PagingParam, 1);
+                RefreshEditDataView(this);
             }
         }
         private void OnNewClicked(object a, EventArgs b)
@@ -317,11 +317,11 @@ namespace CRM.Manage.UC
                     bool flag3 = b.Result.ToString() == (string)this.LookupByIndex(9148);
                     if (flag3)
                     {
-                        this.ShowMessage(this.LookupByIndex(102644));
+                        ShowMessage(this.LookupByIndex(102644));
                     }
                     else
                     {
-                        this.ShowMessage(this.LookupByIndex(642270));
+                        ShowMessage(this.LookupByIndex(642270));
                     }
                     this.UseWaitCursor = false;
                     this.MainToolStrip.Enabled = true;

@@ -1,6 +1,3 @@
-using CRM.Manage.BLL;
-using CRM.Manage.Common;
-using CRM.Manage.Common.API;
 using CRM.Manage.DataManage;
 using CRM.Manage.UC.Module;
 using C1.Win.C1FlexGrid;
@@ -10,7 +7,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using CRM.Manage.UC;
 using CRM.Models;
-using CRM.Common.API;
+using static CRM.Common.API;
 
 namespace CRM.Manage.UC
 {   
@@ -63,7 +60,7 @@ namespace CRM.Manage.UC
                     // The same string is used as both the save path and the sheet name passed to
                     // AddSheet, while all writes below go to "Sheet1".
                     string fileName = para[0].ToString();
-                    SolteTro.LR.NPOIHelper excel = new SolteTro.LR.NPOIHelper(fileName);
+                    NPOIHelper excel = new NPOIHelper(fileName);
                     excel.AddSheet(fileName);
                     string sheetName = "Sheet1";
 

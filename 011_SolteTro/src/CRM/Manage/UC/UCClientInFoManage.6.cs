@@ -1,20 +1,14 @@
-using CRM.BLL;
 using CRM.Manage.UC.Module;
-using CRM.Manage.UC.Module.Task;
 using CRM.Models;
 using Newtonsoft.Json;
-using SMS.Model;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using LR.Common.CustomMade;
-using SolteTro.LR.CRM.UC;
 using System.ComponentModel;
 using MediaFileConfigType = CRM.Models.MediaFileConfigType;
-using SolteTro.Test;
 using SolteTro.LR;
 namespace CRM.Manage.UC
 {

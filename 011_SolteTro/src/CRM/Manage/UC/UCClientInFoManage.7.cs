@@ -1,8 +1,5 @@
-using CRM.DAL;
-using CRM.Manage.Controllers;
 using CRM.Manage.UC.Module;
 using CRM.Models;
-using CRM.Utility;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;

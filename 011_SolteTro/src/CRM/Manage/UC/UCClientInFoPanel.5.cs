@@ -2,15 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using CRM.Helper;
-using CRM.Helper.CollectionCommon;
-using CRM.LinqBridge;
 using CRM.Manage;
-using CRM.Manage.General;
 using CRM.Models;
 using CRM.SQLiteDataHelper;
 using SolteTro;
 using SolteTro.LR;
+using HistoryInFo = CRM.Manage.UC.Module.UCClientHistoryInFoView;
 
 namespace CRM.Manage.UC
 {

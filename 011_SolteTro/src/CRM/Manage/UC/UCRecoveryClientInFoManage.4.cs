@@ -4,16 +4,12 @@ namespace CRM.Manage.UC
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Windows.Forms;
-    using CRM.BusinessLogic;
     using CRM.Manage.DataManage;
     using CRM.Models;
     using CRM.SQLiteDataHelper;
     using Newtonsoft.Json;
-    using WeiXin.Application;
     using WeiXin.Models;
-    using WeiXin.Utility;
     using CRM.Common;
-    using CRM.Manage.Object;
 
     public partial class UCRecoveryClientInFoManage : UCEditBase
     {

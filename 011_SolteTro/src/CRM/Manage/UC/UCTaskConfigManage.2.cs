@@ -1,10 +1,5 @@
 using System;
 using System.Windows.Forms;
-using CRM.Util;
-using CRM.Model;
-using CRM.Tax;
-using CRM.Data;
-using CRM.ImportDataFile;
 
 namespace CRM.Manage.UC
 {

@@ -204,20 +204,20 @@ namespace CRM.Manage.UC
         {
             try
             {
-                OverdueTaskInFo overtask = null;
-                // An open OverdueTaskInFo is reused, so repeated calls never stack duplicate
+                UserTaskInFo overtask = null;
+                // An open UserTaskInFo is reused, so repeated calls never stack duplicate
                 // windows.
                 for (int i = 0; i < Application.OpenForms.Count; i++)
                 {
-                    if (Application.OpenForms[i] is OverdueTaskInFo)
+                    if (Application.OpenForms[i] is UserTaskInFo)
                     {
-                        overtask = Application.OpenForms[i] as OverdueTaskInFo;
+                        overtask = Application.OpenForms[i] as UserTaskInFo;
                         break;
                     }
                 }
                 if (overtask == null)
                 {
-                    overtask = new OverdueTaskInFo();
+                    overtask = new UserTaskInFo();
                 }
                 overtask.Show();
             }

@@ -1,5 +1,4 @@
 using CRM.Manage.DataManage;
-using CRM.Manage.UCCommon;
 using CRM.Models;
 using System;
 using System.Collections.Generic;
@@ -74,9 +73,9 @@ namespace CRM.Manage.UC
 						SetTaskConfigRowIndex(current, rowOffset);
 						// A repeated id keeps only the first task in taskById, though every row
 						// stays in TaskConfigs.
-						if (!taskById.ContainsKey(GetTaskConfigId(current)))
+						if (!taskById.ContainsKey((string)GetTaskConfigId(current)))
 						{
-							taskById.Add(GetTaskConfigId(current), current);
+							taskById.Add((string)GetTaskConfigId(current), current);
 						}
 					}
 				}

@@ -121,7 +121,7 @@ namespace CRM.Manage.UC
              // 
              // button1
              // 
-             this.button1.Image = GetESoResource();
+             this.button1.Image = (System.Drawing.Image)GetESoResource();
              this.button1.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
              this.button1.Location = new System.Drawing.Point(-1, 466);
              this.button1.Name = (string)GetOptionByIndex(188892);
@@ -544,12 +544,14 @@ namespace CRM.Manage.UC
              // 
              this.ToolbarImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject((string)GetOptionByIndex(6650))));
              this.ToolbarImageList.TransparentColor = System.Drawing.Color.Transparent;
+             if (this.ToolbarImageList.Images.Count > 5) { // its images are not in the repo (empty .resx): no keys to name
              this.ToolbarImageList.Images.SetKeyName(0, (string)GetOptionByIndex(192170));
              this.ToolbarImageList.Images.SetKeyName(1, (string)GetOptionByIndex(192136));
              this.ToolbarImageList.Images.SetKeyName(2, (string)GetOptionByIndex(267848));
              this.ToolbarImageList.Images.SetKeyName(3, (string)GetOptionByIndex(192382));
              this.ToolbarImageList.Images.SetKeyName(4, (string)GetOptionByIndex(267878));
              this.ToolbarImageList.Images.SetKeyName(5, (string)GetOptionByIndex(267914));
+             }
              // 
              // toolStripButton1
              // 

@@ -140,7 +140,7 @@ namespace CRM.Manage.UC
                     break;
                 case 3:
                     {
-                        ClientTaskInFoEdit clientTaskInFoEdit = new ClientTaskInFoEdit(this.currentClientInfo, this.currentTaskConfig);
+                        ClientGTaskInFoEdit clientTaskInFoEdit = new ClientGTaskInFoEdit(this.currentClientInfo, this.currentTaskConfig);
                         if (ShowFormDialog(clientTaskInFoEdit) != DialogResult.OK)
                         {
                             return;

@@ -13,19 +13,11 @@ using CacheServices;
 using CRM.Common;
 using SolteTro.LR;
 using SolteTro.LR.Properties;
-using SolteTro.LR.XtraForm;
 using SolteTro;
-using SolteTro.LR.PApi;
 using Newtonsoft.Json;
 using CRM.Manage.UC;
 using WeiXin.Models;
-using CRM.Common.TService2.Tag.AddressTag;
-using SolteTro.LR.LeaveBoard;
-using SolteTro.LR.LeaveBoardTb;
-using SolteTro.LR.PrintEx;
 using MetadataHandles;
-using static SolteTro.DataBaseTools;
-using static SolteTro.LR.Program;
 
 namespace CRM.Manage.UC
 {
@@ -364,15 +356,6 @@ namespace CRM.Manage.UC
         internal static object GetGridColumnName(object a)
         {
             return ((DataGridViewColumn)a).Name;
-        }
-
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool StringEquals(object a, object b)
-        {
-            // String == compares by ordinal value, not by reference. Two nulls are equal, and null
-            // never equals a non-null string.
-            return (string)a == (string)b;
         }
 
 

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using CRM.Manage;
-using CRM.Manage.Compoents;
-using CRM.Manage.Base;
-using CRM.Manage.Skin;
 using CRM.Models;
 
 namespace CRM.Manage.UC

@@ -1,7 +1,5 @@
 using CRM.Manage.DataManage;
-using CRM.Manage.GlobalResource;
 using CRM.Models;
-using Cynevio.Video.Client;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -30,7 +28,7 @@ namespace CRM.Manage.UC
         {
             #region 数据库删除
 
-            SQLiteCRMDbContext ctx = (SQLiteCRMDbContext)ManageFactory.CreateDataContext();
+            SQLiteCRMDbContext ctx = (SQLiteCRMDbContext)GetCachedDbContext();
             try
             {
                 for (int i = 0; i < taskGrid.SelectedRows.Count; i++)
@@ -47,7 +45,7 @@ namespace CRM.Manage.UC
                         task = taskConfigs[taskCode];
                         // Only tasks with State 0 can be deleted, unless the user is root; null
                         // entries are skipped.
-                        if (task == null || (task.BaseConfig.State != 0 && !Consts.LogInInfo.Logined_CheckUserIsISRoot))
+                        if (task == null || (task.BaseConfig.State != 0 && !IsSuperAdminUser()))
                             continue;
 
                         //以下包含：兼容没有任务编码的默认任务（本系统）和任务编码不为空的（本系统）
@@ -194,7 +192,7 @@ namespace CRM.Manage.UC
             }
 
             // Root always gets remove and start, even with no task selected.
-            if (Consts.LogInInfo.Logined_CheckUserIsISRoot)
+            if (IsSuperAdminUser())
             {
                 removeButton.Enabled = true;
                 startMenuItem.Enabled = true;

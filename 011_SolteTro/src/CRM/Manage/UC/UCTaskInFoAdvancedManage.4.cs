@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using CRM.Manage.Common;
 using CRM.Models;
 using System.Drawing.Drawing2D;
 using CRM.Manage.DataManage;

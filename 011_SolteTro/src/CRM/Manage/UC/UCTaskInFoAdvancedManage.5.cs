@@ -5,16 +5,13 @@ namespace CRM.Manage.UC
     using System.Windows.Forms;
     using System.Linq;
     using CRM.Manage.DataManage;
-    using CRM.View;
     using CRM.SQLiteDataHelper;
     using NPOI.SS.UserModel;
     using C1.Win.C1FlexGrid;
     using NPOI.HSSF.Util;
     using CRM.Common;
     using NPOI.HSSF.UserModel;
-    using CRM.BLLFactory;
     using CRM.Models;
-    using CRM.Helper;
     using System.Data.SQLite;
 
     public partial class UCTaskInFoAdvancedManage : UCEditBase

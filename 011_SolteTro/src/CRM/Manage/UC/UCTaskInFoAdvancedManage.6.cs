@@ -2,10 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Data.SQLite;
 using WeiXin.Models;
-using CRM.Model;
 using Newtonsoft.Json;
 using CRM.Manage.DataManage;
-using CRM.Manage.UserManage;
 using System.Runtime.CompilerServices;
 
 namespace CRM.Manage.UC
@@ -131,7 +129,7 @@ namespace CRM.Manage.UC
                 strWhere = strWhere + " and MasterState=0 ";
                 using (SQLiteCRMDbContext db = new SQLiteCRMDbContext())
                 {
-                    totalCount = SQLiteHelper.GetRecordCount(db.TaskConfigModel, strWhere);
+                    totalCount = GetTaskConfigCount(db.TaskConfigModel, strWhere);
                 }
                 if (totalCount > 0)
                 {

@@ -38,7 +38,7 @@ namespace CRM.Manage.UC
                 filter = GetText(409488);
                 joiner = GetText(193876);
 
-                if (IsAdminUser() && !string.IsNullOrEmpty(GetFriendUsers()))
+                if (IsAdminUser() && !string.IsNullOrEmpty((string)GetFriendUsers()))
                 {
                     filter = filter + joiner + GetText(409598) + GetFriendUsers() + GetText(409634) + GetFriendUsers() + GetText(115314);
                 }
@@ -159,7 +159,7 @@ namespace CRM.Manage.UC
                 }
 
                 DataTable dt = new DataTable();
-                SQLiteCRMDbContext CRMDbContext = GetCachedDbContext();
+                SQLiteCRMDbContext CRMDbContext = (SQLiteCRMDbContext)GetCachedDbContext();
                 try
                 {
                     dt = GetSqliteDatabase(CRMDbContext).ExecuteReader(text, GetText(410696), (object[])null);

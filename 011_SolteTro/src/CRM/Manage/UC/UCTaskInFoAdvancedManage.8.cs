@@ -1,14 +1,8 @@
-using BLL.JianYue;
 
-using Brush.Common;
 
-using CRM.BLL;
 
-using CSkin;
 
-using Model.JianYue;
 
-using Models;
 
 using Newtonsoft.Json;
 

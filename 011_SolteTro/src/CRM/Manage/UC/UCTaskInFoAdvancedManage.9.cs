@@ -8,7 +8,7 @@ using CRM.Models;
 using WeiXin.Models;
 using SolteTro.LR;
 using CRM.Manage.DataManage;
-using CRM.Manage.Word;
+using static WeiXin.Manager.DataEntitysManage;
 
 
 namespace CRM.Manage.UC

@@ -1,4 +1,3 @@
-using CRM.Core;
 using System.Windows.Forms;
 namespace CRM.Manage.UC
 {
@@ -38,11 +37,11 @@ namespace CRM.Manage.UC
             this.toolSeparator8 = new System.Windows.Forms.ToolStripSeparator();
             this.toolButton5 = new System.Windows.Forms.ToolStripButton();
             this.outerSplitContainer = new System.Windows.Forms.SplitContainer();
-            this.TaskFlowPanel = new CRM.Core.UCScrollFlowLayoutPanel();
+            this.TaskFlowPanel = new UCScrollFlowLayoutPanel();
             this.flowPanelButton = new System.Windows.Forms.Button();
             this.IconList = new System.Windows.Forms.ImageList(this.components);
             this.mainSplitter = new System.Windows.Forms.SplitContainer();
-            this.filterPanel = new CRM.Core.UCScrollPanel();
+            this.filterPanel = new UCScrollPanel();
             this.filterBottomButton = new System.Windows.Forms.Button();
             this.matchModeGroupBox = new System.Windows.Forms.GroupBox();
             this.OtherRadio = new System.Windows.Forms.RadioButton();
@@ -388,6 +387,7 @@ namespace CRM.Manage.UC
             // 
             this.IconList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(FetchByIndex(6650))));
             this.IconList.TransparentColor = System.Drawing.Color.Transparent;
+            if (this.IconList.Images.Count > 12) { // its images are not in the repo (empty .resx): no keys to name
             this.IconList.Images.SetKeyName(0, FetchByIndex(185222));
             this.IconList.Images.SetKeyName(1, FetchByIndex(191930));
             this.IconList.Images.SetKeyName(2, FetchByIndex(191906));
@@ -401,6 +401,7 @@ namespace CRM.Manage.UC
             this.IconList.Images.SetKeyName(10, FetchByIndex(411974));
             this.IconList.Images.SetKeyName(11, FetchByIndex(411994));
             this.IconList.Images.SetKeyName(12, FetchByIndex(192382));
+            }
             // 
             // mainSplitter
             // 

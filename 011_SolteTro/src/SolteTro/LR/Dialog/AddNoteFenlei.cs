@@ -133,13 +133,13 @@ namespace SolteTro.LR.Dialog
                     // The entered text is spliced into a DataTable.Select filter inside single
                     // quotes, so the earlier quote check is what keeps the filter expression
                     // parseable.
-                    rowArray = owner.dataSet1.Tables[0].Select("fenleiMing='" + textBox1.Text + "'");
+                    rowArray = owner.dataSet1.Tables[0].Select("备注类型名称='" + textBox1.Text + "'");
                 }
                 else
                 {
                     // When editing, the row with this index is excluded so a category can keep its
                     // own name without counting as a duplicate.
-                    rowArray = owner.dataSet1.Tables[0].Select("index!=" + index + " and fenleiMing='" + textBox1.Text + "'");
+                    rowArray = owner.dataSet1.Tables[0].Select("备注类型<>" + index + " and 备注类型名称='" + textBox1.Text + "'");
                 }
                 if (rowArray.Length > 0)
                 {

@@ -3,7 +3,7 @@
 // and set (search = recordsSearch, IsExactMatch = ExactMatch, IsBdtgReport: the Baidu-report mode flag, which this
 // version keeps without a control of its own), UiStyle (the dialog font applied to the form and its inputs) and
 // QueryText (the kind lists' texts: each is the text RecordsSqliteFrm's Chatkind/Startkind/Endkind_toInt read back as
-// that kind; All and the archive entries are named texts the repo lacks, shown as markers).
+// that kind, LiveRes's; All and the archive entries are named texts the repo lacks, shown as markers).
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -28,9 +28,23 @@ namespace SolteTro.LR.Dialog
         internal static string Archive0 => Properties.Resources.ResourceManager.GetString("QueryText.Archive0");
         internal static string Archive1 => Properties.Resources.ResourceManager.GetString("QueryText.Archive1");
         internal static string Archive2 => Properties.Resources.ResourceManager.GetString("QueryText.Archive2");
-        internal const string Chatkind1 = "AND ", Chatkind2 = "OR ", Chatkind3 = "AND|", Chatkind4 = "OR|", Chatkind5 = "|AND",
-            Chatkind6 = "|OR", Chatkind7 = "AND,", Chatkind8 = "OR,", Chatkind9 = ",AND";
-        internal const string Startkind1 = ">= ", Startkind2 = "x", Startkind3 = "x|";
-        internal const string Endkind1 = "<= ", Endkind2 = "=", Endkind3 = "= ", Endkind4 = "x", Endkind5 = "= |", Endkind6 = "x|";
+        internal static string Chatkind1 => LiveRes.RecordsFilter_Chatkind1;
+        internal static string Chatkind2 => LiveRes.RecordsFilter_Chatkind2;
+        internal static string Chatkind3 => LiveRes.RecordsFilter_Chatkind3;
+        internal static string Chatkind4 => LiveRes.RecordsFilter_Chatkind4;
+        internal static string Chatkind5 => LiveRes.RecordsFilter_Chatkind5;
+        internal static string Chatkind6 => LiveRes.RecordsFilter_Chatkind6;
+        internal static string Chatkind7 => LiveRes.RecordsFilter_Chatkind7;
+        internal static string Chatkind8 => LiveRes.RecordsFilter_Chatkind8;
+        internal static string Chatkind9 => LiveRes.RecordsFilter_Chatkind9;
+        internal static string Startkind1 => LiveRes.RecordsFilter_Startkind1;
+        internal static string Startkind2 => LiveRes.RecordsFilter_Startkind2;
+        internal static string Startkind3 => LiveRes.RecordsFilter_Startkind3;
+        internal static string Endkind1 => LiveRes.RecordsFilter_Endkind1;
+        internal static string Endkind2 => LiveRes.RecordsFilter_Endkind2;
+        internal static string Endkind3 => LiveRes.RecordsFilter_Endkind3;
+        internal static string Endkind4 => LiveRes.RecordsFilter_Endkind4;
+        internal static string Endkind5 => LiveRes.RecordsFilter_Endkind5;
+        internal static string Endkind6 => LiveRes.RecordsFilter_Endkind6;
     }
 }

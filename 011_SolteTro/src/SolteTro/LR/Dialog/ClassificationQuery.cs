@@ -201,14 +201,14 @@ namespace SolteTro.LR.Dialog
             //查询界面会话方式列表
             DataTable chatKinds = (DataTable)PublicData.Instance.DSChatKind.chatkindtb.Copy();
             DataRow drow = chatKinds.NewRow();
-            drow["Sid"] = -1;
+            drow["id"] = -1;
             drow["Name"] = "";
             //在到开始插入一个空行
             chatKinds.Rows.InsertAt(drow, 0);
 
             comboBox_sidkind.DataSource = chatKinds;
             comboBox_sidkind.DisplayMember = "Name";
-            comboBox_sidkind.ValueMember = "Sid";
+            comboBox_sidkind.ValueMember = "id";
             
             //添加图片到列表
             for (int i = 0; i <= 35; i++)

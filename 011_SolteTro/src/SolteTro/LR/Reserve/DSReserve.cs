@@ -7,7 +7,7 @@ using System.Data;
 namespace SolteTro.LR.Reserve
 {
     [Serializable]
-    public class DSReserve : DataSet
+    public partial class DSReserve : DataSet
     {
         public DSReserve()
         {

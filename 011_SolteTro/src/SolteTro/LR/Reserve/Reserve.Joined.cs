@@ -13,8 +13,6 @@ namespace SolteTro.LR.Reserve
 
     public partial class frmReserve
     {
-        public DSReserve DSCache = new DSReserve();
-        public DataTable TBReserveStatus = new DSReserve().ReserveStatus;
     }
 
     internal static class Resources
@@ -44,7 +42,7 @@ namespace SolteTro.LR.Reserve
         internal static string Str20230613164801 => Get(nameof(Str20230613164801));
     }
 
-    internal static class ReserveData
+    internal static partial class ReserveData
     {
         /// <summary>The search lists of frmAdvSearch: departments, doctors and diseases from the open reservation
         /// window's cache; every operator for admins and the k33 right (allOperators), else the signed-in one.</summary>

@@ -9,7 +9,7 @@ namespace SolteTro.LR.Reserve
     /// <summary>
     /// 留言对话框
     /// </summary>
-    public class frmRecord : Form
+    public partial class frmRecord : Form
     {
         private IContainer components;
         private Label label_Operator;

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using SolteTro.LR.Reserve.DAO;
-using SolteTro.LR.Reserve.Json;
 using Microsoft.Reporting.WinForms;
 using Microsoft.VisualBasic.CompilerServices;
 

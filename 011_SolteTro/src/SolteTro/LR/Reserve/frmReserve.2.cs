@@ -1,4 +1,3 @@
-using LiveReception;
 using SolteTro;
 using SolteTro.LR;
 using SolteTro.LR.Reserve;
@@ -199,7 +198,7 @@ namespace SolteTro.LR.Reserve
 
 		private void btnSetting_Click(object sender, EventArgs e)
 		{
-			frmSetting setting = new frmSetting();
+			frmRSetting setting = new frmRSetting();
 			setting.ShowDialog(this);
 		}
 

@@ -1,5 +1,4 @@
-using LiveData;
-using SolteTro.LR.Dialog.SetOperator1;
+using operatorkind = SolteTro.LR.Dialog.SetOperatorFrm.operatorkind;
 using System;
 using System.Windows.Forms;
 
@@ -136,7 +135,7 @@ namespace SolteTro.LR.Reserve
 			{
 				return;
 			}
-			act = "refresh";
+			act = Parameters.act_GetReserveWS;
 			NVXSu6gphTt.Text = mufeVOOxS7VNNGnpKtgT();
 			ShowBusy();
 			kLOghkOx3kWkjlZGAmXu(sRBSuUXfpgv, 1);

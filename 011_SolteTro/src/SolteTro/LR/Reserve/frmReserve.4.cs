@@ -5,7 +5,6 @@ using System.IO;
 using System.Data.SQLite;
 using System.Net;
 using System.Data;
-using LiveLib;
 
 namespace SolteTro.LR.Reserve
 {
@@ -54,7 +53,7 @@ namespace SolteTro.LR.Reserve
                         return;
                     }
 
-                    http.PostMode = Zoos_Http.HttpPostMode.MultiPart;
+                    http.PostMode = (int)Zoos_Http.HttpHandler.PostModes.MultiPart;
                     http.HandleCookies = true;
 
                     MemoryStream ms = new MemoryStream();
@@ -69,17 +68,17 @@ namespace SolteTro.LR.Reserve
                             swRequest.Write(strRV[0]);
                             swRequest.Write(((PublicData)PublicData.getInstance()).sn);
                             swRequest.Write(strRV[1]);
-                            swRequest.Write(PublicData.stationid + BaseExchange.DexSplit.SplitProtocols.SplitField);
+                            swRequest.Write(PublicData.MachineCode + BaseExchange.DexSplit.SplitProtocols.SplitField);
                             swRequest.Flush();
                             msOut = new MemoryStream();
                             ms.WriteTo(msOut);
-                            http.ReadUrlMemory("NAME=GT110_08", msOut);
+                            http.AddFile("NAME=GT110_08", msOut);
                         }
                         finally { if (swRequest != null) swRequest.Dispose(); }
                     }
                     finally { if (ms != null) ms.Dispose(); }
 
-                    string s = http.PostUrl(((PublicData)PublicData.getInstance()).serverurl + "/SolteTro.LR/SolteTro.LR.YuYue/web_Reserve.asmx/transReserve2WorkMachine" + PublicData.getUrlParam());
+                    string s = http.GetUrl(((PublicData)PublicData.getInstance()).serverurl + "/SolteTro.LR/SolteTro.LR.YuYue/web_Reserve.asmx/transReserve2WorkMachine" + PublicData.UrlParam);
                     if (http.Error)
                     {
                         e.Result = new string[] { "ERR", http.ErrorMessage };
@@ -98,7 +97,7 @@ namespace SolteTro.LR.Reserve
                     string INP = args[3].ToString();
 
                     NPOIHelper npoi = new NPOIHelper();
-                    npoi.CreateNewDocument(INP);
+                    npoi.SaveFile = INP;
 
                     int sheetidx = 0;
                     bool havedata = false;
@@ -139,13 +138,13 @@ namespace SolteTro.LR.Reserve
                                                 {
                                                     rownum = 0;
                                                     sheetidx++;
-                                                    npoi.Write("序号" + sheetidx.ToString(), 0, 0, ReserveData.GetReportTitle() + " " + ReserveData.GetReportUnit());
-                                                    npoi.Write("序号" + sheetidx.ToString(), 1, 0, ReserveData.GetReportCaption() + (ReserveData.GetDateCaption() + " " + date1.ToString() + " - " + date2.ToString()));
+                                                    npoi.WriteToCell("序号" + sheetidx.ToString(), 0, 0, ReserveData.GetReportTitle() + " " + ReserveData.GetReportUnit());
+                                                    npoi.WriteToCell("序号" + sheetidx.ToString(), 1, 0, ReserveData.GetReportCaption() + (ReserveData.GetDateCaption() + " " + date1.ToString() + " - " + date2.ToString()));
                                                     for (int col = 0; col < dgvReserve.Columns.Count; col++)
                                                     {
-                                                        npoi.Write("序号" + sheetidx.ToString(), 2, col, dgvReserve.Columns[col].HeaderText);
+                                                        npoi.WriteToCell("序号" + sheetidx.ToString(), 2, col, dgvReserve.Columns[col].HeaderText);
                                                     }
-                                                    npoi.SetColumnWidth("序号" + sheetidx.ToString(), 15);
+                                                    npoi.SetDefaultColumnWidth("序号" + sheetidx.ToString(), 15);
                                                 }
 
                                                 for (int col = 0; col < dgvReserve.Columns.Count; col++)
@@ -169,7 +168,7 @@ namespace SolteTro.LR.Reserve
                                                             value = dr[colname].ToString();
                                                             break;
                                                     }
-                                                    npoi.Write("序号" + sheetidx.ToString(), rownum + 3, col, value);
+                                                    npoi.WriteToCell("序号" + sheetidx.ToString(), rownum + 3, col, value);
                                                 }
                                                 rownum++;
                                             }
@@ -199,7 +198,7 @@ namespace SolteTro.LR.Reserve
                         }
                         else
                         {
-                            npoi.Save();
+                            npoi.SaveAsFile();
                             e.Result = new object[] { "OK" };
                         }
                     }
@@ -231,7 +230,7 @@ namespace SolteTro.LR.Reserve
 
                     httpPost.AddPostKey("SITEID", PublicData.siteid);
                     httpPost.AddPostKey("SN", System.Web.HttpUtility.UrlEncode(((PublicData)PublicData.getInstance()).sn));
-                    httpPost.AddPostKey("TYPE", System.Web.HttpUtility.UrlEncode(PublicData.stationid));
+                    httpPost.AddPostKey("TYPE", System.Web.HttpUtility.UrlEncode(PublicData.MachineCode));
 
                     if (act == "GetPlan")	 // 获取计划表
                     {
@@ -281,7 +280,7 @@ namespace SolteTro.LR.Reserve
                     if (PublicData.siteid.Equals("0"))
                         ((PublicData)PublicData.getInstance()).yuyue_server = "http://booking-app.example:8333/MsgRWebSvr.Asmx";
                     string apicmd1 = ((PublicData)PublicData.getInstance()).yuyue_server + "/YYHomePage_LR.aspx";
-                    sr = httpPost.PostUrlToStreamReader(apicmd1);
+                    sr = httpPost.GetUrlStream(apicmd1);
                     if (httpPost.Error)
                     {
                         ccount++;

@@ -85,8 +85,8 @@ namespace SolteTro.LR.Reserve
                                     _PAYTYPENAME = Functions.Decode64(_Row[1]);
                                     DataRow DR = TBReserveStatus.NewRow();
 
-                                    DR[SQL.fIDRESERVE] = _IDRESERVE;
-                                    DR[SQL.fPAYTYPENAME] = _PAYTYPENAME;
+                                    DR[0] = _IDRESERVE;
+                                    DR[1] = _PAYTYPENAME;
 
                                     TBReserveStatus.Rows.Add(DR);
                                 }

@@ -5,7 +5,6 @@ using System.ComponentModel;
 
 using SolteTro;
 using SolteTro.LR;
-using SolteTro.LR.DataSource;
 
 namespace SolteTro.LR.Reserve
 {
@@ -53,7 +52,7 @@ namespace SolteTro.LR.Reserve
 			// The worker reads act to pick the operation, so it must be set before RunWorkerAsync,
 			// and the arguments must match that operation.
 			act = "refresh";
-			x7aSuSwtdjI.RunWorkerAsync(new object[]{SessionID, f.RecordCode, f.RecordText});
+			x7aSuSwtdjI.RunWorkerAsync(new object[]{SessionID, f.OperatorName, f.Record});
 		}
 
 		private void tsmnSaveRefreshSeq_Click(object sender, System.EventArgs e)
@@ -80,7 +79,7 @@ namespace SolteTro.LR.Reserve
 			NVXSu6gphTt.Text = SolteTro_LRT_LMessage.RefreshStatus;
 			SeeS1UNoWmG();
 			act = "refreshSeq";
-			x7aSuSwtdjI.RunWorkerAsync(new object[]{SessionID, f.RecordCode, f.RecordText});
+			x7aSuSwtdjI.RunWorkerAsync(new object[]{SessionID, f.OperatorName, f.Record});
 		}
 
 		private void tsmnDelSeq_Click(object sender, System.EventArgs e)

@@ -19,7 +19,6 @@ using Microsoft.Reporting.WinForms;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
-using SolteTro.LR.SMS;
 
 
 namespace SolteTro.LR.Reserve
@@ -112,8 +111,8 @@ namespace SolteTro.LR.Reserve
                 return;
             }
             form = new frmView();
-            form.ReserveId = row[Var.FIELD_recordId].ToString();
-            form.RecID = row[Var.FIELD_ids].ToString();
+            form.Rid = row[Var.FIELD_recordId].ToString();
+            form.ID = row[Var.FIELD_ids].ToString();
             if (form.ShowDialog(this) != DialogResult.OK)
             {
                 return;
@@ -141,7 +140,7 @@ namespace SolteTro.LR.Reserve
             }
             NVXSu6gphTt.Text = "Exporting...";
             SeeS1UNoWmG();
-            act = "export";
+            act = "WorkMacTask";
             x7aSuSwtdjI.RunWorkerAsync(new object[] { aDJS1waROb9.Value, SS0S1liQqhr.Value, e9CS1Rj3e9W, dialog.FileName });
         }
 
@@ -275,8 +274,8 @@ namespace SolteTro.LR.Reserve
         public string GetStringForStatus(int status)
         {
             string result;
-            // Builds a filter expression such as "status=3" over the status table.
-            DataRow[] theRow = TBReserveStatus.Select(Var.FIELD_status + "=" + status);
+            // Builds a filter expression such as "ReserveState=3" over the status table.
+            DataRow[] theRow = TBReserveStatus.Select("ReserveState=" + status);
             if (theRow.Length <= 0)
             {
                 // Unknown status codes show Var.NO instead of failing.

@@ -1,8 +1,5 @@
 using SolteTro.LR;
-using SolteTro.LR.Alert;
-using SolteTro.LR.Chat;
 using SolteTro.LR.Common;
-using SolteTro.LR.PrintSlip;
 
 using SearchData = SolteTro.LR.Reserve.SearchData;
 
@@ -309,7 +306,7 @@ namespace SolteTro.LR.Reserve
                     // No dialog is shown when the source element's text is empty.
                     if (!string.IsNullOrEmpty(text))
                     {
-                        M.frmIPAdd dialog = new M.frmIPAdd();
+                        M.IPAddFrm dialog = new M.IPAddFrm();
                         dialog.textBox1.Text = text;
                         dialog.textBox2.Text = "";
                         dialog.ShowDialog();
@@ -332,14 +329,14 @@ namespace SolteTro.LR.Reserve
                         M.SetOperatorFrm.operatorkind kind = (M.SetOperatorFrm.operatorkind)((PublicData)Global.dataSetting).quanxianint;
 
                         //権限チェック
-                        if (!((PublicData)Global.dataSetting).isadmin && (kind & M.SetOperatorFrm.operatorkind.k54) == 0)
+                        if (!((PublicData)Global.dataSetting).IsAdmin && (kind & M.SetOperatorFrm.operatorkind.k54) == 0)
                         {
                             MessageBox.Show(Constant.MsgNoAuthority);
                         }
                         else
                         {
                             // int.Parse throws if the first piece is not numeric.
-                            OpenLinkTarget(int.Parse(parts[0]), parts[1], 1);
+                            bgWorker(int.Parse(parts[0]), parts[1], 1);
                         }
                     }
                 }

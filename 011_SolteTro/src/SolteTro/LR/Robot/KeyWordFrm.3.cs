@@ -147,16 +147,8 @@ namespace SolteTro.LR.Robot
 			try {
 				this.lng_kind.Clear();
 				foreach (DataRow dataRow in this.dsKeyWordKind.WllPEiCJs2aXk.Rows) {
-					// Each entry joins the three fields with "','" between them, so a value that
-					// itself contains "','" would split wrongly.
-					this.lng_kind.Add(string.Concat(new string[]
-					{
-						dataRow["YPVW"].ToString(),
-						"','",
-						dataRow["YPMC"].ToString(),
-						"','",
-						dataRow["BQMC"].ToString()
-					}));
+					// Each entry is the kind's fields in column order, joined with '|' as the edit dialog splits them.
+					this.lng_kind.Add(string.Join("|", dataRow.ItemArray));
 				}
 				// The first argument is 0 when adding and 1 when editing.
 				KeyWordEditFrm keyWordEditFrm = new KeyWordEditFrm(0, this.lng_kind);
@@ -213,14 +205,7 @@ namespace SolteTro.LR.Robot
 				if (this.resultsGrid.SelectedRows.Count > 0) {
 					this.lng_kind.Clear();
 					foreach (DataRow kindRow in this.dsKeyWordKind.WllPEiCJs2aXk.Rows) {
-						this.lng_kind.Add(string.Concat(new string[]
-						{
-							kindRow["YPVW"].ToString(),
-							"','",
-							kindRow["YPMC"].ToString(),
-							"','",
-							kindRow["BQMC"].ToString()
-						}));
+						this.lng_kind.Add(string.Join("|", kindRow.ItemArray));
 					}
 					KeyWordEditFrm keyWordEditFrm = new KeyWordEditFrm(1, this.lng_kind);
 					keyWordEditFrm.Text = (string)this.LoadAkbRecords();

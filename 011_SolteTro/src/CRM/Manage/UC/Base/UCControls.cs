@@ -41,7 +41,7 @@ namespace CRM.Manage.UC
     }
 
     /// <summary>The paging bar under a list: first/previous/next/last and the page it shows.</summary>
-    public class UCPagingTools : ToolStrip
+    public partial class UCPagingTools : ToolStrip
     {
         public PagingParam PagingParam { get; set; } = new PagingParam { PageIndex = 1, PageSize = 20, PageTotal = 1 };
         /// <summary>Raised when the user moves to another page.</summary>

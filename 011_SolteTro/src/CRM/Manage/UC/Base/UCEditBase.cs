@@ -46,7 +46,7 @@ namespace CRM.Manage.UC
     }
 
     /// <summary>A flow panel of buttons (the client's labels) that scrolls when they overflow.</summary>
-    public class UCScrollFlowLayoutPanel : FlowLayoutPanel
+    public partial class UCScrollFlowLayoutPanel : FlowLayoutPanel
     {
         public UCScrollFlowLayoutPanel() { AutoScroll = true; }
     }

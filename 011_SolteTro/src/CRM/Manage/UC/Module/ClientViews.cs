@@ -9,13 +9,13 @@ using WeiXin.Models;
 namespace CRM.Manage.UC.Module
 {
     /// <summary>A panel listing rows in a read-only grid.</summary>
-    public class UCGridViewBase : UCViewBase
+    public partial class UCGridViewBase : UCViewBase
     {
         protected readonly DataGridView Grid = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false };
         public UCGridViewBase() { Controls.Add(Grid); }
     }
 
-    public class UCClientTaskInFoView : UCGridViewBase
+    public partial class UCClientTaskInFoView : UCGridViewBase
     {
         public object AccountInFo { get; set; }
         public ClientInFo ClientInFo { get; set; }
@@ -27,12 +27,13 @@ namespace CRM.Manage.UC.Module
 
         public override void RefreshDataView()
         {
+            var client = ClientInFo ?? CurrentClientInFo;
             using (var db = new SQLiteCRMDbContext())
-                Grid.DataSource = db.TaskConfigModel.Get().Where(t => ClientInFo != null && t.ClientName == ClientInFo.Name).ToList();
+                Grid.DataSource = db.TaskConfigModel.Get().Where(t => client != null && t.ClientName == client.Name).ToList();
         }
     }
 
-    public class UCExtendItemInFoView : UCGridViewBase
+    public partial class UCExtendItemInFoView : UCGridViewBase
     {
         public ExtendDataType DataType { get; set; }
         public string RelationCode { get; set; }
@@ -44,22 +45,31 @@ namespace CRM.Manage.UC.Module
         }
     }
 
-    public class UCAppendixManageView : UCGridViewBase
+    public partial class UCAppendixManageView : UCGridViewBase
     {
         public MediaFileConfigType ConfigType { get; set; }
         public MediaFileConfigType DataCategory { get; set; }
         public string DataCode { get; set; }
+        /// <summary>The kind and the record under the names the task editor (ClientGTaskInFoEdit) sets them.</summary>
+        public MediaFileConfigType CurrentMediaFileConfigType { get => DataCategory; set => DataCategory = value; }
+        public string AppendixDataKey { get => DataCode; set => DataCode = value; }
+        /// <summary>RowTotal: the number of files listed.</summary>
+        public PagingParam PagingParam { get; set; } = new PagingParam();
 
         public void ShowEditView(string code) { DataCode = code; }
 
         public override void RefreshDataView()
         {
             using (var db = new SQLiteCRMDbContext())
-                Grid.DataSource = db.MediaFileConfigModel.Get().Where(m => m.DataCode == DataCode && m.DataCategory == DataCategory).ToList();
+            {
+                var files = db.MediaFileConfigModel.Get().Where(m => m.DataCode == DataCode && m.DataCategory == DataCategory).ToList();
+                PagingParam.RowTotal = files.Count;
+                Grid.DataSource = files;
+            }
         }
     }
 
-    public class UCClientHistoryInFoView : UCGridViewBase
+    public partial class UCClientHistoryInFoView : UCGridViewBase
     {
         public ClientInFo ClientInFo { get; set; }
     }

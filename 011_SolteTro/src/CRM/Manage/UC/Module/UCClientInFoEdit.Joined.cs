@@ -11,14 +11,14 @@ namespace CRM.Manage.UC.Module
     public partial class UCClientInFoEdit
     {
         private System.ComponentModel.IContainer components;
-        private Button butClientAuthorizeInFo;
+        internal Button butClientAuthorizeInFo;
         private Button butClientType;
         private Button butToolbarAction;
-        private ComboBox cmbCategory;
-        private ComboBox cmbPersonInCharge;
-        private ComboBox cmbSex;
-        private ComboBox cmbSource;
-        private ComboBox cmbStatus;
+        internal ComboBox cmbCategory;
+        internal ComboBox cmbPersonInCharge;
+        internal ComboBox cmbSex;
+        internal ComboBox cmbSource;
+        internal ComboBox cmbStatus;
         private ErrorProvider InputValidation;
         private ImageList imageList;
         private ImageList imageListIcon;
@@ -47,16 +47,16 @@ namespace CRM.Manage.UC.Module
         private Label lblStatus;
         private Label lblWeiXin;
         private Panel panelBottom;
-        private TextBox txtAddress;
-        private TextBox txtBaiduLingYinCallBackUrl;
-        private TextBox txtCard;
-        private TextBox txtComment;
-        private TextBox txtName;
-        private TextBox txtOtherContacts;
-        private TextBox txtPhone;
-        private TextBox txtQQ;
-        private TextBox txtWeiXin;
-        private UCScrollFlowLayoutPanel ucSLFPLabel;
+        internal TextBox txtAddress;
+        internal TextBox txtBaiduLingYinCallBackUrl;
+        internal TextBox txtCard;
+        internal TextBox txtComment;
+        internal TextBox txtName;
+        internal TextBox txtOtherContacts;
+        internal TextBox txtPhone;
+        internal TextBox txtQQ;
+        internal TextBox txtWeiXin;
+        internal UCScrollFlowLayoutPanel ucSLFPLabel;
         /// <summary>The label caption kept first in the label panel.</summary>
         private readonly Label igecoicOiZl = new Label { AutoSize = true };
         /// <summary>The record FillClientInFo builds from the controls.</summary>
