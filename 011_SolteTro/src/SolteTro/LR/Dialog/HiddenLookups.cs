@@ -29,10 +29,6 @@ namespace SolteTro.LR.Dialog
     {
         internal static string GetString(int id) => "[str:" + id + "]";
     }
-    public partial class MakeCode
-    {
-        internal static string GetString(int id) => "[str:" + id + "]";
-    }
     public partial class RENTEVAN_RecordsSqlite
     {
         internal static string DecodeString(int id) => "[str:" + id + "]";

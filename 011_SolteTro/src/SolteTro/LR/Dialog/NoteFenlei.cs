@@ -474,10 +474,7 @@ namespace SolteTro.LR.Dialog
             // 
             // cfl_tb
             // 
-            this.cfl_tb.DataMember = "notekind";
-            this.cfl_tb.DataSource = this.dataSet1;
             this.cfl_tb.Filter = "";
-            this.cfl_tb.Sort = "备注类型";
             // 
             // dataSet1
             // 
@@ -534,6 +531,10 @@ namespace SolteTro.LR.Dialog
             ((System.ComponentModel.ISupportInitialize)(this.cfl_tb)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSet1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataTable1)).EndInit();
+            // Bound and sorted once the table is complete: Mono's binding source reads the list and checks the sort column at once.
+            this.cfl_tb.DataMember = "notekind";
+            this.cfl_tb.DataSource = this.dataSet1;
+            this.cfl_tb.Sort = "备注类型";
             this.ResumeLayout(false);
             this.PerformLayout();
         }
