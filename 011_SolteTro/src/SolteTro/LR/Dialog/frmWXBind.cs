@@ -472,7 +472,7 @@ namespace SolteTro.LR.Dialog
 
                 http.AddPostKey("action", "");
 
-                if (bindMode.IndexOf(ModeNormal) <= -1)
+                if (bindMode != ModeNormal && bindMode != ModeForce)
                 {
                     e.Result = new string[] { ResultError };
                     return;

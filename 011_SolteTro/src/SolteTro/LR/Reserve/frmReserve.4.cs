@@ -258,7 +258,7 @@ namespace SolteTro.LR.Reserve
                     {
                         httpPost.AddPostKey("SEPARATEBARCODE", args[0].ToString());
                     }
-                    else if (act == "Update")
+                    else if (act == "Update" || act == "changeStatus")
                     {
                         Hashtable keys = (Hashtable)args[0];
                         foreach (DictionaryEntry de in keys)
