@@ -15,7 +15,7 @@ namespace SolteTro.LR.Dialog
         {
             // Only MDI children are searched, so a send window opened with this form as owner
             // rather than as an MDI child is not found here and a second one can be opened.
-            var forms = this.MdiParent.MdiChildren;
+            var forms = this.MdiParent?.MdiChildren ?? new Form[0];
             for (int i = 0; i < forms.Length; i++)
             {
                 var isExact = forms[i].Name == GetResourceString(255904);

@@ -52,10 +52,6 @@ namespace SolteTro.LR.Dialog
     {
         internal static string GetString(int id) => "[str:" + id + "]";
     }
-    public partial class SetContact
-    {
-        internal static string DecodeString(int id) => "[str:" + id + "]";
-    }
     public partial class SetOperator1
     {
         internal static string GetText(int id) => "[str:" + id + "]";

@@ -500,7 +500,7 @@ namespace SolteTro.LR.Dialog
                 }
 
                 // e.Result is null when the returnCode header is absent; a non-"0" code or an
-                // error message string still reaches the branches below.
+                // error message string reaches the branches below (a save then shows the failure).
                 if (e.Result == null)
                 {
                     MessageBox.Show(ResultMessage.Failed());
@@ -523,7 +523,7 @@ namespace SolteTro.LR.Dialog
                 }
                 else if (this.strResult.Equals("snd"))
                 {
-                    MessageBox.Show(SettingMessage.Saved());
+                    MessageBox.Show(e.Result.ToString() == "0" ? SettingMessage.Saved() : ResultMessage.Failed());
                 }
             }
             catch (Exception ex)
