@@ -51,7 +51,7 @@ namespace SolteTro.LR.feydj
 				String str = "";
 				if(!String.IsNullOrEmpty(this.txtNameIp.Text.Trim()))
 				{
-					string[] names = this.txtNameIp.Text.Trim().Split(new String[]{"n"}, StringSplitOptions.RemoveEmptyEntries);
+					string[] names = this.txtNameIp.Text.Trim().Split(new String[]{"\n"}, StringSplitOptions.RemoveEmptyEntries);
 					if(names.Length > 0)
 					{
 						foreach(string name in names)
@@ -64,7 +64,7 @@ namespace SolteTro.LR.feydj
 								this.txtNameIp.Focus();
 								return;
 							}
-							str += name + "\n";
+							str += n + "\n";
 						}
 					}
 				}
@@ -112,7 +112,7 @@ namespace SolteTro.LR.feydj
 					string str = this.hash["Cancel"].ToString();
 					if(!String.IsNullOrEmpty(str))
 					{
-						this.txtNameIp.Text = str.Replace("\n", "n");
+						this.txtNameIp.Text = str.Replace("\n", "\r\n");
 					}
 				}else if(e.Result.ToString() == "0")
 				{
