@@ -90,7 +90,7 @@ namespace CRM.Manage.UC
             components = new Container();
             IconList = new ImageList(components);
             for (int i = 0; i < 14; i++) IconList.Images.Add(new Bitmap(16, 16));
-            ToolStripButton Tool(string name) => new ToolStripButton { Name = name };
+            ToolStripButton Tool(string name) => new ToolStripButton { Name = name, Text = string.Empty };
             tsButAdd = Tool("tsButAdd"); tsButEdit = Tool("tsButEdit"); tsButDelete = Tool("tsButDelete"); toolbarButton = Tool("toolbarButton");
             nLAFlJOEXIR = Tool("nLAFlJOEXIR"); ExportButton = Tool("ExportButton"); ListViewButton = Tool("ListViewButton");
             PrintButton = Tool("PrintButton"); exportButton = Tool("exportButton");

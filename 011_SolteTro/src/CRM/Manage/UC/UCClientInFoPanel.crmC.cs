@@ -189,7 +189,7 @@ namespace CRM.Manage.UC
         {
             if (CurrentClientInFo == null) return;
             using (var editor = new ClientInFoAdvancedEdit(new ClientInFoParam { ClientCode = CurrentClientInFo.Code, ClientName = CurrentClientInFo.Name }))
-                if (ShowFormDialog(editor) == DialogResult.OK) LoadData();
+                if (ShowFormDialog(editor) == DialogResult.OK) Y3y3b3u6ycq();
         }
 
         /// <summary>Drops the card's unsaved edits: the stored client is shown again.</summary>
@@ -211,7 +211,7 @@ namespace CRM.Manage.UC
             SetBackColor(BottomPanel, back); SetForeColor(BottomPanel, fore);
         }
 
-        private static void SetText(object control, object text) => ((Control)control).Text = (string)text;
+        private static void SetText(object control, object text) { if (control is ToolStripItem item) item.Text = (string)text; else ((Control)control).Text = (string)text; }
         private static void SetBackColor(object control, Color color) => ((Control)control).BackColor = color;
         private static void SetForeColor(object control, Color color) => ((Control)control).ForeColor = color;
         private static Color GetWhiteColor() => Color.White;
