@@ -96,6 +96,7 @@ namespace Zoos_Http
         public bool AddPostZipFile(string key, Stream stream)
         {
             var ms = new MemoryStream();
+            if (stream.CanSeek) stream.Position = 0; // callers hand the stream over just written, at its end
             using (var gz = new GZipStream(ms, CompressionMode.Compress, true)) stream.CopyTo(gz);
             postFiles.Add(Tuple.Create(key, key, ms.ToArray()));
             return true;
