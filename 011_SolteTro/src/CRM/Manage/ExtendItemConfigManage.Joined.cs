@@ -105,24 +105,21 @@ namespace CRM.Manage
             DisplayNameTextBox.Text = CodeTextBox.Text = string.Empty;
         }
 
-        /// <summary>An item needs a display name.</summary>
+        /// <summary>Takes the edited fields into the item shown (the save-all and a node change call it); a stored
+        /// item is marked changed (icon 4). False when the display name is blank.</summary>
         private bool CheckInput()
         {
-            if (DisplayNameTextBox.Text.Trim().Length > 0) return true;
-            DisplayNameTextBox.Focus();
-            return false;
-        }
-
-        /// <summary>Takes the edited fields into the item being left; a stored item is marked changed (icon 4).</summary>
-        private void SaveModifiedItem()
-        {
-            if (!CheckInput()) return;
+            if (DisplayNameTextBox.Text.Trim().Length == 0) { DisplayNameTextBox.Focus(); return false; }
+            CurrentConfig.ExtendItemDataType = (ExtendDataType)TypeComboBox.SelectedIndex;
             CurrentConfig.ConfigTitle = DisplayNameTextBox.Text.Trim();
             CurrentConfig.DefaultContent = CodeTextBox.Text.Trim();
             CurrentConfig.IsOnly = EnabledCheckBox.Checked;
             currentNode.Text = CurrentConfig.ConfigTitle;
             if (currentNode.ImageIndex != 3 && currentNode.ImageIndex != 6) currentNode.ImageIndex = 4;
+            return true;
         }
+
+        private void SaveModifiedItem() => CheckInput();
 
         private void SuspendControlLayout(object c) => ((Control)c).SuspendLayout();
         private void SuspendLayoutForControl(object c) => ((Control)c).SuspendLayout();
@@ -140,8 +137,12 @@ namespace CRM.Manage
         private object GetComboItems(object c) => ((ComboBox)c).Items;
         private void AddComboItems(object items, object[] add) => ((ComboBox.ObjectCollection)items).AddRange(add);
         private object GetImageListImages(object l) => ((ImageList)l).Images;
-        private void SetImageKeyName(object images, int i, string name) => ((ImageList.ImageCollection)images).SetKeyName(i, name);
-        private object GetResourceObject(ResourceManager r, string name) => r.GetObject(name);
+        private void SetImageKeyName(object images, int i, string name) { if (i < ((ImageList.ImageCollection)images).Count) ((ImageList.ImageCollection)images).SetKeyName(i, name); }
+        // The designer's images are not in the repository (no resources are embedded for this form): none is set or named.
+        private object GetResourceObject(ResourceManager r, string name)
+        {
+            try { return r.GetObject(name); } catch (MissingManifestResourceException) { return null; }
+        }
         private void SetImageListStream(object l, ImageListStreamer s) => ((ImageList)l).ImageStream = s;
         private void SetImageListTransparentColor(object l, Color c) => ((ImageList)l).TransparentColor = c;
         private Color GetTransparentColor() => Color.Transparent;
