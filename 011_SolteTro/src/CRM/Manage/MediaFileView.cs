@@ -59,6 +59,8 @@ namespace CRM.Manage
                 db.MediaFileConfigModel.Add(new MediaFileConfig
                 {
                     ID = Guid.NewGuid().ToString("N"), DataCode = dataCode, DataCategory = dataCategory, FileName = fileName,
+                    // the task editor counts a record's files by MR_DataInfoID, the task run window a task's by TaskConfigID
+                    MR_DataInfoID = dataCode, TaskConfigID = dataCategory == MediaFileConfigType.TaskConfig ? dataCode : null,
                     updated_time = DateTime.Now.Ticks, TokenTime = 0
                 });
                 db.SaveChanges();

@@ -21,6 +21,8 @@ namespace CRM.Models
     {
         /// <summary>The number of the task the file belongs to.</summary>
         public long TaskCode { get; set; }
+        /// <summary>The record (a task's id, a client's id) the file belongs to, as the task editor counts its files.</summary>
+        public string MR_DataInfoID { get; set; }
         /// <summary>0 kept, -1 deleted.</summary>
         public int State { get; set; }
         [JsonIgnore] public MediaFileConfig BaseConfig => this;

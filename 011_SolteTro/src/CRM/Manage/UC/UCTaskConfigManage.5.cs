@@ -427,8 +427,8 @@ namespace CRM.Manage.UC
 
         internal static object GetTaskDoTypeInfo(object cache)
         {
-            // Get returns the cached TaskDoTypeInFo data as held by the cache manager.
-            return ((CRM.Manage.DataManage.ICacheDataManageBase<CRM.Models.TaskDoTypeInFo>)cache).Get();
+            // Cache returns the cached TaskDoTypeInFo data as the array the cache manager holds.
+            return ((CRM.Manage.DataManage.ICacheDataManageBase<CRM.Models.TaskDoTypeInFo>)cache).Cache;
         }
 
         internal static void SetTaskDoTypeId(object doType, object id)

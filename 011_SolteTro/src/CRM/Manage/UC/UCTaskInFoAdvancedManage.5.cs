@@ -23,7 +23,7 @@ namespace CRM.Manage.UC
         {
             List<TaskConfig> taskConfigList = null;
             string selectText = null;
-            dateCalendar.MonthlyBoldedDates = null;
+            dateCalendar.MonthlyBoldedDates = new DateTime[0]; // Mono's calendar refuses null
             if (string.IsNullOrEmpty(currentKey))
             {
                 return;

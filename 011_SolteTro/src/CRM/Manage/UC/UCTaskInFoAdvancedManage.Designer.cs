@@ -387,7 +387,9 @@ namespace CRM.Manage.UC
             // 
             this.IconList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(FetchByIndex(6650))));
             this.IconList.TransparentColor = System.Drawing.Color.Transparent;
-            if (this.IconList.Images.Count > 12) { // its images are not in the repo (empty .resx): no keys to name
+            // Its images are not in the repo (empty .resx): blank ones stand in, before the layout below sizes the buttons showing them.
+            while (this.IconList.Images.Count < 13) this.IconList.Images.Add(new System.Drawing.Bitmap(16, 16));
+            {
             this.IconList.Images.SetKeyName(0, FetchByIndex(185222));
             this.IconList.Images.SetKeyName(1, FetchByIndex(191930));
             this.IconList.Images.SetKeyName(2, FetchByIndex(191906));

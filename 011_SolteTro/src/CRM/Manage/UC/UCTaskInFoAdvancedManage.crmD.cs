@@ -77,8 +77,6 @@ namespace CRM.Manage.UC
         {
             InitializeLayout();
             Dock = DockStyle.Fill;
-            // Its images are not in the repo (empty .resx): blank ones stand in for those the buttons show.
-            while (IconList.Images.Count < 13) IconList.Images.Add(new Bitmap(16, 16));
             actionToolStrip.ItemClicked += OnToolbarItemClicked2;
             topToolStrip.ItemClicked += OnToolbarItemClicked;
             pagerToolStrip.ItemClicked += OnTaskButtonClicked;
