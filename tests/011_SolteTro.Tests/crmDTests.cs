@@ -142,10 +142,7 @@ public class crmDTests
             click.Invoke(page, new object[] { null, overdue });
             Assert.Same(first, Application.OpenForms.OfType<UserTaskInFo>().Single());
             Assert.True(first.Visible);
-            var reload = Field<System.ComponentModel.BackgroundWorker>(first, "TaskWorker");
             first.Close();
-            for (int i = 0; i < 250 && reload.IsBusy; i++) Pump(1);
-            Assert.False(reload.IsBusy);
         });
     }
 

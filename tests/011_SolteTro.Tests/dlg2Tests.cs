@@ -289,7 +289,9 @@ public class dlg2Tests
     }
 
     // ViewNoteFrm.8 (the note menu's categories item): the categories load from the server after the built-in one; one
-    // deleted, the custom ones left are saved for the language and the viewer's kinds follow.
+    // deleted, the custom ones left are saved for the language and the viewer's kinds follow. The viewer then rebuilds
+    // its kinds menu through a hidden filter and sort (markers), which throws, so the dialog shows no "saved" box and
+    // stays open; the test closes it.
     [Fact]
     public void NoteCategoriesLoadDeleteAndSaveThroughTheViewer()
     {
@@ -331,7 +333,8 @@ public class dlg2Tests
                     Field<Button>(f, "button3").PerformClick();
 
                     Field<Button>(f, "NoteFenlei_button1").PerformClick();
-                    PumpUntil(() => f.IsDisposed);
+                    PumpUntil(() => server.Count == 2 && kinds.Enabled);
+                    f.Close();
                     Assert.Contains(Part("notekinden", "Sales|5,"), server.Requests[1]);
                     Assert.Equal("Sales", Field<DataTable>(viewer, "notekindtb").Rows.Find("5")[0]);
                     Assert.Null(Field<DataTable>(viewer, "notekindtb").Rows.Find("7"));

@@ -204,18 +204,25 @@ public class reserveTests
         if (ops.FindByOperator("rsv_zed") == null) ops.AddOperatortbRow("rsv_zed", 1);
         if (ops.FindByOperator("rsv_amy") == null) ops.AddOperatortbRow("rsv_amy", 1);
         SolteTro.LR.Properties.Settings.Default.loginname = "rsv_zed";
-        using (var record = new frmRecord())
+        try
         {
-            record.Show();
-            ComboBox names = record.Controls.OfType<ComboBox>().Single();
-            Assert.True(names.Items.IndexOf("rsv_amy") < names.Items.IndexOf("rsv_zed"));
-            Assert.Equal("rsv_zed", record.OperatorName);
-            record.OperatorName = "rsv_amy";
-            record.Controls.OfType<TextBox>().Single().Text = "  call back \r\n";
-            record.Controls.OfType<Button>().Single(b => b.Name == "button_OK").PerformClick();
-            Assert.Equal(DialogResult.OK, record.DialogResult);
-            Assert.Equal("rsv_amy", record.OperatorName);
-            Assert.Equal("call back", record.Record);
+            using (var record = new frmRecord())
+            {
+                record.Show();
+                ComboBox names = record.Controls.OfType<ComboBox>().Single();
+                Assert.True(names.Items.IndexOf("rsv_amy") < names.Items.IndexOf("rsv_zed"));
+                Assert.Equal("rsv_zed", record.OperatorName);
+                record.OperatorName = "rsv_amy";
+                record.Controls.OfType<TextBox>().Single().Text = "  call back \r\n";
+                record.Controls.OfType<Button>().Single(b => b.Name == "button_OK").PerformClick();
+                Assert.Equal(DialogResult.OK, record.DialogResult);
+                Assert.Equal("rsv_amy", record.OperatorName);
+                Assert.Equal("call back", record.Record);
+            }
+        }
+        finally
+        {
+            ops.FindByOperator("rsv_zed").Delete(); ops.FindByOperator("rsv_amy").Delete(); ops.AcceptChanges();
         }
     }
 

@@ -51,8 +51,10 @@ namespace CRM.Manage
             // 
             this.taskImages.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("")));
             this.taskImages.TransparentColor = System.Drawing.Color.Transparent;
+            if (this.taskImages.Images.Count > 1) { // its images are not in the repo (empty .resx): no keys to name
             this.taskImages.Images.SetKeyName(0, "");
             this.taskImages.Images.SetKeyName(1, "");
+            }
             // 
             // rightButton
             // 

@@ -512,9 +512,11 @@ namespace CRM.Manage
             // 
             this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList.TransparentColor = System.Drawing.Color.Transparent;
+            if (this.imageList.Images.Count > 2) { // its images are not in the repo (empty .resx): no keys to name
             this.imageList.Images.SetKeyName(0, "Colse_16.png");
             this.imageList.Images.SetKeyName(1, "Save2.png");
             this.imageList.Images.SetKeyName(2, "");
+            }
             // 
             // tagLabel
             // 

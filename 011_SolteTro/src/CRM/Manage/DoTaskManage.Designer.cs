@@ -336,9 +336,11 @@ namespace CRM.Manage
             // 
             this.IconImageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(CreateInstanceById(6650))));
             this.IconImageList.TransparentColor = System.Drawing.Color.Transparent;
+            if (this.IconImageList.Images.Count > 2) { // its images are not in the repo (empty .resx): no keys to name
             this.IconImageList.Images.SetKeyName(0, CreateInstanceById(185206));
             this.IconImageList.Images.SetKeyName(1, CreateInstanceById(185222));
             this.IconImageList.Images.SetKeyName(2, CreateInstanceById(419040));
+            }
             // 
             // StartDatePicker
             // 

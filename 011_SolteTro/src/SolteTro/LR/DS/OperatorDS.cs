@@ -69,6 +69,7 @@ namespace SolteTro.LR.DS
                 Columns.Add("Operator", typeof(string));
                 Columns.Add("State", typeof(int));
                 Columns.Add("Name", typeof(string));
+                Columns.Add("Operator_name", typeof(string), "Operator"); // the records filter lists the operators by it
                 PrimaryKey = new[] { Columns["Operator"] };
             }
             public System.Collections.IEnumerator GetEnumerator() => Rows.GetEnumerator();
