@@ -73,8 +73,11 @@ public class aud24Tests
                 byte[] body;
                 using (var ms = new MemoryStream()) { ctx.Request.InputStream.CopyTo(ms); body = ms.ToArray(); }
                 Assert.Equal("Site+B a.com 0 closed top bottom login c bg 7", Unpack(body).Trim());
+                int boxes = ErrorBoxes.Boxes;
                 ctx.Response.Headers["err_status"] = "1";
                 ctx.Response.Close();
+                // The save's worker tells its result in a message box: wait for it here, not in a later test.
+                for (var until = DateTime.Now.AddSeconds(10); ErrorBoxes.Boxes == boxes && DateTime.Now < until; ) Application.DoEvents();
                 Assert.Equal("Site B", f.ds_MultipleSitesSetting1.DataTable1.FindByid(7)["Website"]);
             }
         }

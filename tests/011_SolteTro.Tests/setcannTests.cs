@@ -41,6 +41,7 @@ public class setcannTests
         };
         try
         {
+            using (ErrorBoxes.Closing())
             using (var f = new SetCannFrm())
             {
                 typeof(SetCannFrm).GetField("filePath", Own).SetValue(f, file);
