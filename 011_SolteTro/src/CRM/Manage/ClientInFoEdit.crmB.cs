@@ -6,7 +6,6 @@ using System;
 using System.Windows.Forms;
 using CRM.Manage.DataManage;
 using CRM.Models;
-using Newtonsoft.Json;
 
 namespace CRM.Manage
 {
@@ -85,7 +84,7 @@ namespace CRM.Manage
         internal static object GetCurrentUserName() => Global.UserName;
         internal static bool IsAdministrator() => Global.IsAdmin;
         internal static object GetCacheCRMBaseDbContext() => DataEntitysManage.CacheCRMBaseDbContext;
-        internal static void DecodeEntity(object entity, string json) => JsonConvert.PopulateObject(json, entity);
+        internal static void DecodeEntity(object entity, string json) => WeiXin.Common.EntityCodingExtend.ToDecode(entity, json);
         internal static DialogResult ShowMessageBox(object text) => MessageBox.Show((string)text);
         internal static bool StringEquals(object left, object right) => string.Equals((string)left, (string)right);
         internal static bool StringContains(object text, object part) => text != null && ((string)text).Contains((string)part);

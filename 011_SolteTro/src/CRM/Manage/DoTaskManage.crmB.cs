@@ -144,12 +144,3 @@ namespace CRM.Manage
         internal static void LoadClientInFoPanelData(object panel) => ((UC.UCClientInFoPanel)panel).LoadData();
     }
 }
-
-namespace CRM.Manage.DataManage
-{
-    public static class TaskDoTypeCacheExtensions
-    {
-        /// <summary>The handling types in use.</summary>
-        public static TaskDoTypeInFo[] GetStatusIsTrue(this ICacheDataManageBase<TaskDoTypeInFo> cache) => cache.Get().Where(t => t.TaskTypeStatus).ToArray();
-    }
-}

@@ -1,7 +1,5 @@
 // The rest of TaskConfig that the task screens read and set (task editor, task list, run window).
 using System;
-using System.Security.Cryptography;
-using System.Text;
 using Newtonsoft.Json;
 
 namespace CRM.Models
@@ -21,17 +19,6 @@ namespace CRM.Models
 
         /// <summary>The task's key in a list: the MD5 of its id, as hex.</summary>
         [JsonIgnore]
-        public string MD5EncryString
-        {
-            get
-            {
-                using (var md5 = MD5.Create())
-                {
-                    var sb = new StringBuilder();
-                    foreach (byte b in md5.ComputeHash(Encoding.UTF8.GetBytes(ID ?? string.Empty))) sb.Append(b.ToString("x2"));
-                    return sb.ToString();
-                }
-            }
-        }
+        public string MD5EncryString => (string)Access.BrowserStartupHelper.ComputeHashString(ID);
     }
 }

@@ -36,7 +36,5 @@ namespace WeiXin.Manager
         /// <summary>A new context on the cache; its callers dispose it.</summary>
         public static WeiXinDBContext CacheWeiXinDbContext => new WeiXinDBContext(WeiXinDataBaseFile);
 
-        /// <summary>Pages needed for the rows at this page size.</summary>
-        public static int GetPageTotal(this SQLiteDbContext context, int pageSize, int rowTotal) => rowTotal / pageSize + (rowTotal % pageSize > 0 ? 1 : 0);
     }
 }

@@ -64,6 +64,9 @@ namespace CRM.Manage.DataManage
 
         /// <summary>The active categories.</summary>
         public static CategoryInFo[] GetStatusIsTrue(this ICacheDataManageBase<CategoryInFo> cache) => cache.Get().Where(c => c.Status).ToArray();
+
+        /// <summary>The handling types in use.</summary>
+        public static TaskDoTypeInFo[] GetStatusIsTrue(this ICacheDataManageBase<TaskDoTypeInFo> cache) => cache.Get().Where(t => t.TaskTypeStatus).ToArray();
     }
 }
 

@@ -125,10 +125,12 @@ namespace CRM.Manage.UC
             var client = CurrentClientInFo;
             List<TaskConfig> tasks;
             using (var db = (SQLiteCRMDbContext)GetCachedDbContext())
+            {
                 tasks = db.TaskConfigModel.Get().Where(t => client != null && (t.ClientID == client.ID || (t.ClientID == null && t.ClientName == client.Name)))
                     .OrderByDescending(t => t.PlanTime).ToList();
+                SetPagingPageTotal(PagingInfo, CalculatePageTotal(db, GetPagingPageSize(PagingInfo), tasks.Count));
+            }
             SetPagingRowTotal(PagingInfo, tasks.Count);
-            SetPagingPageTotal(PagingInfo, tasks.Count == 0 ? 0 : (tasks.Count + GetPagingPageSize(PagingInfo) - 1) / GetPagingPageSize(PagingInfo));
             Offset = GetPagingPageSize(PagingInfo) * (GetPagingPageIndex(PagingInfo) - 1);
             var page = tasks.Skip(Offset).Take(GetPagingPageSize(PagingInfo)).ToList();
             for (int i = 0; i < page.Count; i++) page[i].RowNumber = Offset + i + 1;

@@ -11,7 +11,6 @@ using System.Data.SQLite;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Windows.Forms;
 
 namespace SolteTro.LR.Reserve
@@ -51,7 +50,6 @@ namespace SolteTro.LR.Reserve
         internal const string fHTMLRESERVE = "rdesc";
         internal const string fDELETED = "DELETED";
         internal const string fPROGRAMDATE = "PROGRAMDATE";
-        internal const string fPAYTYPENAME = "PAYTYPENAME";
         internal const string fltIDRESERVE = fIDRESERVE + "={0}";
     }
 
@@ -84,7 +82,7 @@ namespace SolteTro.LR.Reserve
     internal static class Miscellaneous
     {
         internal static void ClearDataSet(DataSet ds) => ds.Clear();
-        internal static int SafeInt(object value) => int.TryParse(Convert.ToString(value), out int n) ? n : 0;
+        internal static int SafeInt(object value) => TypeOperation.ToInt(value);
         internal static long SafeLong(object value) => long.TryParse(Convert.ToString(value), out long n) ? n : 0;
         internal static bool inList(string value, string[] list) => Array.IndexOf(list, value) >= 0;
         internal static void AutoFitColumns(DataGridView grid) => grid.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.DisplayedCells);
@@ -93,7 +91,7 @@ namespace SolteTro.LR.Reserve
     internal static class Functions
     {
         /// <summary>The answers' Base64 fields (UTF-8 text), a protocol encoding.</summary>
-        internal static string Decode64(string text) => Encoding.UTF8.GetString(Convert.FromBase64String(text));
+        internal static string Decode64(string text) => PublicUtil.FromBase64(text);
         internal static string MessageText(string key) => "[str:Functions.MessageText." + key + "]";
     }
 

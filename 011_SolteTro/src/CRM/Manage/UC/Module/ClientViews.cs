@@ -18,16 +18,16 @@ namespace CRM.Manage.UC.Module
     public partial class UCClientTaskInFoView : UCGridViewBase
     {
         public object AccountInFo { get; set; }
-        public ClientInFo ClientInFo { get; set; }
+        public ClientInFo ClientInFo { get => CurrentClientInFo; set => CurrentClientInFo = value; }
         public ContactInFo ContactInFo { get; set; }
         public bool IsOnlyCanView { get; set; }
         public PagingParam PagingParam { get; set; }
 
-        public void ShowEditView(ClientInFo client) { ClientInFo = CurrentClientInFo = client; }
+        public void ShowEditView(ClientInFo client) { CurrentClientInFo = client; }
 
         public override void RefreshDataView()
         {
-            var client = ClientInFo ?? CurrentClientInFo;
+            var client = CurrentClientInFo;
             using (var db = new SQLiteCRMDbContext())
                 Grid.DataSource = db.TaskConfigModel.Get().Where(t => client != null && t.ClientName == client.Name).ToList();
         }

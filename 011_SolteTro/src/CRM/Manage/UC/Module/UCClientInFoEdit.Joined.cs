@@ -78,7 +78,7 @@ namespace CRM.Manage.UC.Module
         // Stand-in for the hidden-string lookup: returns a marker made from the id, decodes nothing.
         private static string LoadItemById(int id) => "[str:" + id + "]";
 
-        private static CategoryInFo[] GetActiveCategories(ICacheDataManageBase<CategoryInFo> cache) => cache.Get().Where(c => c.Status).ToArray();
+        private static CategoryInFo[] GetActiveCategories(ICacheDataManageBase<CategoryInFo> cache) => cache.GetStatusIsTrue();
         private static string GetCategoryProhibitUser(CategoryInFo category) => category.ProhibitUser ?? string.Empty;
         private static string GetCategoryColorValue(CategoryInFo category) => category.ColorValue;
         private static string GetCurrentUserId() => Global.UserID;
