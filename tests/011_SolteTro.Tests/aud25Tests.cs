@@ -96,9 +96,11 @@ public class aud25Tests
         finally { FuncPermissionConfigManage.FuncConfigs = saved; }
     }
 
-    // The advanced settings' recovery groups: an operator double-clicked in the operator list while a group is chosen
-    // moves to the group's list, and the save posts it as a member of that group (after the settings). (The groups and
-    // operators come from the server's lists at hidden addresses: put in here as the load puts them.)
+    // The advanced settings' save posts the site's settings to the CRM server's recovery address (token and site in
+    // it): recovery on, its days as typed (trimmed), sharing on, each under its setting's number; an operator
+    // double-clicked in the operator list while a recovery group is chosen moves to the group's list, and the save
+    // posts it as a member of that group (after the settings). (The groups and operators come from the server's lists
+    // at hidden addresses: put in here as the load puts them; the load reports a failure.)
     [Fact]
     public void AdvancedSettingsSavePostsTheOperatorsPutInARecoveryGroup()
     {
@@ -106,12 +108,13 @@ public class aud25Tests
         var listener = new HttpListener();
         listener.Prefixes.Add("http://localhost:" + port + "/");
         listener.Start();
-        string posted = null;
+        string posted = null, query = null;
         var server = new Thread(() =>
         {
             try
             {
                 var ctx = listener.GetContext();
+                query = ctx.Request.Url.Query;
                 posted = new StreamReader(ctx.Request.InputStream).ReadToEnd();
                 byte[] body = Encoding.UTF8.GetBytes("saved");
                 ctx.Response.OutputStream.Write(body, 0, body.Length);
@@ -120,6 +123,8 @@ public class aud25Tests
             catch (HttpListenerException) { }
         }) { IsBackground = true };
         server.Start();
+        Global.CRMToken = "tok";
+        Global.SiteId = "site1";
         Global.RecoveryUserInfoUrl = "http://localhost:" + port + "/recovery?token={0}&site={1}";
         try
         {
@@ -140,11 +145,19 @@ public class aud25Tests
                 typeof(AdvancedSetting).GetMethod("OnAddSelectedClick", Own).Invoke(form, new object[] { operators, EventArgs.Empty });
                 Assert.Equal(new[] { "op7" }, chosen.Nodes.Cast<TreeNode>().Select(n => n.Text));
                 Assert.Equal(new[] { "op8" }, operators.Nodes.Cast<TreeNode>().Select(n => n.Text));
+                Field<CheckBox>(form, "openRecoveryCheckBox").Checked = true;
+                Field<TextBox>(form, "recoveryTimeTextBox").Text = " 30 ";
+                Field<CheckBox>(form, "otherOptionCheckBox").Checked = true;
                 typeof(AdvancedSetting).GetMethod("OnSaveClick", Own).Invoke(form, new object[] { null, EventArgs.Empty });
                 for (int i = 0; i < 200 && posted == null; i++) { Application.DoEvents(); Thread.Sleep(50); }
             }
         }
         finally { listener.Stop(); }
+        Assert.Equal("?token=tok&site=site1", query);
+        var settings = new Newtonsoft.Json.JsonSerializer().Deserialize<List<SysConfig>>(new Newtonsoft.Json.JsonTextReader(new StringReader(posted)) { SupportMultipleContent = true });
+        Assert.Equal("1", settings.Single(s => s.Name == ((int)ConfigType.openfunction).ToString()).Value);
+        Assert.Equal("30", settings.Single(s => s.Name == ((int)ConfigType.recovertime).ToString()).Value);
+        Assert.Equal("1", settings.Single(s => s.Name == ((int)ConfigType.OpenShare).ToString()).Value);
         var members = Newtonsoft.Json.JsonConvert.DeserializeObject<List<RecoveryUserInfo>>(posted.Substring(posted.LastIndexOf("[{")));
         Assert.Equal(new[] { "op7 g1 Night shift" }, members.Select(m => m.UserID + " " + m.RecoveryUserID + " " + m.GroupName));
     }

@@ -57,25 +57,4 @@ public class crmBTests
             Assert.Equal(new[] { "op1" }, stored.Where(a => a.ClientID == "c2").Select(a => a.UserID));
         }
     }
-
-    // The task window the task list opens through API.OpenDoTaskManage: it lists the tasks its query selects in its
-    // order, and says when it has been closed.
-    [Fact]
-    public void TaskWindowListsTheQueriedTasks()
-    {
-        NewStore();
-        Store(new TaskConfig { ID = "t1", ClientName = "Ann", PlanTime = new DateTime(2024, 5, 2) });
-        Store(new TaskConfig { ID = "t2", ClientName = "Bob", PlanTime = new DateTime(2024, 5, 1) });
-        Store(new TaskConfig { ID = "t3", ClientName = "Ann", PlanTime = new DateTime(2024, 5, 1) });
-        var window = API.OpenDoTaskManage();
-        window.DefaultSql = "ClientName='Ann'";
-        window.DefaultOrderBy = "PlanTime";
-        window.Show();
-        window.InitData();
-        var grid = window.Controls.OfType<DataGridView>().Single();
-        Assert.Equal(new[] { "t3", "t1" }, ((System.Collections.Generic.List<TaskConfig>)grid.DataSource).Select(t => t.ID));
-        Assert.False(window.IsClose);
-        window.Close();
-        Assert.True(window.IsClose);
-    }
 }

@@ -112,20 +112,6 @@ public class crmCTests
     // A click on a toolbar item as its toolbar reports it (ItemClicked; Mono's PerformClick raises only the item's Click).
     static void Click(ToolStripItem item) => typeof(ToolStrip).GetMethod("OnItemClicked", Own).Invoke(item.Owner, new object[] { new ToolStripItemClickedEventArgs(item) });
 
-    // Runs the action once the dialog of that type has opened (modal, from the caller's click).
-    static void OnOpen<T>(Action<T> act) where T : Form
-    {
-        EventHandler idle = null;
-        idle = (s, e) =>
-        {
-            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-            if (dialog == null) return;
-            Application.Idle -= idle;
-            act(dialog);
-        };
-        Application.Idle += idle;
-    }
-
     // A client card's details button opens the client editor window (ClientInFoAdvancedEdit) on the card's client; a
     // phone changed there and confirmed is stored, and the card shows it.
     [Fact]
@@ -141,7 +127,7 @@ public class crmCTests
             Pump(() => !worker.IsBusy && CardNames(list).Length > 0);
             var card = Cards(list).Single();
             string shown = null;
-            OnOpen<CRM.Manage.ClientInFoAdvancedEdit>(editor =>
+            Dialogs.OnOpen<CRM.Manage.ClientInFoAdvancedEdit>(editor =>
             {
                 var edit = Field<Control>(editor, "clientEdit");
                 var phone = Field<TextBox>(edit, "txtPhone");
@@ -172,7 +158,7 @@ public class crmCTests
             Pump(() => !worker.IsBusy && CardNames(list).Length > 0);
             var shown = new System.Collections.Generic.List<string>();
             bool lastNext = true;
-            OnOpen<CRM.Manage.SingleClientInFoManage>(window =>
+            Dialogs.OnOpen<CRM.Manage.SingleClientInFoManage>(window =>
             {
                 var edit = Field<Control>(window, "clientEdit");
                 var next = Field<Button>(window, "nextButton");

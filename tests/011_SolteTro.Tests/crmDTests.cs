@@ -27,20 +27,6 @@ public class crmDTests
         for (int i = 0; i < times; i++) { Application.DoEvents(); Thread.Sleep(20); }
     }
 
-    // Runs the action once the dialog of that type has opened (modal, from the caller's click).
-    static void OnOpen<T>(Action<T> act) where T : Form
-    {
-        EventHandler idle = null;
-        idle = (s, e) =>
-        {
-            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-            if (dialog == null) return;
-            Application.Idle -= idle;
-            act(dialog);
-        };
-        Application.Idle += idle;
-    }
-
     // The task editor's attachments button opens the task's attachments: files added (the picked file handed to the
     // add, as the file dialog does) are stored as the task's and listed, the one removed is deleted; once the window
     // closes the editor counts the task's files on its button.
@@ -51,7 +37,7 @@ public class crmDTests
         var task = new TaskConfig { ID = "t1", ClientID = "c1", ClientName = "Ann", TaskContent = "Call back", PlanTime = DateTime.Now };
         using (var db = new SQLiteCRMDbContext()) { db.TaskConfigModel.Add(task); db.SaveChanges(); }
         string[] listed = null;
-        OnOpen<MediaFileView>(view =>
+        Dialogs.OnOpen<MediaFileView>(view =>
         {
             var add = typeof(MediaFileView).GetMethod("AddFile", Own, null, new[] { typeof(string) }, null);
             add.Invoke(view, new object[] { "/tmp/photo.jpg" });
@@ -166,7 +152,8 @@ public class crmDTests
     }
 
     // The task window as the task page fills it (its query and order, then the row number of the page's current task
-    // before the load) selects that task among the ones it lists. (The page's own query is made of hidden strings, so
+    // before the load) lists the tasks its query selects in its order, selects that task, and says when it has been
+    // closed. (The page's own query is made of hidden strings, so
     // from the page the load fails.)
     [Fact]
     public void TaskWindowSelectsThePagesCurrentTask()
@@ -177,19 +164,20 @@ public class crmDTests
             db.TaskConfigModel.Add(new TaskConfig { ID = "t1", ClientName = "Ann", PlanTime = new DateTime(2024, 5, 2) });
             db.TaskConfigModel.Add(new TaskConfig { ID = "t2", ClientName = "Ann", PlanTime = new DateTime(2024, 5, 1) });
             db.TaskConfigModel.Add(new TaskConfig { ID = "t3", ClientName = "Ann", PlanTime = new DateTime(2024, 5, 3) });
+            db.TaskConfigModel.Add(new TaskConfig { ID = "t4", ClientName = "Bob", PlanTime = new DateTime(2024, 5, 1) });
             db.SaveChanges();
         }
         var window = CRM.Common.API.OpenDoTaskManage();
-        try
-        {
-            window.Show();
-            window.DefaultSql = "ClientName='Ann'";
-            window.DefaultOrderBy = "PlanTime";
-            window.TaskIndex = 2;
-            window.LoadData();
-            var grid = window.Controls.OfType<DataGridView>().Single();
-            Assert.Equal("t1", ((TaskConfig)grid.CurrentRow.DataBoundItem).ID);
-        }
-        finally { window.Close(); }
+        window.Show();
+        window.DefaultSql = "ClientName='Ann'";
+        window.DefaultOrderBy = "PlanTime";
+        window.TaskIndex = 2;
+        window.LoadData();
+        var grid = window.Controls.OfType<DataGridView>().Single();
+        Assert.Equal(new[] { "t2", "t1", "t3" }, ((System.Collections.Generic.List<TaskConfig>)grid.DataSource).Select(t => t.ID));
+        Assert.Equal("t1", ((TaskConfig)grid.CurrentRow.DataBoundItem).ID);
+        Assert.False(window.IsClose);
+        window.Close();
+        Assert.True(window.IsClose);
     }
 }

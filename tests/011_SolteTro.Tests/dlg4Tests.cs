@@ -26,20 +26,6 @@ public class dlg4Tests
         for (DateTime end = DateTime.Now.AddSeconds(15); !done() && DateTime.Now < end;) { Application.DoEvents(); Thread.Sleep(20); }
     }
 
-    // Runs the action once the dialog of that type has opened (modal, as its caller shows it).
-    static void OnOpen<T>(Action<T> act) where T : Form
-    {
-        EventHandler idle = null;
-        idle = (s, e) =>
-        {
-            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-            if (dialog == null) return;
-            Application.Idle -= idle;
-            act(dialog);
-        };
-        Application.Idle += idle;
-    }
-
     // MainFrm.44 (the intro button): the tour opens on the welcome page with only Begin; Begin and Next page through
     // the program folder's images/Welcome1-3.jpg, and Next on the last page closes it with OK.
     [Fact]
@@ -60,7 +46,7 @@ public class dlg4Tests
         bool beginOnly = false;
         try
         {
-            OnOpen<NewIntroFrm_wb>(f =>
+            Dialogs.OnOpen<NewIntroFrm_wb>(f =>
             {
                 Func<Color> page = () => ((Bitmap)f.BackgroundImage).GetPixel(4, 4);
                 beginOnly = Field<Panel>(f, "pnBegin").Visible && !Field<Panel>(f, "pnNext").Visible;
@@ -99,7 +85,7 @@ public class dlg4Tests
         int kind = PublicData.Instance.loginwinkind;
         PublicData.Instance.loginwinkind = 0;
         bool retry = false, red = false, oneTab = false;
-        OnOpen<WeChatHistoryAuthFrm>(f =>
+        Dialogs.OnOpen<WeChatHistoryAuthFrm>(f =>
         {
             WaitFor(() => Field<LinkLabel>(f, "linkLabel1").Visible);
             retry = Field<LinkLabel>(f, "linkLabel1").Visible;
@@ -185,7 +171,7 @@ public class dlg4Tests
         try
         {
             PublicData.Instance.oauth_url = server.Url.TrimEnd('/');
-            OnOpen<WeChatBindFrm>(f => Field<ToolStripStatusLabel>(f, "toolStripStatusLabel1").PerformClick());
+            Dialogs.OnOpen<WeChatBindFrm>(f => Field<ToolStripStatusLabel>(f, "toolStripStatusLabel1").PerformClick());
             using (ErrorBoxes.StartTimer())
             using (var bind = new WeChatBindFrm { ForceBind = true, ForceBindName = "ann" })
                 Assert.Equal(DialogResult.OK, bind.ShowDialog());
@@ -210,7 +196,7 @@ public class dlg4Tests
         PublicData.Instance.admin_mobile = "13800000000";
         bool okBefore = true;
         string first = null, ticked = null, again = null;
-        OnOpen<WeChatSMSFrm>(f =>
+        Dialogs.OnOpen<WeChatSMSFrm>(f =>
         {
             Button send = Field<Button>(f, "btnSecurity");
             okBefore = Field<Button>(f, "btnOK").Enabled;

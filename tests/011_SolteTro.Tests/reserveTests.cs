@@ -64,20 +64,6 @@ public class reserveTests
         for (DateTime end = DateTime.Now.AddSeconds(15); !done() && DateTime.Now < end;) { Application.DoEvents(); Thread.Sleep(20); }
     }
 
-    // Runs the action once the dialog of that type has opened (modal, from the caller's click).
-    static void OnOpen<T>(Action<T> act) where T : Form
-    {
-        EventHandler idle = null;
-        idle = (s, e) =>
-        {
-            T dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-            if (dialog == null) return;
-            Application.Idle -= idle;
-            act(dialog);
-        };
-        Application.Idle += idle;
-    }
-
     static frmReserve OpenReserve()
     {
         PublicData.Instance.fonts = "";
@@ -127,7 +113,7 @@ public class reserveTests
             Assert.Equal(2, Field<MyToolStrip>(form, "myToolStrip").RecordCount);
 
             Field<BindingSource>(form, "bindingSource1").Position = 1;
-            OnOpen<frmView>(view => { WaitFor(() => !view.UseWaitCursor); view.Close(); });
+            Dialogs.OnOpen<frmView>(view => { WaitFor(() => !view.UseWaitCursor); view.Close(); });
             Call(form, "View_Click", form, EventArgs.Empty);
             string asked = server.Requests.Single(r => r.StartsWith("//api.jsp"));
             Assert.Contains("\"action\"\r\n\r\nreservelog/view\r\n", asked);
@@ -148,7 +134,7 @@ public class reserveTests
         using (frmReserve form = OpenReserve())
         {
             DataGridView grid = Field<DataGridView>(form, "dataGridView1");
-            OnOpen<frmAdvSearch>(search =>
+            Dialogs.OnOpen<frmAdvSearch>(search =>
             {
                 Field<TextBox>(search, "nameTextBox").Text = "Bob";
                 Call(search, "findButton_Click", search, EventArgs.Empty);
@@ -179,7 +165,7 @@ public class reserveTests
         using (frmReserve form = OpenReserve())
         {
             DialogResult result = DialogResult.None;
-            OnOpen<frmAppointmentState>(states =>
+            Dialogs.OnOpen<frmAppointmentState>(states =>
             {
                 DataGridView grid = Field<DataGridView>(states, "dgResult");
                 WaitFor(() => grid.Rows.Count == 2);
@@ -242,7 +228,7 @@ public class reserveTests
         {
             string shown = null;
             DialogResult result = DialogResult.None;
-            OnOpen<frmRSetting>(setting =>
+            Dialogs.OnOpen<frmRSetting>(setting =>
             {
                 TextBox work = Field<TextBox>(setting, "txtWork");
                 WaitFor(() => work.Enabled);
@@ -271,7 +257,7 @@ public class reserveTests
         using (frmReserve form = OpenReserve())
         {
             DialogResult result = DialogResult.None;
-            OnOpen<frmDepartment>(dialog =>
+            Dialogs.OnOpen<frmDepartment>(dialog =>
             {
                 WaitFor(() => ErrorBoxes.Boxes > 0);
                 Call(dialog, "btnClose_Click", dialog, EventArgs.Empty);
@@ -291,7 +277,7 @@ public class reserveTests
         using (frmReserve form = OpenReserve())
         {
             DialogResult result = DialogResult.None;
-            OnOpen<frmDoctor>(dialog =>
+            Dialogs.OnOpen<frmDoctor>(dialog =>
             {
                 WaitFor(() => ErrorBoxes.Boxes > 0);
                 Call(dialog, "cancelButton_Click", dialog, EventArgs.Empty);
